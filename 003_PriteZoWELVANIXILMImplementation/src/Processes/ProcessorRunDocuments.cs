@@ -1,0 +1,116 @@
+using Microsoft.Practices.Unity;
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using PriteZo.WELVANIX.Common.Library.Controls;
+using PriteZo.WELVANIX.Common.Library.Processors.Libraries;
+using PriteZo.WELVANIX.Global.Common.Library.Attributes;
+using PriteZo.WELVANIX.Global.Common.Library.Configuration;
+using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
+
+namespace PriteZo.WELVANIX.ILM.Implementation.Processes
+{
+    /// <summary>
+    /// "Run" process for CPT, TEC, CC
+    /// </summary>
+    [UseCase("020-010-010-070-020-090")]
+    public class ProcessorRunDocuments : LibraryBase
+    {
+        [Dependency]
+        public IAppSettings Settings { get; set; }
+
+        [Dependency]
+        public IShell Shell { get; set; }
+
+        public new CptTemplateUtilityShell HarnessShell => (CptTemplateUtilityShell) Shell;
+
+        public ProcessorRunDocuments()
+        {
+            LoggerMessage = $"Processing TEMPLATE (default)";
+        }
+
+        /// <summary>
+        /// Dispatches on EventArgs.Tag. Each branch checks its input, then opens the folder or file
+        /// with its associated program; any failure is shown once at the end.
+        /// </summary>
+        public override void Process(EventArgs ea = null)
+        {
+            Logger.Log($"{Name}.Process: handling processing");
+
+            var tecCpt = HarnessShell.txtTechEnabledCpt.Text;
+            var ccCpt = HarnessShell.txtContentTeamCpt.Text;
+            var cpt = HarnessShell.txtMasterCptFileLocation.Text;
+            var temp = AppSettings.GetSetting("TempFolder");
+            var templateF = AppSettings.GetSetting("CptTemplateFolder");
+
+            var butt = EventArgs.Tag;
+            // Stays null on success and for unknown tags, which do nothing.
+            string err = null;
+            switch (butt)
+            {
+                case "OpenVisualStudioTemplateFolder":
+                    // Settings are checked for being empty only, not for pointing at an existing
+                    // folder.
+                    if (string.IsNullOrEmpty(templateF))
+                    {
+                        err = "App.Config must have setting for CptTemplateFolder";
+                        break;
+                    }
+                        System.Diagnostics.Process.Start(templateF);
+                    break;
+                case "OpenTempFolder":
+                    if (string.IsNullOrEmpty(temp))
+                    {
+                        err = "App.Config must have setting for TempFolder";
+                        break;
+                    }
+                    System.Diagnostics.Process.Start(temp);
+                    break;
+                // The master path is checked for being empty only, not for existing.
+                case "RunMasterCpt":
+                    if (string.IsNullOrEmpty(cpt))
+                    {
+                        err = "You must set a file location for the master CPT";
+                        break;
+                    }
+                    System.Diagnostics.Process.Start(cpt);
+                    break;
+                // The tech-enabled and content-team files must also exist, since processing
+                // produces them.
+                case "RunTechEnabledCpt":
+                    if (string.IsNullOrEmpty(tecCpt))
+                    {
+                        err = "You must set the file location for the tech-enabled CPT";
+                        break;
+                    }
+                    if (!File.Exists(tecCpt))
+                    {
+                        err = $"You must first process {tecCpt}";
+                        break;
+                    }
+                    System.Diagnostics.Process.Start(tecCpt);
+                    break;
+                case "RunContentTeamCpt":
+                    if (string.IsNullOrEmpty(ccCpt))
+                    {
+                        err = "You must set the file location for the content team CPT";
+                        break;
+                    }
+                    if (!File.Exists(ccCpt))
+                    {
+                        err = $"You must first process {cpt}";
+                        break;
+                    }
+                    System.Diagnostics.Process.Start(ccCpt);
+                    break;
+            }
+
+            // One message box covers every branch.
+            if (err != null)
+            {
+                MessageBox.Show(err, "COULD NOT LOAD", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+    }
+}

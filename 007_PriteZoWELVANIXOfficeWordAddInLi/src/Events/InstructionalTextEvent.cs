@@ -1,0 +1,13 @@
+using PriteZo.WELVANIX.Global.Common.Library.Attributes;
+using PriteZo.WELVANIX.Global.Common.Library.Base;
+
+namespace PriteZo.WELVANIX.Office.WordAddIn.Library.Events
+{
+    /// <summary>
+    /// Event type whose payload is InstructionalTextEventArgs.
+    /// </summary>
+    [UseCase("020-020-010-030-070-100")]
+    public  class InstructionalTextEvent : PubSubEventBase<InstructionalTextEventArgs>
+    {
+    }
+}

@@ -1,0 +1,32 @@
+using System.Diagnostics.CodeAnalysis;
+using System.IO;
+using PriteZo.WELVANIX.Global.Common.Library.Attributes;
+using PriteZo.WELVANIX.Global.Common.Library.Extensions;
+
+namespace PriteZo.WELVANIX.Office.WordAddIn.Library.Extensions
+{
+    /// <summary>
+    /// <para>Extension <see cref="StreamExtension" /> of <see cref="string" /> reads a file's content as text.</para>
+    /// <para>Contains extensions specific to the Libraries Add In.</para>
+    /// </summary>
+    [UseCaseAttribute("020-020-010-030-080-040")]
+    public static class StreamExtension
+    {
+        /// <summary>
+        /// <para>Gets the file stream buffer as string.</para>
+        /// </summary>
+        /// <param name="filename">The <see cref="string" /> filename.</param>
+        /// <returns>The <see cref="string"/>.</returns>
+        public static string GetContentAsText(this string filename)
+        {
+	        // File.Open with only a mode opens for read and write with no sharing. It throws if
+	        // the file is missing, read-only, or held open elsewhere. The stream is closed after
+	        // reading.
+	        using (var stream = File.Open(filename, FileMode.Open))
+	        {
+		        return stream.ReadAsText();
+	        }
+        }
+
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using PriteZo.WELVANIX.Global.Common.Library.Attributes;
+
+namespace PriteZo.WELVANIX.Office.WordAddIn.Library.Types
+{
+    /// <summary>
+    /// Determines if a library content control exist, or had to be created.
+    /// </summary>
+    /// <seealso cref="System.Enum" />
+    [UseCase("020-020-010-030-180-030")]
+    public enum EmbeddedStateType
+    {
+        /// <summary>
+        /// Default value of an unassigned field of this type.
+        /// </summary>
+        NotDefined = 0,
+        Created = 1,
+        Existed = 2,
+        NotAvailable = 3
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+
+using System.Windows.Forms;
+using System.Windows;
+
+using PriteZo.WELVANIX.ICM.Utility;
+using PriteZo.WELVANIX.ICM.Model;
+using PriteZo.WELVANIX.Common.Library;
+
+using Word = Microsoft.Office.Interop.Word;
+using Excel = Microsoft.Office.Interop.Excel;
+using Office = Microsoft.Office.Core;
+using System.Runtime.InteropServices;
+using WpfAttributes = System.Windows.DependencyProperty;
+using System.Diagnostics.CodeAnalysis;
+
+
+namespace PriteZo.WELVANIX.ICM.Ribbon
+{
+    [ComVisible(true)]
+    public partial class CPTSCMRibbon : Office.IRibbonExtensibility, IDisposable
+    {
+        private System.ComponentModel.BackgroundWorker MobjBackgroundWorker;
+
+        /// <summary>
+        /// Office's handle for invalidating controls so that their callbacks are queried again.
+        /// </summary>
+        private Microsoft.Office.Core.IRibbonUI MobjRibbonUI;
+
+        private List<Variable> MobjVariables;
+
+        private List<Wizard> MobjWizardSet;
+
+        private List<VariableSet> MobjVariableSet;
+
+        private TextTools LobjTTools;
+
+        private Excel.Application MobjExcelApplication;
+
+
+        /// <summary>
+        /// Every field stays null after construction, so the lists, worker and handles must be
+        /// checked before use until something assigns them.
+        /// </summary>
+        public CPTSCMRibbon()
+        {
+        }
+    }
+}

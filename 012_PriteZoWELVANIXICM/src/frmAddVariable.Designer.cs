@@ -1,0 +1,28 @@
+namespace PriteZo.WELVANIX.ICM
+{
+    partial class frmAddVariable
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        private System.Windows.Forms.CheckBox cbAllowMultiple;
+        private System.Windows.Forms.ComboBox cbDataType;
+        private System.Windows.Forms.ComboBox cbLinkedVariables;
+        private System.Windows.Forms.CheckBox cbLinked;
+        private System.Windows.Forms.ComboBox cbDetectTable;
+    }
+}
