@@ -1133,7 +1133,7 @@ namespace PriteZo.WELVANIX.Common.Library.Managers
             // Only tree check boxes carrying WordParaData and a description containing "CPT:" are
             // handled. The description is the objective tag "{Index}.{Title}" built in
             // OnLibraryDataEnter. TableDataMaster must already be set.
-            if ((!(e.Tag is WordParaData data)) || (!e.EventDescription.Contains("CPT:"))) return;
+            if ((!(e.Tag is SharePointConnector.Library.WordParaData data)) || (!e.EventDescription.Contains("CPT:"))) return;
             // table data contains the include in synopsis checkbox for endpoints
             // in the UI tree control template
             var objective = TableDataMaster.FirstOrDefault(o => $"{o.Index}.{o.Title}" == e.EventDescription);
