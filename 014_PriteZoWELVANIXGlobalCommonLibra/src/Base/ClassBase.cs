@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using log4net;
 using Microsoft.Practices.Prism.PubSubEvents;
 using Microsoft.Practices.Unity;
-using PriteZo.WELVANIX.Global.Common.Library.Common;
 using PriteZo.WELVANIX.Global.Common.Library.Configuration;
 using PriteZo.WELVANIX.Global.Common.Library.Events;
 using PriteZo.WELVANIX.Global.Common.Library.Interfaces;

@@ -3,6 +3,7 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Base
     using Entities;
     using Interfaces;
     using Microsoft.Practices.Unity;
+    using Microsoft.Practices.Unity.Configuration;
     using Peltavan.Global.Common.Security;
     using PriteZo.WELVANIX.Global.Common.Library.Configuration;
     using PriteZo.WELVANIX.Global.Common.Library.Events;

@@ -53,5 +53,17 @@ namespace PriteZo.WELVANIX.Global.Common.Library.IoC
             action(Container);
             return this;
         }
+
+        /// <summary>
+        /// Resolves presenter T from the container, hands it the processor and initializes it
+        /// with the args set by SetArgs.
+        /// </summary>
+        public IBootstrapper Run<T>(IPresenterProcessor processor = null) where T : IPresenter
+        {
+            var presenter = Container.Resolve<T>();
+            presenter.PresenterProcessor = processor;
+            presenter.Initialize(Sender, EventArgs);
+            return this;
+        }
     }
 }
