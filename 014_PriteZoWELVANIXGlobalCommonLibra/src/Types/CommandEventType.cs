@@ -7,6 +7,7 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Types
         /// </summary>
         NotDefined = 0,
         Execute,
-        CanExecute
+        CanExecute,
+        OnClick
     }
 }

@@ -9,6 +9,9 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Types
         GotFocus,
         DoubleClick,
         DragDrop,
-        CheckChanged
+        CheckChanged,
+        Change,
+        Drop,
+        Updated
     }
 }

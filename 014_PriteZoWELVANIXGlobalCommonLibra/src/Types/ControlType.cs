@@ -8,6 +8,10 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Types
         NotDefined = 0,
         TextBox,
         ListBox,
-        CheckBox
+        CheckBox,
+        AddInDragDrop,
+        UserPreference,
+        UserPreferenceCheckBox,
+        WordAddIn
     }
 }

@@ -27,6 +27,11 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Types
         DataSaved,
         DataDeleted,
         DataListed,
-        TransferComplete
+        TransferComplete,
+        DataRead,
+        ExtendedTransfer,
+        PackageUpdated,
+        Save,
+        Success
     }
 }

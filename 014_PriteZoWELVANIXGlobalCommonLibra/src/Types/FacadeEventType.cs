@@ -12,6 +12,8 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Types
         InstructionalText,
         GetTemplateHeaders,
         GetDomainTsQuestions,
-        GetDomainTsTerminology
+        GetDomainTsTerminology,
+        ListHeaders,
+        ListTags
     }
 }

@@ -7,6 +7,9 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Types
         /// </summary>
         NotDefined = 0,
         Active,
-        Inactive
+        Inactive,
+        Clear,
+        Show,
+        Warning
     }
 }

@@ -10,5 +10,9 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Types
         Authoring,
         ProgressBar,
         ViewModelTag,
+        Busy,
+        ShowProgressPanel,
+        Visibility,
+        Warning
     }
 }

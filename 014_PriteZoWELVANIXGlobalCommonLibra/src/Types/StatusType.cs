@@ -6,6 +6,10 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Types
         /// NotDefined is 0, the value of an unset field.
         /// </summary>
         NotDefined = 0,
-        DisplayMessage
+        DisplayMessage,
+        Diagnostic,
+        Image,
+        Message,
+        User
     }
 }
