@@ -1,0 +1,453 @@
+// Stand-in for the host: NOT Microsoft Word. A small in-memory Word (application, documents, text with
+// paragraphs, content controls, tables, variables, properties, custom XML) holding only what the project calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using Microsoft.Office.Core;
+
+namespace Microsoft.Office.Interop.Word
+{
+    /// <summary>The host's Word: <c>new Application()</c> makes an <see cref="ApplicationClass"/>.</summary>
+    [ComImport, Guid("5A1D0C11-7E57-4A11-9B00-000000000001"), CoClass(typeof(ApplicationClass))]
+    public interface Application : _Application
+    {
+        Window ActiveWindow { get; }
+        bool ScreenUpdating { get; set; }
+        void ScreenRefresh();
+        string StatusBar { get; set; }
+        WordSystem System { get; }
+        UndoRecord UndoRecord { get; }
+        string Version { get; }
+    }
+
+    public class ApplicationClass : Application
+    {
+        private readonly COMAddInsClass MobjAddIns = new COMAddInsClass();
+
+        public ApplicationClass() { Documents = new Documents(this); }
+
+        public string Name => "Microsoft Word";
+        public string Version => "16.0";
+        public Documents Documents { get; }
+        public Document ActiveDocument => Documents.Active ?? throw new COMException("This command is not available because no document is open.");
+        public Selection Selection => Documents.Active?.Selection;
+        public Window ActiveWindow => Documents.Active?.ActiveWindow;
+        public COMAddIns COMAddIns => MobjAddIns;
+        /// <summary>The host sets it for a document opened in protected view.</summary>
+        public ProtectedViewWindow ActiveProtectedViewWindow { get; set; }
+        public bool Visible { get; set; }
+        public bool ScreenUpdating { get; set; } = true;
+        public string StatusBar { get; set; }
+        public WordSystem System { get; } = new WordSystem();
+        public UndoRecord UndoRecord { get; } = new UndoRecord();
+        public void ScreenRefresh() { }
+
+        public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)
+        {
+            foreach (var LobjDoc in Documents.List.ToList())
+            {
+                LobjDoc.Close(ref SaveChanges, ref OriginalFormat, ref RouteDocument);
+            }
+        }
+
+        /// <summary>Registers an add-in under its ProgId, as the host does at start.</summary>
+        public COMAddIn AddComAddIn(string PsProgId, object PobjObject) => MobjAddIns.Add(PsProgId, PobjObject);
+    }
+
+    /// <summary>Word's System object (the type is named System in Word; renamed here so that `using System;` inside this namespace keeps working).</summary>
+    public class WordSystem
+    {
+        public WdCursorType Cursor { get; set; } = WdCursorType.wdCursorNormal;
+    }
+
+    /// <summary>Groups edits into one undo entry; the stand-in keeps no undo stack, only the state.</summary>
+    public class UndoRecord
+    {
+        public bool IsRecordingCustomRecord { get; private set; }
+        public string CustomRecordName { get; private set; }
+        public void StartCustomRecord(string Name = "") { IsRecordingCustomRecord = true; CustomRecordName = Name; }
+        public void EndCustomRecord() { IsRecordingCustomRecord = false; CustomRecordName = null; }
+    }
+
+    public class ProtectedViewWindow
+    {
+        public Document Document { get; set; }
+        public Document Edit() => Document;
+    }
+
+    public class Window
+    {
+        internal Window(Document PobjDocument) { Document = PobjDocument; View = new View(); }
+        public Document Document { get; }
+        public View View { get; }
+        public Selection Selection => Document.Selection;
+        public void Activate() => Document.Activate();
+    }
+
+    public class View
+    {
+        public WdViewType Type { get; set; } = WdViewType.wdPrintView;
+        public WdRevisionsView RevisionsView { get; set; }
+        public WdRevisionsMarkup MarkupMode { get; set; }
+        public bool ShowRevisionsAndComments { get; set; } = true;
+        public bool ShowFieldCodes { get; set; }
+    }
+
+    public class Documents : IEnumerable
+    {
+        internal readonly List<Document> List = new List<Document>();
+        internal Document Active;
+
+        internal Documents(Application PobjApplication) { Application = PobjApplication; }
+
+        public Application Application { get; }
+        public int Count => List.Count;
+        public Document this[object Index] => Index is int LiIndex ? List[LiIndex - 1] : List.First(d => d.Name == (string)Index || d.FullName == (string)Index);
+        public IEnumerator GetEnumerator() => List.GetEnumerator();
+
+        public Document Add(ref object Template, ref object NewTemplate, ref object DocumentType, ref object Visible) => Add();
+
+        public Document Add(object Template = null, object NewTemplate = null, object DocumentType = null, object Visible = null)
+        {
+            var LobjDoc = new Document(this, "Document" + (List.Count + 1));
+            if (Template is string LsTemplate && File.Exists(LsTemplate))
+            {
+                WordPackage.Load(LobjDoc, LsTemplate);
+            }
+            return Opened(LobjDoc);
+        }
+
+        public Document Open(object FileName, object ConfirmConversions = null, object ReadOnly = null, object AddToRecentFiles = null,
+            object PasswordDocument = null, object PasswordTemplate = null, object Revert = null, object WritePasswordDocument = null,
+            object WritePasswordTemplate = null, object Format = null, object Encoding = null, object Visible = null)
+        {
+            var LsFile = Path.GetFullPath((string)FileName);
+            var LobjDoc = new Document(this, Path.GetFileName(LsFile)) { FullName = LsFile, Path = Path.GetDirectoryName(LsFile), ReadOnly = ReadOnly is true };
+            WordPackage.Load(LobjDoc, LsFile);
+            LobjDoc.Saved = true;
+            return Opened(LobjDoc);
+        }
+
+        public Document Open(ref object FileName, ref object ConfirmConversions, ref object ReadOnly, ref object AddToRecentFiles,
+            ref object PasswordDocument, ref object PasswordTemplate, ref object Revert, ref object WritePasswordDocument,
+            ref object WritePasswordTemplate, ref object Format, ref object Encoding, ref object Visible)
+            => Open(FileName, ReadOnly: ReadOnly);
+
+        private Document Opened(Document PobjDoc)
+        {
+            List.Add(PobjDoc);
+            Active = PobjDoc;
+            return PobjDoc;
+        }
+
+        internal void Closed(Document PobjDoc)
+        {
+            List.Remove(PobjDoc);
+            if (Active == PobjDoc)
+            {
+                Active = List.LastOrDefault();
+            }
+        }
+    }
+
+    /// <summary>
+    /// One open document. Its main story is one string (paragraphs end in '\r'); ranges, content controls,
+    /// table cells and paragraph styles are spans over it that follow every edit.
+    /// </summary>
+    public class Document : _Document
+    {
+        private readonly Documents MobjDocuments;
+        internal string Story = "\r";
+        internal readonly List<WeakReference<Range>> Spans = new List<WeakReference<Range>>();
+        internal readonly List<ContentControl> Controls = new List<ContentControl>();
+        internal readonly List<Table> TableList = new List<Table>();
+        /// <summary>Paragraph styles, held by a one-character span over each styled paragraph's mark.</summary>
+        internal readonly List<KeyValuePair<Range, string>> ParaStyles = new List<KeyValuePair<Range, string>>();
+        internal int NextControlId = 1000;
+        /// <summary>Set while the host itself writes (loading, mapped XML): locks don't apply.</summary>
+        internal bool HostEdit;
+        internal bool IsHeaderFooter;
+        internal readonly List<Field> FieldList = new List<Field>();
+        internal readonly Section Section;
+
+        internal Document(Documents PobjDocuments, string PsName)
+        {
+            MobjDocuments = PobjDocuments;
+            Name = PsName;
+            FullName = PsName;
+            Path = "";
+            Section = new Section(this);
+            Selection = new Selection(this);
+            ActiveWindow = new Window(this);
+            Variables = new Variables();
+            Styles = new Styles();
+            CustomXMLParts = new CustomXMLParts();
+            CustomDocumentProperties = new DocumentProperties();
+            BuiltInDocumentProperties = new DocumentProperties();
+            ContentTypeProperties = new MetaProperties();
+        }
+
+        public Application Application => MobjDocuments?.Application;
+        public string Name { get; private set; }
+        public string FullName { get; internal set; }
+        public string Path { get; internal set; }
+        public bool ReadOnly { get; internal set; }
+        public bool Saved { get; set; }
+        public bool Final { get; set; }
+        public bool FormsDesign { get; private set; }
+        public bool TrackRevisions { get; set; }
+        public WdProtectionType ProtectionType { get; private set; } = WdProtectionType.wdNoProtection;
+        public Selection Selection { get; }
+        public Window ActiveWindow { get; }
+        public Variables Variables { get; }
+        public Styles Styles { get; }
+        public CustomXMLParts CustomXMLParts { get; }
+        public object CustomDocumentProperties { get; }
+        public object BuiltInDocumentProperties { get; }
+        public MetaProperties ContentTypeProperties { get; }
+        public CoAuthoring CoAuthoring { get; } = new CoAuthoring();
+        public Revisions Revisions { get; } = new Revisions();
+
+        public Range Content => new Range(this, 0, Story.Length);
+        public Range Range(object Start = null, object End = null) => new Range(this, Start as int? ?? 0, End as int? ?? Story.Length);
+        public Range Range(ref object Start, ref object End) => Range(Start, End);
+        public Paragraphs Paragraphs => Content.Paragraphs;
+        public ContentControls ContentControls => new ContentControls(this, Controls);
+        public Tables Tables => new Tables(this, TableList);
+        public Sections Sections => new Sections(this);
+        public Fields Fields => Content.Fields;
+
+        public ContentControls SelectContentControlsByTag(string Tag) => new ContentControls(this, Controls.Where(c => c.Tag == Tag));
+        public ContentControls SelectContentControlsByTitle(string Title) => new ContentControls(this, Controls.Where(c => c.Title == Title));
+
+        public void Activate() => MobjDocuments.Active = this;
+        public void ToggleFormsDesign() => FormsDesign = !FormsDesign;
+        public void UndoClear() { }
+        public void Protect(WdProtectionType Type, object NoReset = null, object Password = null) => ProtectionType = Type;
+        public void Unprotect(object Password = null) => ProtectionType = WdProtectionType.wdNoProtection;
+
+        public void Save()
+        {
+            if (global::System.IO.Path.IsPathRooted(FullName))
+            {
+                WordPackage.Save(this, FullName);
+            }
+            Saved = true;
+        }
+
+        public void SaveAs2(object FileName = null, object FileFormat = null, object LockComments = null, object Password = null,
+            object AddToRecentFiles = null, object WritePassword = null, object ReadOnlyRecommended = null, object EmbedTrueTypeFonts = null,
+            object SaveNativePictureFormat = null, object SaveFormsData = null, object SaveAsAOCELetter = null, object Encoding = null,
+            object InsertLineBreaks = null, object AllowSubstitutions = null, object LineEnding = null, object AddBiDiMarks = null,
+            object CompatibilityMode = null)
+        {
+            var LsFile = global::System.IO.Path.GetFullPath((string)FileName);
+            if (FileFormat is WdSaveFormat LeFormat && LeFormat != WdSaveFormat.wdFormatDocumentDefault && LeFormat != WdSaveFormat.wdFormatXMLDocument)
+            {
+                File.WriteAllText(LsFile, Content.Text.Replace("\r", Environment.NewLine)); // fixed-layout and other formats: the text only
+                return;
+            }
+            WordPackage.Save(this, LsFile);
+            FullName = LsFile;
+            Name = global::System.IO.Path.GetFileName(LsFile);
+            Path = global::System.IO.Path.GetDirectoryName(LsFile);
+            Saved = true;
+        }
+
+        public void SaveAs(ref object FileName, ref object FileFormat) => SaveAs2(FileName, FileFormat);
+        public void SaveAs(object FileName = null, object FileFormat = null) => SaveAs2(FileName, FileFormat);
+
+        public void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)
+        {
+            if (SaveChanges is WdSaveOptions LeSave && LeSave == WdSaveOptions.wdSaveChanges)
+            {
+                Save();
+            }
+            MobjDocuments.Closed(this);
+        }
+
+        public void Close(object SaveChanges = null, object OriginalFormat = null, object RouteDocument = null)
+            => Close(ref SaveChanges, ref OriginalFormat, ref RouteDocument);
+
+        // ---- the text model ----
+
+        internal Range Track(Range PobjRange)
+        {
+            if (Spans.Count > 256)
+            {
+                Spans.RemoveAll(w => !w.TryGetTarget(out _));
+            }
+            Spans.Add(new WeakReference<Range>(PobjRange));
+            return PobjRange;
+        }
+
+        /// <summary>Replaces [start, end) with text; every span after it moves. At an insertion point, a span ending
+        /// there grows only when it holds the edited range (the range itself, or a control or cell typed into).</summary>
+        internal void Replace(int PiStart, int PiEnd, string PsText, Range PobjOwner)
+        {
+            PsText = PsText ?? "";
+            if (!HostEdit && Controls.Any(c => c.LockContents && c.Span.Start <= PiStart && PiEnd <= c.Span.End))
+            {
+                throw new COMException("This object's contents cannot be edited: the content control is locked.");
+            }
+            Story = Story.Substring(0, PiStart) + PsText + Story.Substring(PiEnd);
+            var LiDelta = PsText.Length - (PiEnd - PiStart);
+            foreach (var LobjRef in Spans.ToList())
+            {
+                if (!LobjRef.TryGetTarget(out var LobjSpan))
+                {
+                    continue;
+                }
+                var LbHolds = PobjOwner != null && LobjSpan.Start <= PobjOwner.Start && PobjOwner.End <= LobjSpan.End;
+                var LiStart = Move(LobjSpan.Start, PiStart, PiEnd, PsText.Length, LiDelta, false);
+                LobjSpan.SetRange(LiStart, Move(LobjSpan.End, PiStart, PiEnd, PsText.Length, LiDelta, LbHolds));
+            }
+            Saved = false;
+        }
+
+        private static int Move(int PiPos, int PiStart, int PiEnd, int PiLength, int PiDelta, bool PbGrow)
+        {
+            if (PiPos > PiEnd || (PiPos == PiEnd && (PiStart != PiEnd || PbGrow)))
+            {
+                return PiPos + PiDelta;
+            }
+            return PiPos > PiStart ? PiStart + Math.Min(PiPos - PiStart, PiLength) : PiPos;
+        }
+
+        internal string StyleAt(int PiParaEnd)
+        {
+            var LobjMark = ParaStyles.LastOrDefault(p => p.Key.Start == PiParaEnd - 1 && p.Key.End == PiParaEnd);
+            return LobjMark.Value ?? "Normal";
+        }
+
+        internal void SetParagraphStyle(Range PobjParagraph, string PsStyle)
+        {
+            ParaStyles.RemoveAll(p => p.Key.Start == PobjParagraph.End - 1 && p.Key.End == PobjParagraph.End);
+            ParaStyles.Add(new KeyValuePair<Range, string>(new Range(this, PobjParagraph.End - 1, PobjParagraph.End), PsStyle));
+        }
+
+        /// <summary>The paragraphs touching [start, end), each from its first character to its mark.</summary>
+        internal List<Range> ParagraphSpans(int PiStart, int PiEnd)
+        {
+            var LobjList = new List<Range>();
+            var LiFrom = PiStart == 0 ? 0 : Story.LastIndexOf('\r', Math.Min(PiStart, Story.Length) - 1) + 1;
+            while (LiFrom < Story.Length)
+            {
+                var LiMark = Story.IndexOf('\r', LiFrom);
+                var LiTo = LiMark < 0 ? Story.Length : LiMark + 1;
+                LobjList.Add(new Range(this, LiFrom, LiTo));
+                if (LiTo >= PiEnd)
+                {
+                    break;
+                }
+                LiFrom = LiTo;
+            }
+            return LobjList;
+        }
+    }
+
+    public class CoAuthoring
+    {
+        public CoAuthors Authors { get; } = new CoAuthors();
+        public bool Conflicts => false;
+    }
+
+    public class CoAuthors : List<CoAuthor> { }
+
+    public class CoAuthor
+    {
+        public string Name { get; set; }
+    }
+
+    public class Revisions : List<object>
+    {
+        public void AcceptAll() => Clear();
+    }
+
+    /// <summary>Document variables: name/value pairs kept with the document.</summary>
+    public class Variables : IEnumerable
+    {
+        private readonly List<Variable> MobjList = new List<Variable>();
+        public int Count => MobjList.Count;
+        public Variable this[object Index] => Index is int LiIndex ? MobjList[LiIndex - 1] : MobjList.FirstOrDefault(v => v.Name == (string)Index) ?? throw new COMException("Object has been deleted.");
+        public Variable Add(string Name, object Value = null)
+        {
+            if (MobjList.Any(v => v.Name == Name))
+            {
+                throw new COMException("This variable already exists.");
+            }
+            var LobjVar = new Variable(this, Name) { Value = Value?.ToString() };
+            MobjList.Add(LobjVar);
+            return LobjVar;
+        }
+        internal void Remove(Variable PobjVar) => MobjList.Remove(PobjVar);
+        public IEnumerator GetEnumerator() => MobjList.ToList().GetEnumerator();
+    }
+
+    public class Variable
+    {
+        private readonly Variables MobjOwner;
+        internal Variable(Variables PobjOwner, string PsName) { MobjOwner = PobjOwner; Name = PsName; }
+        public string Name { get; }
+        public string Value { get; set; }
+        public int Index => MobjOwner.Cast<Variable>().ToList().IndexOf(this) + 1;
+        public void Delete() => MobjOwner.Remove(this);
+    }
+
+    public class Styles : IEnumerable
+    {
+        private readonly List<Style> MobjList = new List<Style>();
+
+        internal Styles()
+        {
+            foreach (var LsName in new[] { "Normal", "Heading 1", "Heading 2", "Heading 3", "Heading 4", "Heading 5", "Title", "List Paragraph", "Table Grid" })
+            {
+                MobjList.Add(new Style(LsName, LsName == "Table Grid" ? WdStyleType.wdStyleTypeTable : WdStyleType.wdStyleTypeParagraph));
+            }
+            MobjList.Add(new Style("Default Paragraph Font", WdStyleType.wdStyleTypeCharacter));
+        }
+
+        public int Count => MobjList.Count;
+
+        /// <summary>By name, or by a built-in style's number (only Normal and the headings are known).</summary>
+        public Style this[object Index] => Get(Index) ?? throw new COMException("The requested member of the collection does not exist.");
+
+        internal Style Get(object PobjIndex)
+        {
+            if (PobjIndex is Style LobjStyle)
+            {
+                return LobjStyle;
+            }
+            if (PobjIndex is WdBuiltinStyle LeBuiltin)
+            {
+                PobjIndex = LeBuiltin == WdBuiltinStyle.wdStyleNormal ? "Normal" : "Heading " + (-(int)LeBuiltin - 1);
+            }
+            return MobjList.FirstOrDefault(s => s.NameLocal == PobjIndex?.ToString());
+        }
+
+        public Style Add(string Name, object Type = null)
+        {
+            var LobjStyle = new Style(Name, Type is WdStyleType LeType ? LeType : WdStyleType.wdStyleTypeParagraph);
+            MobjList.Add(LobjStyle);
+            return LobjStyle;
+        }
+
+        public IEnumerator GetEnumerator() => MobjList.GetEnumerator();
+    }
+
+    public class Style
+    {
+        internal Style(string PsName, WdStyleType PeType) { NameLocal = PsName; Type = PeType; }
+        public string NameLocal { get; set; }
+        public WdStyleType Type { get; }
+        public bool QuickStyle { get; set; } = true;
+        public bool Linked { get; set; }
+        public bool InUse => true;
+        public Font Font { get; } = new Font();
+        public ParagraphFormat ParagraphFormat { get; } = new ParagraphFormat();
+        public override string ToString() => NameLocal;
+    }
+}
