@@ -293,6 +293,11 @@ namespace Microsoft.Office.Interop.Word
             {
                 throw new COMException("This object's contents cannot be edited: the content control is locked.");
             }
+            if (PiEnd == Story.Length && PiEnd > PiStart && !HostEdit)
+            {
+                PiEnd--; // the story's last paragraph mark stays
+            }
+            var LsStyle = PsText.Contains('\r') ? StyleAt(Story.IndexOf('\r', Math.Min(PiEnd, Story.Length - 1)) + 1) : "Normal";
             Story = Story.Substring(0, PiStart) + PsText + Story.Substring(PiEnd);
             var LiDelta = PsText.Length - (PiEnd - PiStart);
             foreach (var LobjRef in Spans.ToList())
@@ -301,9 +306,20 @@ namespace Microsoft.Office.Interop.Word
                 {
                     continue;
                 }
+                if (LobjSpan.IsMark)
+                {
+                    // a paragraph mark moves as a whole, and goes with its character
+                    LobjSpan.SetRange(LobjSpan.Start >= PiEnd ? LobjSpan.Start + LiDelta : LobjSpan.Start >= PiStart ? PiStart : LobjSpan.Start,
+                                      LobjSpan.Start >= PiEnd ? LobjSpan.End + LiDelta : LobjSpan.Start >= PiStart ? PiStart : LobjSpan.End);
+                    continue;
+                }
                 var LbHolds = PobjOwner != null && LobjSpan.Start <= PobjOwner.Start && PobjOwner.End <= LobjSpan.End;
                 var LiStart = Move(LobjSpan.Start, PiStart, PiEnd, PsText.Length, LiDelta, false);
                 LobjSpan.SetRange(LiStart, Move(LobjSpan.End, PiStart, PiEnd, PsText.Length, LiDelta, LbHolds));
+            }
+            for (var LiMark = PsText.IndexOf('\r'); LiMark >= 0 && LsStyle != "Normal"; LiMark = PsText.IndexOf('\r', LiMark + 1))
+            {
+                SetParagraphStyle(new Range(this, PiStart + LiMark, PiStart + LiMark + 1), LsStyle); // new paragraphs take the style they were typed in
             }
             Saved = false;
         }
@@ -325,8 +341,8 @@ namespace Microsoft.Office.Interop.Word
 
         internal void SetParagraphStyle(Range PobjParagraph, string PsStyle)
         {
-            ParaStyles.RemoveAll(p => p.Key.Start == PobjParagraph.End - 1 && p.Key.End == PobjParagraph.End);
-            ParaStyles.Add(new KeyValuePair<Range, string>(new Range(this, PobjParagraph.End - 1, PobjParagraph.End), PsStyle));
+            ParaStyles.RemoveAll(p => p.Key.Start == PobjParagraph.End - 1 && p.Key.End == PobjParagraph.End || p.Key.Start == p.Key.End);
+            ParaStyles.Add(new KeyValuePair<Range, string>(new Range(this, PobjParagraph.End - 1, PobjParagraph.End) { IsMark = true }, PsStyle));
         }
 
         /// <summary>The paragraphs touching [start, end), each from its first character to its mark.</summary>

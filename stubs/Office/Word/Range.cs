@@ -15,6 +15,7 @@ namespace Microsoft.Office.Interop.Word
         internal readonly Document Doc;
         internal ContentControl OwnerControl;
         internal bool IsCell;
+        internal bool IsMark;
         private int MiStart, MiEnd;
         private Font MobjFont;
         private ParagraphFormat MobjFormat;

@@ -50,7 +50,7 @@ namespace Microsoft.Office.Interop.Word
             {
                 var LobjMain = LobjPackage.AddMainDocumentPart();
                 Write(LobjMain, new XDocument(new XElement(W + "document", new XAttribute(XNamespace.Xmlns + "w", W.NamespaceName), new XAttribute(XNamespace.Xmlns + "w14", W14.NamespaceName),
-                    new XElement(W + "body", Blocks(PobjDoc, 0, PobjDoc.Story.Length, new HashSet<ContentControl>())))));
+                    new XElement(W + "body", Blocks(PobjDoc, 0, PobjDoc.Story.Length, new HashSet<object>())))));
                 Write(LobjMain.AddNewPart<DocumentSettingsPart>(), new XDocument(new XElement(W + "settings", new XAttribute(XNamespace.Xmlns + "w", W.NamespaceName),
                     new XElement(W + "docVars", PobjDoc.Variables.Cast<Variable>().Select(v => new XElement(W + "docVar", new XAttribute(W + "name", v.Name), new XAttribute(W + "val", v.Value ?? "")))))));
                 foreach (CustomXMLPart LobjPart in PobjDoc.CustomXMLParts)
@@ -72,8 +72,7 @@ namespace Microsoft.Office.Interop.Word
 
         internal static string ToFlatXml(Document PobjDoc, int PiStart, int PiEnd)
         {
-            var LiEnd = PiEnd < PobjDoc.Story.Length && (PiEnd == PiStart || PobjDoc.Story[PiEnd - 1] != '\r') ? PiEnd : PiEnd;
-            var LobjBody = new XElement(W + "body", Blocks(PobjDoc, PiStart, LiEnd, new HashSet<ContentControl>()));
+            var LobjBody = new XElement(W + "body", Blocks(PobjDoc, PiStart, PiEnd, new HashSet<object>()));
             return new XElement(Pkg + "package", new XAttribute(XNamespace.Xmlns + "pkg", Pkg.NamespaceName),
                 new XElement(Pkg + "part", new XAttribute(Pkg + "name", "/word/document.xml"),
                     new XAttribute(Pkg + "contentType", "application/vnd.openxmlformats-officedocument.wordprocessingml.document.main+xml"),
@@ -232,14 +231,14 @@ namespace Microsoft.Office.Interop.Word
 
         // ---- writing the model as WordprocessingML ----
 
-        private static IEnumerable<XElement> Blocks(Document PobjDoc, int PiStart, int PiEnd, HashSet<ContentControl> PobjDone)
+        private static IEnumerable<XElement> Blocks(Document PobjDoc, int PiStart, int PiEnd, HashSet<object> PobjDone)
         {
             var LiPos = PiStart;
             while (LiPos < PiEnd)
             {
                 var LobjControl = PobjDoc.Controls.Where(c => !PobjDone.Contains(c) && c.Span.Start == LiPos && c.Span.End < PiEnd && c.Span.Text.Contains('\r'))
                     .OrderByDescending(c => c.Span.End).FirstOrDefault();
-                var LobjTable = PobjDoc.TableList.FirstOrDefault(t => t.Range.Start == LiPos);
+                var LobjTable = PobjDoc.TableList.FirstOrDefault(t => !PobjDone.Contains(t) && t.Range.Start == LiPos);
                 if (LobjControl != null)
                 {
                     PobjDone.Add(LobjControl);
@@ -248,6 +247,7 @@ namespace Microsoft.Office.Interop.Word
                 }
                 else if (LobjTable != null)
                 {
+                    PobjDone.Add(LobjTable);
                     yield return new XElement(W + "tbl", LobjTable.RowList.Select(r => new XElement(W + "tr", r.Select(c => new XElement(W + "tc",
                         Blocks(PobjDoc, c.Span.Start, c.Span.End - 1, PobjDone).DefaultIfEmpty(new XElement(W + "p")).ToList())))));
                     LiPos = LobjTable.Range.End;
@@ -264,7 +264,7 @@ namespace Microsoft.Office.Interop.Word
             }
         }
 
-        private static IEnumerable<XElement> Inline(Document PobjDoc, int PiStart, int PiEnd, HashSet<ContentControl> PobjDone)
+        private static IEnumerable<XElement> Inline(Document PobjDoc, int PiStart, int PiEnd, HashSet<object> PobjDone)
         {
             var LiPos = PiStart;
             while (true)
