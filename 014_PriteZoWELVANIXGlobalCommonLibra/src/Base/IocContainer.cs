@@ -89,7 +89,7 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Base
 
                 // IAppSettings is resolved only after the container is registered as itself, so it
                 // can receive this container.
-                Container.RegisterInstance<IUnityContainer>(Container)
+                Container.RegisterInstance<IUnityContainer>(Container, new ExternallyControlledLifetimeManager())
                             .Resolve<IAppSettings>()
                             .Initialize();
 
@@ -115,7 +115,8 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Base
                 // Replaces Current.Container, so anything holding the previous container keeps a
                 // different instance.
                 Container = new UnityContainer();
-                Container.RegisterInstance<IUnityContainer>(Container);
+                // Externally controlled: Unity 5 disposes a replaced instance, and Initialize registers the container again.
+                Container.RegisterInstance<IUnityContainer>(Container, new ExternallyControlledLifetimeManager());
 
                 // If configuration fails, the container still gets its unique id below.
                 try

@@ -13,16 +13,19 @@ namespace PriteZo.WELVANIX.Tests.P014
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "p014-" + Guid.NewGuid().ToString("N"));
 
+        /// <summary>Filled in by a test that needs a unity section in the app.config.</summary>
+        internal static string UnitySectionXml = "";
+
         public AppSettingsTests() => Directory.CreateDirectory(_folder);
 
         public void Dispose() => Directory.Delete(_folder, true);
 
-        private static string AppSettingsXml(params string[] keyValues) =>
-            "<configuration><appSettings>" + string.Concat(keyValues.Select(kv => kv.Split(new[] { '=' }, 2))
+        internal static string AppSettingsXml(params string[] keyValues) =>
+            "<configuration>" + UnitySectionXml + "<appSettings>" + string.Concat(keyValues.Select(kv => kv.Split(new[] { '=' }, 2))
                 .Select(kv => $"<add key=\"{kv[0]}\" value=\"{kv[1]}\" />")) + "</appSettings></configuration>";
 
-        /// <summary>Initializes DefaultAppSettings in an AppDomain whose app.config is the given file.</summary>
-        private static string[] ReadInDomain(string configFile, params string[] keys)
+        /// <summary>Runs read in an AppDomain whose app.config is the given file; read leaves its answer in the domain's "values".</summary>
+        internal static string[] ReadInDomain(string configFile, CrossAppDomainDelegate read, params string[] keys)
         {
             var setup = new AppDomainSetup
             {
@@ -33,7 +36,7 @@ namespace PriteZo.WELVANIX.Tests.P014
             try
             {
                 domain.SetData("keys", keys);
-                domain.DoCallBack(ReadSettings);
+                domain.DoCallBack(read);
                 return (string[])domain.GetData("values");
             }
             finally
@@ -58,7 +61,7 @@ namespace PriteZo.WELVANIX.Tests.P014
             var config = Path.Combine(_folder, "test.config");
             File.WriteAllText(config, AppSettingsXml("Environment=ENV", "ENV:LibraryLocation=" + library, "Shared=main"));
 
-            var values = ReadInDomain(config, "Shared", "OnlyOverride", "OverrideAppConfigFile", "LibraryLocation");
+            var values = ReadInDomain(config, ReadSettings, "Shared", "OnlyOverride", "OverrideAppConfigFile", "LibraryLocation");
 
             Assert.Equal(new[] { "main", "extra", library + "app.config", library }, values);
         }
