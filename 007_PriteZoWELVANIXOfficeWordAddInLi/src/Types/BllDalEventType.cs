@@ -15,6 +15,13 @@ namespace PriteZo.WELVANIX.Office.WordAddIn.Library.Types
         BllDataRequest = 1,
         BllDataReceived = 2,
         DalDataRequest=3,
-        DalDataReceived=4
+        DalDataReceived=4,
+        BllGetLibraryDocument = 5,
+        // Names the DALs and facades publish their replies under: the same value the BLL handlers wait for.
+        XmlFromFile = DalDataReceived,
+        LibraryDocumentUpdateCompleted = DalDataReceived,
+        GetAvailableContentAsync = DalDataReceived,
+        // The BLL reply as its subscribers read it.
+        DataRetrieved = BllDataReceived
     }
 }

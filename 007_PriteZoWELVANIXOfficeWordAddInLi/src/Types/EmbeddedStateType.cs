@@ -16,6 +16,12 @@ namespace PriteZo.WELVANIX.Office.WordAddIn.Library.Types
         NotDefined = 0,
         Created = 1,
         Existed = 2,
-        NotAvailable = 3
+        NotAvailable = 3,
+        Unknown = 4,
+        Embedded = 5,
+        DoesNotExistAndNotEmbedded = 6,
+        // The file was already on disk (read, not created).
+        Exists = Existed,
+        Scarfed = Existed
     }
 }

@@ -10,6 +10,6 @@ namespace PriteZo.WELVANIX.Office.WordAddIn.Library.Types
     {
         NotDefined = 0,
         RadioButton = 1,
-        Treeview = 2
+        TreeView = 2
     }
 }

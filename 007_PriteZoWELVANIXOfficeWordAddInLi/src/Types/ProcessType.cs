@@ -17,6 +17,9 @@ namespace PriteZo.WELVANIX.Office.WordAddIn.Library.Types
         CleanupDocTab = 3,
         CleanupDocToolbar = 4,
         DownloadContent = 5,
-        ProcessWarning = 6
+        ProcessWarning = 6,
+        // Callers name the warning both ways; one value.
+        Warning = ProcessWarning,
+        Cleanup = 7
     }
 }

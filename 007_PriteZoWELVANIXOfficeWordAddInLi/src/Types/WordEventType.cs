@@ -19,6 +19,24 @@ namespace PriteZo.WELVANIX.Office.WordAddIn.Library.Types
         DocumentOpening=4,
         BeforeSaving=5,
         BeforeClose = 6,
-        Messaging=7
+        Messaging=7,
+        // Each pair of names below is the same moment as published by WordApplication (015)
+        // and as read by the two shells (011).
+        BeforeCreateWordApplication = 8,
+        CreatingWordApplication = BeforeCreateWordApplication,
+        WordApplicationStarting = BeforeCreateWordApplication,
+        AfterCreateWordApplication = 9,
+        CreateWordApplication = AfterCreateWordApplication,
+        WordApplicationStarted = AfterCreateWordApplication,
+        BeforeLibraryOpen = 10,
+        OpeningWord = BeforeLibraryOpen,
+        WordApplicationClosing = BeforeLibraryOpen,
+        AfterLibraryOpen = 11,
+        OpenWord = AfterLibraryOpen,
+        WordApplicationClosed = AfterLibraryOpen,
+        WordFinished = 12,
+        Exception = 13,
+        Busy = 14,
+        IDLE = 15
     }
 }
