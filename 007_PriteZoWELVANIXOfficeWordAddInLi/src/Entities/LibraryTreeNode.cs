@@ -16,8 +16,8 @@ namespace PriteZo.WELVANIX.Office.WordAddIn.Library.Entities
         /// <summary>
         /// <para>Gets or sets the data information across screens as the user selects nodes.</para>
         /// </summary>
-        /// <value>The <see cref="PriteZo.WELVANIX.SharePointConnector.Library.WordParaData"/>.</value>
-        public PriteZo.WELVANIX.SharePointConnector.Library.WordParaData Data { get; set; }
+        /// <value>The <see cref="WordParaData"/> (this library's; 016 holds a copy).</value>
+        public WordParaData Data { get; set; }
 
         /// <summary>Default Constructor</summary>
         public LibraryTreeNode()

@@ -6,7 +6,6 @@ using Microsoft.Practices.Unity;
 using PriteZo.WELVANIX.Global.Common.Library.Attributes;
 using PriteZo.WELVANIX.Global.Common.Library.Base;
 using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
-using PriteZo.WELVANIX.Global.Common.UtilityLibrary;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Events;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Results;
