@@ -71,11 +71,12 @@ namespace PriteZo.WELVANIX.Office.WordAddIn.Library.Implementation
             // Forwards WordAddIn control events that carry a UserPreference from the shared
             // aggregator to this document's aggregator. The subscription is made before the
             // support check.
+            var documentEventAggregator = ChildContainer.Resolve<IEventAggregator>();
             EventAggregator.GetEvent<ControlEvent>().Subscribe(args =>
             {
                 if (args.ControlType == ControlType.WordAddIn && args.GetData<UserPreference>() != null)
                 {
-                    ChildContainer.Resolve<IEventAggregator>().GetEvent<ControlEvent>().Publish(args);
+                    documentEventAggregator.GetEvent<ControlEvent>().Publish(args);
                 }
             });
 
