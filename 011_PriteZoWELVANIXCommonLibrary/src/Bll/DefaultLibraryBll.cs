@@ -21,7 +21,6 @@ namespace PriteZo.WELVANIX.Common.Library.Bll
     using Office.WordAddIn.Library.Interfaces;
     using Office.WordAddIn.Library.Results;
     using Office.WordAddIn.Library.Types;
-    using SharePointConnector.Library.Bll;
 
     #endregion
 

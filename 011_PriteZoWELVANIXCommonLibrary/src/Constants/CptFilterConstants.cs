@@ -1,5 +1,3 @@
-using PriteZo.WELVANIX.Common.Library.Contracts;
-
 namespace PriteZo.WELVANIX.Common.Library.Constants
 {
     /// <summary>

@@ -35,7 +35,7 @@ namespace PriteZo.WELVANIX.Common.Library.Controls
         }
 
         [Dependency]
-        public Microsoft.Practices.Unity.IUnityContainer IocContainer { get; set; }
+        public IUnityContainer IocContainer { get; set; }
 
         [Dependency]
         public ILogger Logger { get; set; }
@@ -339,6 +339,12 @@ namespace PriteZo.WELVANIX.Common.Library.Controls
         {
             get { return this.Name; }
             set { this.Name = value; }
+        }
+
+        public object FindName(string name)
+        {
+            // As in CptLibraryAuthoringShell: no name lookup in this Windows Forms shell.
+            throw new NotSupportedException();
         }
 
         #endregion properties

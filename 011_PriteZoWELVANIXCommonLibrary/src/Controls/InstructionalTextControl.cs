@@ -166,6 +166,11 @@ namespace PriteZo.WELVANIX.Common.Library.Controls {
             set { this.Name = value; }
         }
 
+        public object FindName(string name) {
+            // As in CptLibraryAuthoringShell: no name lookup in this Windows Forms control.
+            throw new NotSupportedException();
+        }
+
         public void Initialize(bool isPresenterWireUp = true) {
             // The Edit button is shown only when a presenter is wired, because its click goes to
             // Presenter.ButtonClick.

@@ -57,7 +57,7 @@ namespace PriteZo.WELVANIX.Common.Library.Controls
             // Clear out the existing items
             ListData.Clear();
 
-            foreach (string data in args.UserControlData)
+            foreach (string data in (System.Collections.IEnumerable)args.UserControlData)
             {
                 ListData.Add(data);
             }

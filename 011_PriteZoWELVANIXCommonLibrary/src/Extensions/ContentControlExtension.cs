@@ -10,14 +10,15 @@ namespace PriteZo.WELVANIX.Common.Library.Extensions
     using Global.Common.Library.Base;
     using Global.Common.Library.Extensions;
     using Global.Common.Library.Interfaces;
-    using Global.Common.Library.TypeConversion;
     using JetBrains.Annotations;
     using Microsoft.Office.Core;
     using Microsoft.Office.Interop.Word;
     using Office.Interop.Library.Extensions;
+    using Office.WordAddIn.Library.Extensions;
     using Utils;
     using CustomXmlNodeExtension = Office.Interop.Library.Extensions.CustomXmlNodeExtension;
     using CustomXmlPartExtension = Common.Library.Extensions.CustomXmlPartExtension;
+    using Variable = Entities.Variable;
 
     #endregion
 

@@ -9,13 +9,17 @@ namespace PriteZo.WELVANIX.Common.Library.Extensions
     using Entities;
     using DataContracts;
     using Global.Common.Library.Base;
+    using Global.Common.Library.Extensions;
     using Global.Common.Library.Interfaces;
     using JetBrains.Annotations;
     using Microsoft.Office.Core;
     using Microsoft.Office.Interop.Word;
     using Office.Interop.Library.Extensions;
+    using Office.WordAddIn.Library.Extensions;
     using Utils;
     using static Office.Interop.Library.Extensions.CustomXmlPartExtension;
+    using Variable = Entities.Variable;
+    using Variables = Entities.Variables;
 
     #endregion
 

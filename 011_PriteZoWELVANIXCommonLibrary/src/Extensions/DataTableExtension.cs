@@ -8,7 +8,6 @@ namespace PriteZo.WELVANIX.Common.Library.Extensions
     using System.Windows.Forms;
     using Global.Common.Library.Base;
     using Global.Common.Library.Interfaces;
-    using Global.Common.Library.TypeConversion;
     using JetBrains.Annotations;
     using Microsoft.Office.Interop.Word;
     using Office.Interop.Library.Extensions;

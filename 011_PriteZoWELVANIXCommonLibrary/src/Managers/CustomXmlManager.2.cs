@@ -1,6 +1,6 @@
 namespace PriteZo.WELVANIX.Common.Library.Managers
 {
-    using Entities;
+    using Variable = Entities.Variable;
     using Microsoft.Office.Interop.Word;
 
     /// <summary>

@@ -25,6 +25,8 @@ namespace PriteZo.WELVANIX.Common.Library.Managers
     using Global.Common.Library.Extensions;
     using Global.Common.Library.Types;
     using PriteZo.WELVANIX.Office.WordAddIn.Library.Entities;
+    using Variable = Entities.Variable;
+    using Variables = Entities.Variables;
 
     /// <summary>
     /// The custom XML manager. 
@@ -1133,7 +1135,7 @@ namespace PriteZo.WELVANIX.Common.Library.Managers
             // Only tree check boxes carrying WordParaData and a description containing "CPT:" are
             // handled. The description is the objective tag "{Index}.{Title}" built in
             // OnLibraryDataEnter. TableDataMaster must already be set.
-            if ((!(e.Tag is SharePointConnector.Library.WordParaData data)) || (!e.EventDescription.Contains("CPT:"))) return;
+            if ((!(e.Tag is Office.WordAddIn.Library.Entities.WordParaData data)) || (!e.EventDescription.Contains("CPT:"))) return;
             // table data contains the include in synopsis checkbox for endpoints
             // in the UI tree control template
             var objective = TableDataMaster.FirstOrDefault(o => $"{o.Index}.{o.Title}" == e.EventDescription);

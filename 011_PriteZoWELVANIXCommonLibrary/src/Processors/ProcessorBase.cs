@@ -8,7 +8,7 @@ namespace PriteZo.WELVANIX.Common.Library.Processors
 
     using Office.WordAddIn.Library.Base;
     using Office.WordAddIn.Library.Entities;
-    using BaseBll = Office.WordAddIn.Library.Base.BllBase;
+    using BaseBll = Global.Common.Library.Base.ClassBase;
     using ListItemResult = Office.WordAddIn.Library.Base.ResultBase;
     #endregion USING DIRECTIVES
  

@@ -2,7 +2,7 @@ namespace PriteZo.WELVANIX.Common.Library.Results
 {
     #region USING DIRECTIVES
     using Office.WordAddIn.Library.Base;
-    using BaseBll = Office.WordAddIn.Library.Base.BllBase;
+    using BaseBll = Global.Common.Library.Base.ClassBase;
     using ListItemResult = Office.WordAddIn.Library.Base.ResultBase;
     #endregion USING DIRECTIVES
 

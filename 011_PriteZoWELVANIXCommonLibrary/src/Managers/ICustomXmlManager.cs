@@ -1,4 +1,4 @@
-namespace PriteZo.WELVANIX.Common.Library.Interfaces
+namespace PriteZo.WELVANIX.Common.Library.Managers
 {
     using System;
     using System.Collections.Generic;
