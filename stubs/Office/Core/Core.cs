@@ -38,6 +38,7 @@ namespace Microsoft.Office.Core
         void Invalidate();
         void InvalidateControl(string ControlID);
         void ActivateTab(string ControlID);
+        void InvalidateControlMso(string ControlID);
     }
 
     /// <summary>The host's ribbon: it records what the add-in asked to be redrawn.</summary>
@@ -48,6 +49,7 @@ namespace Microsoft.Office.Core
         public void Invalidate() => Invalidated.Add("*");
         public void InvalidateControl(string ControlID) => Invalidated.Add(ControlID);
         public void ActivateTab(string ControlID) => ActiveTab = ControlID;
+        public void InvalidateControlMso(string ControlID) => Invalidated.Add(ControlID);
     }
 
     /// <summary>The control the host hands to a ribbon callback.</summary>
@@ -116,6 +118,9 @@ namespace Microsoft.Office.Core
     /// <summary>A document's content-type (server) properties.</summary>
     public class MetaProperties : IEnumerable
     {
+        /// <summary>The content type's schema: the properties as the server describes them.</summary>
+        public string SchemaXml => new System.Xml.Linq.XElement("ContentTypeSchema", MobjList.Select(p => new System.Xml.Linq.XElement("Property",
+            new System.Xml.Linq.XAttribute("Name", p.Name), new System.Xml.Linq.XAttribute("Type", p.Type)))).ToString();
         private readonly List<MetaProperty> MobjList = new List<MetaProperty>();
         public int Count => MobjList.Count;
         public MetaProperty this[object Index] => Index is int LiIndex ? MobjList[LiIndex - 1] : MobjList.First(p => p.Name == (string)Index || p.Id == (string)Index);
@@ -310,53 +315,6 @@ namespace Microsoft.Office.Core
 
         public override bool Equals(object obj) => obj is CustomXMLNodeItem LobjOther && LobjOther.Xml == Xml;
         public override int GetHashCode() => Xml.GetHashCode();
-    }
-
-    /// <summary>Members Office's CustomXMLNode has and the first commit's embedded copy (COMObjects.cs) leaves out.</summary>
-    public static class CustomXMLNodeMembers
-    {
-        extension(CustomXMLNode PobjNode)
-        {
-            private CustomXMLNodeItem Item => (CustomXMLNodeItem)PobjNode;
-            public CustomXMLPart OwnerPart => PobjNode.Item.Part;
-            public MsoCustomXMLNodeType NodeType => PobjNode.Item.Xml.NodeType switch
-            {
-                XmlNodeType.Attribute => MsoCustomXMLNodeType.msoCustomXMLNodeAttribute,
-                XmlNodeType.Text => MsoCustomXMLNodeType.msoCustomXMLNodeText,
-                XmlNodeType.CDATA => MsoCustomXMLNodeType.msoCustomXMLNodeCData,
-                XmlNodeType.Comment => MsoCustomXMLNodeType.msoCustomXMLNodeComment,
-                XmlNodeType.ProcessingInstruction => MsoCustomXMLNodeType.msoCustomXMLNodeProcessingInstruction,
-                XmlNodeType.Document => MsoCustomXMLNodeType.msoCustomXMLNodeDocument,
-                _ => MsoCustomXMLNodeType.msoCustomXMLNodeElement
-            };
-            public CustomXMLNodes ChildNodes => new CustomXMLNodes(PobjNode.Item.Xml.ChildNodes.Cast<XmlNode>().Select(PobjNode.Item.Part.Node));
-            public CustomXMLNodes Attributes => new CustomXMLNodes((PobjNode.Item.Xml.Attributes?.Cast<XmlNode>() ?? Enumerable.Empty<XmlNode>()).Select(PobjNode.Item.Part.Node));
-            public CustomXMLNode FirstChild => PobjNode.Item.Part.Node(PobjNode.Item.Xml.FirstChild);
-            public CustomXMLNode LastChild => PobjNode.Item.Part.Node(PobjNode.Item.Xml.LastChild);
-            public CustomXMLNode NextSibling => PobjNode.Item.Part.Node(PobjNode.Item.Xml.NextSibling);
-            public CustomXMLNode PreviousSibling => PobjNode.Item.Part.Node(PobjNode.Item.Xml.PreviousSibling);
-            public bool HasChildNodes() => PobjNode.Item.Xml.HasChildNodes;
-            public string NodeValue { get => PobjNode.Item.Xml.Value ?? PobjNode.Item.Xml.InnerText; set => PobjNode.Text = value; }
-            public string XML => PobjNode.Item.Xml.OuterXml;
-
-            public CustomXMLNode SelectSingleNode(string XPath) => PobjNode.Item.Part.Node(PobjNode.Item.Xml.SelectSingleNode(XPath, PobjNode.Item.Part.Names(PobjNode.Item.Part.PrefixMappings)));
-            public CustomXMLNodes SelectNodes(string XPath) => new CustomXMLNodes(PobjNode.Item.Xml.SelectNodes(XPath, PobjNode.Item.Part.Names(PobjNode.Item.Part.PrefixMappings)).Cast<XmlNode>().Select(PobjNode.Item.Part.Node));
-
-            /// <summary>Adds an element (or attribute) named Name in NamespaceURI as the last child.</summary>
-            public void AppendChildNode(string Name = "", string NamespaceURI = "", MsoCustomXMLNodeType NodeType = MsoCustomXMLNodeType.msoCustomXMLNodeElement, string NodeValue = "")
-                => PobjNode.Item.Add(Name, NamespaceURI, NodeType, NodeValue, null);
-            public void AppendChildSubtree(string XML) => PobjNode.Item.Xml.AppendChild(PobjNode.Item.Import(XML));
-            public void InsertNodeBefore(string Name = "", string NamespaceURI = "", MsoCustomXMLNodeType NodeType = MsoCustomXMLNodeType.msoCustomXMLNodeElement, string NodeValue = "", CustomXMLNode NextSibling = null)
-                => PobjNode.Item.Add(Name, NamespaceURI, NodeType, NodeValue, (NextSibling as CustomXMLNodeItem)?.Xml);
-            public void InsertSubtreeBefore(string XML, CustomXMLNode NextSibling = null)
-                => PobjNode.Item.Xml.InsertBefore(PobjNode.Item.Import(XML), (NextSibling as CustomXMLNodeItem)?.Xml);
-            public void RemoveChild(CustomXMLNode Child) => Child.Delete();
-            public void ReplaceChildSubtree(string XML, CustomXMLNode OldNode)
-            {
-                var LobjOld = ((CustomXMLNodeItem)OldNode).Xml;
-                LobjOld.ParentNode.ReplaceChild(PobjNode.Item.Import(XML), LobjOld);
-            }
-        }
     }
 
     internal static class CustomXMLNodeItemEdit

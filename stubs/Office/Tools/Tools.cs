@@ -189,6 +189,8 @@ namespace Microsoft.Office.Tools.Word
         public string Name => InnerObject.Name;
         public string FullName => InnerObject.FullName;
         public MsWord.ContentControls ContentControls => InnerObject.ContentControls;
+        public MsWord.Application Application => InnerObject.Application;
+        public MsWord.Window ActiveWindow => InnerObject.ActiveWindow;
         public void Dispose() => Disposed = true;
     }
 
@@ -200,8 +202,11 @@ namespace Microsoft.Office.Tools.Word
 
         public int Count => MobjList.Count;
         public object this[string name] => MobjList[name];
-        public bool Contains(string name) => MobjList.ContainsKey(name);
-        public void Remove(string name) => MobjList.Remove(name);
+        /// <summary>By name, by wrapper, or by the Word content control wrapped.</summary>
+        public bool Contains(object control) => Find(control) != null;
+        public void Remove(object control) { var LsName = Find(control); if (LsName != null) MobjList.Remove(LsName); }
+        private string Find(object PobjControl) => PobjControl is string LsName ? (MobjList.ContainsKey(LsName) ? LsName : null)
+            : MobjList.FirstOrDefault(p => p.Value == PobjControl || p.Value.InnerObject == PobjControl).Key;
         public IEnumerator GetEnumerator() => MobjList.Values.ToList().GetEnumerator();
 
         private T Add<T>(T PobjControl, string PsName) where T : ContentControl
@@ -265,12 +270,24 @@ namespace Microsoft.Office.Tools.Word
     public class RichTextContentControl : ContentControl { internal RichTextContentControl(MsWord.ContentControl c) : base(c) { } }
     public class PlainTextContentControl : ContentControl { internal PlainTextContentControl(MsWord.ContentControl c) : base(c) { } }
     public class ComboBoxContentControl : ContentControl { internal ComboBoxContentControl(MsWord.ContentControl c) : base(c) { } }
-    public class DropDownListContentControl : ContentControl { internal DropDownListContentControl(MsWord.ContentControl c) : base(c) { } }
+    public class DropDownListContentControl : ContentControl
+    {
+        internal DropDownListContentControl(MsWord.ContentControl c) : base(c) { }
+        public string PlaceholderText { get => InnerObject.PlaceholderText?.Value; set => InnerObject.SetPlaceholderText(Text: value); }
+    }
     public class DatePickerContentControl : ContentControl { internal DatePickerContentControl(MsWord.ContentControl c) : base(c) { } }
 
     public class PictureContentControl : ContentControl
     {
         internal PictureContentControl(MsWord.ContentControl c) : base(c) { }
         public System.Drawing.Image Image { get; set; }
+    }
+}
+
+namespace Microsoft.Office.Tools.Word.Extensions
+{
+    public static class DocumentExtensions
+    {
+        public static Document GetVstoObject(this MsWord.Document document, ApplicationFactory factory) => factory.GetVstoObject(document);
     }
 }

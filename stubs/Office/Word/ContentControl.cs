@@ -61,6 +61,8 @@ namespace Microsoft.Office.Interop.Word
         public bool MultiLine { get; set; }
         public string DateDisplayFormat { get; set; }
         public WdContentControlAppearance Appearance { get; set; }
+        public bool Checked { get; set; }
+        public WdContentControlDateStorageFormat DateStorageFormat { get; set; }
         public WdColor Color { get; set; } = WdColor.wdColorAutomatic;
         public object Application => Doc.Application;
         public Document Parent => Doc;
@@ -124,6 +126,8 @@ namespace Microsoft.Office.Interop.Word
         public string Text { get; set; }
         public string Value { get; set; }
         public int Index => MobjOwner.IndexOf(this);
+        public bool Selected { get; private set; }
+        public void Select() { foreach (ContentControlListEntry e in MobjOwner) e.Selected = e == this; }
         public void Delete() => MobjOwner.Remove(this);
     }
 
@@ -222,6 +226,11 @@ namespace Microsoft.Office.Interop.Word
         public Rows Rows => new Rows(this);
         public Columns Columns => new ColumnsItem(this);
         public Borders Borders { get; }
+        public string ID { get; set; } = "";
+        public bool AllowAutoFit { get; set; } = true;
+        public WdAutoFitBehavior AutoFit { get; private set; }
+        public void AutoFitBehavior(WdAutoFitBehavior Behavior) => AutoFit = Behavior;
+        public Tables Tables => new Tables(Doc, Doc.TableList.Where(t => t != this && t.Range.InRange(Range)));
         public object Style { get; set; }
         public string Title { get; set; }
         public string Descr { get; set; }
@@ -265,6 +274,8 @@ namespace Microsoft.Office.Interop.Word
         public int Index => MobjTable.RowList.IndexOf(Cells_) + 1;
         public Cells Cells => new CellsList(Cells_);
         public Range Range => new Range(MobjTable.Doc, Cells_[0].Span.Start, Cells_.Last().Span.End);
+        public void Select() => Range.Select();
+        public Row Next => Index < MobjTable.RowList.Count ? new Row(MobjTable, MobjTable.RowList[Index]) : null;
         public void Delete()
         {
             MobjTable.Doc.Replace(Cells_[0].Span.Start, Cells_.Last().Span.End, "", null);
@@ -282,6 +293,18 @@ namespace Microsoft.Office.Interop.Word
         public int ColumnIndex => Table.RowList[RowIndex - 1].IndexOf(this) + 1;
         internal Shading Shading { get; } = new Shading();
         internal WdCellVerticalAlignment VerticalAlignment { get; set; }
+
+        /// <summary>Adds empty cells after this one so that it becomes the given number of cells.</summary>
+        internal void Split(int PiColumns)
+        {
+            var LobjRow = Table.RowList.First(r => r.Contains(this));
+            for (var i = 1; i < PiColumns; i++)
+            {
+                var LiAt = Span.End;
+                Table.Doc.Replace(LiAt, LiAt, "\r\a", null);
+                LobjRow.Insert(LobjRow.IndexOf(this) + 1, new CellItem(Table, new Range(Table.Doc, LiAt, LiAt + 2) { IsCell = true }));
+            }
+        }
     }
 
     internal class CellsList : Cells
@@ -297,14 +320,26 @@ namespace Microsoft.Office.Interop.Word
     {
         private readonly Table MobjTable;
         internal ColumnsItem(Table PobjTable) { MobjTable = PobjTable; }
-        public Column this[int Index] => new ColumnItem(MobjTable.RowList.Where(r => r.Count >= Index).Select(r => (Cell)r[Index - 1]));
-        public IEnumerator GetEnumerator() => Enumerable.Range(1, MobjTable.RowList.Max(r => r.Count)).Select(i => this[i]).GetEnumerator();
+        public Column this[int Index] => new ColumnItem(MobjTable, Index);
+        internal int Count => MobjTable.RowList.Max(r => r.Count);
+        public IEnumerator GetEnumerator() => Enumerable.Range(1, Count).Select(i => this[i]).GetEnumerator();
     }
 
     internal class ColumnItem : Column
     {
-        internal ColumnItem(IEnumerable<Cell> PobjCells) { Cells = new CellsList(PobjCells); }
-        public Cells Cells { get; }
+        private readonly Table MobjTable;
+        private readonly int MiIndex;
+        internal ColumnItem(Table PobjTable, int PiIndex) { MobjTable = PobjTable; MiIndex = PiIndex; }
+        private IEnumerable<CellItem> List => MobjTable.RowList.Where(r => r.Count >= MiIndex).Select(r => r[MiIndex - 1]).ToList();
+        public Cells Cells => new CellsList(List);
+        internal void Delete()
+        {
+            foreach (var LobjCell in List)
+            {
+                MobjTable.Doc.Replace(LobjCell.Span.Start, LobjCell.Span.End, "", null);
+                MobjTable.RowList.First(r => r.Contains(LobjCell)).Remove(LobjCell);
+            }
+        }
     }
 
     internal class BordersItem : Borders
@@ -320,26 +355,6 @@ namespace Microsoft.Office.Interop.Word
     public class Shading
     {
         public WdColor BackgroundPatternColor { get; set; } = WdColor.wdColorAutomatic;
-    }
-
-    /// <summary>Members Word's types have and the first commit's embedded copies (COMObjects.cs) leave out.</summary>
-    public static class EmbeddedTypeMembers
-    {
-        extension(Cell PobjCell)
-        {
-            public Shading Shading => ((CellItem)PobjCell).Shading;
-            public WdCellVerticalAlignment VerticalAlignment { get => ((CellItem)PobjCell).VerticalAlignment; set => ((CellItem)PobjCell).VerticalAlignment = value; }
-        }
-
-        extension(Cells PobjCells)
-        {
-            public int Count => ((CellsList)PobjCells).Count;
-        }
-
-        extension(Borders PobjBorders)
-        {
-            public int Enable { get => ((BordersItem)PobjBorders).Enable; set => ((BordersItem)PobjBorders).Enable = value; }
-        }
     }
 
     // ---- sections, headers and footers, fields ----

@@ -80,15 +80,37 @@ namespace Microsoft.Office.Interop.Word
 
     public class Window
     {
-        internal Window(Document PobjDocument) { Document = PobjDocument; View = new View(); }
+        internal Window(Document PobjDocument) { Document = PobjDocument; ActivePane = new Pane(); View = ActivePane.View; }
+        public Pane ActivePane { get; }
         public Document Document { get; }
         public View View { get; }
         public Selection Selection => Document.Selection;
         public void Activate() => Document.Activate();
+        public void ScrollIntoView(object obj, object Start = null) { if (obj is Range LobjRange) Document.Selection.SetRange(LobjRange.Start, LobjRange.Start); }
+    }
+
+    public class Pane
+    {
+        public View View { get; } = new View();
+    }
+
+    public class RevisionsFilter
+    {
+        public WdRevisionsView View { get; set; }
+        public WdRevisionsMarkup Markup { get; set; } = WdRevisionsMarkup.wdRevisionsMarkupAll;
+    }
+
+    public class Zoom
+    {
+        public int Percentage { get; set; } = 100;
     }
 
     public class View
     {
+        public RevisionsFilter RevisionsFilter { get; } = new RevisionsFilter();
+        public Zoom Zoom { get; } = new Zoom();
+        public bool ShowHiddenText { get; set; }
+        public WdSeekView SeekView { get; set; }
         public WdViewType Type { get; set; } = WdViewType.wdPrintView;
         public WdRevisionsView RevisionsView { get; set; }
         public WdRevisionsMarkup MarkupMode { get; set; }
@@ -122,7 +144,8 @@ namespace Microsoft.Office.Interop.Word
 
         public Document Open(object FileName, object ConfirmConversions = null, object ReadOnly = null, object AddToRecentFiles = null,
             object PasswordDocument = null, object PasswordTemplate = null, object Revert = null, object WritePasswordDocument = null,
-            object WritePasswordTemplate = null, object Format = null, object Encoding = null, object Visible = null)
+            object WritePasswordTemplate = null, object Format = null, object Encoding = null, object Visible = null,
+            object OpenAndRepair = null, object DocumentDirection = null, object NoEncodingDialog = null, object XMLTransform = null)
         {
             var LsFile = Path.GetFullPath((string)FileName);
             var LobjDoc = new Document(this, Path.GetFileName(LsFile)) { FullName = LsFile, Path = Path.GetDirectoryName(LsFile), ReadOnly = ReadOnly is true };
@@ -134,6 +157,12 @@ namespace Microsoft.Office.Interop.Word
         public Document Open(ref object FileName, ref object ConfirmConversions, ref object ReadOnly, ref object AddToRecentFiles,
             ref object PasswordDocument, ref object PasswordTemplate, ref object Revert, ref object WritePasswordDocument,
             ref object WritePasswordTemplate, ref object Format, ref object Encoding, ref object Visible)
+            => Open(FileName, ReadOnly: ReadOnly);
+
+        public Document Open(ref object FileName, ref object ConfirmConversions, ref object ReadOnly, ref object AddToRecentFiles,
+            ref object PasswordDocument, ref object PasswordTemplate, ref object Revert, ref object WritePasswordDocument,
+            ref object WritePasswordTemplate, ref object Format, ref object Encoding, ref object Visible,
+            ref object OpenAndRepair, ref object DocumentDirection, ref object NoEncodingDialog, ref object XMLTransform)
             => Open(FileName, ReadOnly: ReadOnly);
 
         private Document Opened(Document PobjDoc)
@@ -171,6 +200,7 @@ namespace Microsoft.Office.Interop.Word
         internal bool HostEdit;
         internal bool IsHeaderFooter;
         internal readonly List<Field> FieldList = new List<Field>();
+        internal readonly List<InlineShape> Pictures = new List<InlineShape>();
         internal readonly Section Section;
 
         internal Document(Documents PobjDocuments, string PsName)
@@ -205,11 +235,15 @@ namespace Microsoft.Office.Interop.Word
         public Variables Variables { get; }
         public Styles Styles { get; }
         public CustomXMLParts CustomXMLParts { get; }
-        public object CustomDocumentProperties { get; }
-        public object BuiltInDocumentProperties { get; }
+        public DocumentProperties CustomDocumentProperties { get; }
+        public DocumentProperties BuiltInDocumentProperties { get; }
         public MetaProperties ContentTypeProperties { get; }
         public CoAuthoring CoAuthoring { get; } = new CoAuthoring();
         public Revisions Revisions { get; } = new Revisions();
+        public bool ShowRevisions { get; set; } = true;
+        public ReadabilityStatistics ReadabilityStatistics => new ReadabilityStatistics(Content.Text);
+        public StoryRanges StoryRanges => new StoryRanges(this);
+        public InlineShapes InlineShapes => Content.InlineShapes;
 
         public Range Content => new Range(this, 0, Story.Length);
         public Range Range(object Start = null, object End = null) => new Range(this, Start as int? ?? 0, End as int? ?? Story.Length);
@@ -257,6 +291,11 @@ namespace Microsoft.Office.Interop.Word
             Saved = true;
         }
 
+        public void SaveAs2(ref object FileName, object FileFormat = null) => SaveAs2(FileName, FileFormat);
+        public void SaveAs2(ref object FileName, ref object FileFormat, ref object LockComments, ref object Password, ref object AddToRecentFiles,
+            ref object WritePassword, ref object ReadOnlyRecommended, ref object EmbedTrueTypeFonts, ref object SaveNativePictureFormat,
+            ref object SaveFormsData, ref object SaveAsAOCELetter, ref object Encoding, ref object InsertLineBreaks, ref object AllowSubstitutions,
+            ref object LineEnding, ref object AddBiDiMarks) => SaveAs2(FileName, FileFormat);
         public void SaveAs(ref object FileName, ref object FileFormat) => SaveAs2(FileName, FileFormat);
         public void SaveAs(object FileName = null, object FileFormat = null) => SaveAs2(FileName, FileFormat);
 
@@ -269,6 +308,7 @@ namespace Microsoft.Office.Interop.Word
             MobjDocuments.Closed(this);
         }
 
+        public void Close(ref object SaveChanges) => Close(SaveChanges);
         public void Close(object SaveChanges = null, object OriginalFormat = null, object RouteDocument = null)
             => Close(ref SaveChanges, ref OriginalFormat, ref RouteDocument);
 
@@ -367,6 +407,7 @@ namespace Microsoft.Office.Interop.Word
 
     public class CoAuthoring
     {
+        public List<object> Locks { get; } = new List<object>();
         public CoAuthors Authors { get; } = new CoAuthors();
         public bool Conflicts => false;
     }
@@ -378,7 +419,13 @@ namespace Microsoft.Office.Interop.Word
         public string Name { get; set; }
     }
 
-    public class Revisions : List<object>
+    public class Revision
+    {
+        public Range Range { get; set; }
+        public void Accept() { }
+    }
+
+    public class Revisions : List<Revision>
     {
         public void AcceptAll() => Clear();
     }
@@ -435,7 +482,7 @@ namespace Microsoft.Office.Interop.Word
         {
             if (PobjIndex is Style LobjStyle)
             {
-                return LobjStyle;
+                PobjIndex = LobjStyle.NameLocal;
             }
             if (PobjIndex is WdBuiltinStyle LeBuiltin)
             {
@@ -465,5 +512,8 @@ namespace Microsoft.Office.Interop.Word
         public Font Font { get; } = new Font();
         public ParagraphFormat ParagraphFormat { get; } = new ParagraphFormat();
         public override string ToString() => NameLocal;
+
+        /// <summary>A style named by a string, as Word takes one (resolved by name when applied).</summary>
+        public static implicit operator Style(string PsName) => PsName == null ? null : new Style(PsName, WdStyleType.wdStyleTypeParagraph);
     }
 }

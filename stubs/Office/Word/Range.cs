@@ -50,12 +50,20 @@ namespace Microsoft.Office.Interop.Word
         }
 
         public Font Font => MobjFont ?? (MobjFont = new Font());
-        public ParagraphFormat ParagraphFormat => MobjFormat ?? (MobjFormat = new ParagraphFormat());
+        public ParagraphFormat ParagraphFormat { get => MobjFormat ?? (MobjFormat = new ParagraphFormat()); set => MobjFormat = value; }
         public ParagraphFormat Format => ParagraphFormat;
         public ListFormat ListFormat { get; } = new ListFormat();
         public WdStoryType StoryType => WdStoryType.wdMainTextStory;
         public int StoryLength => Doc.Story.Length;
         public Find Find => new Find(this);
+        public Shading Shading { get; } = new Shading();
+        public Revisions Revisions => Doc.Revisions;
+        public InlineShapes InlineShapes => new InlineShapes(Doc, this);
+        public ShapeRange ShapeRange => new ShapeRange();
+        public Characters Characters => new Characters(this);
+        public Range NextStoryRange => null;
+        public Range Next(object Unit = null, object Count = null) => MiEnd >= Doc.Story.Length ? null : Doc.Range(MiEnd, MiEnd).Paragraphs.First.Range;
+        public void SetListLevel(short Level) => ListFormat.ListLevelNumber = Level;
 
         public void SetRange(int Start, int End) { MiStart = Clamp(Start); MiEnd = Math.Max(MiStart, Clamp(End)); }
         public void Select() => Doc.Selection.SetRange(MiStart, MiEnd);
@@ -113,14 +121,14 @@ namespace Microsoft.Office.Interop.Word
         public void Copy() => Clipboard.Xml = WordOpenXML;
         public void Cut() { Copy(); Text = ""; }
         public void Paste() { if (Clipboard.Xml != null) InsertXML(Clipboard.Xml); }
-        public void FormattedText(Range PobjSource) => InsertXML(PobjSource.WordOpenXML);
+        public Range FormattedText { get => Duplicate; set => InsertXML(value.WordOpenXML); }
 
         public string WordOpenXML => WordPackage.ToFlatXml(Doc, MiStart, MiEnd);
         public string XML => WordOpenXML;
         public void InsertXML(string XML, object Transform = null) => WordPackage.InsertXml(Doc, this, XML);
         public void InsertXML(string XML, ref object Transform) => InsertXML(XML);
 
-        public object get_Style() => Doc.Styles.Get(Doc.StyleAt(Paragraphs.First.Range.End));
+        public Style get_Style() => Doc.Styles.Get(Doc.StyleAt(Paragraphs.First.Range.End));
         public void set_Style(ref object Style) => set_Style(Style);
         public void set_Style(object Style)
         {
@@ -182,6 +190,39 @@ namespace Microsoft.Office.Interop.Word
         public void HomeKey(object Unit = null, object Extend = null) => SetRange(0, 0);
         public void EndKey(object Unit = null, object Extend = null) => SetRange(Doc.Story.Length - 1, Doc.Story.Length - 1);
         public void WholeStory() => SetRange(0, Doc.Story.Length);
+        public void ClearParagraphStyle() => set_Style("Normal");
+        public void ClearCharacterStyle() => CharacterStyle = null;
+
+        // table editing at the selection: the cell holding its start
+        private CellItem Cell => Doc.TableList.SelectMany(t => t.AllCells).FirstOrDefault(c => c.Span.Start <= Start && Start < c.Span.End);
+        public void InsertRowsBelow(object NumRows = null) => InsertRows(NumRows, 1);
+        public void InsertRowsAbove(object NumRows = null) => InsertRows(NumRows, 0);
+        public void InsertRowsBelow(ref object NumRows) => InsertRows(NumRows, 1);
+        public void InsertRowsAbove(ref object NumRows) => InsertRows(NumRows, 0);
+        private void InsertRows(object PobjCount, int PiOffset)
+        {
+            var LobjCell = Cell ?? throw new COMException("The selection is not in a table.");
+            for (var i = 0; i < (PobjCount as int? ?? 1); i++)
+            {
+                var LobjRows = new Rows(LobjCell.Table);
+                var LiIndex = LobjCell.RowIndex + PiOffset;
+                LobjRows.Add(LiIndex <= LobjRows.Count ? (object)LobjRows[LiIndex] : null);
+            }
+        }
+        public void InsertColumnsRight() => InsertColumn(1);
+        public void InsertColumns() => InsertColumn(0);
+        private void InsertColumn(int PiOffset)
+        {
+            var LobjCell = Cell ?? throw new COMException("The selection is not in a table.");
+            var LiColumn = LobjCell.ColumnIndex;
+            foreach (var LobjRow in LobjCell.Table.RowList)
+            {
+                var LobjAt = LobjRow[Math.Min(LiColumn, LobjRow.Count) - 1];
+                var LiAt = PiOffset == 1 ? LobjAt.Span.End : LobjAt.Span.Start;
+                Doc.Replace(LiAt, LiAt, "\r\a", null);
+                LobjRow.Insert(LobjRow.IndexOf(LobjAt) + PiOffset, new CellItem(LobjCell.Table, new Range(Doc, LiAt, LiAt + 2) { IsCell = true }));
+            }
+        }
     }
 
     public class Paragraphs : IEnumerable
@@ -215,7 +256,7 @@ namespace Microsoft.Office.Interop.Word
         public Range Range { get; }
         public ParagraphFormat Format => Range.ParagraphFormat;
         public int OutlineLevel => Range.get_Style() is Style LobjStyle && LobjStyle.NameLocal.StartsWith("Heading ") ? int.Parse(LobjStyle.NameLocal.Substring(8)) : 10;
-        public object get_Style() => Range.get_Style();
+        public Style get_Style() => Range.get_Style();
         public void set_Style(object Style) => Range.set_Style(Style);
         public void set_Style(ref object Style) => Range.set_Style(Style);
         public Paragraph Next(object Count = null) => Range.End >= Range.Doc.Story.Length ? null : Range.Doc.Range(Range.End, Range.End).Paragraphs.First;
@@ -232,10 +273,20 @@ namespace Microsoft.Office.Interop.Word
         public WdColorIndex ColorIndex { get; set; } = WdColorIndex.wdAuto;
         public WdColor Color { get; set; } = WdColor.wdColorAutomatic;
         public int Hidden { get; set; }
+        public float Spacing { get; set; }
     }
 
     public class ParagraphFormat
     {
+        public int SpaceBeforeAuto { get; set; }
+        public int SpaceAfterAuto { get; set; }
+        public float RightIndent { get; set; }
+        public float FirstLineIndent { get; set; }
+        public float LineSpacing { get; set; } = 12;
+        public float CharacterUnitLeftIndent { get; set; }
+        public float CharacterUnitRightIndent { get; set; }
+        public float CharacterUnitFirstLineIndent { get; set; }
+        public WdOutlineLevel OutlineLevel { get; set; } = WdOutlineLevel.wdOutlineLevelBodyText;
         public WdParagraphAlignment Alignment { get; set; }
         public float LeftIndent { get; set; }
         public float SpaceAfter { get; set; }
@@ -247,7 +298,16 @@ namespace Microsoft.Office.Interop.Word
         public WdListType ListType { get; set; } = WdListType.wdListNoNumbering;
         public string ListString { get; set; } = "";
         public ListTemplate ListTemplate { get; set; }
-        public void RemoveNumbers(object NumberType = null) { ListType = WdListType.wdListNoNumbering; ListString = ""; }
+        public int ListValue { get; set; }
+        public int ListLevelNumber { get; set; } = 1;
+        public void RemoveNumbers(object NumberType = null) { ListType = WdListType.wdListNoNumbering; ListString = ""; ListValue = 0; }
+        public void ApplyBulletDefault(object DefaultListBehavior = null) { ListType = WdListType.wdListBullet; ListString = "\u2022"; }
+        public void ApplyNumberDefault(object DefaultListBehavior = null) { ListType = WdListType.wdListSimpleNumbering; ListValue = 1; ListString = "1."; }
+        public void ApplyOutlineNumberDefault(object DefaultListBehavior = null) { ListType = WdListType.wdListOutlineNumbering; ListValue = 1; ListString = "1."; }
+        public void ApplyListTemplateWithLevel(ListTemplate ListTemplate = null, object ContinuePreviousList = null, object ApplyTo = null, object DefaultListBehavior = null, object ApplyLevel = null)
+            => this.ListTemplate = ListTemplate;
+        public void ApplyListTemplateWithLevel(ListTemplate ListTemplate, ref object ContinuePreviousList, ref object ApplyTo, ref object DefaultListBehavior, ref object ApplyLevel)
+            => this.ListTemplate = ListTemplate;
     }
 
     public class ListTemplate
@@ -269,6 +329,13 @@ namespace Microsoft.Office.Interop.Word
         public bool MatchWholeWord { get; set; }
         public bool MatchWildcards { get; set; }
         public bool Found { get; private set; }
+        public bool MatchSoundsLike { get; set; }
+        public bool MatchAllWordForms { get; set; }
+        public ParagraphFormat ParagraphFormat { get; set; } = new ParagraphFormat();
+        public bool Execute(ref object FindText, ref object MatchCase, ref object MatchWholeWord, ref object MatchWildcards, ref object MatchSoundsLike,
+            ref object MatchAllWordForms, ref object Forward, ref object Wrap, ref object Format, ref object ReplaceWith, ref object Replace,
+            ref object MatchKashida, ref object MatchDiacritics, ref object MatchAlefHamza, ref object MatchControl)
+            => Execute(FindText, MatchCase, MatchWholeWord, MatchWildcards, MatchSoundsLike, MatchAllWordForms, Forward, Wrap, Format, ReplaceWith, Replace);
         public void ClearFormatting() { }
         public object get_Style() => null;
         public void set_Style(ref object Style) { }
@@ -278,7 +345,7 @@ namespace Microsoft.Office.Interop.Word
             object ReplaceWith = null, object Replace = null, object MatchKashida = null, object MatchDiacritics = null,
             object MatchAlefHamza = null, object MatchControl = null)
         {
-            var LsFind = FindText as string ?? Text;
+            var LsFind = FindText as string ?? this.Text;
             var LsWith = ReplaceWith as string ?? Replacement.Text;
             var LeReplace = Replace as WdReplace? ?? WdReplace.wdReplaceNone;
             var LeCase = (MatchCase as bool? ?? this.MatchCase) ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
