@@ -88,6 +88,7 @@ namespace Microsoft.Office.Interop.Word
             }
             if (DeleteContents)
             {
+                Doc.Controls.RemoveAll(c => c != this && c.Span.InRange(Span)); // the controls inside go with the contents
                 Doc.Replace(Span.Start, Span.End, "", null);
             }
             Doc.Controls.Remove(this);

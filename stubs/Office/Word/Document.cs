@@ -218,6 +218,14 @@ namespace Microsoft.Office.Interop.Word
             CustomDocumentProperties = new DocumentProperties();
             BuiltInDocumentProperties = new DocumentProperties();
             ContentTypeProperties = new MetaProperties();
+            // a mapped control shows its node's text whenever the node changes
+            CustomXMLParts.NodeChanged = n =>
+            {
+                foreach (var LobjControl in Controls.Where(c => c.XMLMapping.IsMapped && Equals(c.XMLMapping.CustomXMLNode, n)).ToList())
+                {
+                    LobjControl.XMLMapping.Show(n.Text);
+                }
+            };
         }
 
         public Application Application => MobjDocuments?.Application;

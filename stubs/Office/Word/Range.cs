@@ -46,6 +46,15 @@ namespace Microsoft.Office.Interop.Word
                 // a cell keeps its end-of-cell mark
                 Doc.Replace(MiStart, IsCell ? Math.Max(MiStart, MiEnd - 2) : MiEnd, value, this);
                 if (IsCell) MiEnd += 2;
+                // a mapped control's text goes back to its node
+                foreach (var LobjControl in Doc.Controls.Where(c => c.XMLMapping.IsMapped && InRange(c.Span)).ToList())
+                {
+                    var LobjNode = LobjControl.XMLMapping.CustomXMLNode;
+                    if (LobjNode != null && LobjNode.Text != LobjControl.Span.Text)
+                    {
+                        LobjNode.Text = LobjControl.Span.Text;
+                    }
+                }
             }
         }
 
