@@ -21,7 +21,20 @@ namespace Microsoft.Office.Interop.Word
         WordSystem System { get; }
         UndoRecord UndoRecord { get; }
         string Version { get; }
+        event ApplicationEvents4_DocumentOpenEventHandler DocumentOpen;
+        event ApplicationEvents4_NewDocumentEventHandler NewDocument;
+        event ApplicationEvents4_DocumentChangeEventHandler DocumentChange;
+        event ApplicationEvents4_DocumentBeforeCloseEventHandler DocumentBeforeClose;
+        event ApplicationEvents4_DocumentBeforeSaveEventHandler DocumentBeforeSave;
+        event ApplicationEvents4_ProtectedViewWindowOpenEventHandler ProtectedViewWindowOpen;
     }
+
+    public delegate void ApplicationEvents4_DocumentOpenEventHandler(Document Doc);
+    public delegate void ApplicationEvents4_NewDocumentEventHandler(Document Doc);
+    public delegate void ApplicationEvents4_DocumentChangeEventHandler();
+    public delegate void ApplicationEvents4_DocumentBeforeCloseEventHandler(Document Doc, ref bool Cancel);
+    public delegate void ApplicationEvents4_DocumentBeforeSaveEventHandler(Document Doc, ref bool SaveAsUI, ref bool Cancel);
+    public delegate void ApplicationEvents4_ProtectedViewWindowOpenEventHandler(ProtectedViewWindow PvWindow);
 
     public class ApplicationClass : Application
     {
@@ -44,6 +57,44 @@ namespace Microsoft.Office.Interop.Word
         public WordSystem System { get; } = new WordSystem();
         public UndoRecord UndoRecord { get; } = new UndoRecord();
         public void ScreenRefresh() { }
+
+        public event ApplicationEvents4_DocumentOpenEventHandler DocumentOpen;
+        public event ApplicationEvents4_NewDocumentEventHandler NewDocument;
+        public event ApplicationEvents4_DocumentChangeEventHandler DocumentChange;
+        public event ApplicationEvents4_DocumentBeforeCloseEventHandler DocumentBeforeClose;
+        public event ApplicationEvents4_DocumentBeforeSaveEventHandler DocumentBeforeSave;
+        public event ApplicationEvents4_ProtectedViewWindowOpenEventHandler ProtectedViewWindowOpen;
+
+        internal void Opened(Document PobjDoc, bool PbNew)
+        {
+            if (PbNew) NewDocument?.Invoke(PobjDoc); else DocumentOpen?.Invoke(PobjDoc);
+            DocumentChange?.Invoke();
+        }
+
+        internal bool BeforeClose(Document PobjDoc)
+        {
+            var LbCancel = false;
+            DocumentBeforeClose?.Invoke(PobjDoc, ref LbCancel);
+            return !LbCancel;
+        }
+
+        internal bool BeforeSave(Document PobjDoc, bool PbSaveAs)
+        {
+            var LbCancel = false;
+            DocumentBeforeSave?.Invoke(PobjDoc, ref PbSaveAs, ref LbCancel);
+            return !LbCancel;
+        }
+
+        /// <summary>The host opens a file in protected view: read-only, reachable through ActiveProtectedViewWindow.</summary>
+        public ProtectedViewWindow OpenProtected(string PsFile)
+        {
+            var LobjDoc = Documents.Load(PsFile, true);
+            ActiveProtectedViewWindow = new ProtectedViewWindow { Document = LobjDoc };
+            ProtectedViewWindowOpen?.Invoke(ActiveProtectedViewWindow);
+            return ActiveProtectedViewWindow;
+        }
+
+        internal void Changed() => DocumentChange?.Invoke();
 
         public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)
         {
@@ -139,7 +190,16 @@ namespace Microsoft.Office.Interop.Word
             {
                 WordPackage.Load(LobjDoc, LsTemplate);
             }
-            return Opened(LobjDoc);
+            return Opened(LobjDoc, true);
+        }
+
+        internal Document Load(string PsFile, bool PbReadOnly)
+        {
+            var LsFile = Path.GetFullPath(PsFile);
+            var LobjDoc = new Document(this, Path.GetFileName(LsFile)) { FullName = LsFile, Path = Path.GetDirectoryName(LsFile), ReadOnly = PbReadOnly };
+            WordPackage.Load(LobjDoc, LsFile);
+            LobjDoc.Saved = true;
+            return LobjDoc;
         }
 
         public Document Open(object FileName, object ConfirmConversions = null, object ReadOnly = null, object AddToRecentFiles = null,
@@ -147,11 +207,7 @@ namespace Microsoft.Office.Interop.Word
             object WritePasswordTemplate = null, object Format = null, object Encoding = null, object Visible = null,
             object OpenAndRepair = null, object DocumentDirection = null, object NoEncodingDialog = null, object XMLTransform = null)
         {
-            var LsFile = Path.GetFullPath((string)FileName);
-            var LobjDoc = new Document(this, Path.GetFileName(LsFile)) { FullName = LsFile, Path = Path.GetDirectoryName(LsFile), ReadOnly = ReadOnly is true };
-            WordPackage.Load(LobjDoc, LsFile);
-            LobjDoc.Saved = true;
-            return Opened(LobjDoc);
+            return Opened(Load((string)FileName, ReadOnly is true), false);
         }
 
         public Document Open(ref object FileName, ref object ConfirmConversions, ref object ReadOnly, ref object AddToRecentFiles,
@@ -165,12 +221,16 @@ namespace Microsoft.Office.Interop.Word
             ref object OpenAndRepair, ref object DocumentDirection, ref object NoEncodingDialog, ref object XMLTransform)
             => Open(FileName, ReadOnly: ReadOnly);
 
-        private Document Opened(Document PobjDoc)
+        private Document Opened(Document PobjDoc, bool PbNew)
         {
             List.Add(PobjDoc);
             Active = PobjDoc;
+            (Application as ApplicationClass)?.Opened(PobjDoc, PbNew);
             return PobjDoc;
         }
+
+        internal bool Closing(Document PobjDoc) => (Application as ApplicationClass)?.BeforeClose(PobjDoc) ?? true;
+        internal bool Saving(Document PobjDoc, bool PbSaveAs) => (Application as ApplicationClass)?.BeforeSave(PobjDoc, PbSaveAs) ?? true;
 
         internal void Closed(Document PobjDoc)
         {
@@ -179,6 +239,7 @@ namespace Microsoft.Office.Interop.Word
             {
                 Active = List.LastOrDefault();
             }
+            (Application as ApplicationClass)?.Changed();
         }
     }
 
@@ -265,7 +326,11 @@ namespace Microsoft.Office.Interop.Word
         public ContentControls SelectContentControlsByTag(string Tag) => new ContentControls(this, Controls.Where(c => c.Tag == Tag));
         public ContentControls SelectContentControlsByTitle(string Title) => new ContentControls(this, Controls.Where(c => c.Title == Title));
 
-        public void Activate() => MobjDocuments.Active = this;
+        public void Activate()
+        {
+            MobjDocuments.Active = this;
+            (Application as ApplicationClass)?.Changed();
+        }
         public void ToggleFormsDesign() => FormsDesign = !FormsDesign;
         public void UndoClear() { }
         public void Protect(WdProtectionType Type, object NoReset = null, object Password = null) => ProtectionType = Type;
@@ -273,6 +338,10 @@ namespace Microsoft.Office.Interop.Word
 
         public void Save()
         {
+            if (!MobjDocuments.Saving(this, false))
+            {
+                return;
+            }
             if (global::System.IO.Path.IsPathRooted(FullName))
             {
                 WordPackage.Save(this, FullName);
@@ -286,6 +355,10 @@ namespace Microsoft.Office.Interop.Word
             object InsertLineBreaks = null, object AllowSubstitutions = null, object LineEnding = null, object AddBiDiMarks = null,
             object CompatibilityMode = null)
         {
+            if (!MobjDocuments.Saving(this, true))
+            {
+                return;
+            }
             var LsFile = global::System.IO.Path.GetFullPath((string)FileName);
             if (FileFormat is WdSaveFormat LeFormat && LeFormat != WdSaveFormat.wdFormatDocumentDefault && LeFormat != WdSaveFormat.wdFormatXMLDocument)
             {
@@ -309,6 +382,10 @@ namespace Microsoft.Office.Interop.Word
 
         public void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)
         {
+            if (!MobjDocuments.Closing(this))
+            {
+                return;
+            }
             if (SaveChanges is WdSaveOptions LeSave && LeSave == WdSaveOptions.wdSaveChanges)
             {
                 Save();
