@@ -36,7 +36,7 @@ namespace PriteZo.WELVANIX.Tests.P011
 
         public CustomXmlManagerTests()
         {
-            var container = _container = IocContainer.Current.Initialize().RegisterType<ICustomXmlManager, CustomXmlManager>();
+            _container = IocContainer.Current.Initialize().RegisterType<ICustomXmlManager, CustomXmlManager>();
             _data = _document.CustomXMLParts.Add("<Data xmlns=\"urn:test:data\"><Title>Study X</Title><Objectives /></Data>");
             var variables = new Variables();
             variables.Variable.Add(new Variable { VariableName = "CPT:Title", CustomXMLPartID = _data.Id, XPath = "/ns:Data/ns:Title" });
@@ -46,7 +46,7 @@ namespace PriteZo.WELVANIX.Tests.P011
                 AllowMultiple = true, RepeatingSectionName = "Objective"
             });
             _document.CustomXMLParts.Add(PartXml(variables));
-            _manager = container.Resolve<CustomXmlManager>();
+            _manager = _container.Resolve<CustomXmlManager>();
         }
 
         public void Dispose() => IocContainer.Current.Container = _previous;
