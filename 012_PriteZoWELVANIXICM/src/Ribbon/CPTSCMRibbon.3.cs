@@ -15,9 +15,6 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
 {
     public partial class CPTSCMRibbon : IRibbonExtensibility, IDisposable
     {
-        private IRibbonUI MobjRibbonUI;
-        private List<Variable> MobjVariables;
-        private TextTools LobjTTools;
 
         /// <summary>
         /// Method to display information about the plugin.

@@ -22,13 +22,7 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
 {
     public partial class CPTSCMRibbon : Core.IRibbonExtensibility, IDisposable
     {
-        /// <summary>
-        /// Ribbon handle used to invalidate controls so Word calls their callbacks again.
-        /// </summary>
-        private Core.IRibbonUI MobjRibbonUI;
 
-        //To access the internal variables on-demand
-        private List<Wizard> MobjWizardSet = null;
 
         /// <summary>
         /// getLabel callback shared by the ribbon controls and keyed on Tag. An unknown tag yields

@@ -33,7 +33,6 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
     {
         #region Variables
 
-        BackgroundWorker MobjBackgroundWorker;
 
         #endregion
         private void RemoveSelectedVisualIndicatorAndMoveNext(Document PobjWordDocument, bool PbDisabledTrackRevisions, bool PbTrackRevision, bool PbIsRecordingCustomRecord)

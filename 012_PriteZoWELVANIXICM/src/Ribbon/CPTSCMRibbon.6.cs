@@ -26,26 +26,6 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
     public partial class CPTSCMRibbon : IRibbonExtensibility, IDisposable
     {
         #region Member Declaration
-
-        /// <summary>
-        /// Ribbon User Interface
-        /// </summary>
-        private IRibbonUI MobjRibbonUI;
-
-        /// <summary>
-        /// List of Variables
-        /// </summary>
-        private List<Model.Variable> MobjVariables;
-
-        /// <summary>
-        /// List of VariableSet
-        /// </summary>
-        private List<VariableSet> MobjVariableSet;
-
-        /// <summary>
-        /// Excel Application
-        /// </summary>
-        private Microsoft.Office.Interop.Excel.Application MobjExcelApplication;
         #endregion
 
         #region BackGroundWorker

@@ -21,10 +21,6 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
     /// </summary>
     public partial class CPTSCMRibbon : Microsoft.Office.Core.IRibbonExtensibility, IDisposable
     {
-        /// <summary>
-        /// Stores the Variable list
-        /// </summary>
-        private List<Variable> MobjVariables;
 
         /// <summary>
         /// Gets the tag of the button.

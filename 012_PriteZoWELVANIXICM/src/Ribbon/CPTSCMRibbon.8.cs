@@ -15,10 +15,6 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
 {
     public partial class CPTSCMRibbon : Microsoft.Office.Core.IRibbonExtensibility, IDisposable
     {
-        /// <summary>
-        /// Variables that the menu callbacks resolve tag names against.
-        /// </summary>
-        private List<Variable> MobjVariables;
 
         public string AddNodeAndContentControlForFirstLevelLinkedMenu(Microsoft.Office.Core.IRibbonControl PobjControl)
         {

@@ -20,15 +20,6 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
     public partial class CPTSCMRibbon : IRibbonExtensibility, IDisposable
     {
         #region MEMBERS
-        /// <summary>
-        /// reference to UI element
-        /// </summary>
-        IRibbonUI MobjRibbonUI;
-
-        /// <summary>
-        /// List of Variables present in Current Document
-        /// </summary>
-        private List<Variable> MobjVariables;
         #endregion MEMBERS
 
         #region COMMON EVENT HANDLERS

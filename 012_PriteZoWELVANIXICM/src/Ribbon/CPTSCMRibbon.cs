@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Windows;
 
-using PriteZo.WELVANIX.ICM.Utility;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.Common.Library;
 
@@ -19,7 +18,7 @@ using System.Diagnostics.CodeAnalysis;
 namespace PriteZo.WELVANIX.ICM.Ribbon
 {
     [ComVisible(true)]
-    public partial class CPTSCMRibbon : Office.IRibbonExtensibility, IDisposable
+    public partial class CPTSCMRibbon : Microsoft.Office.Core.IRibbonExtensibility, IDisposable
     {
         private System.ComponentModel.BackgroundWorker MobjBackgroundWorker;
 
