@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using PriteZo.WELVANIX.Common.DataContracts.DataContracts.ConfiguredRibbonTags;
 using PriteZo.WELVANIX.ICM.Properties;
 using System.Xml;
 

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml;
-using PriteZo.WELVANIX.Framework.Client.Settings;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM;
 using PriteZo.WELVANIX.ICM.Properties;

@@ -9,7 +9,6 @@ using PriteZo.WELVANIX.ICM.Model;
 using System.Windows.Forms;
 using System.Data;
 using PriteZo.WELVANIX.ICM.Properties;
-using PriteZo.WELVANIX.ICM.ServiceConsumer;
 using PriteZo.WELVANIX.Common.DataContracts;
 using System.Xml.Linq;
 using ICSharpCode.SharpZipLib.Zip;

@@ -7,19 +7,10 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Windows.Threading;
 using System.Xml;
-using PriteZo.WELVANIX.Common.DataContracts.DataContracts;
-using PriteZo.WELVANIX.Common.DataContracts.DataContracts.CMS;
-using PriteZo.WELVANIX.Common.DataContracts.QueryContracts;
-using PriteZo.WELVANIX.Framework.Client.ClientServices;
-using PriteZo.WELVANIX.Framework.Client.Models;
 using PriteZo.WELVANIX.Framework.Client.Utils;
-using PriteZo.WELVANIX.ICM.Base;
-using PriteZo.WELVANIX.ICM.Constants;
-using PriteZo.WELVANIX.ICM.ControlDBService;
-using PriteZo.WELVANIX.ICM.Helper;
+using static PriteZo.WELVANIX.ICM.Constants;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.ICM.Properties;
-using PriteZo.WELVANIX.ICM.Views;
 using Word = Microsoft.Office.Interop.Word;
 
 namespace PriteZo.WELVANIX.ICM

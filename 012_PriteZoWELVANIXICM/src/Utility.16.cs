@@ -11,13 +11,10 @@ using System.Xml.XPath;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.ICM.Properties;
-using lib;
 using PriteZo.WELVANIX.Framework.Client;
-using PriteZo.WELVANIX.Framework.Client.ApplicationUpdate.Models;
 using System.Deployment.Application;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using PriteZo.WELVANIX.ICM.Views.Forms;
 
 namespace PriteZo.WELVANIX.ICM
 {

@@ -8,13 +8,8 @@ using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Word;
 using Microsoft.Win32;
 using PriteZo.WELVANIX.Framework.ClientControls;
-using PriteZo.WELVANIX.ICM.Control;
-using PriteZo.WELVANIX.ICM.Control.Variable;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.ICM.Properties;
-using PriteZo.WELVANIX.ICM.View.Action;
-using CommonLibrary = PriteZo.WELVANIX.Common.Library.Common;
-using PriteZo.WELVANIX.ICM.Common;
 using Variable = PriteZo.WELVANIX.ICM.Model.Variable;
 using Variables = PriteZo.WELVANIX.ICM.Model.Variables;
 

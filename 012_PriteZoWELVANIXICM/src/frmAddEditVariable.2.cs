@@ -6,14 +6,10 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
-using PriteZo.WELVANIX.Common.DataContracts.Response;
 using PriteZo.WELVANIX.Common.Library;
 using PriteZo.WELVANIX.Framework.Client.Utils;
-using PriteZo.WELVANIX.ICM.BusinessDelegate;
-using PriteZo.WELVANIX.ICM.Common;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.ICM.Properties;
-using ApplicationException = PriteZo.WELVANIX.ICM.Exceptions.ApplicationException;
 using Image = System.Drawing.Image;
 
 namespace PriteZo.WELVANIX.ICM

@@ -6,8 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using PriteZo.WELVANIX.Common.DataContracts.Models.Word.Document;
-using PriteZo.WELVANIX.Common.DataContracts.Services.Word;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.ICM.Properties;

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using PriteZo.WELVANIX.Framework.Client.Config;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM.Model;
 

@@ -5,9 +5,7 @@ using Microsoft.Office.Tools.Word;
 using System;
 using System.Reflection;
 using System.Windows.Forms;
-using PriteZo.WELVANIX.Common.DataContracts.Request;
 using PriteZo.WELVANIX.Common.Library;
-using PriteZo.WELVANIX.Common.Library.Domain;
 using PriteZo.WELVANIX.ICM.Model;
 
 namespace PriteZo.WELVANIX.ICM

@@ -8,11 +8,7 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using PriteZo.WELVANIX.Common.DataContracts;
-using PriteZo.WELVANIX.Framework.Client.Common;
-using PriteZo.WELVANIX.Framework.Client.DataServices;
-using PriteZo.WELVANIX.Framework.Client.DataTransfer;
 using PriteZo.WELVANIX.Framework.Client.Utils;
-using PriteZo.WELVANIX.ICM.DataTransferObjects;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.Common.Library;
 

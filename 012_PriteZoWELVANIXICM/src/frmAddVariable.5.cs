@@ -9,7 +9,6 @@ namespace PriteZo.WELVANIX.ICM
     public partial class frmAddVariable : Form
     {
         #region private members
-        private Dictionary<String, String> MobjDataTypes = null;
 
         #region Load
 

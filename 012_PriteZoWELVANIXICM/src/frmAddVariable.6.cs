@@ -2,16 +2,11 @@ using System;
 using System.Windows.Forms;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Word;
-using PriteZo.WELVANIX.Common.DataContracts.Response.Domain;
-using PriteZo.WELVANIX.Framework.Client.Services;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.ICM.Properties;
 using log4net;
-using PriteZo.WELVANIX.Common.DataContracts.Request.CV;
-using PriteZo.WELVANIX.Common.DataContracts.Response.CV;
 using Application = Microsoft.Office.Interop.Word.Application;
 using System.Reflection;
-using PriteZo.WELVANIX.Framework.Client.Logging;
 using PriteZo.WELVANIX.Common;
 
 namespace PriteZo.WELVANIX.ICM

@@ -2,10 +2,6 @@ namespace PriteZo.WELVANIX.ICM
 {
     partial class frmAddVariable
     {
-        /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -19,10 +15,5 @@ namespace PriteZo.WELVANIX.ICM
             }
             base.Dispose(disposing);
         }
-        private System.Windows.Forms.CheckBox cbAllowMultiple;
-        private System.Windows.Forms.ComboBox cbDataType;
-        private System.Windows.Forms.ComboBox cbLinkedVariables;
-        private System.Windows.Forms.CheckBox cbLinked;
-        private System.Windows.Forms.ComboBox cbDetectTable;
     }
 }

@@ -9,7 +9,6 @@ using PriteZo.WELVANIX.ICM.Model;
 using k = PriteZo.WELVANIX.ICM.Properties.Settings;
 
 using p = PriteZo.WELVANIX.ICM.Properties.Resources;
-using PriteZo.WELVANIX.ICM.Utilities;
 
 namespace PriteZo.WELVANIX.ICM
 {

@@ -18,10 +18,7 @@ using System.ComponentModel;
 using PriteZo.WELVANIX.Common.Library;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.Framework.Client.Utils;
-using PriteZo.WELVANIX.Framework.ClientControls.KendoTreeView;
 using System.Windows.Interop;
-using PriteZo.WELVANIX.Framework.DataContracts.Client.Operations.Standards.LookUps;
-using PriteZo.WELVANIX.Framework.DataContracts.Client.Operations.Standards.DetailedOperations;
 using Microsoft.Win32;
 using PriteZo.WELVANIX.Common;
 

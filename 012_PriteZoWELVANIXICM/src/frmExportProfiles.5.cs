@@ -13,7 +13,6 @@ using PriteZo.WELVANIX.Framework.Client;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM.Properties;
 using PriteZo.WELVANIX.Common.DataContracts;
-using PriteZo.WELVANIX.Common.DataContracts.Library;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.Common.DataContracts.Utils;
 using Variable = PriteZo.WELVANIX.ICM.Model.Variable;

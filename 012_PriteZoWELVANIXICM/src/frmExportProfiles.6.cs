@@ -5,7 +5,6 @@ using PriteZo.WELVANIX.Framework.ClientControls;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using Microsoft.Office.Interop.Word;
 using System.Collections.Generic;
-using PriteZo.WELVANIX.ICM.MenuActions.ResourceLibrary;
 using PriteZo.WELVANIX.Common.Library.Utils;
 
 namespace PriteZo.WELVANIX.ICM

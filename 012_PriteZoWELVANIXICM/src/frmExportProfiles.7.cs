@@ -6,7 +6,6 @@ using System.Data;
 using System.Linq;
 using Word = Microsoft.Office.Interop.Word;
 using System.Xml.Linq;
-using PriteZo.WELVANIX.Common.DataContracts.Authoring;
 #endregion
 
 namespace PriteZo.WELVANIX.ICM

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using log4net;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.Common.DataContracts.Utils;
-using PriteZo.WELVANIX.Framework.Client.UI;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.Framework.Client;
 

@@ -20,8 +20,6 @@ using PriteZo.WELVANIX.ICM.Properties;
 using WIN = System.Windows;
 using System.Xml.Serialization;
 using PriteZo.WELVANIX.ICM.Model;
-using DocType = PriteZo.WELVANIX.ICM.Model.DocType;
-using PriteZo.WELVANIX.Common.Uitility;
 using Pr = PriteZo.WELVANIX.ICM.Properties.Resources;
 #endregion
 

@@ -15,8 +15,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Xml.XPath;
 using System.Xml.Xsl;
-using PriteZo.WELVANIX.Framework.Client.Text;
-using PriteZo.WELVANIX.Framework.Client.UI;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.ICM.NativeClass;

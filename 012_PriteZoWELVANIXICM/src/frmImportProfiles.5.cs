@@ -1,6 +1,5 @@
 using log4net;
 using Microsoft.Office.Interop.Word;
-using Shared.DITA.DataAccess.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,10 +8,8 @@ using System.Windows.Forms;
 using PriteZo.WELVANIX.Common.DataContracts;
 using PriteZo.WELVANIX.Common.DataContracts.Utils;
 using PriteZo.WELVANIX.Framework.Client.Utils;
-using PriteZo.WELVANIX.ICM.Helper;
 using PriteZo.WELVANIX.ICM.Model;
 using ContentControl = Microsoft.Office.Interop.Word.ContentControl;
-using global::ICM.CustomsHelper;
 
 namespace PriteZo.WELVANIX.ICM
 {

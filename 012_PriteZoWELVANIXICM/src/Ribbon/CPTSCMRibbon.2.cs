@@ -6,8 +6,6 @@ using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Word;
 using PriteZo.WELVANIX.Common.DataContracts;
 using PriteZo.WELVANIX.Framework.ClientControls;
-using PriteZo.WELVANIX.Framework.ClientControls.Utilities;
-using PriteZo.WELVANIX.ICM.Wizards;
 using static Microsoft.Office.Core.MsoTriState;
 using Application = Microsoft.Office.Interop.Word.Application;
 using Paragraph = Microsoft.Office.Interop.Word.Paragraph;

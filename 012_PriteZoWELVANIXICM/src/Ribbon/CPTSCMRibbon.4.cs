@@ -13,7 +13,6 @@ using System.IO;
 using System.ComponentModel;
 using PriteZo.WELVANIX.Common.DataContracts;
 using PriteZo.WELVANIX.Framework.Client.Utils;
-using PriteZo.WELVANIX.ICM.Forms.WordTabelRepair;
 using Variable = PriteZo.WELVANIX.ICM.Model.Variable;
 using Variables = PriteZo.WELVANIX.ICM.Model.Variables;
 

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using FontAwesome.Net;
 using log4net;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Word;
@@ -15,13 +14,10 @@ using Microsoft.Office.Tools.Ribbon;
 using Microsoft.Practices.ObjectBuilder2;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.Framework.ClientControls;
-using PriteZo.WELVANIX.ICM.Events;
 using PriteZo.WELVANIX.ICM.Forms;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.ICM.Properties;
-using WordPane.Commands;
 using System.ComponentModel;
-using static PriteZo.WELVANIX.ICM.Forms.ucListPageNumbering;
 #endregion
 
 namespace PriteZo.WELVANIX.ICM.Ribbon
