@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ICPTCheck;
 using System.Xml.Linq;
 using System.Text.RegularExpressions;
 using PriteZo.WELVANIX.Common.DataContracts.Utils;
