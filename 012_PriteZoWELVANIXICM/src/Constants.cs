@@ -1019,6 +1019,7 @@ namespace PriteZo.WELVANIX.ICM
         public const string Ms_KEY_SHOW_DELETE_CONFIRMATION         = "SHOW_DE’LETE_CONFIRMATION";
         public const string Ms_KEY_SYNOPSIS_SECTION_TABLE_TITLE     = "SYNOPSIS_SECTION_TABLE_TITLE";
         public const string Ms_KEY_BODY_SECTION_TABLE_TITLE         = "BODY_SECTION_TABLE_TITLE";
+        public const string Ms_KEY_INSTANCE_FOR_TABLE               = "K";
 
         /// <summary>
         /// regedit of personal templates

@@ -63,7 +63,7 @@ namespace PriteZo.WELVANIX.ICM
             {
                 // This reads the active document, so a document must be open. Presence of a custom
                 // XML part in the CPT variable namespace is the only test.
-                return Utility.GetCustomXMLPart(Globals.ThisAddIn.Application.ActiveDocument, Constants.NAMESPACE_URI_CPT_VARIABLE) != null;
+                return Utility.GetCustomXMLPart(Globals.ThisAddIn.Application.ActiveDocument, Constants.MsNAMESPACE_VARIABLES) != null;
             }
         }
 

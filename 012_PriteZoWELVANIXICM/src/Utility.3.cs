@@ -482,7 +482,7 @@ namespace PriteZo.WELVANIX.ICM
         /// </summary>
         /// <param name="bitmap">Bitmap image</param>
         /// <returns>WPF Bitmap image object</returns>
-        public static BitmapImage ToBitmapImage(Bitmap bitmap)
+        public static BitmapImage ToBitmapImage(this Bitmap bitmap)
         {
             using (var memory = new MemoryStream())
             {

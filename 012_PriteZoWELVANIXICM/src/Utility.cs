@@ -847,7 +847,7 @@ namespace PriteZo.WELVANIX.ICM
         /// <returns>True if valid XML , False if Invalid XML</returns>
         /// /// <remarks>If we pass a single char in the same case it will also get converted to XML , So before parsing to XML check the length (greater than 1) of the string </remarks>
 
-        public static bool IsValidXml(string PsXMLString)
+        public static bool IsValidXml(this string PsXMLString)
         {
             try
             {
