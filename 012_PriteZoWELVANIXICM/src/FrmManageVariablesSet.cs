@@ -13,6 +13,7 @@ using Microsoft.Office.Core;
 using PriteZo.WELVANIX.ICM.NativeClass;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM.Model;
+using Variables = PriteZo.WELVANIX.ICM.Model.Variables;
 
 namespace PriteZo.WELVANIX.ICM
 {

@@ -136,7 +136,6 @@ namespace PriteZo.WELVANIX.ICM
         {
             List<ContentControl> mListContentControl = new();
 
-            string LsAttributeId = GetKeyAttributeValueFromTitle(PsTitle) ?? PsTitle;
 
             return PobjDocument.SelectContentControlsByTitle(PsTitle).OfType<ContentControl>().OrderBy(x => x.Range.Start).ToList();
         }

@@ -14,6 +14,8 @@ using System.Windows;
 using System.Xml;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM.Model;
+using Variable = PriteZo.WELVANIX.ICM.Model.Variable;
+using Variables = PriteZo.WELVANIX.ICM.Model.Variables;
 using PriteZo.WELVANIX.ICM.Properties;
 using PriteZo.WELVANIX.ICM.Ribbon;
 using Application = System.Windows.Application;

@@ -677,7 +677,7 @@ namespace PriteZo.WELVANIX.ICM
                 }
                 catch (Exception LobjException)
                 {
-                    Logger.Log(this.MobjLog, Resources.ICM_AddIn_DialogCaption, "DeleteExistingControlsOnLinkedChange", LobjException.ToString(), LogLevel.Error, false);
+                    Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, "DeleteExistingControlsOnLinkedChange", LobjException.ToString(), LogLevel.Error, false);
                 }
             }
         }

@@ -10,6 +10,8 @@ using PriteZo.WELVANIX.Framework.ClientControls;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using static PriteZo.WELVANIX.ICM.Constants;
 using PriteZo.WELVANIX.ICM.Model;
+using Variable = PriteZo.WELVANIX.ICM.Model.Variable;
+using Variables = PriteZo.WELVANIX.ICM.Model.Variables;
 using PriteZo.WELVANIX.ICM.NativeClass;
 using PriteZo.WELVANIX.ICM.Properties;
 using log4net;

@@ -154,7 +154,7 @@ namespace PriteZo.WELVANIX.ICM
                 // DoWork runs off the UI thread, so control changes go through BeginInvoke.
                 // BeginInvoke does not wait, so the buttons can stay enabled for a moment after
                 // the export starts.
-                Action BehaviorOnExportFunctionIsRunning = delegate () {
+                System.Action BehaviorOnExportFunctionIsRunning = delegate () {
                     ucTitleBar.CancelButton.Visible = false;
                     btnClose.Enabled = false;
                     btnStart.Enabled = false;
@@ -219,7 +219,7 @@ namespace PriteZo.WELVANIX.ICM
             {               
                 // The buttons are re-enabled in finally, so the dialog can be closed after any
                 // outcome.
-                Action BehaviorOnExportFunctionIsEnded = delegate () {
+                System.Action BehaviorOnExportFunctionIsEnded = delegate () {
                     ucTitleBar.CancelButton.Visible = true;
                     btnClose.Enabled = true;
                     btnStart.Enabled = true;

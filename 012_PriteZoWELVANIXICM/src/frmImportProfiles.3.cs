@@ -550,7 +550,7 @@ namespace PriteZo.WELVANIX.ICM
             Stopwatch LobjStopWatch = Stopwatch.StartNew();
             try
             {
-                Action GuiUpdateAction = () =>
+                System.Action GuiUpdateAction = () =>
                 {
                     ucTitleBar.CancelButton.Visible = false;
                     btnClose.Enabled = false;
@@ -616,7 +616,7 @@ namespace PriteZo.WELVANIX.ICM
                 {
                     MobjSourceDocument.TrackRevisions = true;
                 }
-                Action GuiUpdateAction = () =>
+                System.Action GuiUpdateAction = () =>
                 {
                     ucTitleBar.CancelButton.Visible = true;
                     btnClose.Enabled = true;

@@ -153,7 +153,7 @@ namespace PriteZo.WELVANIX.ICM
                                                                 // The failure is logged at Information level, but
                                                                 // MbErrorOccured still marks the run as having
                                                                 // errors.
-                                                                Logger.Log(this.MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Simple_Regular_Variable_Import, Properties.Resources.Import_Message + LsFailureDetails, LogLevel.Information, false);
+                                                                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Simple_Regular_Variable_Import, Properties.Resources.Import_Message + LsFailureDetails, LogLevel.Information, false);
                                                                 MobjBackgroundWorker.ReportProgress(0, new KeyValuePair<string, string>(Properties.Resources.TextResultDetails, string.Format(Properties.Resources.frmImportProfile_Variable_Import_Fail, LobjVariable.TargetVariable, LsFailureDetails)));
                                                                 MbErrorOccured = true;
                                                             }
@@ -201,7 +201,7 @@ namespace PriteZo.WELVANIX.ICM
                                             // same way.
                                             this.MbErrorOccured = true;
                                             MobjBackgroundWorker.ReportProgress(0, new KeyValuePair<string, string>(Properties.Resources.TextResultDetails, ex.Message));
-                                            Logger.Log(this.MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Import_Simple_Regular_Variables, ex.ToString(), LogLevel.Error, false);
+                                            Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Import_Simple_Regular_Variables, ex.ToString(), LogLevel.Error, false);
                                         }
                                     }
                                     else
@@ -245,7 +245,7 @@ namespace PriteZo.WELVANIX.ICM
                                                 }
                                                 else
                                                 {
-                                                    Logger.Log(this.MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Simple_Regular_Variable_Import, Properties.Resources.Import_Message + LsFailureDetails, LogLevel.Information, false);
+                                                    Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Simple_Regular_Variable_Import, Properties.Resources.Import_Message + LsFailureDetails, LogLevel.Information, false);
                                                     MobjBackgroundWorker.ReportProgress(0, new KeyValuePair<string, string>(Properties.Resources.TextResultDetails, string.Format(Properties.Resources.frmImportProfile_Variable_Import_Fail, LobjVariable.TargetVariable, LsFailureDetails)));
                                                     MbErrorOccured = true;
                                                 }
@@ -309,7 +309,7 @@ namespace PriteZo.WELVANIX.ICM
                                                                 }
                                                                 else
                                                                 {
-                                                                    Logger.Log(this.MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Allow_Multiple_Variable, string.Format(Properties.Resources.frmImportProfile_ErrorWhile_Importing_Variable, LobjVariable.SourceVariable, LobjVariable.TargetVariable, LsFailureDetails), LogLevel.Information, false);
+                                                                    Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Allow_Multiple_Variable, string.Format(Properties.Resources.frmImportProfile_ErrorWhile_Importing_Variable, LobjVariable.SourceVariable, LobjVariable.TargetVariable, LsFailureDetails), LogLevel.Information, false);
                                                                     MobjBackgroundWorker.ReportProgress(0, new KeyValuePair<string, string>(Properties.Resources.TextResultDetails, string.Format(Properties.Resources.frmImportProfile_Variable_Import_Fail, LobjVariable.TargetVariable, LsFailureDetails)));
                                                                     MbErrorOccured = true;
                                                                 }
@@ -357,7 +357,7 @@ namespace PriteZo.WELVANIX.ICM
                                         {
                                             this.MbErrorOccured = true;
                                             MobjBackgroundWorker.ReportProgress(0, new KeyValuePair<string, string>(Properties.Resources.TextResultDetails, ex.Message));
-                                            Logger.Log(this.MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Import_Allow_Multiple_Variables, ex.ToString(), LogLevel.Error, false);
+                                            Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Import_Allow_Multiple_Variables, ex.ToString(), LogLevel.Error, false);
                                         }
                                     }
                                     else
@@ -415,7 +415,7 @@ namespace PriteZo.WELVANIX.ICM
                                                 }
                                                 else
                                                 {
-                                                    Logger.Log(this.MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Allow_Multiple_Variable, Properties.Resources.Import_Message + LsFailureDetails, LogLevel.Information, false);
+                                                    Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Allow_Multiple_Variable, Properties.Resources.Import_Message + LsFailureDetails, LogLevel.Information, false);
                                                     MobjBackgroundWorker.ReportProgress(0, new KeyValuePair<string, string>(Properties.Resources.TextResultDetails, string.Format(Properties.Resources.frmImportProfile_Variable_Import_Fail, LobjVariable.TargetVariable, LsFailureDetails)));
                                                     MbErrorOccured = true;
                                                 }
@@ -480,14 +480,14 @@ namespace PriteZo.WELVANIX.ICM
                                                 if (!string.IsNullOrEmpty(LsFailureDetails))
                                                 {
                                                     this.MbErrorOccured = true;
-                                                    Logger.Log(this.MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Linked_Variables, string.Format(Properties.Resources.frmImportProfile_ErrorWhile_Importing_Variable, LobjVariable.SourceVariable, LobjVariable.TargetVariable, LsFailureDetails), LogLevel.Error, false);
+                                                    Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Linked_Variables, string.Format(Properties.Resources.frmImportProfile_ErrorWhile_Importing_Variable, LobjVariable.SourceVariable, LobjVariable.TargetVariable, LsFailureDetails), LogLevel.Error, false);
                                                 }
                                             }
                                             catch (Exception ex)
                                             {
                                                 this.MbErrorOccured = true;
                                                 MobjBackgroundWorker.ReportProgress(0, new KeyValuePair<string, string>(Properties.Resources.TextResultDetails, string.Format(Properties.Resources.frmImportProfile_Variable_Import_Fail, LobjVariable.TargetVariable, ex.Message)));
-                                                Logger.Log(this.MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Import_Data_From_WordDocument, string.Format(Properties.Resources.frmImportProfile_ErrorWhile_Importing_Variable, LobjVariable.SourceVariable, LobjVariable.TargetVariable, ex.ToString()), LogLevel.Error, false);
+                                                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Import_Data_From_WordDocument, string.Format(Properties.Resources.frmImportProfile_ErrorWhile_Importing_Variable, LobjVariable.SourceVariable, LobjVariable.TargetVariable, ex.ToString()), LogLevel.Error, false);
                                             }
                                         }
                                         else
@@ -626,7 +626,7 @@ namespace PriteZo.WELVANIX.ICM
                                                         {
                                                             this.MbErrorOccured = true;
                                                             MobjBackgroundWorker.ReportProgress(0, new KeyValuePair<string, string>(Properties.Resources.TextResultDetails, string.Format(Properties.Resources.frmImportProfile_Import_AllowMultiple_Linked_Variable_Instance_Error, LobjTargetContentControl.ContentControlTitle, string.Empty, LsFailureDetails)));
-                                                            Logger.Log(this.MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Import_Data_From_WordDocument, string.Format(Properties.Resources.frmImportProfile_ErrorWhile_Importing_Variable, LobjVariable.SourceVariable, LobjVariable.TargetVariable, ex.ToString()), LogLevel.Error, false);
+                                                            Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Import_Data_From_WordDocument, string.Format(Properties.Resources.frmImportProfile_ErrorWhile_Importing_Variable, LobjVariable.SourceVariable, LobjVariable.TargetVariable, ex.ToString()), LogLevel.Error, false);
                                                         }
                                                     }
                                                 }
@@ -688,7 +688,7 @@ namespace PriteZo.WELVANIX.ICM
                                                     {
                                                         MobjBackgroundWorker.ReportProgress(0, new KeyValuePair<string, string>(Properties.Resources.TextResultDetails, string.Format(Properties.Resources.frmImportProfile_Import_AllowMultiple_Linked_Variable_Instance_Error, LobjTargetVariable.VariableName, LgGroup.Key, LsFailureDetails)));
                                                         this.MbErrorOccured = true;
-                                                        Logger.Log(this.MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Import_Data_From_WordDocument, string.Format(Properties.Resources.frmImportProfile_ErrorWhile_Importing_Variable, LobjVariable.SourceVariable, LobjVariable.TargetVariable, LsFailureDetails), LogLevel.Error, false);
+                                                        Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Import_Data_From_WordDocument, string.Format(Properties.Resources.frmImportProfile_ErrorWhile_Importing_Variable, LobjVariable.SourceVariable, LobjVariable.TargetVariable, LsFailureDetails), LogLevel.Error, false);
                                                     }
                                                     else
                                                     {
@@ -704,7 +704,7 @@ namespace PriteZo.WELVANIX.ICM
                                         else
                                         {
                                             MobjBackgroundWorker.ReportProgress(0, new KeyValuePair<string, string>(Properties.Resources.TextResultDetails, string.Format(Properties.Resources.frmImportProfile_Target_Variable_Remote_Addin_Not_Loaded, LobjVariable.TargetVariable, LobjTargetVariable.RemoteAddin)));
-                                            Logger.Log(this.MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "Linked variables(Get data from Document)", string.Format(Properties.Resources.frmImportProfile_ErrorWhile_Importing_Variable, LobjVariable.SourceVariable, LobjVariable.TargetVariable, LsFailureDetails), LogLevel.Error, false);
+                                            Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "Linked variables(Get data from Document)", string.Format(Properties.Resources.frmImportProfile_ErrorWhile_Importing_Variable, LobjVariable.SourceVariable, LobjVariable.TargetVariable, LsFailureDetails), LogLevel.Error, false);
                                         }
                                     }
                                 }
@@ -723,7 +723,7 @@ namespace PriteZo.WELVANIX.ICM
                     {
                         this.MbErrorOccured = true;
                         MobjBackgroundWorker.ReportProgress(0, new KeyValuePair<string, string>(Properties.Resources.TextResultDetails, string.Format(Properties.Resources.frmImportProfile_Variable_Import_Fail, LobjVariable.TargetVariable, ex.Message)));
-                        Logger.Log(this.MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Import_Data_From_WordDocument, string.Format(Properties.Resources.frmImportProfile_ErrorWhile_Importing_Variable, LobjVariable.SourceVariable, LobjVariable.TargetVariable, ex.ToString()), LogLevel.Error, false);
+                        Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Import_Data_From_WordDocument, string.Format(Properties.Resources.frmImportProfile_ErrorWhile_Importing_Variable, LobjVariable.SourceVariable, LobjVariable.TargetVariable, ex.ToString()), LogLevel.Error, false);
                     }
                 }
 
@@ -750,7 +750,7 @@ namespace PriteZo.WELVANIX.ICM
                 // Reached only for failures outside the per-variable handling, such as while
                 // filtering the lists, starting the undo record or reporting the summary.
                 this.UpdateProgress(Properties.Resources.ProgressBarStatus_Error, false, true);
-                Logger.Log(this.MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Import_Data_From_WordDocument, ex.ToString(), LogLevel.Error, true);
+                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, Properties.Resources.Import_Data_From_WordDocument, ex.ToString(), LogLevel.Error, true);
             }
             finally
             {

@@ -9,6 +9,7 @@ using PriteZo.WELVANIX.Common.DataContracts;
 using PriteZo.WELVANIX.Common.DataContracts.Utils;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM.Model;
+using Variable = PriteZo.WELVANIX.ICM.Model.Variable;
 using ContentControl = Microsoft.Office.Interop.Word.ContentControl;
 
 namespace PriteZo.WELVANIX.ICM

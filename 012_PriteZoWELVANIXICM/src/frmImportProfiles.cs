@@ -210,7 +210,7 @@ namespace PriteZo.WELVANIX.ICM
             {
                 // BeginInvoke queues the update on the form's UI thread and returns without
                 // waiting, so the footer changes later. This requires the form handle to exist.
-                Action action = () =>
+                System.Action action = () =>
                 {
                     ucPageFooter.lblProgressStatus.Text = PsMessage;
                     ucPageFooter.lblProgressStatus.Refresh();

@@ -12,6 +12,8 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM.Model;
+using Variable = PriteZo.WELVANIX.ICM.Model.Variable;
+using Variables = PriteZo.WELVANIX.ICM.Model.Variables;
 using Application = Microsoft.Office.Interop.Word.Application;
 using Document = Microsoft.Office.Interop.Word.Document;
 using Logger = PriteZo.WELVANIX.Framework.Client.Utils.Logger;

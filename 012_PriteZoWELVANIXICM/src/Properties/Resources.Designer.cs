@@ -446,7 +446,9 @@ namespace PriteZo.WELVANIX.ICM.Properties
         internal static string frmExportData_lblSelectNamespace => ResourceManager.GetString("frmExportData_lblSelectNamespace", Culture);
         internal static string frmExportData_lblTitle => ResourceManager.GetString("frmExportData_lblTitle", Culture);
         internal static string frmExportData_lblXSLTFile => ResourceManager.GetString("frmExportData_lblXSLTFile", Culture);
+        internal static string frmExportProfile_CollapseAll => ResourceManager.GetString("frmExportProfile_CollapseAll", Culture);
         internal static string frmExportProfile_Content_Exported => ResourceManager.GetString("frmExportProfile_Content_Exported", Culture);
+        internal static string frmExportProfile_ExpandAll => ResourceManager.GetString("frmExportProfile_ExpandAll", Culture);
         internal static string frmExportProfile_Export_Content_ProgressBar => ResourceManager.GetString("frmExportProfile_Export_Content_ProgressBar", Culture);
         internal static string frmExportProfile_Export_ExcelContent_Started => ResourceManager.GetString("frmExportProfile_Export_ExcelContent_Started", Culture);
         internal static string frmExportProfile_Export_Fail => ResourceManager.GetString("frmExportProfile_Export_Fail", Culture);
@@ -454,8 +456,11 @@ namespace PriteZo.WELVANIX.ICM.Properties
         internal static string frmExportProfile_Export_Variable_ProgressBar => ResourceManager.GetString("frmExportProfile_Export_Variable_ProgressBar", Culture);
         internal static string frmExportProfile_Export_Variable_Started => ResourceManager.GetString("frmExportProfile_Export_Variable_Started", Culture);
         internal static string frmExportProfile_File_Saving => ResourceManager.GetString("frmExportProfile_File_Saving", Culture);
+        internal static string frmExportProfile_Heading_LableName => ResourceManager.GetString("frmExportProfile_Heading_LableName", Culture);
         internal static string frmExportProfile_Heading_LableValue => ResourceManager.GetString("frmExportProfile_Heading_LableValue", Culture);
         internal static string frmExportProfile_ProfileSaveFail => ResourceManager.GetString("frmExportProfile_ProfileSaveFail", Culture);
+        internal static string frmExportProfile_SelectAll => ResourceManager.GetString("frmExportProfile_SelectAll", Culture);
+        internal static string frmExportProfile_SelectNone => ResourceManager.GetString("frmExportProfile_SelectNone", Culture);
         internal static string frmExportProfile_Step1 => ResourceManager.GetString("frmExportProfile_Step1", Culture);
         internal static string frmExportProfile_Step1_DESCRIPTION => ResourceManager.GetString("frmExportProfile_Step1_DESCRIPTION", Culture);
         internal static string frmExportProfile_Step2 => ResourceManager.GetString("frmExportProfile_Step2", Culture);
@@ -503,6 +508,7 @@ namespace PriteZo.WELVANIX.ICM.Properties
         internal static string frmExportProfile_lnkProfileSelect => ResourceManager.GetString("frmExportProfile_lnkProfileSelect", Culture);
         internal static string frmExportProfile_lnkResult => ResourceManager.GetString("frmExportProfile_lnkResult", Culture);
         internal static string frmExportProfile_lnkVariablesAndContent => ResourceManager.GetString("frmExportProfile_lnkVariablesAndContent", Culture);
+        internal static string frmExportProfiles_AlertMessage_DeleteProfile => ResourceManager.GetString("frmExportProfiles_AlertMessage_DeleteProfile", Culture);
         internal static string frmExportProfiles_ExportOptionContent_Excel => ResourceManager.GetString("frmExportProfiles_ExportOptionContent_Excel", Culture);
         internal static string frmExportProfiles_ExportOptionContent_XML => ResourceManager.GetString("frmExportProfiles_ExportOptionContent_XML", Culture);
         internal static string frmExportProfiles_ExportOptionVariable => ResourceManager.GetString("frmExportProfiles_ExportOptionVariable", Culture);

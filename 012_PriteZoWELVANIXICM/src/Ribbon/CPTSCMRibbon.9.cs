@@ -9,6 +9,7 @@ using Microsoft.Office.Interop.Word;
 using Microsoft.Office.Tools.Ribbon;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM.Model;
+using Variable = PriteZo.WELVANIX.ICM.Model.Variable;
 using Application = Microsoft.Office.Interop.Word.Application;
 using Logger = PriteZo.WELVANIX.Framework.Client.Utils.Logger;
 

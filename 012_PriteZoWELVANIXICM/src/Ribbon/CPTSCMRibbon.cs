@@ -37,6 +37,8 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
 
         private Excel.Application MobjExcelApplication;
 
+        private static readonly log4net.ILog MobjLog = log4net.LogManager.GetLogger(typeof(CPTSCMRibbon));
+
 
         /// <summary>
         /// Every field stays null after construction, so the lists, worker and handles must be
@@ -44,6 +46,14 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
         /// </summary>
         public CPTSCMRibbon()
         {
+        }
+
+        /// <summary>
+        /// Releases the worker the export and registry-tool callbacks run on.
+        /// </summary>
+        public void Dispose()
+        {
+            MobjBackgroundWorker?.Dispose();
         }
     }
 }
