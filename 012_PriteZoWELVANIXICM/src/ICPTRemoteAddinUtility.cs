@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using PriteZo.WELVANIX.Common.DataContracts.Utils;
 using PriteZo.WELVANIX.Framework.Client.Utils;
+using Serializer = PriteZo.WELVANIX.Common.Library.Utils.Serializer;
 using PriteZo.WELVANIX.ICM.Properties;
 using log4net;
 using Microsoft.Office.Interop.Word;

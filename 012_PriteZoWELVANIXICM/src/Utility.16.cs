@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Xml;
 using System.Xml.XPath;
 using PriteZo.WELVANIX.Framework.Client.Utils;
+using Serializer = PriteZo.WELVANIX.Common.Library.Utils.Serializer;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.ICM.Properties;
 using PriteZo.WELVANIX.Framework.Client;

@@ -264,7 +264,7 @@ namespace PriteZo.WELVANIX.ICM
                     XmlDocument LobjXmlDocument = new XmlDocument();
                     // The file ExportTypes.User.xml goes under the WELVANIX folder in the user's
                     // roaming application data. It is rewritten from the filtered list each time.
-                    GetAndSaveDefaultExportProfilesXML(LobjXmlDocument, "/ExportTypes.User.xml", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\WELVANIX", Framework.Client.Utils.Serializer.Serialize<ExportProfiles>(LobjExportProfileGetUserSpecifc));
+                    GetAndSaveDefaultExportProfilesXML(LobjXmlDocument, "/ExportTypes.User.xml", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\WELVANIX", Common.Library.Utils.Serializer.Serialize<ExportProfiles>(LobjExportProfileGetUserSpecifc));
                     LobjXmlDocument = null;
                     LobjExportProfileGetUserSpecifc = null;
                 }

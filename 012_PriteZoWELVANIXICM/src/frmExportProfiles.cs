@@ -16,6 +16,7 @@ using System.Xml.Serialization;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 using PriteZo.WELVANIX.Framework.Client.Utils;
+using Serializer = PriteZo.WELVANIX.Common.Library.Utils.Serializer;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.ICM.NativeClass;
 using PriteZo.WELVANIX.ICM.Properties;

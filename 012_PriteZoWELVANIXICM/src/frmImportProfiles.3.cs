@@ -157,7 +157,7 @@ namespace PriteZo.WELVANIX.ICM
                     // The file is written as ImportTypes.User.xml under the roaming
                     // ApplicationData folder plus "\WELVANIX".
                     GetAndSaveDefaultImportProfilesXML(LobjXmlDocument, "/ImportTypes.User.xml", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + 
-                        "\\WELVANIX", Framework.Client.Utils.Serializer.Serialize<ImportProfiles>(LobjImportUserProfile));
+                        "\\WELVANIX", Common.Library.Utils.Serializer.Serialize<ImportProfiles>(LobjImportUserProfile));
                     LobjXmlDocument = null;
                     LobjImportUserProfile = null;
                 }

@@ -12,6 +12,7 @@ using System.Xml;
 using PriteZo.WELVANIX.Common.DataContracts;
 using PriteZo.WELVANIX.Framework.Client;
 using PriteZo.WELVANIX.Framework.Client.Utils;
+using Serializer = PriteZo.WELVANIX.Common.Library.Utils.Serializer;
 using PriteZo.WELVANIX.Framework.ClientControls;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.ICM.NativeClass;

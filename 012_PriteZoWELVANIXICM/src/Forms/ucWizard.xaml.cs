@@ -1458,7 +1458,7 @@ namespace PriteZo.WELVANIX.ICM.Forms
             // "PriteZo.WELVANIX.ILM", keyed by the document's full path.
             var LobjAddInInterfaceObject = ICPTRemoteAddinUtility.GetAddinInterfaceObject(MobjDocument.Application, "PriteZo.WELVANIX.ILM");
             string LsValues = LobjAddInInterfaceObject.GetLibraryItems(MobjDocument.FullName) as string;
-            var LsArray = PriteZo.WELVANIX.Framework.Client.Utils.Serializer.Deserialize<List<LibraryTreeParent>>(LsValues);
+            var LsArray = PriteZo.WELVANIX.Common.Library.Utils.Serializer.Deserialize<List<LibraryTreeParent>>(LsValues);
             return LsArray;
         }
 

@@ -7,6 +7,7 @@ using System.Xml;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Word;
 using PriteZo.WELVANIX.Framework.Client.Utils;
+using Serializer = PriteZo.WELVANIX.Common.Library.Utils.Serializer;
 using PriteZo.WELVANIX.ICM.Model;
 using Variable = PriteZo.WELVANIX.ICM.Model.Variable;
 using Variables = PriteZo.WELVANIX.ICM.Model.Variables;
