@@ -419,7 +419,7 @@ namespace PriteZo.WELVANIX.ICM
         /// Check if operation is allowed in editing state or track change mode or in CoAuthoring
         /// </summary>
         /// <returns></returns>
-        public static bool CheckIsOperationAllowed(Word.Document PobjWordDocument, bool PbCheckTrackChanges, bool PbCheckCoAuthoring)
+        public static bool CheckIsOperationAllowed(Word.Document PobjWordDocument, bool PbCheckTrackChanges = true, bool PbCheckCoAuthoring = true)
         {
             if (PobjWordDocument == null)
             {

@@ -419,7 +419,7 @@ namespace PriteZo.WELVANIX.ICM
         /// <param name="PsXPath">Path.</param>
         /// <param name="PsRequiredNamespacePrefix">Namespace.</param>
         /// <returns>Returns XPath.</returns>
-        public static string GetUpdatedXPath(string PsXPath, char PcDelimeter, string PsRequiredNamespacePrefix)
+        public static string GetUpdatedXPath(string PsXPath, char PcDelimeter = ':', string PsRequiredNamespacePrefix = "/ns")
         {
             // The prefix is everything before the first delimiter. For example,
             // "ns0:Root/ns0:Item" with ':' and "ns" gives "ns:Root/ns:Item". A path that starts

@@ -462,7 +462,7 @@ namespace PriteZo.WELVANIX.ICM
         /// <param name="PobjSynopsisTable">SynopsisTable</param>
         /// <param name="PsContentControlTitle">Selected control bounded to synopsis table</param>
         /// <param name="PsParentControlsTitle">Parent controls</param>
-        public static void InsertKeyObjectivesToSynopsisTable(Document PobjActiveDocument, Table PobjSynopsisTable, Model.Variable PobjVariable, string PsContentControlTitle, string PsParentControlsTitle, Model.Variables PobjVariables = null)
+        public static void InsertKeyObjectivesToSynopsisTable(Document PobjActiveDocument, Table PobjSynopsisTable, Model.Variable PobjVariable, string PsContentControlTitle, string PsParentControlsTitle = null, Model.Variables PobjVariables = null)
         {
             if (PobjSynopsisTable != null && !string.IsNullOrEmpty(PsContentControlTitle))
             {

@@ -337,7 +337,7 @@ namespace PriteZo.WELVANIX.ICM
         /// <param name="IsVariable"></param>
         /// <param name="PobjDocument"></param>
         public static void AddUpdateDeleteNode<T>(T PobjObject, Microsoft.Office.Core.CustomXMLNode PobjNode, KeyValuePair<string, string> PobjKeyValuePair, Action PobjAction, string PsBaseName
-                                                    , bool IsVariable, Microsoft.Office.Interop.Word.Document PobjDocument = null, string PobjMode = "")
+                                                    , bool IsVariable = true, Microsoft.Office.Interop.Word.Document PobjDocument = null, string PobjMode = "")
         {
             // A null node or object makes every action a no-op. Add and Update pass PobjDocument
             // on to the helpers, which rewrite the variables part through it, so those two actions

@@ -437,7 +437,7 @@ namespace PriteZo.WELVANIX.ICM
                 // The detect table option applies when the variable either repeats or is linked.
                 lblDetectTable.Visible = cbDetectTable.Visible = (cbAllowMultiple.Checked || cbLinked.Checked);
                 AddRemoveChoiceInDetectTable();
-                SetDetectTableValue(PblnCheckedChanged: cbLinked.Checked);
+                SetDetectTableValue(null, cbLinked.Checked);
 
                 // Show Mark as key checkbox when AllowMultiple is checks
                 if (cbAllowMultiple.Checked && !clbVariableProperties.Items.Contains(Resources.frmAddVariable_cbShowMarkAsKey))
@@ -602,7 +602,7 @@ namespace PriteZo.WELVANIX.ICM
                     else if (e.NewValue == CheckState.Checked && objSelectedListbox.SelectedItem.Equals(Resources.frmAddVariable_cbAllowCCEditing) && (cbDataType.SelectedValue.Equals("Variable_DataType_SharePoint")))
                     {
                         bool blnIsEditable = false;
-                        GetXpathOfMetadata(out blnIsEditable, traverseAllContentControls: true);
+                        GetXpathOfMetadata(out blnIsEditable, LbCheckChildNodes: true);
                         if (!blnIsEditable)
                         {
                             // Changing NewValue inside ItemCheck cancels the pending check, so the

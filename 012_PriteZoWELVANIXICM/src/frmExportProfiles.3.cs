@@ -293,7 +293,7 @@ namespace PriteZo.WELVANIX.ICM
                 ExportContentToExcel(PobjDocument, LobjTemplateBook.Worksheets);
                 //Content Excel ended
                 //Variable Excel started
-                List<string> llstSelectedVariables = (GetCheckedVariables());
+                List<Variable> llstSelectedVariables = (GetCheckedVariables());
                 
                 // The last argument is true only when a profile-specific template is in use.
                 ExportVariableinExcel(llstSelectedVariables, PobjDocument,  PobjTemplateDocument, LobjTemplateBook.Worksheets, !LsExcelTemplate.Equals("ExcelExport.Template.xltx"));

@@ -50,7 +50,7 @@ namespace PriteZo.WELVANIX.ICM
                 ICPTRemoteAddin RemoteAddinObject = ICPTRemoteAddinUtility.GetAddinInterfaceObject(MobjWordTopicApplication, PsRemoteAddinValue);
                 if (RemoteAddinObject != null)
                 {
-                    if (ICPTRemoteAddinUtility.IsRemoteAddinVersionCompatible(RemoteAddinObject))
+                    if (ICPTRemoteAddinUtility.IsRemoteAddinVersionCompatible(RemoteAddinObject, 6))
                     {
                         object lobjAddinData;
                         // -1 means there is no parent index. The add-in is then asked without one,

@@ -457,7 +457,7 @@ namespace PriteZo.WELVANIX.ICM
         /// <param name="PobjDocument">word document object.</param>
         /// <param name="PobjContentControl">Content control object.</param>
         /// <returns>Clipborad data.</returns>
-        private string GetDATAFromContentControl(Document PobjDocument, ContentControl PobjContentControl, bool PbIncludeFormating)
+        private string GetDATAFromContentControl(Document PobjDocument, ContentControl PobjContentControl, bool PbIncludeFormating = false)
         {
             PobjDocument.Application.ScreenUpdating = false;
             /* Create stack object to keep the values true and false */

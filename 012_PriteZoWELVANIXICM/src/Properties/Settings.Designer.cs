@@ -20,11 +20,12 @@ namespace PriteZo.WELVANIX.ICM.Properties
             get { return (string)this["ConversionProfileXML"]; }
         }
 
-        [ApplicationScopedSetting]
+        [UserScopedSetting]
         [DefaultSettingValue(@"")]
         public string DocType
         {
             get { return (string)this["DocType"]; }
+            set { this["DocType"] = value; }
         }
 
         [ApplicationScopedSetting]

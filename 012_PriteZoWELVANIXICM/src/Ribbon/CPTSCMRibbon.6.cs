@@ -182,7 +182,7 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
                 // enabled, then co-authoring. Each one ends the click without opening the wizard.
                 if (Utility.HasActiveDocument(Globals.ThisAddIn.Application))
                 {
-                    if (!Utility.CheckIsOperationAllowed(MobjDocument, requiresHistoryToBeEnabled: true, checkIsReadOnly: true))
+                    if (!Utility.CheckIsOperationAllowed(MobjDocument, true, true))
                     {
                         return;
                     }
