@@ -18,5 +18,8 @@ namespace PriteZo.WELVANIX.ICM.Model
         /// </summary>
         [XmlAttribute("Deleted")]
         public bool Deleted { get; set; }
+        /// <summary>"-1" marks a reference whose control's title no longer carries its variable.</summary>
+        [XmlAttribute("LoopNumber")]
+        public string LoopNumber { get; set; }
     }
 }

@@ -52,6 +52,10 @@ namespace PriteZo.WELVANIX.ICM.Model
         [XmlAttribute("ShowMarkAsKey")]
         public bool ShowMarkAsKey { get; set; }
 
+        /// <summary>The variable whose items this one's items are keyed with (Mark as Key follows the parent).</summary>
+        [XmlAttribute("ParentVariable")]
+        public string ParentVariable { get; set; }
+
         [XmlAttribute("RemoteAddin")]
         public string RemoteAddin { get; set; }
 
