@@ -592,18 +592,6 @@ namespace PriteZo.WELVANIX.ICM
             }
         }
 
-        /// <summary>
-        /// Method to add content control
-        /// </summary>
-        /// <param name="PobjDocument">Document.</param>
-        /// <param name="PobjCCRange">Content Control Range.</param>
-        /// <param name="PobjVariable">Variable has to be bound.</param>
-        /// <param name="PsTitle">Content Control Title.</param>
-        /// <returns>ContentControl.</returns>
-        public static ContentControl AddContentControl(Document PobjDocument, Range PobjCCRange, Variable PobjVariable, string PsTitle)
-        {
-            return AddContentControlAndSetBinding(PobjDocument, PobjVariable, PsTitle, PobjCCRange);
-        }
         #endregion
     }
 }

@@ -117,7 +117,7 @@ namespace PriteZo.WELVANIX.ICM
             // variable changes its metadata while moving to another type.
             bool LbIsSharePoint = LbIsSharePointChanged || LbIsSharePointAdded;
 
-            UpdateExistingContentControls(PobjDocument, PobjUpdatedVariable, LbIsSharePoint);
+            Utility.UpdateExistingContentControls(PobjDocument, PobjUpdatedVariable, LbIsSharePoint);
 
             // The collection passed in is returned; UpdateExistingControlsForKey hands back the
             // same instance without changing it.

@@ -661,7 +661,7 @@ namespace PriteZo.WELVANIX.ICM
             }
 
             // Runs on every edit, whether or not any of the specific changes above applied.
-            UpdateExistingContentControls(PobjDocument, PobjUpdatedVariable);
+            Utility.UpdateExistingContentControls(PobjDocument, PobjUpdatedVariable);
             return PobjVariables;
         }
 
