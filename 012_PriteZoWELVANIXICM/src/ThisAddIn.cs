@@ -49,14 +49,14 @@ namespace PriteZo.WELVANIX.ICM
 
         private void ThisAddIn_Startup(object sender, EventArgs e)
         {
-            ((ApplicationEvents4_Event)Application).DocumentOpen += Application_DocumentOpen;
-            ((ApplicationEvents4_Event)Application).NewDocument += Application_DocumentOpen;
+            Application.DocumentOpen += Application_DocumentOpen;
+            Application.NewDocument += Application_DocumentOpen;
         }
 
         private void ThisAddIn_Shutdown(object sender, EventArgs e)
         {
-            ((ApplicationEvents4_Event)Application).DocumentOpen -= Application_DocumentOpen;
-            ((ApplicationEvents4_Event)Application).NewDocument -= Application_DocumentOpen;
+            Application.DocumentOpen -= Application_DocumentOpen;
+            Application.NewDocument -= Application_DocumentOpen;
         }
 
         /// <summary>
