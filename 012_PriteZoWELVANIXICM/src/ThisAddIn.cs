@@ -87,14 +87,14 @@ namespace PriteZo.WELVANIX.ICM
 
         /// <summary>
         /// The document to work on (PobjDocument, else the active one), or null when it is
-        /// protected or read-only; PbShowMessage tells the user why.
+        /// protected or read-only; appendProtectChar: the user is told it is locked.
         /// </summary>
-        public static Document IsProtectedOrReadOnlyDocument(bool PbShowMessage = false, Document PobjDocument = null)
+        public static Document IsProtectedOrReadOnlyDocument(bool appendProtectChar = false, Document PobjDocument = null)
         {
             Document LobjDocument = PobjDocument ?? (Utility.HasActiveDocument(Globals.ThisAddIn.Application) ? Globals.ThisAddIn.Application.ActiveDocument : null);
             if (LobjDocument != null && (LobjDocument.ReadOnly || LobjDocument.ProtectionType != WdProtectionType.wdNoProtection))
             {
-                if (PbShowMessage)
+                if (appendProtectChar)
                 {
                     MessageBox.Show(Resources.ICMAddIn_AlertMessage_SectionLockedForEditing, Resources.ICM_AddIn_DialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
@@ -105,9 +105,10 @@ namespace PriteZo.WELVANIX.ICM
 
         /// <summary>
         /// Gives the controls the title PsTitle (with the instance index of their node when
-        /// PbAddIndex), unlocking them for the change, and returns them.
+        /// PbAddIndex), unlocking them for the change, and returns them. Callers hand on their
+        /// context too (the variables, or a linked item's parent node); the titles need neither.
         /// </summary>
-        public static List<ContentControl> UpdateContentControlsTitles(Document PobjDocument, List<ContentControl> PobjContentControls, string PsTitle, bool PbAddIndex, Variable PobjVariable, Variables PobjVariables = null)
+        public static List<ContentControl> UpdateContentControlsTitles(Document PobjDocument, List<ContentControl> PobjContentControls, string PsTitle, bool PbAddIndex = false, Variable PobjVariable = null, object PobjContext = null)
         {
             bool LbExitDisabled = Globals.ThisAddIn.MbIsExitEventHandlerDisabled;
             Globals.ThisAddIn.MbIsExitEventHandlerDisabled = true;

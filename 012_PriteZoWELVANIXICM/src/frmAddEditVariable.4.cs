@@ -211,7 +211,7 @@ namespace PriteZo.WELVANIX.ICM
                         }
                         catch (Exception LobjException)
                         {
-                            Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, nameof(UpdateExistingContentControls), LobjException.ToString(), LogLevel.ERROR, true);
+                            Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, nameof(Utility.UpdateExistingContentControls), LobjException.ToString(), LogLevel.ERROR, true);
                         }
                     }
                 }
@@ -247,7 +247,7 @@ namespace PriteZo.WELVANIX.ICM
                     }
                     catch (Exception LobjException)
                     {
-                        Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, nameof(UpdateExistingContentControls), LobjException.ToString(), LogLevel.ERROR, true);
+                        Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, nameof(Utility.UpdateExistingContentControls), LobjException.ToString(), LogLevel.ERROR, true);
                     }
                 }
             }

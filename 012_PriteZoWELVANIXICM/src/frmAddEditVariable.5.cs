@@ -418,7 +418,7 @@ namespace PriteZo.WELVANIX.ICM
 		private bool IsMetadataAvailable(Microsoft.Office.Interop.Word.Document PobjDocument)
 		{
 			// Metadata counts as available when the document has this custom XML part.
-			Microsoft.Office.Interop.Word.CustomXMLPart lobjPart = Utility.GetCustomXMLPart(PobjDocument, "http://schemas.microsoft.com/office/2006/metadata/properties");
+			Microsoft.Office.Core.CustomXMLPart lobjPart = Utility.GetCustomXMLPart(PobjDocument, "http://schemas.microsoft.com/office/2006/metadata/properties");
 			return lobjPart != null;
 		}
 

@@ -10,6 +10,7 @@ using PriteZo.WELVANIX.Common.DataContracts;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using Microsoft.Office.Interop.Word;
 using PriteZo.WELVANIX.ICM.Model;
+using Variable = PriteZo.WELVANIX.ICM.Model.Variable;
 
 namespace PriteZo.WELVANIX.ICM;
 

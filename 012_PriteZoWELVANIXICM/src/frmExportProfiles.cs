@@ -240,7 +240,7 @@ namespace PriteZo.WELVANIX.ICM
             // run it and needs the form's handle to exist. Without the delegate, the caller must
             // already be on the UI thread.
             if (PbUseDelegate)
-                Invoke((Action)(() =>
+                Invoke((System.Action)(() =>
                 {
                     this.ucPageFooter.lblProgressStatus.Text = PsMessage;
                     this.ucPageFooter.lblProgressStatus.Refresh();
