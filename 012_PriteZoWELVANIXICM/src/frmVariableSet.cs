@@ -136,7 +136,7 @@ namespace PriteZo.WELVANIX.ICM
             }
             catch (Exception LobjException)
             {
-                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "frmVariableSet_Load", LobjException.ToString());
+                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "frmVariableSet_Load", LobjException.ToString(), LogLevel.Error);
             }
         }
 
@@ -224,7 +224,7 @@ namespace PriteZo.WELVANIX.ICM
             }
             catch (Exception LobjException)
             {
-                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "btnSave_Click", LobjException.ToString());
+                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "btnSave_Click", LobjException.ToString(), LogLevel.Error);
             }
             finally
             {
@@ -278,7 +278,7 @@ namespace PriteZo.WELVANIX.ICM
             }
             catch (Exception LobjException)
             {
-                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "txtDisplayName_Leave", LobjException.ToString());
+                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "txtDisplayName_Leave", LobjException.ToString(), LogLevel.Error);
             }
         }
 
@@ -299,7 +299,7 @@ namespace PriteZo.WELVANIX.ICM
             }
             catch (Exception LobjException)
             {
-                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "txtName_Leave", LobjException.ToString());
+                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "txtName_Leave", LobjException.ToString(), LogLevel.Error);
             }
         }
 
@@ -320,7 +320,7 @@ namespace PriteZo.WELVANIX.ICM
             }
             catch (Exception LobjException)
             {
-                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "btnExit_Click", LobjException.ToString());
+                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "btnExit_Click", LobjException.ToString(), LogLevel.Error);
             }
         }
 
@@ -431,7 +431,7 @@ namespace PriteZo.WELVANIX.ICM
             }
             catch (Exception LobjEx)
             {
-                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "PopulateFields", LobjEx.ToString());
+                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "PopulateFields", LobjEx.ToString(), LogLevel.Error);
             }
         }
 

@@ -43,7 +43,7 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
             catch (Exception LobjException)
             {
                 // Errors opening the dialog are logged, not shown.
-                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "AboutButton_clicked", LobjException);
+                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "AboutButton_clicked", LobjException, LogLevel.Error, false);
             }
         }
 
@@ -82,7 +82,7 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
             }
             catch (Exception LObjException)
             {
-                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "OnGetUsefulLinks", LObjException);
+                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "OnGetUsefulLinks", LObjException, LogLevel.Error, false);
             }
             return LstrBld.ToString();
         }
@@ -521,7 +521,7 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
             }
             catch (Exception ex)
             {
-                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "MarkUnmarkAsKey_Clicked", ex.ToString());
+                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "MarkUnmarkAsKey_Clicked", ex.ToString(), LogLevel.Error);
                 return;
             }
             finally
@@ -594,7 +594,7 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
             }
             catch (Exception LobjException)
             {
-                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "GetIconImage", LobjException.ToString());
+                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "GetIconImage", LobjException.ToString(), LogLevel.Error);
             }
 
             return LobjImage;
