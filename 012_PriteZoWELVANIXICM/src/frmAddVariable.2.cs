@@ -10,6 +10,7 @@ namespace PriteZo.WELVANIX.ICM
     using Microsoft.Office.Core;
     using Microsoft.Office.Interop.Word;
     using PriteZo.WELVANIX.Framework.Client.Utils;
+    using Utils = PriteZo.WELVANIX.Framework.Client.Utils;
     using PriteZo.WELVANIX.ICM.Model;
     using PriteZo.WELVANIX.ICM.Properties;
     using Word = Microsoft.Office.Interop.Word;

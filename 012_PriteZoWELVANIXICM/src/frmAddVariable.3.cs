@@ -10,6 +10,7 @@ using log4net;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Word;
 using PriteZo.WELVANIX.Framework.Client;
+using Utils = PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM.Properties;
 using PriteZo.WELVANIX.ICM.Model;

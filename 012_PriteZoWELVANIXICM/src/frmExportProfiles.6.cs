@@ -6,6 +6,7 @@ using PriteZo.WELVANIX.Framework.Client.Utils;
 using Microsoft.Office.Interop.Word;
 using System.Collections.Generic;
 using PriteZo.WELVANIX.Common.Library.Utils;
+using Utils = PriteZo.WELVANIX.Framework.Client.Utils;
 
 namespace PriteZo.WELVANIX.ICM
 {

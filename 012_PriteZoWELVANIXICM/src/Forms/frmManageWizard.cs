@@ -13,6 +13,7 @@ using PriteZo.WELVANIX.Framework.ClientControls;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.Common.DataContracts;
 using PriteZo.WELVANIX.Common.Library.Utils;
+using Logger = PriteZo.WELVANIX.Framework.Client.Utils.Logger;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.ICM.NativeClass;
 using PriteZo.WELVANIX.ICM.Properties;
