@@ -8,6 +8,7 @@ namespace PriteZo.WELVANIX.ICM.Model
     /// Common.Library's Variable; these are the ones only ICM reads and writes.
     /// </summary>
     [Serializable]
+    [XmlType("IcmVariable")] // a type name of its own beside the base's; the element stays "Variable"
     public class Variable : Common.Library.Entities.Variable
     {
         [XmlAttribute("ID")]
