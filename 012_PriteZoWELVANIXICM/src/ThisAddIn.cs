@@ -178,19 +178,15 @@ namespace PriteZo.WELVANIX.ICM
                 return;
             }
             Document LobjDocument = PobjContentControl.Range.Document;
-            List<ContentControl> LobjOthers = (PobjContentControls ?? Utility.GetContentControlsByTitle(LobjDocument, PobjContentControl.Title))
-                .Where(LobjCC => LobjCC.ID != PobjContentControl.ID).ToList();
-            if (LobjOthers.Count == 0)
-            {
-                return;
-            }
+            // The instances include the control left; the setters skip it by its ID.
+            List<ContentControl> LobjInstances = PobjContentControls ?? Utility.GetContentControlsByTitle(LobjDocument, PobjContentControl.Title);
             if (PobjContentControl.Type == WdContentControlType.wdContentControlPicture)
             {
-                Utility.SetContentToImageContentControls(LobjDocument, LobjOthers, PobjContentControl);
+                Utility.SetContentToImageContentControls(LobjDocument, LobjInstances, PobjContentControl);
             }
             else
             {
-                Utility.SetContentToContentControls(LobjOthers, PobjContentControl, true);
+                Utility.SetContentToContentControls(LobjInstances, PobjContentControl, true);
             }
         }
 
