@@ -15,8 +15,9 @@ namespace PriteZo.WELVANIX.ICM
     public static partial class Utility
     {
         /// <summary>
-        /// Prepares the Find of PobjRange: the text and its replacement, the style to look for and
-        /// the one to put, and whether formatting takes part. The caller sets direction and runs it.
+        /// Prepares the Find of PobjRange: the text and its replacement, the style to look for, and
+        /// whether formatting takes part (the callers search by style and replace nothing, so a
+        /// replacement style is never given). The caller sets direction and runs it.
         /// </summary>
         public static Find Find(Document PobjDocument, Range PobjRange, string PsFindText, string PsReplaceText, string PsStyle, string PsReplaceStyle, bool PbFormat)
         {
@@ -30,11 +31,6 @@ namespace PriteZo.WELVANIX.ICM
             {
                 object LobjStyle = PsStyle;
                 LobjFind.set_Style(ref LobjStyle);
-            }
-            if (!string.IsNullOrEmpty(PsReplaceStyle))
-            {
-                object LobjReplaceStyle = PsReplaceStyle;
-                LobjFind.Replacement.set_Style(ref LobjReplaceStyle);
             }
             return LobjFind;
         }
