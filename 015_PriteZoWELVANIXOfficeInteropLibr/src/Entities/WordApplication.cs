@@ -58,8 +58,8 @@ namespace PriteZo.WELVANIX.Office.Interop.Library.Entities
                 .GetEvent<WordEvent>()
                 .LogAndPublish(logger, this, "ctor", wordEventArgs, "CREATING Word Application");
 
-            // The COM class is created from its CLSID and cast to the Word Application interface.
-            Application = (Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046")));
+            // Created through the interop CoClass of the Word Application interface.
+            Application = new Application();
             // This default makes Dispose quit without saving changes.
             SaveOptions = WdSaveOptions.wdDoNotSaveChanges;
 
@@ -99,7 +99,7 @@ namespace PriteZo.WELVANIX.Office.Interop.Library.Entities
 
             try
             {
-                Application = (Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046")));
+                Application = new Application();
                 Application.Visible = false;
 
                 // Missing.Value leaves each optional COM parameter at its default.

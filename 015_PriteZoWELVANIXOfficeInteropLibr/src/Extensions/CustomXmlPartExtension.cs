@@ -17,6 +17,7 @@ namespace PriteZo.WELVANIX.Office.Interop.Library.Extensions
             foreach (var part in customXmlParts)
             {
                 first = (CustomXMLPart)part;
+                break;
             }
 
             return first;
