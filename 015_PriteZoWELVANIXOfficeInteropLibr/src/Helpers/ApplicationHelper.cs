@@ -13,12 +13,12 @@ namespace PriteZo.WELVANIX.Office.Interop.Library.Helpers
     [UseCase(Ms_020_020_010_010_030_010)]
     public class ApplicationHelper
     {
-        [Microsoft.Practices.Unity.DependencyAttribute]
+        [Dependency]
         public IDiagnostic Diagnostics { get; set; }
 
         public bool IsProtectedView { get; set; }
 
-        [Microsoft.Practices.Unity.DependencyAttribute]
+        [Dependency]
         public ILogger Logger { get; set; }
 
         /// <summary>

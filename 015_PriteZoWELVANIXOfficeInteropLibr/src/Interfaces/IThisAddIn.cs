@@ -13,7 +13,6 @@ namespace PriteZo.WELVANIX.Office.Interop.Library.Interfaces
     using Events;
     using PriteZo.WELVANIX.Global.Common.Library.Configuration;
     using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
-    using PriteZo.WELVANIX.Global.Common.Library.Clients;
 
     public interface IThisAddIn
     {
