@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using PriteZo.WELVANIX.Framework.Client.Utils;
-using PriteZo.WELVANIX.Common.Library.Utils;
 
 namespace PriteZo.WELVANIX.Framework.Client
 {

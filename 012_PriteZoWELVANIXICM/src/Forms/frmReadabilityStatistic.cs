@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
-using PriteZo.WELVANIX.Common.Library.Utils;
+using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM.NativeClass;
 
 namespace PriteZo.WELVANIX.ICM.Forms

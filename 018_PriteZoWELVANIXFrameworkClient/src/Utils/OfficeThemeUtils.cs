@@ -7,7 +7,7 @@ using log4net;
 
 using Microsoft.Win32;
 
-namespace PriteZo.WELVANIX.Common.Library.Utils
+namespace PriteZo.WELVANIX.Framework.Client.Utils
 {
     /// <summary>
     /// Office Theme Utilites
