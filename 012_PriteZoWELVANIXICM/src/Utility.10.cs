@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml;
-using PriteZo.WELVANIX.Framework.Client.Settings;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM;
 using PriteZo.WELVANIX.ICM.Properties;
@@ -137,7 +136,6 @@ namespace PriteZo.WELVANIX.ICM
         {
             List<ContentControl> mListContentControl = new();
 
-            string LsAttributeId = GetKeyAttributeValueFromTitle(PsTitle) ?? PsTitle;
 
             return PobjDocument.SelectContentControlsByTitle(PsTitle).OfType<ContentControl>().OrderBy(x => x.Range.Start).ToList();
         }

@@ -12,6 +12,8 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM.Model;
+using Variable = PriteZo.WELVANIX.ICM.Model.Variable;
+using Variables = PriteZo.WELVANIX.ICM.Model.Variables;
 using Application = Microsoft.Office.Interop.Word.Application;
 using Document = Microsoft.Office.Interop.Word.Document;
 using Logger = PriteZo.WELVANIX.Framework.Client.Utils.Logger;
@@ -134,7 +136,7 @@ namespace PriteZo.WELVANIX.ICM
             }
             catch (Exception LobjException)
             {
-                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "frmVariableSet_Load", LobjException.ToString());
+                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "frmVariableSet_Load", LobjException.ToString(), LogLevel.Error);
             }
         }
 
@@ -222,7 +224,7 @@ namespace PriteZo.WELVANIX.ICM
             }
             catch (Exception LobjException)
             {
-                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "btnSave_Click", LobjException.ToString());
+                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "btnSave_Click", LobjException.ToString(), LogLevel.Error);
             }
             finally
             {
@@ -276,7 +278,7 @@ namespace PriteZo.WELVANIX.ICM
             }
             catch (Exception LobjException)
             {
-                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "txtDisplayName_Leave", LobjException.ToString());
+                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "txtDisplayName_Leave", LobjException.ToString(), LogLevel.Error);
             }
         }
 
@@ -297,7 +299,7 @@ namespace PriteZo.WELVANIX.ICM
             }
             catch (Exception LobjException)
             {
-                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "txtName_Leave", LobjException.ToString());
+                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "txtName_Leave", LobjException.ToString(), LogLevel.Error);
             }
         }
 
@@ -318,7 +320,7 @@ namespace PriteZo.WELVANIX.ICM
             }
             catch (Exception LobjException)
             {
-                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "btnExit_Click", LobjException.ToString());
+                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "btnExit_Click", LobjException.ToString(), LogLevel.Error);
             }
         }
 
@@ -429,7 +431,7 @@ namespace PriteZo.WELVANIX.ICM
             }
             catch (Exception LobjEx)
             {
-                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "PopulateFields", LobjEx.ToString());
+                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "PopulateFields", LobjEx.ToString(), LogLevel.Error);
             }
         }
 

@@ -7,6 +7,7 @@ using System.Xml;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Word;
 using PriteZo.WELVANIX.Framework.Client.Utils;
+using Serializer = PriteZo.WELVANIX.Common.Library.Utils.Serializer;
 using PriteZo.WELVANIX.ICM.Model;
 using Variable = PriteZo.WELVANIX.ICM.Model.Variable;
 using Variables = PriteZo.WELVANIX.ICM.Model.Variables;
@@ -15,9 +16,6 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
 {
     public partial class CPTSCMRibbon : IRibbonExtensibility, IDisposable
     {
-        private IRibbonUI MobjRibbonUI;
-        private List<Variable> MobjVariables;
-        private TextTools LobjTTools;
 
         /// <summary>
         /// Method to display information about the plugin.
@@ -45,7 +43,7 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
             catch (Exception LobjException)
             {
                 // Errors opening the dialog are logged, not shown.
-                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "AboutButton_clicked", LobjException);
+                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "AboutButton_clicked", LobjException, LogLevel.Error, false);
             }
         }
 
@@ -84,7 +82,7 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
             }
             catch (Exception LObjException)
             {
-                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "OnGetUsefulLinks", LObjException);
+                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "OnGetUsefulLinks", LObjException, LogLevel.Error, false);
             }
             return LstrBld.ToString();
         }
@@ -523,7 +521,7 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
             }
             catch (Exception ex)
             {
-                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "MarkUnmarkAsKey_Clicked", ex.ToString());
+                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "MarkUnmarkAsKey_Clicked", ex.ToString(), LogLevel.Error);
                 return;
             }
             finally
@@ -596,7 +594,7 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
             }
             catch (Exception LobjException)
             {
-                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "GetIconImage", LobjException.ToString());
+                Logger.Log(MobjLog, Properties.Resources.ICM_AddIn_DialogCaption, "GetIconImage", LobjException.ToString(), LogLevel.Error);
             }
 
             return LobjImage;
