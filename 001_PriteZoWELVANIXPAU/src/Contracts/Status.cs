@@ -1,0 +1,11 @@
+namespace PriteZo.WELVANIX.PAU.Contracts
+{
+    /// <summary>
+    /// Result of a prerequisite check.
+    /// </summary>
+    public enum Status
+    {
+        Success,
+        Error
+    }
+}
