@@ -156,9 +156,9 @@ namespace PriteZo.WELVANIX.PAU
 
             try
             {
-                // An empty machine name opens HKEY_LOCAL_MACHINE on the local machine, in the
-                // registry view that matches this process's bitness.
-                using (RegistryKey ndpKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, "").OpenSubKey(PsRegistryKeyName))
+                // HKEY_LOCAL_MACHINE on the local machine, in the registry view that matches this
+                // process's bitness (Mono has no OpenRemoteBaseKey).
+                using (RegistryKey ndpKey = Registry.LocalMachine.OpenSubKey(PsRegistryKeyName))
                 {
                     string sVersionNumber = string.Empty;
 
