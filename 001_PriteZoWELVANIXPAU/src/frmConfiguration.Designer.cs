@@ -481,7 +481,7 @@ namespace PriteZo.WELVANIX.PAU
             // btnConnect
             // 
             this.btnConnect.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.btnConnect.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnConnect.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnConnect.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnConnect.Font = new System.Drawing.Font("Segoe UI", 9F);
             this.btnConnect.Image = global::PriteZo.WELVANIX.PAU.Properties.Resources.Connect_16xMD;
@@ -617,7 +617,7 @@ namespace PriteZo.WELVANIX.PAU
             // btnUrlConnect
             // 
             this.btnUrlConnect.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.btnUrlConnect.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnUrlConnect.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnUrlConnect.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnUrlConnect.Font = new System.Drawing.Font("Segoe UI", 9F);
             this.btnUrlConnect.Image = global::PriteZo.WELVANIX.PAU.Properties.Resources.Connect_16xMD;

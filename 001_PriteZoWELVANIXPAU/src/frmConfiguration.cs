@@ -144,9 +144,9 @@ namespace PriteZo.WELVANIX.PAU
                         }
                         else
                         {
-                            // Both connect buttons carry DialogResult.Cancel from the designer, so
-                            // a click would close the modal dialog once the handler returns.
-                            // Setting None here keeps the window open after each connect attempt.
+                            // Both connect buttons carry DialogResult.None (a button's Cancel closes
+                            // the modal dialog under Mono before this handler runs). Setting None
+                            // here keeps the window open after each connect attempt.
                             DialogResult = DialogResult.None;
                             UpdateProgressBar("Error", false);
                         }
