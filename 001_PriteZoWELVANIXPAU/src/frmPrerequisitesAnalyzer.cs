@@ -148,7 +148,8 @@ namespace PriteZo.WELVANIX.PAU
         {
             try
             {
-                Process.Start(this.lnkMyDocumentsPath.Text);
+                // Mono (6.6 on) no longer hands a folder to the desktop's opener, so on Unix xdg-open is started with it.
+                Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : this.lnkMyDocumentsPath.Text, Environment.OSVersion.Platform == PlatformID.Unix ? "\"" + this.lnkMyDocumentsPath.Text + "\"" : string.Empty);
             }
             catch (Exception ex)
             {
