@@ -21,7 +21,20 @@ namespace Microsoft.Office.Interop.Word
         WordSystem System { get; }
         UndoRecord UndoRecord { get; }
         string Version { get; }
+        event ApplicationEvents4_DocumentOpenEventHandler DocumentOpen;
+        event ApplicationEvents4_NewDocumentEventHandler NewDocument;
+        event ApplicationEvents4_DocumentChangeEventHandler DocumentChange;
+        event ApplicationEvents4_DocumentBeforeCloseEventHandler DocumentBeforeClose;
+        event ApplicationEvents4_DocumentBeforeSaveEventHandler DocumentBeforeSave;
+        event ApplicationEvents4_ProtectedViewWindowOpenEventHandler ProtectedViewWindowOpen;
     }
+
+    public delegate void ApplicationEvents4_DocumentOpenEventHandler(Document Doc);
+    public delegate void ApplicationEvents4_NewDocumentEventHandler(Document Doc);
+    public delegate void ApplicationEvents4_DocumentChangeEventHandler();
+    public delegate void ApplicationEvents4_DocumentBeforeCloseEventHandler(Document Doc, ref bool Cancel);
+    public delegate void ApplicationEvents4_DocumentBeforeSaveEventHandler(Document Doc, ref bool SaveAsUI, ref bool Cancel);
+    public delegate void ApplicationEvents4_ProtectedViewWindowOpenEventHandler(ProtectedViewWindow PvWindow);
 
     public class ApplicationClass : Application
     {
@@ -44,6 +57,44 @@ namespace Microsoft.Office.Interop.Word
         public WordSystem System { get; } = new WordSystem();
         public UndoRecord UndoRecord { get; } = new UndoRecord();
         public void ScreenRefresh() { }
+
+        public event ApplicationEvents4_DocumentOpenEventHandler DocumentOpen;
+        public event ApplicationEvents4_NewDocumentEventHandler NewDocument;
+        public event ApplicationEvents4_DocumentChangeEventHandler DocumentChange;
+        public event ApplicationEvents4_DocumentBeforeCloseEventHandler DocumentBeforeClose;
+        public event ApplicationEvents4_DocumentBeforeSaveEventHandler DocumentBeforeSave;
+        public event ApplicationEvents4_ProtectedViewWindowOpenEventHandler ProtectedViewWindowOpen;
+
+        internal void Opened(Document PobjDoc, bool PbNew)
+        {
+            if (PbNew) NewDocument?.Invoke(PobjDoc); else DocumentOpen?.Invoke(PobjDoc);
+            DocumentChange?.Invoke();
+        }
+
+        internal bool BeforeClose(Document PobjDoc)
+        {
+            var LbCancel = false;
+            DocumentBeforeClose?.Invoke(PobjDoc, ref LbCancel);
+            return !LbCancel;
+        }
+
+        internal bool BeforeSave(Document PobjDoc, bool PbSaveAs)
+        {
+            var LbCancel = false;
+            DocumentBeforeSave?.Invoke(PobjDoc, ref PbSaveAs, ref LbCancel);
+            return !LbCancel;
+        }
+
+        /// <summary>The host opens a file in protected view: read-only, reachable through ActiveProtectedViewWindow.</summary>
+        public ProtectedViewWindow OpenProtected(string PsFile)
+        {
+            var LobjDoc = Documents.Load(PsFile, true);
+            ActiveProtectedViewWindow = new ProtectedViewWindow { Document = LobjDoc };
+            ProtectedViewWindowOpen?.Invoke(ActiveProtectedViewWindow);
+            return ActiveProtectedViewWindow;
+        }
+
+        internal void Changed() => DocumentChange?.Invoke();
 
         public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)
         {
@@ -80,15 +131,37 @@ namespace Microsoft.Office.Interop.Word
 
     public class Window
     {
-        internal Window(Document PobjDocument) { Document = PobjDocument; View = new View(); }
+        internal Window(Document PobjDocument) { Document = PobjDocument; ActivePane = new Pane(); View = ActivePane.View; }
+        public Pane ActivePane { get; }
         public Document Document { get; }
         public View View { get; }
         public Selection Selection => Document.Selection;
         public void Activate() => Document.Activate();
+        public void ScrollIntoView(object obj, object Start = null) { if (obj is Range LobjRange) Document.Selection.SetRange(LobjRange.Start, LobjRange.Start); }
+    }
+
+    public class Pane
+    {
+        public View View { get; } = new View();
+    }
+
+    public class RevisionsFilter
+    {
+        public WdRevisionsView View { get; set; }
+        public WdRevisionsMarkup Markup { get; set; } = WdRevisionsMarkup.wdRevisionsMarkupAll;
+    }
+
+    public class Zoom
+    {
+        public int Percentage { get; set; } = 100;
     }
 
     public class View
     {
+        public RevisionsFilter RevisionsFilter { get; } = new RevisionsFilter();
+        public Zoom Zoom { get; } = new Zoom();
+        public bool ShowHiddenText { get; set; }
+        public WdSeekView SeekView { get; set; }
         public WdViewType Type { get; set; } = WdViewType.wdPrintView;
         public WdRevisionsView RevisionsView { get; set; }
         public WdRevisionsMarkup MarkupMode { get; set; }
@@ -117,18 +190,24 @@ namespace Microsoft.Office.Interop.Word
             {
                 WordPackage.Load(LobjDoc, LsTemplate);
             }
-            return Opened(LobjDoc);
+            return Opened(LobjDoc, true);
+        }
+
+        internal Document Load(string PsFile, bool PbReadOnly)
+        {
+            var LsFile = Path.GetFullPath(PsFile);
+            var LobjDoc = new Document(this, Path.GetFileName(LsFile)) { FullName = LsFile, Path = Path.GetDirectoryName(LsFile), ReadOnly = PbReadOnly };
+            WordPackage.Load(LobjDoc, LsFile);
+            LobjDoc.Saved = true;
+            return LobjDoc;
         }
 
         public Document Open(object FileName, object ConfirmConversions = null, object ReadOnly = null, object AddToRecentFiles = null,
             object PasswordDocument = null, object PasswordTemplate = null, object Revert = null, object WritePasswordDocument = null,
-            object WritePasswordTemplate = null, object Format = null, object Encoding = null, object Visible = null)
+            object WritePasswordTemplate = null, object Format = null, object Encoding = null, object Visible = null,
+            object OpenAndRepair = null, object DocumentDirection = null, object NoEncodingDialog = null, object XMLTransform = null)
         {
-            var LsFile = Path.GetFullPath((string)FileName);
-            var LobjDoc = new Document(this, Path.GetFileName(LsFile)) { FullName = LsFile, Path = Path.GetDirectoryName(LsFile), ReadOnly = ReadOnly is true };
-            WordPackage.Load(LobjDoc, LsFile);
-            LobjDoc.Saved = true;
-            return Opened(LobjDoc);
+            return Opened(Load((string)FileName, ReadOnly is true), false);
         }
 
         public Document Open(ref object FileName, ref object ConfirmConversions, ref object ReadOnly, ref object AddToRecentFiles,
@@ -136,12 +215,22 @@ namespace Microsoft.Office.Interop.Word
             ref object WritePasswordTemplate, ref object Format, ref object Encoding, ref object Visible)
             => Open(FileName, ReadOnly: ReadOnly);
 
-        private Document Opened(Document PobjDoc)
+        public Document Open(ref object FileName, ref object ConfirmConversions, ref object ReadOnly, ref object AddToRecentFiles,
+            ref object PasswordDocument, ref object PasswordTemplate, ref object Revert, ref object WritePasswordDocument,
+            ref object WritePasswordTemplate, ref object Format, ref object Encoding, ref object Visible,
+            ref object OpenAndRepair, ref object DocumentDirection, ref object NoEncodingDialog, ref object XMLTransform)
+            => Open(FileName, ReadOnly: ReadOnly);
+
+        private Document Opened(Document PobjDoc, bool PbNew)
         {
             List.Add(PobjDoc);
             Active = PobjDoc;
+            (Application as ApplicationClass)?.Opened(PobjDoc, PbNew);
             return PobjDoc;
         }
+
+        internal bool Closing(Document PobjDoc) => (Application as ApplicationClass)?.BeforeClose(PobjDoc) ?? true;
+        internal bool Saving(Document PobjDoc, bool PbSaveAs) => (Application as ApplicationClass)?.BeforeSave(PobjDoc, PbSaveAs) ?? true;
 
         internal void Closed(Document PobjDoc)
         {
@@ -150,6 +239,7 @@ namespace Microsoft.Office.Interop.Word
             {
                 Active = List.LastOrDefault();
             }
+            (Application as ApplicationClass)?.Changed();
         }
     }
 
@@ -171,6 +261,7 @@ namespace Microsoft.Office.Interop.Word
         internal bool HostEdit;
         internal bool IsHeaderFooter;
         internal readonly List<Field> FieldList = new List<Field>();
+        internal readonly List<InlineShape> Pictures = new List<InlineShape>();
         internal readonly Section Section;
 
         internal Document(Documents PobjDocuments, string PsName)
@@ -188,6 +279,14 @@ namespace Microsoft.Office.Interop.Word
             CustomDocumentProperties = new DocumentProperties();
             BuiltInDocumentProperties = new DocumentProperties();
             ContentTypeProperties = new MetaProperties();
+            // a mapped control shows its node's text whenever the node changes
+            CustomXMLParts.NodeChanged = n =>
+            {
+                foreach (var LobjControl in Controls.Where(c => c.XMLMapping.IsMapped && Equals(c.XMLMapping.CustomXMLNode, n)).ToList())
+                {
+                    LobjControl.XMLMapping.Show(n.Text);
+                }
+            };
         }
 
         public Application Application => MobjDocuments?.Application;
@@ -205,11 +304,15 @@ namespace Microsoft.Office.Interop.Word
         public Variables Variables { get; }
         public Styles Styles { get; }
         public CustomXMLParts CustomXMLParts { get; }
-        public object CustomDocumentProperties { get; }
-        public object BuiltInDocumentProperties { get; }
+        public DocumentProperties CustomDocumentProperties { get; }
+        public DocumentProperties BuiltInDocumentProperties { get; }
         public MetaProperties ContentTypeProperties { get; }
         public CoAuthoring CoAuthoring { get; } = new CoAuthoring();
         public Revisions Revisions { get; } = new Revisions();
+        public bool ShowRevisions { get; set; } = true;
+        public ReadabilityStatistics ReadabilityStatistics => new ReadabilityStatistics(Content.Text);
+        public StoryRanges StoryRanges => new StoryRanges(this);
+        public InlineShapes InlineShapes => Content.InlineShapes;
 
         public Range Content => new Range(this, 0, Story.Length);
         public Range Range(object Start = null, object End = null) => new Range(this, Start as int? ?? 0, End as int? ?? Story.Length);
@@ -223,7 +326,11 @@ namespace Microsoft.Office.Interop.Word
         public ContentControls SelectContentControlsByTag(string Tag) => new ContentControls(this, Controls.Where(c => c.Tag == Tag));
         public ContentControls SelectContentControlsByTitle(string Title) => new ContentControls(this, Controls.Where(c => c.Title == Title));
 
-        public void Activate() => MobjDocuments.Active = this;
+        public void Activate()
+        {
+            MobjDocuments.Active = this;
+            (Application as ApplicationClass)?.Changed();
+        }
         public void ToggleFormsDesign() => FormsDesign = !FormsDesign;
         public void UndoClear() { }
         public void Protect(WdProtectionType Type, object NoReset = null, object Password = null) => ProtectionType = Type;
@@ -231,6 +338,10 @@ namespace Microsoft.Office.Interop.Word
 
         public void Save()
         {
+            if (!MobjDocuments.Saving(this, false))
+            {
+                return;
+            }
             if (global::System.IO.Path.IsPathRooted(FullName))
             {
                 WordPackage.Save(this, FullName);
@@ -244,6 +355,10 @@ namespace Microsoft.Office.Interop.Word
             object InsertLineBreaks = null, object AllowSubstitutions = null, object LineEnding = null, object AddBiDiMarks = null,
             object CompatibilityMode = null)
         {
+            if (!MobjDocuments.Saving(this, true))
+            {
+                return;
+            }
             var LsFile = global::System.IO.Path.GetFullPath((string)FileName);
             if (FileFormat is WdSaveFormat LeFormat && LeFormat != WdSaveFormat.wdFormatDocumentDefault && LeFormat != WdSaveFormat.wdFormatXMLDocument)
             {
@@ -257,11 +372,20 @@ namespace Microsoft.Office.Interop.Word
             Saved = true;
         }
 
+        public void SaveAs2(ref object FileName, object FileFormat = null) => SaveAs2(FileName, FileFormat);
+        public void SaveAs2(ref object FileName, ref object FileFormat, ref object LockComments, ref object Password, ref object AddToRecentFiles,
+            ref object WritePassword, ref object ReadOnlyRecommended, ref object EmbedTrueTypeFonts, ref object SaveNativePictureFormat,
+            ref object SaveFormsData, ref object SaveAsAOCELetter, ref object Encoding, ref object InsertLineBreaks, ref object AllowSubstitutions,
+            ref object LineEnding, ref object AddBiDiMarks) => SaveAs2(FileName, FileFormat);
         public void SaveAs(ref object FileName, ref object FileFormat) => SaveAs2(FileName, FileFormat);
         public void SaveAs(object FileName = null, object FileFormat = null) => SaveAs2(FileName, FileFormat);
 
         public void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)
         {
+            if (!MobjDocuments.Closing(this))
+            {
+                return;
+            }
             if (SaveChanges is WdSaveOptions LeSave && LeSave == WdSaveOptions.wdSaveChanges)
             {
                 Save();
@@ -269,6 +393,7 @@ namespace Microsoft.Office.Interop.Word
             MobjDocuments.Closed(this);
         }
 
+        public void Close(ref object SaveChanges) => Close(SaveChanges);
         public void Close(object SaveChanges = null, object OriginalFormat = null, object RouteDocument = null)
             => Close(ref SaveChanges, ref OriginalFormat, ref RouteDocument);
 
@@ -367,6 +492,7 @@ namespace Microsoft.Office.Interop.Word
 
     public class CoAuthoring
     {
+        public List<object> Locks { get; } = new List<object>();
         public CoAuthors Authors { get; } = new CoAuthors();
         public bool Conflicts => false;
     }
@@ -378,7 +504,13 @@ namespace Microsoft.Office.Interop.Word
         public string Name { get; set; }
     }
 
-    public class Revisions : List<object>
+    public class Revision
+    {
+        public Range Range { get; set; }
+        public void Accept() { }
+    }
+
+    public class Revisions : List<Revision>
     {
         public void AcceptAll() => Clear();
     }
@@ -435,7 +567,7 @@ namespace Microsoft.Office.Interop.Word
         {
             if (PobjIndex is Style LobjStyle)
             {
-                return LobjStyle;
+                PobjIndex = LobjStyle.NameLocal;
             }
             if (PobjIndex is WdBuiltinStyle LeBuiltin)
             {
@@ -465,5 +597,8 @@ namespace Microsoft.Office.Interop.Word
         public Font Font { get; } = new Font();
         public ParagraphFormat ParagraphFormat { get; } = new ParagraphFormat();
         public override string ToString() => NameLocal;
+
+        /// <summary>A style named by a string, as Word takes one (resolved by name when applied).</summary>
+        public static implicit operator Style(string PsName) => PsName == null ? null : new Style(PsName, WdStyleType.wdStyleTypeParagraph);
     }
 }
