@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using PriteZo.WELVANIX.Common.Library.Utils;
-using PriteZo.WELVANIX.Common.Library.Contracts;
 using System.Security;
 using System.Linq;
 using Microsoft.SharePoint.Client;
