@@ -6,7 +6,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using PriteZo.WELVANIX.Framework.Client.Utils;
-using PriteZo.WELVANIX.ICM.Controller;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.ICM.Properties;
 using Word = Microsoft.Office.Interop.Word;
@@ -118,7 +117,7 @@ namespace PriteZo.WELVANIX.ICM
             // variable changes its metadata while moving to another type.
             bool LbIsSharePoint = LbIsSharePointChanged || LbIsSharePointAdded;
 
-            UpdateExistingContentControls(PobjDocument, PobjUpdatedVariable, LbIsSharePoint);
+            Utility.UpdateExistingContentControls(PobjDocument, PobjUpdatedVariable, LbIsSharePoint);
 
             // The collection passed in is returned; UpdateExistingControlsForKey hands back the
             // same instance without changing it.
@@ -212,7 +211,7 @@ namespace PriteZo.WELVANIX.ICM
                         }
                         catch (Exception LobjException)
                         {
-                            Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, nameof(UpdateExistingContentControls), LobjException.ToString(), LogLevel.ERROR, true);
+                            Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, nameof(Utility.UpdateExistingContentControls), LobjException.ToString(), LogLevel.ERROR, true);
                         }
                     }
                 }
@@ -248,7 +247,7 @@ namespace PriteZo.WELVANIX.ICM
                     }
                     catch (Exception LobjException)
                     {
-                        Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, nameof(UpdateExistingContentControls), LobjException.ToString(), LogLevel.ERROR, true);
+                        Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, nameof(Utility.UpdateExistingContentControls), LobjException.ToString(), LogLevel.ERROR, true);
                     }
                 }
             }

@@ -9,6 +9,7 @@ using Microsoft.Office.Interop.Word;
 using Microsoft.Office.Tools.Ribbon;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM.Model;
+using Variable = PriteZo.WELVANIX.ICM.Model.Variable;
 using Application = Microsoft.Office.Interop.Word.Application;
 using Logger = PriteZo.WELVANIX.Framework.Client.Utils.Logger;
 
@@ -20,15 +21,6 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
     public partial class CPTSCMRibbon : IRibbonExtensibility, IDisposable
     {
         #region MEMBERS
-        /// <summary>
-        /// reference to UI element
-        /// </summary>
-        IRibbonUI MobjRibbonUI;
-
-        /// <summary>
-        /// List of Variables present in Current Document
-        /// </summary>
-        private List<Variable> MobjVariables;
         #endregion MEMBERS
 
         #region COMMON EVENT HANDLERS
