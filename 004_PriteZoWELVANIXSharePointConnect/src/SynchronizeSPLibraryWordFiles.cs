@@ -31,6 +31,19 @@ namespace PriteZo.WELVANIX.SharePointConnector
         }
 
         /// <summary>
+        /// Lists every file of the SharePoint library (UpdateLibraryFile then downloads only those
+        /// modified since the last synchronization, DeleteOldFilesFromFolder removes the rest).
+        /// </summary>
+        public static ListItemCollection DownloadSharepointLibraryFiles(ClientContext PobjClientContext, List PobjDocList, string PsFolderPath)
+        {
+            SPUtility.CreateSubDirectories(PsFolderPath);
+            ListItemCollection LobjListItems = PobjDocList.GetItems(CamlQuery.CreateAllItemsQuery());
+            PobjClientContext.Load(LobjListItems);
+            PobjClientContext.ExecuteQuery();
+            return LobjListItems;
+        }
+
+        /// <summary>
         /// Update Folder Files
         /// </summary>
         private static void UpdateFolderFiles(ClientContext PobjClientContext, ListItemCollection PobjListItems, string PsFolderPath, ref List<string> PobjUpdatedLibraryFiles, ref List<string> PobjErrorInSynchFile, ref StringBuilder PobjErrorString)
@@ -45,6 +58,7 @@ namespace PriteZo.WELVANIX.SharePointConnector
 
             foreach (ListItem LobjListItem in PobjListItems)
             {
+                LsDownloadMsg = UpdateLibraryFile(PobjClientContext, LobjListItem, PsFolderPath, ref PobjUpdatedLibraryFiles, ref PobjErrorInSynchFile, ref LobjSharePointFiles);
                 if (!string.IsNullOrEmpty(LsDownloadMsg))
                     PobjErrorString.AppendLine(LsDownloadMsg);  //Error String 
             }
@@ -164,9 +178,9 @@ namespace PriteZo.WELVANIX.SharePointConnector
 
                 LobjDocxFilePaths.ForEach(LsFilePath =>
                  {
-                     // Contains compares strings exactly, so server paths must be built the same
-                     // way as in UpdateLibraryFile.
-                     if (!PobjSharePointFiles.Contains(LsFilePath) && File.Exists(LsFilePath))
+                     // Contains compares strings exactly, so the path is built the same way as in
+                     // UpdateLibraryFile (folder + name, whatever separator the runtime lists with).
+                     if (!PobjSharePointFiles.Contains(PsFolderPath + Path.GetFileName(LsFilePath)) && File.Exists(LsFilePath))
                      {
                          string LsFileName = Path.GetFileName(LsFilePath);
                          try

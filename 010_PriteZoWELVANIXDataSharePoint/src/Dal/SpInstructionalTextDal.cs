@@ -17,6 +17,7 @@ namespace PriteZo.WELVANIX.Data.SharePoint.Dal
     /// </summary>
     public class SpInstructionalTextDal : InstructionalTextDalBase
     {
+        private const string IsInstructionTextPresent = "IsInstructionTextPresent";
         private IEnumerable<InstructionalText> _instructionalList;
         private SharePointFacade _facade;
 

@@ -1,7 +1,6 @@
 using Microsoft.Practices.Unity;
 using System;
 using System.IO;
-using PriteZo.WELVANIX.Common.Library.CustomExceptions;
 using PriteZo.WELVANIX.Common.Library.Facades;
 using PriteZo.WELVANIX.Common.Library.Interfaces;
 using PriteZo.WELVANIX.Global.Common.Library.Base;

@@ -2,7 +2,6 @@ using Microsoft.Practices.Unity;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using PriteZo.WELVANIX.Common.Library.CustomExceptions;
 using PriteZo.WELVANIX.Common.Library.Interfaces;
 using PriteZo.WELVANIX.Global.Common.Library.Base;
 using PriteZo.WELVANIX.Global.Common.Library.Configuration;
