@@ -1,0 +1,51 @@
+using System.IO;
+using System.Xml.Linq;
+using PriteZo.WELVANIX.Common.Data.Facades;
+using PriteZo.WELVANIX.Common.Data.Providers;
+using PriteZo.WELVANIX.Global.Common.Library.Configuration;
+using PriteZo.WELVANIX.Global.Common.Library.Events;
+using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
+using PriteZo.WELVANIX.Global.Common.Library.Types;
+using PriteZo.WELVANIX.ILM.Data.Facades;
+using PriteZo.WELVANIX.SharePointConnector.Library;
+using Unity;
+using Xunit;
+
+namespace PriteZo.WELVANIX.Tests.P017
+{
+    /// <summary>
+    /// Company text of a control, saved and read back the way the instructional text presenter does
+    /// it (data events handled by DataEventBll, values kept by TagValueXmlProvider).
+    /// </summary>
+    public class CompanyDataFacadeFolderTests
+    {
+        private static IUnityContainer Container(string PsFolder, bool PbIsSharePoint)
+        {
+            var LobjContainer = new IocFacade().GetDataEventContainer(c => c.RegisterType<ICrudl, TagValueXmlProvider>()
+                .RegisterInstance(new Configurations { IsSharePoint = PbIsSharePoint }));
+            var LobjSettings = LobjContainer.Resolve<IAppSettings>();
+            LobjSettings.SetSetting("EmbeddedUserInstructions", PsFolder + "embedded/");
+            LobjSettings.SetSetting("SPUserInstructions", PsFolder + "sp/");
+            LobjSettings.DocPropertyValue = "CPT";
+            return LobjContainer;
+        }
+
+        [Theory]
+        [InlineData(false, "embedded/")]
+        [InlineData(true, "sp/")]
+        public void Saved_company_text_is_read_back_from_the_source_folder(bool PbIsSharePoint, string PsSubFolder)
+        {
+            string LsFolder = Path.Combine(Path.GetTempPath(), "P017" + Path.GetRandomFileName()) + "/";
+            var LobjFacade = Container(LsFolder, PbIsSharePoint).Resolve<CompanyDataFacadeFolder>();
+            DataEventType? LobjRaised = null;
+            LobjFacade.DataEvent += (s, e) => LobjRaised = e.EventType;
+
+            LobjFacade.SaveCompanyText(this, new DataEventArgs(this, "Our own words", "Intro"));
+
+            Assert.Equal(DataEventType.DataSaved, LobjRaised);
+            Assert.Equal("Our own words", XElement.Load(LsFolder + PsSubFolder + "CPT.UserInstructions.xml").Element("Intro").Value);
+            Assert.Equal("Our own words", LobjFacade.ReadCompanyText(this, new DataEventArgs(this, "Intro")));
+            Assert.Null(LobjFacade.ReadCompanyText(this, new DataEventArgs(this, "Other")));
+        }
+    }
+}
