@@ -172,7 +172,7 @@ namespace PriteZo.WELVANIX.Common.Data.Providers
                 else
                     dataEvent.Data = results.FirstOrDefault().Value;
                 Logger.Log($"{Name}.Read: EventType=[{dataEvent.EventType}]  Tag=[{dataEvent.Tag}]  Data=[{dataEvent.Data ?? "<null>"}]");
-                SetType(dataEvent, DataEventType.DataArrived);
+                SetType(dataEvent, DataEventType.DataRead);
                 EventAggregator.GetEvent<DataEvent>().Publish(dataEvent);
             }
             catch (Exception exception)

@@ -124,7 +124,7 @@ namespace PriteZo.WELVANIX.ILM.Data.Facades
             // throws if the target exists, hence delete first.
             File.Delete(docFileName);
             File.Copy(thisEvent.FullPath, docFileName);
-            OnDataEvent(this, new DataEventArgs(this) { EventType = DataEventType.TransferComplete });
+            OnDataEvent(this, new DataEventArgs(this) { EventType = DataEventType.ExtendedTransfer });
         }
 
         private void SetCompanyPara(object sender, EventArgs e)

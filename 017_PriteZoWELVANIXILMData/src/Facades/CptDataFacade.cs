@@ -217,7 +217,7 @@ namespace PriteZo.WELVANIX.ILM.Data.Facades
 
             var eventArgs = new FacadeEventArgs
             {
-                EventType = FacadeEventType.GetTechEnabledCptTags,
+                EventType = FacadeEventType.ListTags,
                 DalResult = new FacadeDalResult(result.Data)
             };
             OnFacadeEvent(eventArgs);
@@ -240,7 +240,7 @@ namespace PriteZo.WELVANIX.ILM.Data.Facades
 
             var eventArgs = new FacadeEventArgs
             {
-                EventType = FacadeEventType.GetTemplateHeaders,
+                EventType = FacadeEventType.ListHeaders,
                 DalResult = new FacadeDalResult(result.Data)
             };
             OnFacadeEvent(eventArgs);
@@ -290,9 +290,9 @@ namespace PriteZo.WELVANIX.ILM.Data.Facades
             Logger.Log(Constant.Ms_OnFacadeEvent, Name, e.EventType);
 
             // The tag list is registered under "TechEnabledCptXml" before subscribers are
-            // notified, so handlers can resolve it; each GetTechEnabledCptTags event replaces the previous
+            // notified, so handlers can resolve it; each ListTags event replaces the previous
             // instance.
-            if (e.EventType == FacadeEventType.GetTechEnabledCptTags)
+            if (e.EventType == FacadeEventType.ListTags)
             {
                 List<string> xTagList = new List<string>();
                 xTagList = e.DalResult.GetData<List<string>>();
@@ -305,7 +305,7 @@ namespace PriteZo.WELVANIX.ILM.Data.Facades
 
         private void OnDataAccessLayerSet()
         {
-            // DAL events go through OnFacadeEvent, so a GetTechEnabledCptTags event from the DAL also updates
+            // DAL events go through OnFacadeEvent, so a ListTags event from the DAL also updates
             // the registered list.
             DataAccessLayer.DalEvent += (sender, args) => OnFacadeEvent(args);
         }
