@@ -50,7 +50,7 @@ namespace PriteZo.WELVANIX.Tests.P009
             Assert.Equal("Hello", XElement.Load(MsFolder + "CPT.UserInstructions.xml").Element("Intro").Value);
 
             var LobjRead = Send(MobjFacade.ReadFileArgs, "Intro");
-            Assert.Equal(DataEventType.DataArrived, LobjRead.EventType);
+            Assert.Equal(DataEventType.DataRead, LobjRead.EventType);
             Assert.Equal("Hello", LobjRead.Data);
 
             Send(MobjFacade.UpdateFileArgs, "Intro", "Bye");
