@@ -4,7 +4,6 @@ using Microsoft.Office.Tools;
 using Microsoft.Office.Interop.Word;
 using System;
 using System.Windows.Forms;
-using static PriteZo.WELVANIX.Office.WordAddIn.Library.Extensions.StackTraceExtension;
 using PriteZo.WELVANIX.Common.Library.Processors.ContentControls;
 using PriteZo.WELVANIX.Common.Library.Controls;
 using System.Linq;
@@ -18,6 +17,7 @@ using PriteZo.WELVANIX.Global.Common.Library.Loggers;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Extensions;
 using PriteZo.WELVANIX.Office.Interop.Library.Interfaces;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
+using PriteZo.WELVANIX.Common.Library.Interfaces;
 using WinForms = System.Windows.Forms;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.ProcessorModel;
 using PriteZo.WELVANIX.Global.Common.Library.Types;
@@ -351,10 +351,10 @@ namespace PriteZo.WELVANIX.ILM.Implementation
         /// <summary>
         ///     Initializes this instance.
         /// </summary>
-        public virtual void Initialize()
+        public override void Initialize()
         {
             // Handlers are added here and never removed, so each call to Initialize adds another
-            // set. TaskPane and the injected dependencies must already be set.
+            // set. The injected dependencies must already be set; the task panes are created here.
             WordEventProxy<TreeEventArgs>.SubscribeTreeEvent(this, EventAggregator, Logger, HandleTreeEvent);
 
             _customTaskPaneList = Container.Resolve<CustomTaskPaneCollection>();
@@ -363,13 +363,25 @@ namespace PriteZo.WELVANIX.ILM.Implementation
             // to the document that was current when Initialize ran.
             var wordDocument = WordDocumentInstance as Document;
 
+            // The library pane of this document's window, its pop-out instructional text pane in
+            // the control's Tag, and the presenter that drives the pane.
+            TaskPane = _customTaskPaneList.Add(MainUserControl, "WELVANIX Libraries", wordDocument.ActiveWindow);
+            MainUserControl.Tag = _customTaskPaneList.Add(Container.Resolve<InstructionalTextControl>(), "Instructional Text", wordDocument.ActiveWindow);
+            Container.RegisterInstance<IUserControl>(MainUserControl);
+            Container.RegisterInstance<IWordDocumentImplementation>(this);
+            var presenter = Container.Resolve<IMainUserControlPresenter>();
+            Container.RegisterInstance(presenter);
+            presenter.Initialize();
+            wordDocument.ContentControlOnEnter += ContentControlOnEnter;
+            wordDocument.ContentControlOnExit += ContentControlOnExit;
+
 
             var factory = Container.Resolve<EventFactory>();
 
             #region Ribbon events
 
             RibbonMenu.RibbonMenuClick += factory.RibbonMenuClick;
-            MainUserControl.ILMButtonClick += factory.ILMButtonClick;
+            presenter.GenericEvent += factory.ILMButtonClick;
 
             EventAggregator.GetEvent<ProgressEvent>().Subscribe(args =>
             {

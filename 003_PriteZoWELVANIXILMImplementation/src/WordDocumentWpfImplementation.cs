@@ -8,6 +8,8 @@ using log4net;
 using Microsoft.Office.Tools;
 using Microsoft.Practices.Prism.PubSubEvents;
 using Microsoft.Practices.Unity;
+using PriteZo.WELVANIX.Common.DataContracts.Utils;
+using PriteZo.WELVANIX.Common.Library.Connectors;
 using PriteZo.WELVANIX.Common.Library.Controls;
 using PriteZo.WELVANIX.Common.Library.Events;
 using PriteZo.WELVANIX.Common.Library.Interfaces;
@@ -19,6 +21,7 @@ using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
 using PriteZo.WELVANIX.Global.Common.Library.Loggers;
 using PriteZo.WELVANIX.Global.Common.Library.Utils;
 using PriteZo.WELVANIX.ILM.Implementation.Entities;
+using PriteZo.WELVANIX.ILM.Implementation.EventHandlers;
 using PriteZo.WELVANIX.ILM.Implementation.Processes;
 using PriteZo.WELVANIX.Office.Interop.Library.Extensions;
 using PriteZo.WELVANIX.Office.Interop.Library.Helpers;
@@ -26,6 +29,8 @@ using PriteZo.WELVANIX.Office.Interop.Library.Interfaces;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Base;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Events;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
+using PriteZo.WELVANIX.Office.WordAddIn.Library.ProcessorModel;
+using PriteZo.WELVANIX.Office.WordAddIn.Library.Processors;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Types;
 using ContentControl = Microsoft.Office.Interop.Word.ContentControl;
 using Document = Microsoft.Office.Interop.Word.Document;
@@ -85,6 +90,11 @@ namespace PriteZo.WELVANIX.ILM.Implementation
         /// </summary>
         public Microsoft.Office.Tools.Word.Document VstoDocument { get; set; }
 
+
+        /// <summary>
+        ///   The ICM add-in's automation object, null when ICM is not loaded
+        /// </summary>
+        public ICPTRemoteAddin MobjCPTRemoteAddin { get; set; }
 
         /// <summary>
         ///   Gets or sets the FactoryProcessor
@@ -352,6 +362,39 @@ namespace PriteZo.WELVANIX.ILM.Implementation
             var doc = WordDocumentInstance as Document;
 
             return doc?.FullName;
+        }
+
+        /// <summary>
+        ///   Creates this document's library pane and its pop-out instructional text pane, starts
+        ///   the presenter, and hooks the pane buttons, the tree event and the document's content
+        ///   control events. Content controls are processed only while the ICM add-in is present.
+        /// </summary>
+        public override void Initialize()
+        {
+            WordEventProxy<TreeEventArgs>.SubscribeTreeEvent(this, EventAggregator, Logger, InitializeTreeEvent);
+            _customTaskPaneList = Container.Resolve<CustomTaskPaneCollection>();
+            var wordDocument = WordDocumentInstance as Document;
+            MobjCPTRemoteAddin = Container.Resolve<IcmRemoteAddInConnector>().GetAddinInterfaceObject(wordDocument.Application, "PriteZo.WELVANIX.ICM");
+
+            TaskPane = _customTaskPaneList.Add(MainUserControl, "WELVANIX Libraries", wordDocument.ActiveWindow);
+            TaskPane.VisibleChanged += CPTPanelTaskPane_VisibleChanged;
+            var instructionalTextPane = _customTaskPaneList.Add(Container.Resolve<WfWpfInstructionalTextControl>(), "Instructional Text", wordDocument.ActiveWindow);
+            instructionalTextPane.VisibleChanged += InstructionalTextTaskPane_VisibleChanged;
+            MainUserControl.Tag = instructionalTextPane;
+
+            Container.RegisterInstance<IUserControl>(MainUserControl);
+            Container.RegisterInstance<IWordDocumentImplementation>(this);
+            var presenter = Container.Resolve<IMainUserControlPresenter>();
+            Container.RegisterInstance(presenter);
+            presenter.Initialize();
+            presenter.GenericEvent += Container.Resolve<EventFactory>().ILMButtonClick;
+
+            wordDocument.ContentControlOnEnter += ContentControlOnEnter;
+            wordDocument.ContentControlOnExit += ContentControlOnExit;
+            var controlsObserver = Container.Resolve<ControlEventObserver>();
+            controlsObserver.Caller = this;
+            controlsObserver.SubscribeControl("OnContentControlBeforeContentUpdate", InitializeContentControlBeforeContentUpdate);
+            controlsObserver.SubscribeControl("OnContentControlBeforeStoreUpdate", InitializeContentControlBeforeStoreUpdate);
         }
 
         /// <summary>

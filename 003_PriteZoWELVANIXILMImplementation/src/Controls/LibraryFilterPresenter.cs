@@ -359,7 +359,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Controls
             if (bUpdateLibraries && _objConfiguration.IsSharePoint)
             {
                 bool abortFlag = false;
-                Container.Resolve<ISharePointAccess>().ForceToSync(Container, ref abortFlag);
+                Container.Resolve<ISharePointAccess>().ForceToSync(Container, out abortFlag);
             }
 
             if (bUpdateLibraries)

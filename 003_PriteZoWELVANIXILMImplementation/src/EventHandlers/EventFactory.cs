@@ -11,6 +11,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.EventHandlers
     using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
     using PriteZo.WELVANIX.ILM.Implementation.EventHandlers;
     using PriteZo.WELVANIX.ILM.Implementation.Interfaces;
+    using PriteZo.WELVANIX.Office.Interop.Library.Interfaces;
 
     /// <summary>
     /// Selects the concrete event handler for an event sender.
@@ -78,6 +79,22 @@ namespace PriteZo.WELVANIX.ILM.Implementation.EventHandlers
             _concreteClass.EventSender = sender;
             _concreteClass.EventArgs = e;
             return _concreteClass;
+        }
+
+        /// <summary>
+        /// Runs the handler of a library pane button for the document this factory serves.
+        /// </summary>
+        public void ILMButtonClick(object sender, EventArgs e)
+        {
+            GetConcreteEvent(sender, e).Execute(Container.Resolve<IWordDocumentImplementation>(), e);
+        }
+
+        /// <summary>
+        /// Runs the handler of a ribbon control for the document this factory serves.
+        /// </summary>
+        public void RibbonMenuClick(object sender, EventArgs e)
+        {
+            GetConcreteEvent(sender, e).Execute(Container.Resolve<IWordDocumentImplementation>(), e);
         }
     }
 }

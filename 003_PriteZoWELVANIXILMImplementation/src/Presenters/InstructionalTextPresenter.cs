@@ -46,7 +46,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Presenters
             set { _viewModel = (InstructionalTextViewModel)value; }
         }
 
-        [Microsoft.Practices.Unity.Dependency]
+        [Dependency]
         public IDataEventBll DataBll { get; set; }
 
         public IPresenterProcessor PresenterProcessor
@@ -55,7 +55,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Presenters
             set { throw new NotSupportedException(); }
         }
 
-        [Microsoft.Practices.Unity.Dependency]
+        [Dependency]
         public ICompanyDataFacade CompanyFacade { get; set; }
 
         public void Initialize(object sender, EventArgs e)

@@ -50,6 +50,11 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
         /// DateTime.Now ticks of the last CustomXmlEvent, used to group events into batches.
         /// </summary>
         private long _customXmlTicks;
+
+        /// <summary>
+        /// The CustomXmlEvents of the current batch.
+        /// </summary>
+        public List<CustomXmlEventArgs> AffectedContentControls { get; set; } = new List<CustomXmlEventArgs>();
         #endregion
 
         #region Event Handlers
@@ -266,7 +271,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                     {
                         bool isNewLibraryFilesDownloaded = false;
                         var sharePointAccess = Container.Resolve<ISharePointAccess>();
-                        sharePointAccess.ForceToSync(Container, ref isNewLibraryFilesDownloaded);
+                        sharePointAccess.ForceToSync(Container, out isNewLibraryFilesDownloaded);
                     }
                     if (isLibraryTaintedTogglePresent)
                     {
