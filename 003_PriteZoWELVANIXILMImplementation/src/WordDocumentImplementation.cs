@@ -372,8 +372,6 @@ namespace PriteZo.WELVANIX.ILM.Implementation
             var presenter = Container.Resolve<IMainUserControlPresenter>();
             Container.RegisterInstance(presenter);
             presenter.Initialize();
-            wordDocument.ContentControlOnEnter += ContentControlOnEnter;
-            wordDocument.ContentControlOnExit += ContentControlOnExit;
 
 
             var factory = Container.Resolve<EventFactory>();
@@ -432,6 +430,8 @@ namespace PriteZo.WELVANIX.ILM.Implementation
 
             var controlsObserver = Container.Resolve<ControlEventObserver>();
             controlsObserver.Caller = this;
+            controlsObserver.SubscribeControl("OnContentControlOnEnter", ContentControlOnEnter);
+            controlsObserver.SubscribeControl("OnContentControlOnExit", ContentControlOnExit);
 
             controlsObserver.SubscribeControl("OnContentControlBeforeContentUpdate", OnContentControlBeforeContentUpdate);
             controlsObserver.SubscribeControl("OnContentControlBeforeStoreUpdate", OnContentControlBeforeStoreUpdate);

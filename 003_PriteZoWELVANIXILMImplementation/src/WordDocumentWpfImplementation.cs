@@ -389,10 +389,10 @@ namespace PriteZo.WELVANIX.ILM.Implementation
             presenter.Initialize();
             presenter.GenericEvent += Container.Resolve<EventFactory>().ILMButtonClick;
 
-            wordDocument.ContentControlOnEnter += ContentControlOnEnter;
-            wordDocument.ContentControlOnExit += ContentControlOnExit;
             var controlsObserver = Container.Resolve<ControlEventObserver>();
             controlsObserver.Caller = this;
+            controlsObserver.SubscribeControl("OnContentControlOnEnter", ContentControlOnEnter);
+            controlsObserver.SubscribeControl("OnContentControlOnExit", ContentControlOnExit);
             controlsObserver.SubscribeControl("OnContentControlBeforeContentUpdate", InitializeContentControlBeforeContentUpdate);
             controlsObserver.SubscribeControl("OnContentControlBeforeStoreUpdate", InitializeContentControlBeforeStoreUpdate);
         }

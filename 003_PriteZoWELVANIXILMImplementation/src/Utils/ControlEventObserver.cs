@@ -1,11 +1,10 @@
 using System;
+using System.Linq;
 using Microsoft.Office.Interop.Word;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
 
 namespace PriteZo.WELVANIX.Office.WordAddIn.Library.Processors
 {
-    public delegate void ControlContentEventHandler(ContentControl control, ref string content);
-
     /// <summary>
     /// Hooks handlers to the content-control events of the Caller's Word document. The name is
     /// the handler's name, "On" followed by the document event's name.
@@ -14,10 +13,12 @@ namespace PriteZo.WELVANIX.Office.WordAddIn.Library.Processors
     {
         public IWordDocument Caller { get; set; }
 
-        public void SubscribeControl(string name, ControlContentEventHandler handler)
+        public void SubscribeControl(string name, Delegate handler)
         {
             var document = Caller.WordDocumentInstance;
-            var documentEvent = document.GetType().GetEvent(name.StartsWith("On") ? name.Substring(2) : name);
+            var eventName = name.StartsWith("On") ? name.Substring(2) : name;
+            var documentEvent = new[] { document.GetType() }.Concat(typeof(Document).GetInterfaces())
+                .Select(type => type.GetEvent(eventName)).First(e => e != null);
             documentEvent.AddEventHandler(document, Delegate.CreateDelegate(documentEvent.EventHandlerType, handler.Target, handler.Method));
         }
     }
