@@ -9,6 +9,7 @@ using PriteZo.WELVANIX.Office.WordAddIn.Library.Entities;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Events;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
 using PriteZo.WELVANIX.SharePointConnector.Library;
+using WordParaData = PriteZo.WELVANIX.Office.WordAddIn.Library.Entities.WordParaData;
 
 namespace PriteZo.WELVANIX.ILM.Implementation.Bll
 {

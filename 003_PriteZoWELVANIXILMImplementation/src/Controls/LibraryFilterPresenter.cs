@@ -410,7 +410,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Controls
         protected virtual void HandleListDataArrivedEvent(object sender, ContentControlEventArgs e)
         {
             Logger.Log("\r\nLibraryFilterPresenter.HandleListDataArrivedEvent: handling data for {0}.ContentControlEvent subscription", ContentControlBll.GetType().Name);
-            if (e.EventType != BllDalEventType.BllDataReceieved)
+            if (e.EventType != BllDalEventType.BllDataReceived)
             {
                 Logger.Log("LibraryFilterPresenter.HandleListDataArrivedEvent: Aborted processing for EventType {0}.  Only BllDataReceieved is handled by this event", e.EventType);
                 return;

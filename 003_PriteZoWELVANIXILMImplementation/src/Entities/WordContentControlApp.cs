@@ -1,13 +1,11 @@
 using Microsoft.Office.Interop.Word;
 using PriteZo.WELVANIX.Global.Common.Library.Base;
 using PriteZo.WELVANIX.Global.Common.Library.Attributes;
-using PriteZo.WELVANIX.Global.Common.Library.Enumerators;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Events;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
 using PriteZo.WELVANIX.Office.Interop.Library.Extensions;
 using System.Collections.Generic;
 using Microsoft.Practices.Prism.PubSubEvents;
-using PriteZo.WELVANIX.Global.Common.Library.ExtensionMethods;
 using System;
 using System.Windows.Forms;
 using System.Linq;

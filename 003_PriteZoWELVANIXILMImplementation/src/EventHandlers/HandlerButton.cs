@@ -22,7 +22,6 @@ namespace PriteZo.WELVANIX.ILM.Implementation.EventHandlers
     using PriteZo.WELVANIX.ILM.Implementation.Interfaces;
     using PriteZo.WELVANIX.ILM.Implementation.Libraries;
     using PriteZo.WELVANIX.ILM.Implementation.ViewModels;
-    using PriteZo.WELVANIX.Office.Interop.Library.Implementation;
     using PriteZo.WELVANIX.Office.Interop.Library.Interfaces;
     using PriteZo.WELVANIX.Office.WordAddIn.Library.Events;
     using PriteZo.WELVANIX.Office.WordAddIn.Library.Implementation;

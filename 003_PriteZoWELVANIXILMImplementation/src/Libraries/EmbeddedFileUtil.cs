@@ -232,13 +232,13 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Libraries
                 catch (Exception ex)
                 {
                     MessageBox.Show("Failed to parse the manifest file. See the log file for details. ", "WELVANIX Intelligent Library Management", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                    Logger.Log(MobjLog, "WELVANIX Intelligent Library Management", "GetContentXmlFile", $"Failed to parse the manifest file. See the log file for details.{ex.Message}", LogLevel.Error);
+                    Common.Library.Utils.Logger.Log(MobjLog, "WELVANIX Intelligent Library Management", "GetContentXmlFile", $"Failed to parse the manifest file. See the log file for details.{ex.Message}", LogLevel.Error);
                 }
             }
             else
             {
                 MessageBox.Show($"File does not exist: WelvanixLibraries.yml ", "WELVANIX Intelligent Library Management", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                Logger.Log(MobjLog, "WELVANIX Intelligent Library Management", "GetContentXmlFile", $"WelvanixLibraries.yml file was not found in the WelvanixLibraries.zip file", LogLevel.Error);
+                Common.Library.Utils.Logger.Log(MobjLog, "WELVANIX Intelligent Library Management", "GetContentXmlFile", $"WelvanixLibraries.yml file was not found in the WelvanixLibraries.zip file", LogLevel.Error);
             }
 
 

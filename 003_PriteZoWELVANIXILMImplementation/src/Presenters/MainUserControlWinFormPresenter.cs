@@ -27,6 +27,7 @@ using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Results;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Types;
 using PriteZo.WELVANIX.SharePointConnector.Library;
+using WordParaData = PriteZo.WELVANIX.Office.WordAddIn.Library.Entities.WordParaData;
 
 namespace PriteZo.WELVANIX.ILM.Implementation.Presenters
 {

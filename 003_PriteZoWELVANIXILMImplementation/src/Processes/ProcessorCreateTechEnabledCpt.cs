@@ -102,7 +102,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
             // Removes a previous run's output before the export writes to this path.
             if (File.Exists(techEnabledCpt)) File.Delete(techEnabledCpt);
 
-            EventAggregator.GetEvent<StatusEvent>().Publish(new StatusEventArgs(progress: (int)progressCounter + 2));
+            EventAggregator.GetEvent<StatusEvent>().Publish(new StatusEventArgs(null, 0, (int)progressCounter + 2));
 
             //
             //  Get the template document loaded
@@ -119,7 +119,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
 
                     e.Sender = wordApp;
                     e.Tag = "CptToXml";
-                    EventAggregator.GetEvent<StatusEvent>().Publish(new StatusEventArgs(progress: (int)progressCounter + 2));
+                    EventAggregator.GetEvent<StatusEvent>().Publish(new StatusEventArgs(null, 0, (int)progressCounter + 2));
                     CreateXmlFromWordCpt(wordApp);
                 };
 
@@ -379,7 +379,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                             xmlParagraph.Replace("\r", "").Replace("\n", "")
                             );
 
-                    EventAggregator.GetEvent<StatusEvent>().Publish(new StatusEventArgs(progress: (int)progressCounter));
+                    EventAggregator.GetEvent<StatusEvent>().Publish(new StatusEventArgs(null, 0, (int)progressCounter));
                 }
 
                 if (isTextOutput)
@@ -392,7 +392,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
             }
             TextWriterLogger.Log("</wordData>\r\n");
 
-            EventAggregator.GetEvent<StatusEvent>().Publish(new StatusEventArgs(progress: (int)(progressCounter + remainingX - 1)));
+            EventAggregator.GetEvent<StatusEvent>().Publish(new StatusEventArgs(null, 0, (int)(progressCounter + remainingX - 1)));
 
             // Lets pending window messages run before the output file is read back.
             System.Windows.Forms.Application.DoEvents();

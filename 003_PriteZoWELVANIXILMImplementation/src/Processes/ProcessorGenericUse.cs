@@ -285,7 +285,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                         var toolbarButton = new ToolStripButton();
                         toolbarButton.Tag = "LibraryFilter";
                         var eventFactory = Container.Resolve<IEventFactory>();
-                        var libraryFilterEvent = eventFactory.GetConcreteEvent(toolbarButton);
+                        var libraryFilterEvent = eventFactory.GetConcreteEvent(toolbarButton, EventArgs);
                         libraryFilterEvent.Execute(this, EventArgs);
                         filterStr = null;
                     }
@@ -767,7 +767,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                 // The button tag selects the event; only an empty filter uses "LibraryFilter".
                 button.Tag = isEmptyFilter?"LibraryFilter":string.Empty;
                 var eventFactory = Container.Resolve<IEventFactory>();
-                var libraryFilterEvent = eventFactory.GetConcreteEvent(button);
+                var libraryFilterEvent = eventFactory.GetConcreteEvent(button, EventArgs);
                 libraryFilterEvent.Execute(this, EventArgs);
                 libraryFilter = doc2.GetFilterInformation().ToString();
                 return (string.IsNullOrEmpty(libraryFilter)  && isEmptyFilter);
@@ -937,7 +937,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                 var  button = new ToolStripButton();
                 button.Tag = "LibraryFilter";
                 var eventFactory = Container.Resolve<IEventFactory>();
-                var libraryFilterEvent = eventFactory.GetConcreteEvent(button);
+                var libraryFilterEvent = eventFactory.GetConcreteEvent(button, null);
                 libraryFilterEvent.Execute(this, null);
             }
             return isEmptyFilter;

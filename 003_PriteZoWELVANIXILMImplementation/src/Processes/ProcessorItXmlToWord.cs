@@ -8,7 +8,6 @@ using PriteZo.WELVANIX.Common.Library.Processors.Libraries;
 using PriteZo.WELVANIX.Global.Common.Library.Attributes;
 using PriteZo.WELVANIX.Global.Common.Library.Extensions;
 using PriteZo.WELVANIX.Office.Interop.Library.Entities;
-using PriteZo.WELVANIX.Office.Interop.Library.Types;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Entities;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Events;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Extensions;

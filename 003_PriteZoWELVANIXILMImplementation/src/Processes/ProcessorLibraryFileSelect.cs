@@ -2,7 +2,6 @@ using Microsoft.Practices.Unity;
 using System;
 using System.Windows.Forms;
 using PriteZo.WELVANIX.Common.Library.Processors.Libraries;
-using PriteZo.WELVANIX.Common.Library.Utilities;
 using PriteZo.WELVANIX.Global.Common.Library.Attributes;
 using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Extensions;

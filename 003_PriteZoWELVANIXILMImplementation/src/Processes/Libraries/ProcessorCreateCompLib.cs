@@ -26,7 +26,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes.Libraries
             // Requires the control to sit three parents below a CptLibraryAuthoringShell; the cast
             // throws otherwise.
             var toFileName = ((CptLibraryAuthoringShell) ((System.Windows.Forms.UserControl) MainUserControl).Parent.Parent.Parent).txtCompanyLibraryFilename.Text;
-            var u = Container.Resolve<Implementation.Libraries.EmbeddedFileUtil>();
+            var u = Container.Resolve<ILM.Implementation.Libraries.EmbeddedFileUtil>();
             // The embedded library is the source; the file is written to the path the user typed.
             var le = new LibraryEventArgs
             {

@@ -8,7 +8,6 @@ using Microsoft.Practices.Unity;
 using Microsoft.Office.Interop.Word;
 using PriteZo.WELVANIX.Common.Library;
 using PriteZo.WELVANIX.Common.Library.Extensions;
-using PriteZo.WELVANIX.Common.Library.Helpers;
 using PriteZo.WELVANIX.Global.Common.Library.Attributes;
 using PriteZo.WELVANIX.Global.Common.Library.Extensions;
 using PriteZo.WELVANIX.Global.Common.Library.Interfaces;

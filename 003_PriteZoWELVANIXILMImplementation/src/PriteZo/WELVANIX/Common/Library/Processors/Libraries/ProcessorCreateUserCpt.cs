@@ -5,10 +5,8 @@ using DocumentFormat.OpenXml.Wordprocessing;
 using Microsoft.Practices.Unity;
 using PriteZo.WELVANIX.Global.Common.Library.Attributes;
 using PriteZo.WELVANIX.Global.Common.Library.Configuration;
-using PriteZo.WELVANIX.Global.Common.Library.Converters;
 using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
 using PriteZo.WELVANIX.ILM.Data;
-using PriteZo.WELVANIX.ILM.Data.Entities;
 using PriteZo.WELVANIX.ILM.Implementation.OpenXML;
 
 
