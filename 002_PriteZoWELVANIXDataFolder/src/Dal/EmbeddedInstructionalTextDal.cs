@@ -11,6 +11,7 @@ using PriteZo.WELVANIX.Office.WordAddIn.Library.Entities;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Extensions;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
 using PriteZo.WELVANIX.SharePointConnector.Library;
+using InstructionalText = PriteZo.WELVANIX.Office.WordAddIn.Library.Entities.InstructionalText;
 
 namespace PriteZo.WELVANIX.Data.Folder.Dal
 {
