@@ -56,9 +56,9 @@ namespace PriteZo.WELVANIX.Data.Folder.Dal
                 Directory.GetFiles(libraryFolder, extension).ToList()
                          .Where(f => !f.Contains("$") && !f.ToLower().Contains("template"));
 
-            // Keeps the text after the last backslash, so "C:\Lib\A.docx" becomes "A.docx".
+            // Keeps the file name, so "C:\Lib\A.docx" becomes "A.docx".
             var result = from f in query
-                         let filename = f.Substring(f.LastIndexOf("\\", StringComparison.Ordinal) + 1)
+                         let filename = Path.GetFileName(f)
                          select filename;
 
             return result.ToList();

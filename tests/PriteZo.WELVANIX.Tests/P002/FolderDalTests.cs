@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using PriteZo.WELVANIX.Common.Library.Entities;
+using PriteZo.WELVANIX.Data.Folder.Dal;
+using PriteZo.WELVANIX.Data.Folder.Entities;
+using PriteZo.WELVANIX.Global.Common.Library.Events;
+using PriteZo.WELVANIX.Global.Common.Library.Types;
+using PriteZo.WELVANIX.ILM.Implementation.ViewModels;
+using PriteZo.WELVANIX.Office.WordAddIn.Library.Events;
+using PriteZo.WELVANIX.SharePointConnector.Library;
+using PriteZo.WELVANIX.Tests.P003;
+using Unity;
+using Xunit;
+
+namespace PriteZo.WELVANIX.Tests.P002
+{
+    /// <summary>The built-in (folder) data source: the library list, and the tags and headers of the tech-enabled CPT XML.</summary>
+    public class FolderDalTests : IlmFolders
+    {
+        [Fact]
+        public void Libraries_are_the_manifest_ones_and_the_folder_documents_sorted()
+        {
+            Directory.CreateDirectory(Library);
+            foreach (var LsName in new[] { "B.docx", "~$B.docx", "B.xml", "My template.docx" })
+                File.WriteAllText(Library + LsName, "");
+            Container.RegisterInstance(new Configurations())
+                .RegisterInstance(new LibrariesManifest(new List<Library> { new Library("CPTLIB-V001-PT-N01.docx", true) }));
+
+            var LobjXml = Container.Resolve<LibraryListFolderDal>().GetAvailableLibraryWordDocFilenames(this, new ContentControlEventArgs()).XmlData;
+
+            Assert.Equal(new[] { "B.docx", "CPTLIB-V001-PT-N01.docx" }, LobjXml.Element("data").Elements("row").Select(r => r.Value));
+            Assert.Equal(Library, LobjXml.Element("folderLocation").Value);
+        }
+
+        [Fact]
+        public void Tags_are_distinct_and_sorted_and_headers_follow_their_bullet_numbers()
+        {
+            Directory.CreateDirectory(Library);
+            Settings.SetSetting("TechEnabledCptXml", "Tech.xml");
+            new XElement("wordData",
+                new XElement("wordPara", new XAttribute("tag", "Synopsis"), new XAttribute("bullet", "12.1"), new XAttribute("title", "Synopsis")),
+                new XElement("wordPara", new XAttribute("tag", "Objectives"), new XAttribute("bullet", "3."), new XAttribute("title", "Objectives")),
+                new XElement("wordPara", new XAttribute("tag", "Objectives")),
+                new XElement("wordPara", new XAttribute("title", "No tag"))).Save(Library + "Tech.xml");
+            var LobjDal = Container.Resolve<FolderDal>();
+            var LobjEvents = new List<FacadeEventType>();
+            LobjDal.DalEvent += (s, e) => LobjEvents.Add(e.EventType);
+
+            Assert.Equal(new[] { "Objectives", "Synopsis" }, (List<string>)LobjDal.GetTechEnabledCptTags(this, null).Data);
+            Assert.Equal(new[] { "3.:Objectives", "12.1:Synopsis" }, ((List<WordHeaderInfo>)LobjDal.GetTemplateHeaders(this, null).Data).Select(h => h.Bullet + ":" + h.Tag));
+            Assert.Equal(new[] { FacadeEventType.GetTechEnabledCptTags, FacadeEventType.GetTemplateHeaders }, LobjEvents.ToArray());
+        }
+
+        [Fact]
+        public void Without_the_tech_enabled_xml_the_headers_come_from_the_embedded_backbone_master()
+        {
+            Settings.SetSetting("TechEnabledCptXml", "Missing.xml");
+
+            var LobjHeaders = (List<WordHeaderInfo>)Container.Resolve<FolderDal>().GetTemplateHeaders(this, null).Data;
+
+            Assert.Equal(new[] { "1.:Objectives", "2.:Endpoints" }, LobjHeaders.Select(h => h.Bullet + ":" + h.Tag));
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.IO;
+using Microsoft.Practices.Prism.PubSubEvents;
+using PriteZo.WELVANIX.Global.Common.Library.Configuration;
+using PriteZo.WELVANIX.Global.Common.Library.Entities;
+using PriteZo.WELVANIX.Global.Common.Library.Implementation;
+using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
+using PriteZo.WELVANIX.Global.Common.Library.Loggers;
+using Unity;
+
+namespace PriteZo.WELVANIX.Tests.P003
+{
+    /// <summary>
+    /// A temporary library setup as the add-in's config names it: the package working copy
+    /// (OldDirectory), the built-in library folder (BuiltInLibrary = LibraryLocation) and the
+    /// instructions folder; and a container with the add-in's basic services.
+    /// </summary>
+    public class IlmFolders : IDisposable
+    {
+        public readonly string Root = Path.Combine(Path.GetTempPath(), "P003" + Path.GetRandomFileName());
+        public string Old => Path.Combine(Root, "old");
+        public string Library => Path.Combine(Root, "lib") + Path.DirectorySeparatorChar;
+        public string Instructions => Path.Combine(Root, "it");
+        public readonly IUnityContainer Container = new UnityContainer();
+
+        public IlmFolders()
+        {
+            Directory.CreateDirectory(Root);
+            Container.RegisterType<IAppSettings, DefaultAppSettings>(Lifetime.Singleton)
+                .RegisterType<ILogger, DebugLogger>(Lifetime.Singleton)
+                .RegisterType<IDiagnostic, DiagnosticNop>(Lifetime.Singleton)
+                .RegisterType<IEventAggregator, EventAggregator>(Lifetime.Singleton);
+            var settings = Container.Resolve<IAppSettings>();
+            settings.Initialize();
+            settings.SetSetting("OldDirectory", Old);
+            settings.SetSetting("BuiltInLibrary", Path.Combine(Root, "lib"));
+            settings.SetSetting("LibraryLocation", Library);
+            settings.SetSetting("InstructionLocation", Instructions);
+        }
+
+        public IAppSettings Settings => Container.Resolve<IAppSettings>();
+
+        public void Dispose() => Directory.Delete(Root, true);
+    }
+}
