@@ -6,6 +6,8 @@ using PriteZo.WELVANIX.Global.Common.Library.Entities;
 using PriteZo.WELVANIX.Global.Common.Library.Implementation;
 using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
 using PriteZo.WELVANIX.Global.Common.Library.Loggers;
+using PriteZo.WELVANIX.Office.WordAddIn.Library.Implementation;
+using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
 using Unity;
 
 namespace PriteZo.WELVANIX.Tests.P003
@@ -29,7 +31,8 @@ namespace PriteZo.WELVANIX.Tests.P003
             Container.RegisterType<IAppSettings, DefaultAppSettings>(Lifetime.Singleton)
                 .RegisterType<ILogger, DebugLogger>(Lifetime.Singleton)
                 .RegisterType<IDiagnostic, DiagnosticNop>(Lifetime.Singleton)
-                .RegisterType<IEventAggregator, EventAggregator>(Lifetime.Singleton);
+                .RegisterType<IEventAggregator, EventAggregator>(Lifetime.Singleton)
+                .RegisterType<IContentControlBll, DefaultContentControlBll>();
             var settings = Container.Resolve<IAppSettings>();
             settings.Initialize();
             settings.SetSetting("OldDirectory", Old);
