@@ -356,6 +356,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation
             // Handlers are added here and never removed, so each call to Initialize adds another
             // set. The injected dependencies must already be set; the task panes are created here.
             WordEventProxy<TreeEventArgs>.SubscribeTreeEvent(this, EventAggregator, Logger, HandleTreeEvent);
+            EventAggregator.GetEvent<LibraryFilterEvent>().Subscribe(StoreFilterInformation);
 
             _customTaskPaneList = Container.Resolve<CustomTaskPaneCollection>();
 

@@ -372,6 +372,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation
         public override void Initialize()
         {
             WordEventProxy<TreeEventArgs>.SubscribeTreeEvent(this, EventAggregator, Logger, InitializeTreeEvent);
+            EventAggregator.GetEvent<LibraryFilterEvent>().Subscribe(StoreFilterInformation);
             _customTaskPaneList = Container.Resolve<CustomTaskPaneCollection>();
             var wordDocument = WordDocumentInstance as Document;
             MobjCPTRemoteAddin = Container.Resolve<IcmRemoteAddInConnector>().GetAddinInterfaceObject(wordDocument.Application, "PriteZo.WELVANIX.ICM");

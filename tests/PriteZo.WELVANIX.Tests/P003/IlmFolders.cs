@@ -8,6 +8,7 @@ using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
 using PriteZo.WELVANIX.Global.Common.Library.Loggers;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Implementation;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
+using PriteZo.WELVANIX.ILM.Implementation.Implementation;
 using Unity;
 
 namespace PriteZo.WELVANIX.Tests.P003
@@ -32,7 +33,8 @@ namespace PriteZo.WELVANIX.Tests.P003
                 .RegisterType<ILogger, DebugLogger>(Lifetime.Singleton)
                 .RegisterType<IDiagnostic, DiagnosticNop>(Lifetime.Singleton)
                 .RegisterType<IEventAggregator, EventAggregator>(Lifetime.Singleton)
-                .RegisterType<IContentControlBll, DefaultContentControlBll>();
+                .RegisterType<IContentControlBll, DefaultContentControlBll>()
+                .RegisterType<IConvertString, FilterStringConvert>();
             var settings = Container.Resolve<IAppSettings>();
             settings.Initialize();
             settings.SetSetting("OldDirectory", Old);
