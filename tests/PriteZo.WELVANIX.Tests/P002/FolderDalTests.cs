@@ -9,7 +9,6 @@ using PriteZo.WELVANIX.Global.Common.Library.Events;
 using PriteZo.WELVANIX.Global.Common.Library.Types;
 using PriteZo.WELVANIX.ILM.Implementation.ViewModels;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Events;
-using PriteZo.WELVANIX.SharePointConnector.Library;
 using PriteZo.WELVANIX.Tests.P003;
 using Unity;
 using Xunit;
@@ -25,8 +24,7 @@ namespace PriteZo.WELVANIX.Tests.P002
             Directory.CreateDirectory(Library);
             foreach (var LsName in new[] { "B.docx", "~$B.docx", "B.xml", "My template.docx" })
                 File.WriteAllText(Library + LsName, "");
-            Container.RegisterInstance(new Configurations())
-                .RegisterInstance(new LibrariesManifest(new List<Library> { new Library("CPTLIB-V001-PT-N01.docx", true) }));
+            Container.RegisterInstance(new LibrariesManifest(new List<Library> { new Library("CPTLIB-V001-PT-N01.docx", true) }));
 
             var LobjXml = Container.Resolve<LibraryListFolderDal>().GetAvailableLibraryWordDocFilenames(this, new ContentControlEventArgs()).XmlData;
 
@@ -35,32 +33,26 @@ namespace PriteZo.WELVANIX.Tests.P002
         }
 
         [Fact]
-        public void Tags_are_distinct_and_sorted_and_headers_follow_their_bullet_numbers()
+        public void Tags_are_distinct_and_sorted_and_headers_follow_their_bullets_else_the_embedded_backbone()
         {
             Directory.CreateDirectory(Library);
             Settings.SetSetting("TechEnabledCptXml", "Tech.xml");
-            new XElement("wordData",
-                new XElement("wordPara", new XAttribute("tag", "Synopsis"), new XAttribute("bullet", "12.1"), new XAttribute("title", "Synopsis")),
-                new XElement("wordPara", new XAttribute("tag", "Objectives"), new XAttribute("bullet", "3."), new XAttribute("title", "Objectives")),
-                new XElement("wordPara", new XAttribute("tag", "Objectives")),
-                new XElement("wordPara", new XAttribute("title", "No tag"))).Save(Library + "Tech.xml");
+            new XElement("wordData", Para("Synopsis", "12.1"), Para("Objectives", "3."), Para("Objectives", null), Para(null, "4.")).Save(Library + "Tech.xml");
             var LobjDal = Container.Resolve<FolderDal>();
             var LobjEvents = new List<FacadeEventType>();
             LobjDal.DalEvent += (s, e) => LobjEvents.Add(e.EventType);
 
             Assert.Equal(new[] { "Objectives", "Synopsis" }, (List<string>)LobjDal.GetTechEnabledCptTags(this, null).Data);
-            Assert.Equal(new[] { "3.:Objectives", "12.1:Synopsis" }, ((List<WordHeaderInfo>)LobjDal.GetTemplateHeaders(this, null).Data).Select(h => h.Bullet + ":" + h.Tag));
+            Assert.Equal(new[] { "3.:Objectives", "12.1:Synopsis" }, Headers(LobjDal));
             Assert.Equal(new[] { FacadeEventType.GetTechEnabledCptTags, FacadeEventType.GetTemplateHeaders }, LobjEvents.ToArray());
+
+            File.Delete(Library + "Tech.xml");
+            Assert.Equal(new[] { "1.:Objectives", "2.:Endpoints" }, Headers(LobjDal));
         }
 
-        [Fact]
-        public void Without_the_tech_enabled_xml_the_headers_come_from_the_embedded_backbone_master()
-        {
-            Settings.SetSetting("TechEnabledCptXml", "Missing.xml");
+        private static XElement Para(string PsTag, string PsBullet) =>
+            new XElement("wordPara", PsTag == null ? null : new XAttribute("tag", PsTag), PsBullet == null ? null : new XAttribute("bullet", PsBullet));
 
-            var LobjHeaders = (List<WordHeaderInfo>)Container.Resolve<FolderDal>().GetTemplateHeaders(this, null).Data;
-
-            Assert.Equal(new[] { "1.:Objectives", "2.:Endpoints" }, LobjHeaders.Select(h => h.Bullet + ":" + h.Tag));
-        }
+        private IEnumerable<string> Headers(FolderDal PobjDal) => ((List<WordHeaderInfo>)PobjDal.GetTemplateHeaders(this, null).Data).Select(h => h.Bullet + ":" + h.Tag);
     }
 }

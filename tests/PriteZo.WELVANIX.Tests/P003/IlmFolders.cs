@@ -9,15 +9,12 @@ using PriteZo.WELVANIX.Global.Common.Library.Loggers;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Implementation;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
 using PriteZo.WELVANIX.ILM.Implementation.Implementation;
+using PriteZo.WELVANIX.SharePointConnector.Library;
 using Unity;
 
 namespace PriteZo.WELVANIX.Tests.P003
 {
-    /// <summary>
-    /// A temporary library setup as the add-in's config names it: the package working copy
-    /// (OldDirectory), the built-in library folder (BuiltInLibrary = LibraryLocation) and the
-    /// instructions folder; and a container with the add-in's basic services.
-    /// </summary>
+    /// <summary>Temporary library folders set as the add-in's config names them, and a container with the services and mappings the add-in's config gives.</summary>
     public class IlmFolders : IDisposable
     {
         public readonly string Root = Path.Combine(Path.GetTempPath(), "P003" + Path.GetRandomFileName());
@@ -34,7 +31,8 @@ namespace PriteZo.WELVANIX.Tests.P003
                 .RegisterType<IDiagnostic, DiagnosticNop>(Lifetime.Singleton)
                 .RegisterType<IEventAggregator, EventAggregator>(Lifetime.Singleton)
                 .RegisterType<IContentControlBll, DefaultContentControlBll>()
-                .RegisterType<IConvertString, FilterStringConvert>();
+                .RegisterType<IConvertString, FilterStringConvert>()
+                .RegisterInstance(new Configurations());
             var settings = Container.Resolve<IAppSettings>();
             settings.Initialize();
             settings.SetSetting("OldDirectory", Old);
