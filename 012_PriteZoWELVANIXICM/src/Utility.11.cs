@@ -9,7 +9,6 @@ using PriteZo.WELVANIX.ICM.Model;
 using System.Windows.Forms;
 using System.Data;
 using PriteZo.WELVANIX.ICM.Properties;
-using PriteZo.WELVANIX.ICM.ServiceConsumer;
 using PriteZo.WELVANIX.Common.DataContracts;
 using System.Xml.Linq;
 using ICSharpCode.SharpZipLib.Zip;
@@ -420,7 +419,7 @@ namespace PriteZo.WELVANIX.ICM
         /// Check if operation is allowed in editing state or track change mode or in CoAuthoring
         /// </summary>
         /// <returns></returns>
-        public static bool CheckIsOperationAllowed(Word.Document PobjWordDocument, bool PbCheckTrackChanges, bool PbCheckCoAuthoring)
+        public static bool CheckIsOperationAllowed(Word.Document PobjWordDocument, bool PbCheckTrackChanges = true, bool PbCheckCoAuthoring = true)
         {
             if (PobjWordDocument == null)
             {

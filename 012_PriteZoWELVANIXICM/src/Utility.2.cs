@@ -6,15 +6,12 @@ using System.Resources;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using PriteZo.WELVANIX.Common.DataContracts.GlobalConstants;
 using PriteZo.WELVANIX.ICM.Model;
 using Microsoft.Office.Interop.Word;
-using PriteZo.WELVANIX.ICM.Common;
 using PriteZo.WELVANIX.ICM.Properties;
 using Microsoft.Office.Core;
 using System.IO;
 using Word = Microsoft.Office.Interop.Word;
-using PriteZo.WELVANIX.Framework.Client.Base;
 using System.Xaml;
 using Variable = PriteZo.WELVANIX.ICM.Model.Variable;
 using Variables = PriteZo.WELVANIX.ICM.Model.Variables;
@@ -422,7 +419,7 @@ namespace PriteZo.WELVANIX.ICM
         /// <param name="PsXPath">Path.</param>
         /// <param name="PsRequiredNamespacePrefix">Namespace.</param>
         /// <returns>Returns XPath.</returns>
-        public static string GetUpdatedXPath(string PsXPath, char PcDelimeter, string PsRequiredNamespacePrefix)
+        public static string GetUpdatedXPath(string PsXPath, char PcDelimeter = ':', string PsRequiredNamespacePrefix = "/ns")
         {
             // The prefix is everything before the first delimiter. For example,
             // "ns0:Root/ns0:Item" with ':' and "ns" gives "ns:Root/ns:Item". A path that starts

@@ -5,8 +5,8 @@ using PriteZo.WELVANIX.Framework.ClientControls;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using Microsoft.Office.Interop.Word;
 using System.Collections.Generic;
-using PriteZo.WELVANIX.ICM.MenuActions.ResourceLibrary;
 using PriteZo.WELVANIX.Common.Library.Utils;
+using Utils = PriteZo.WELVANIX.Framework.Client.Utils;
 
 namespace PriteZo.WELVANIX.ICM
 {
