@@ -14,6 +14,7 @@ using PriteZo.WELVANIX.Office.WordAddIn.Library.Events;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Implementation;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Results;
+using PriteZo.WELVANIX.Office.WordAddIn.Library.Types;
 
 namespace PriteZo.WELVANIX.ILM.Data.Facades
 {
