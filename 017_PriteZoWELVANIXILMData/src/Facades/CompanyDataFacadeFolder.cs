@@ -149,13 +149,14 @@ namespace PriteZo.WELVANIX.ILM.Data.Facades
             // type does neither.
             var iCrudl = Container.Resolve<ICrudl>();
 
+            // The file args go as the sender: the provider takes the file's details from there.
             if (thisEvent.Data == null)
             {
-                iCrudl.Read(this, e);
+                iCrudl.Read(thisEvent.EventData, e);
             }
             else if (thisEvent.EventType == DataEventType.Save)
             {
-                iCrudl.Update(this, e);
+                iCrudl.Update(thisEvent.EventData, e);
             }
         }
 

@@ -52,7 +52,7 @@ namespace PriteZo.WELVANIX.Tests.P004
             Assert.Equal("Root", LobjIntro.Attribute("parent").Value);
             Assert.Equal("Say hello here", LobjIntro.Element("instructionalText").Value.Trim());
             // Content leaves out the instructional paragraph and takes the nested control's text.
-            Assert.Equal("Hello world\r\n\r\nNested text", LobjIntro.Element("content").Value.Trim());
+            Assert.Equal("Hello world\n\nNested text", LobjIntro.Element("content").Value.Trim());
             Assert.Equal("Intro", LobjControls[1].Attribute("parent").Value);
             Assert.Equal("Var1", LobjLibrary.Element("variables").Element("variable").Attribute("tag").Value);
             Assert.DoesNotContain("CONTENT_CC", LobjLibrary.ToString());

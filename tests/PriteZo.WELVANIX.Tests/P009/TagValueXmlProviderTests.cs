@@ -17,9 +17,11 @@ using Xunit;
 namespace PriteZo.WELVANIX.Tests.P009
 {
     /// <summary>
+    /// (IocContainer.Current is one static container: tests that build theirs through it share a collection.)
     /// CRUDL of tag values published as data events: IocFacade → DataEventBll → GenericDataFactory →
     /// ConcreteFileEvent → TagValueXmlProvider, which keeps them in "&lt;doc&gt;.UserInstructions.xml".
     /// </summary>
+    [Collection("IocContainer.Current")]
     public class TagValueXmlProviderTests
     {
         private readonly IocFacade MobjFacade = new IocFacade();

@@ -1,6 +1,7 @@
+using System;
 using System.IO;
 using System.Xml.Linq;
-using PriteZo.WELVANIX.Common.Data.Facades;
+using PriteZo.WELVANIX.Common.Data.BLL;
 using PriteZo.WELVANIX.Common.Data.Providers;
 using PriteZo.WELVANIX.Global.Common.Library.Configuration;
 using PriteZo.WELVANIX.Global.Common.Library.Events;
@@ -21,8 +22,10 @@ namespace PriteZo.WELVANIX.Tests.P017
     {
         private static IUnityContainer Container(string PsFolder, bool PbIsSharePoint)
         {
-            var LobjContainer = new IocFacade().GetDataEventContainer(c => c.RegisterType<ICrudl, TagValueXmlProvider>()
-                .RegisterInstance(new Configurations { IsSharePoint = PbIsSharePoint }));
+            var LobjContainer = CptDataFacadeTests.NewContainer().RegisterType<ICrudl, TagValueXmlProvider>()
+                .RegisterInstance(new Configurations { IsSharePoint = PbIsSharePoint });
+            // As the presenters do with their injected IDataEventBll.
+            LobjContainer.Resolve<DataEventBll>().Initialize(null, EventArgs.Empty);
             var LobjSettings = LobjContainer.Resolve<IAppSettings>();
             LobjSettings.SetSetting("EmbeddedUserInstructions", PsFolder + "embedded/");
             LobjSettings.SetSetting("SPUserInstructions", PsFolder + "sp/");

@@ -1,13 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using PriteZo.WELVANIX.Common.Data.Facades;
+using Microsoft.Practices.Prism.PubSubEvents;
+using PriteZo.WELVANIX.Global.Common.Library.Configuration;
+using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
+using PriteZo.WELVANIX.Global.Common.Library.Loggers;
 using PriteZo.WELVANIX.Global.Common.Library.Events;
 using PriteZo.WELVANIX.Global.Common.Library.Results;
 using PriteZo.WELVANIX.Global.Common.Library.Types;
 using PriteZo.WELVANIX.ILM.Data.Facades;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Implementation;
 using Unity;
+using Unity.Lifetime;
 using Xunit;
 
 namespace PriteZo.WELVANIX.Tests.P017
@@ -33,9 +37,15 @@ namespace PriteZo.WELVANIX.Tests.P017
         private readonly CptDataFacade MobjFacade;
         private readonly List<FacadeEventArgs> MobjEvents = new List<FacadeEventArgs>();
 
+        /// <summary>The services every part's classes take from the add-in's container.</summary>
+        internal static IUnityContainer NewContainer() => new UnityContainer()
+            .RegisterType<IEventAggregator, EventAggregator>(new ContainerControlledLifetimeManager())
+            .RegisterType<ILogger, DebugLogger>(new ContainerControlledLifetimeManager())
+            .RegisterType<IAppSettings, DefaultAppSettings>(new ContainerControlledLifetimeManager());
+
         public CptDataFacadeTests()
         {
-            MobjContainer = new IocFacade().GetDataEventContainer().RegisterInstance<ICptDataAccessLayer>(MobjDal);
+            MobjContainer = NewContainer().RegisterInstance<ICptDataAccessLayer>(MobjDal);
             MobjFacade = MobjContainer.Resolve<CptDataFacade>();
             MobjFacade.FacadeEvent += (s, e) => MobjEvents.Add(e);
         }
