@@ -1,11 +1,12 @@
 using System.IO;
-using Microsoft.Practices.Prism.PubSubEvents;
+using System.Linq;
+using System.Xml.Linq;
 using PriteZo.WELVANIX.Data.Bll;
 using PriteZo.WELVANIX.Global.Common.Library.Configuration;
-using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
-using PriteZo.WELVANIX.Global.Common.Library.Loggers;
 using PriteZo.WELVANIX.Office.SharePoint.Library.ClaimsAuth;
 using PriteZo.WELVANIX.Office.SharePoint.Library.Events;
+using PriteZo.WELVANIX.Tests.P004;
+using PriteZo.WELVANIX.Tests.P017;
 using Unity;
 using Unity.Lifetime;
 using Xunit;
@@ -14,29 +15,49 @@ namespace PriteZo.WELVANIX.Tests.P006
 {
     public class SharePointFacadeTests
     {
+        private readonly string MsFolder = Path.Combine(Path.GetTempPath(), "P006" + Path.GetRandomFileName()) + "/";
+        private readonly IAppSettings MobjSettings;
+        private readonly SharePointFacade MobjFacade;
+        private SharePointEventArgs MobjAnswer;
+
+        public SharePointFacadeTests()
+        {
+            Directory.CreateDirectory(MsFolder);
+            var LobjContainer = CptDataFacadeTests.NewContainer()
+                .RegisterType<ISpAuthControl, POC_SP_Authentication.ClaimsAuth.SpAuthControl>(new ContainerControlledLifetimeManager());
+            MobjSettings = LobjContainer.Resolve<IAppSettings>();
+            MobjSettings.SetSetting("SPInstructionalText", MsFolder).SetSetting("TargetSiteUrl", MsFolder).SetSetting("LibraryFolder", "Instructional Text")
+                .SetSetting("LibraryTitle", "Instructional Text").SetSetting("SPLibraryDataFolderPath", MsFolder);
+            MobjFacade = LobjContainer.Resolve<SharePointFacade>();
+            MobjFacade.DataArrivedEvent += (s, e) => MobjAnswer = e;
+        }
+
         [Fact]
         public void GetSharePointFile_answers_with_the_synchronized_instructions_of_the_document_type()
         {
-            string LsFolder = Path.Combine(Path.GetTempPath(), "P006" + Path.GetRandomFileName()) + "/";
-            Directory.CreateDirectory(LsFolder);
-            File.WriteAllText(LsFolder + "SAP.Instructions.xml", "<instructions><i tag='A'/></instructions>");
-            var LobjContainer = new UnityContainer()
-                .RegisterType<IEventAggregator, EventAggregator>(new ContainerControlledLifetimeManager())
-                .RegisterType<ILogger, DebugLogger>(new ContainerControlledLifetimeManager())
-                .RegisterType<IAppSettings, DefaultAppSettings>(new ContainerControlledLifetimeManager())
-                .RegisterType<ISpAuthControl, POC_SP_Authentication.ClaimsAuth.SpAuthControl>(new ContainerControlledLifetimeManager());
-            var LobjSettings = LobjContainer.Resolve<IAppSettings>();
-            LobjSettings.SetSetting("SPInstructionalText", LsFolder).SetSetting("TargetSiteUrl", LsFolder).SetSetting("LibraryFolder", "Instructional Text").SetSetting("LibraryTitle", "Instructional Text");
-            LobjSettings.DocPropertyValue = "SAP";
-            var LobjFacade = LobjContainer.Resolve<SharePointFacade>();
-            SharePointEventArgs LobjAnswer = null;
-            LobjFacade.DataArrivedEvent += (s, e) => LobjAnswer = e;
+            File.WriteAllText(MsFolder + "SAP.Instructions.xml", "<instructions><i tag='A'/></instructions>");
+            MobjSettings.DocPropertyValue = "SAP";
 
-            LobjFacade.GetSharePointFile(this, new SharePointEventArgs(CptFile.XmlData));
+            MobjFacade.GetSharePointFile(this, new SharePointEventArgs(CptFile.XmlData));
 
-            Assert.Equal(CptFile.XmlData, LobjAnswer.LibraryFileType);
-            Assert.Equal("XmlData.xml", LobjAnswer.OriginalFilename);
-            Assert.Equal("<instructions><i tag='A'/></instructions>", LobjAnswer.TextContent);
+            Assert.Equal(CptFile.XmlData, MobjAnswer.LibraryFileType);
+            Assert.Equal("XmlData.xml", MobjAnswer.OriginalFilename);
+            Assert.Equal("<instructions><i tag='A'/></instructions>", MobjAnswer.TextContent);
+        }
+
+        [Fact]
+        public void GenerateLibraryDataXML_writes_each_library_companion_and_answers_with_all_of_them()
+        {
+            LibraryDataXmlTests.MakeLibrary(MsFolder, "Lib1.docx");
+            File.WriteAllText(MsFolder + "Lib0.xml", "<?xml version='1.0'?><library filename='Lib0.docx'/>");
+
+            MobjFacade.GenerateLibraryDataXML(this, new SharePointEventArgs(CptFile.GenerateLibraryData));
+
+            Assert.Equal("Lib1.docx", XElement.Load(MsFolder + "Lib1.xml").Attribute("filename").Value);
+            var LobjLibraries = XElement.Parse(MobjAnswer.TextContent);
+            Assert.Equal("libraries", LobjLibraries.Name.LocalName);
+            Assert.Equal(new[] { "Lib0.docx", "Lib1.docx" }, LobjLibraries.Elements("library").Select(l => l.Attribute("filename").Value).OrderBy(n => n));
+            Assert.Equal("Intro", LobjLibraries.Elements("library").Single(l => l.Attribute("filename").Value == "Lib1.docx").Element("control").Attribute("tag").Value);
         }
     }
 }
