@@ -12,13 +12,13 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Xml;
-using PriteZo.WELVANIX.Common.Interface;
 using PriteZo.WELVANIX.Framework.Client.Utils;
-using PriteZo.WELVANIX.ICM.FrontEnd.Common;
+using Serializer = PriteZo.WELVANIX.Common.Library.Utils.Serializer;
 using PriteZo.WELVANIX.ICM.Model;
+using Variable = PriteZo.WELVANIX.ICM.Model.Variable;
+using Variables = PriteZo.WELVANIX.ICM.Model.Variables;
 using PriteZo.WELVANIX.ICM.Properties;
 using PriteZo.WELVANIX.ICM.Ribbon;
-using PriteZo.WELVANIX.ICM.UserControls;
 using Application = System.Windows.Application;
 using Clipboard = System.Windows.Forms.Clipboard;
 using Content = Microsoft.Office.Core.CustomXMLPart;
@@ -337,7 +337,7 @@ namespace PriteZo.WELVANIX.ICM
         /// <param name="IsVariable"></param>
         /// <param name="PobjDocument"></param>
         public static void AddUpdateDeleteNode<T>(T PobjObject, Microsoft.Office.Core.CustomXMLNode PobjNode, KeyValuePair<string, string> PobjKeyValuePair, Action PobjAction, string PsBaseName
-                                                    , bool IsVariable, Microsoft.Office.Interop.Word.Document PobjDocument = null, string PobjMode = "")
+                                                    , bool IsVariable = true, Microsoft.Office.Interop.Word.Document PobjDocument = null, string PobjMode = "")
         {
             // A null node or object makes every action a no-op. Add and Update pass PobjDocument
             // on to the helpers, which rewrite the variables part through it, so those two actions
@@ -850,7 +850,7 @@ namespace PriteZo.WELVANIX.ICM
         /// <returns>True if valid XML , False if Invalid XML</returns>
         /// /// <remarks>If we pass a single char in the same case it will also get converted to XML , So before parsing to XML check the length (greater than 1) of the string </remarks>
 
-        public static bool IsValidXml(string PsXMLString)
+        public static bool IsValidXml(this string PsXMLString)
         {
             try
             {

@@ -18,10 +18,7 @@ using System.ComponentModel;
 using PriteZo.WELVANIX.Common.Library;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.Framework.Client.Utils;
-using PriteZo.WELVANIX.Framework.ClientControls.KendoTreeView;
 using System.Windows.Interop;
-using PriteZo.WELVANIX.Framework.DataContracts.Client.Operations.Standards.LookUps;
-using PriteZo.WELVANIX.Framework.DataContracts.Client.Operations.Standards.DetailedOperations;
 using Microsoft.Win32;
 using PriteZo.WELVANIX.Common;
 
@@ -157,7 +154,7 @@ namespace PriteZo.WELVANIX.ICM
                 // DoWork runs off the UI thread, so control changes go through BeginInvoke.
                 // BeginInvoke does not wait, so the buttons can stay enabled for a moment after
                 // the export starts.
-                Action BehaviorOnExportFunctionIsRunning = delegate () {
+                System.Action BehaviorOnExportFunctionIsRunning = delegate () {
                     ucTitleBar.CancelButton.Visible = false;
                     btnClose.Enabled = false;
                     btnStart.Enabled = false;
@@ -222,7 +219,7 @@ namespace PriteZo.WELVANIX.ICM
             {               
                 // The buttons are re-enabled in finally, so the dialog can be closed after any
                 // outcome.
-                Action BehaviorOnExportFunctionIsEnded = delegate () {
+                System.Action BehaviorOnExportFunctionIsEnded = delegate () {
                     ucTitleBar.CancelButton.Visible = true;
                     btnClose.Enabled = true;
                     btnStart.Enabled = true;

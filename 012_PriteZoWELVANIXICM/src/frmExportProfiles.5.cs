@@ -13,7 +13,6 @@ using PriteZo.WELVANIX.Framework.Client;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM.Properties;
 using PriteZo.WELVANIX.Common.DataContracts;
-using PriteZo.WELVANIX.Common.DataContracts.Library;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.Common.DataContracts.Utils;
 using Variable = PriteZo.WELVANIX.ICM.Model.Variable;
@@ -51,7 +50,7 @@ namespace PriteZo.WELVANIX.ICM
                 ICPTRemoteAddin RemoteAddinObject = ICPTRemoteAddinUtility.GetAddinInterfaceObject(MobjWordTopicApplication, PsRemoteAddinValue);
                 if (RemoteAddinObject != null)
                 {
-                    if (ICPTRemoteAddinUtility.IsRemoteAddinVersionCompatible(RemoteAddinObject))
+                    if (ICPTRemoteAddinUtility.IsRemoteAddinVersionCompatible(RemoteAddinObject, 6))
                     {
                         object lobjAddinData;
                         // -1 means there is no parent index. The add-in is then asked without one,

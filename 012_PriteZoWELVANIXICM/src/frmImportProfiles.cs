@@ -12,6 +12,7 @@ using System.Xml;
 using PriteZo.WELVANIX.Common.DataContracts;
 using PriteZo.WELVANIX.Framework.Client;
 using PriteZo.WELVANIX.Framework.Client.Utils;
+using Serializer = PriteZo.WELVANIX.Common.Library.Utils.Serializer;
 using PriteZo.WELVANIX.Framework.ClientControls;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.ICM.NativeClass;
@@ -210,7 +211,7 @@ namespace PriteZo.WELVANIX.ICM
             {
                 // BeginInvoke queues the update on the form's UI thread and returns without
                 // waiting, so the footer changes later. This requires the form handle to exist.
-                Action action = () =>
+                System.Action action = () =>
                 {
                     ucPageFooter.lblProgressStatus.Text = PsMessage;
                     ucPageFooter.lblProgressStatus.Refresh();

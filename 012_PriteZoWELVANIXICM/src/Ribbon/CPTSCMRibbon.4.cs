@@ -13,7 +13,6 @@ using System.IO;
 using System.ComponentModel;
 using PriteZo.WELVANIX.Common.DataContracts;
 using PriteZo.WELVANIX.Framework.Client.Utils;
-using PriteZo.WELVANIX.ICM.Forms.WordTabelRepair;
 using Variable = PriteZo.WELVANIX.ICM.Model.Variable;
 using Variables = PriteZo.WELVANIX.ICM.Model.Variables;
 
@@ -22,13 +21,7 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
 {
     public partial class CPTSCMRibbon : Core.IRibbonExtensibility, IDisposable
     {
-        /// <summary>
-        /// Ribbon handle used to invalidate controls so Word calls their callbacks again.
-        /// </summary>
-        private Core.IRibbonUI MobjRibbonUI;
 
-        //To access the internal variables on-demand
-        private List<Wizard> MobjWizardSet = null;
 
         /// <summary>
         /// getLabel callback shared by the ribbon controls and keyed on Tag. An unknown tag yields

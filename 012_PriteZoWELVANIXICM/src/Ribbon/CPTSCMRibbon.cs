@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Windows;
 
-using PriteZo.WELVANIX.ICM.Utility;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.Common.Library;
 
@@ -19,7 +18,7 @@ using System.Diagnostics.CodeAnalysis;
 namespace PriteZo.WELVANIX.ICM.Ribbon
 {
     [ComVisible(true)]
-    public partial class CPTSCMRibbon : Office.IRibbonExtensibility, IDisposable
+    public partial class CPTSCMRibbon : Microsoft.Office.Core.IRibbonExtensibility, IDisposable
     {
         private System.ComponentModel.BackgroundWorker MobjBackgroundWorker;
 
@@ -38,6 +37,8 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
 
         private Excel.Application MobjExcelApplication;
 
+        private static readonly log4net.ILog MobjLog = log4net.LogManager.GetLogger(typeof(CPTSCMRibbon));
+
 
         /// <summary>
         /// Every field stays null after construction, so the lists, worker and handles must be
@@ -45,6 +46,14 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
         /// </summary>
         public CPTSCMRibbon()
         {
+        }
+
+        /// <summary>
+        /// Releases the worker the export and registry-tool callbacks run on.
+        /// </summary>
+        public void Dispose()
+        {
+            MobjBackgroundWorker?.Dispose();
         }
     }
 }
