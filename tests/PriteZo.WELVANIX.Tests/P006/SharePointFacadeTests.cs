@@ -20,14 +20,21 @@ namespace PriteZo.WELVANIX.Tests.P006
         private readonly SharePointFacade MobjFacade;
         private SharePointEventArgs MobjAnswer;
 
-        public SharePointFacadeTests()
+        /// <summary>The add-in's services with SharePoint settings naming one folder for the synchronized files.</summary>
+        internal static IUnityContainer NewContainer(string PsFolder)
         {
-            Directory.CreateDirectory(MsFolder);
+            Directory.CreateDirectory(PsFolder);
             var LobjContainer = CptDataFacadeTests.NewContainer()
                 .RegisterType<ISpAuthControl, POC_SP_Authentication.ClaimsAuth.SpAuthControl>(new ContainerControlledLifetimeManager());
+            LobjContainer.Resolve<IAppSettings>().SetSetting("SPInstructionalText", PsFolder).SetSetting("TargetSiteUrl", PsFolder).SetSetting("LibraryFolder", "Instructional Text")
+                .SetSetting("LibraryTitle", "Instructional Text").SetSetting("SPLibraryDataFolderPath", PsFolder);
+            return LobjContainer;
+        }
+
+        public SharePointFacadeTests()
+        {
+            var LobjContainer = NewContainer(MsFolder);
             MobjSettings = LobjContainer.Resolve<IAppSettings>();
-            MobjSettings.SetSetting("SPInstructionalText", MsFolder).SetSetting("TargetSiteUrl", MsFolder).SetSetting("LibraryFolder", "Instructional Text")
-                .SetSetting("LibraryTitle", "Instructional Text").SetSetting("SPLibraryDataFolderPath", MsFolder);
             MobjFacade = LobjContainer.Resolve<SharePointFacade>();
             MobjFacade.DataArrivedEvent += (s, e) => MobjAnswer = e;
         }

@@ -17,9 +17,9 @@ using Xunit;
 namespace PriteZo.WELVANIX.Tests.P009
 {
     /// <summary>
-    /// (IocContainer.Current is one static container: tests that build theirs through it share a collection.)
     /// CRUDL of tag values published as data events: IocFacade → DataEventBll → GenericDataFactory →
     /// ConcreteFileEvent → TagValueXmlProvider, which keeps them in "&lt;doc&gt;.UserInstructions.xml".
+    /// IocContainer.Current holds one static container, so tests building theirs through it share a collection.
     /// </summary>
     [Collection("IocContainer.Current")]
     public class TagValueXmlProviderTests

@@ -1,11 +1,9 @@
 using System.IO;
 using PriteZo.WELVANIX.Data.SharePoint.Dal;
 using PriteZo.WELVANIX.Global.Common.Library.Configuration;
-using PriteZo.WELVANIX.Office.SharePoint.Library.ClaimsAuth;
 using PriteZo.WELVANIX.SharePointConnector.Library;
-using PriteZo.WELVANIX.Tests.P017;
+using PriteZo.WELVANIX.Tests.P006;
 using Unity;
-using Unity.Lifetime;
 using Xunit;
 
 namespace PriteZo.WELVANIX.Tests.P010
@@ -19,14 +17,9 @@ namespace PriteZo.WELVANIX.Tests.P010
         public void Instructional_text_comes_from_the_synchronized_file_and_is_reloaded_when_flagged()
         {
             string LsFolder = Path.Combine(Path.GetTempPath(), "P010" + Path.GetRandomFileName()) + "/";
-            Directory.CreateDirectory(LsFolder);
+            var LobjContainer = SharePointFacadeTests.NewContainer(LsFolder).RegisterInstance(new Configurations { IsSharePoint = true });
+            LobjContainer.Resolve<IAppSettings>().DocPropertyValue = "SAP";
             Instructions(LsFolder + "SAP.Instructions.xml", "First words");
-            var LobjContainer = CptDataFacadeTests.NewContainer()
-                .RegisterType<ISpAuthControl, POC_SP_Authentication.ClaimsAuth.SpAuthControl>(new ContainerControlledLifetimeManager())
-                .RegisterInstance(new Configurations { IsSharePoint = true });
-            var LobjSettings = LobjContainer.Resolve<IAppSettings>();
-            LobjSettings.SetSetting("SPInstructionalText", LsFolder).SetSetting("TargetSiteUrl", LsFolder).SetSetting("LibraryFolder", "Instructional Text").SetSetting("LibraryTitle", "Instructional Text");
-            LobjSettings.DocPropertyValue = "SAP";
             var LobjDal = LobjContainer.Resolve<SpInstructionalTextDal>();
 
             Assert.Contains("First words", LobjDal.GetInstructionalText("Intro"));
