@@ -6,6 +6,9 @@ using PriteZo.WELVANIX.Global.Common.Library.Entities;
 using PriteZo.WELVANIX.Global.Common.Library.Implementation;
 using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
 using PriteZo.WELVANIX.Global.Common.Library.Loggers;
+using PriteZo.WELVANIX.Office.WordAddIn.Library.Implementation;
+using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
+using PriteZo.WELVANIX.ILM.Implementation.Implementation;
 using Unity;
 
 namespace PriteZo.WELVANIX.Tests.P003
@@ -29,7 +32,9 @@ namespace PriteZo.WELVANIX.Tests.P003
             Container.RegisterType<IAppSettings, DefaultAppSettings>(Lifetime.Singleton)
                 .RegisterType<ILogger, DebugLogger>(Lifetime.Singleton)
                 .RegisterType<IDiagnostic, DiagnosticNop>(Lifetime.Singleton)
-                .RegisterType<IEventAggregator, EventAggregator>(Lifetime.Singleton);
+                .RegisterType<IEventAggregator, EventAggregator>(Lifetime.Singleton)
+                .RegisterType<IContentControlBll, DefaultContentControlBll>()
+                .RegisterType<IConvertString, FilterStringConvert>();
             var settings = Container.Resolve<IAppSettings>();
             settings.Initialize();
             settings.SetSetting("OldDirectory", Old);
