@@ -19,7 +19,9 @@ namespace PriteZo.WELVANIX.Tests.P009
     /// <summary>
     /// CRUDL of tag values published as data events: IocFacade → DataEventBll → GenericDataFactory →
     /// ConcreteFileEvent → TagValueXmlProvider, which keeps them in "&lt;doc&gt;.UserInstructions.xml".
+    /// IocContainer.Current holds one static container, so tests building theirs through it share a collection.
     /// </summary>
+    [Collection("IocContainer.Current")]
     public class TagValueXmlProviderTests
     {
         private readonly IocFacade MobjFacade = new IocFacade();
