@@ -1,7 +1,6 @@
 using Microsoft.Practices.Unity;
 using System;
 using System.IO;
-using PriteZo.WELVANIX.Common.Library.CustomExceptions;
 using PriteZo.WELVANIX.Common.Library.Facades;
 using PriteZo.WELVANIX.Common.Library.Interfaces;
 using PriteZo.WELVANIX.Global.Common.Library.Base;
@@ -150,13 +149,14 @@ namespace PriteZo.WELVANIX.ILM.Data.Facades
             // type does neither.
             var iCrudl = Container.Resolve<ICrudl>();
 
+            // The file args go as the sender: the provider takes the file's details from there.
             if (thisEvent.Data == null)
             {
-                iCrudl.Read(this, e);
+                iCrudl.Read(thisEvent.EventData, e);
             }
             else if (thisEvent.EventType == DataEventType.Save)
             {
-                iCrudl.Update(this, e);
+                iCrudl.Update(thisEvent.EventData, e);
             }
         }
 

@@ -2,7 +2,6 @@ using Microsoft.Practices.Unity;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using PriteZo.WELVANIX.Common.Library.CustomExceptions;
 using PriteZo.WELVANIX.Common.Library.Interfaces;
 using PriteZo.WELVANIX.Global.Common.Library.Base;
 using PriteZo.WELVANIX.Global.Common.Library.Configuration;
@@ -15,6 +14,7 @@ using PriteZo.WELVANIX.Office.WordAddIn.Library.Events;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Implementation;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Results;
+using PriteZo.WELVANIX.Office.WordAddIn.Library.Types;
 
 namespace PriteZo.WELVANIX.ILM.Data.Facades
 {
