@@ -17,7 +17,7 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Loggers
         [Dependency]
         public IUnityContainer Container { get; set; }
 
-        public Func<string> LoggerPrefix { get; set; } = () => DateTime.Now.ToString("HH:mm:ss.fff ");
+        public Func<string> LoggerPrefix { get; set; }
 
         public event EventHandler<LoggerEventArgs> LoggerEvent;
 

@@ -16,5 +16,10 @@ namespace PriteZo.WELVANIX.Office.Interop.Library.Interfaces
         List<IWordDocument> WordDocuments { get; set; }
 
         string ApplicationVersion { get; set; }
+
+        event System.EventHandler RibbonMenuClick;
+        event System.EventHandler AddMenuItemClick;
+        event System.EventHandler AddNewSectionClick;
+        event System.EventHandler WelvanixHelpClick;
     }
 }

@@ -189,6 +189,7 @@ namespace Microsoft.Office.Tools.Word
         public string Name => InnerObject.Name;
         public string FullName => InnerObject.FullName;
         public MsWord.ContentControls ContentControls => InnerObject.ContentControls;
+        public MsWord.ContentControls SelectContentControlsByTitle(string Title) => InnerObject.SelectContentControlsByTitle(Title);
         public MsWord.Application Application => InnerObject.Application;
         public MsWord.Window ActiveWindow => InnerObject.ActiveWindow;
         public void Dispose() => Disposed = true;

@@ -64,7 +64,7 @@ namespace Microsoft.Office.Interop.Word
         public bool Checked { get; set; }
         public WdContentControlDateStorageFormat DateStorageFormat { get; set; }
         public WdColor Color { get; set; } = WdColor.wdColorAutomatic;
-        public object Application => Doc.Application;
+        public Application Application => Doc.Application;
         public Document Parent => Doc;
         public XMLMapping XMLMapping { get; }
         public ContentControlListEntries DropdownListEntries { get; }

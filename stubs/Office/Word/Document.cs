@@ -378,6 +378,10 @@ namespace Microsoft.Office.Interop.Word
             ref object SaveFormsData, ref object SaveAsAOCELetter, ref object Encoding, ref object InsertLineBreaks, ref object AllowSubstitutions,
             ref object LineEnding, ref object AddBiDiMarks) => SaveAs2(FileName, FileFormat);
         public void SaveAs(ref object FileName, ref object FileFormat) => SaveAs2(FileName, FileFormat);
+        public void SaveAs(ref object FileName, ref object FileFormat, ref object LockComments, ref object Password, ref object AddToRecentFiles,
+            ref object WritePassword, ref object ReadOnlyRecommended, ref object EmbedTrueTypeFonts, ref object SaveNativePictureFormat,
+            ref object SaveFormsData, ref object SaveAsAOCELetter, ref object Encoding, ref object InsertLineBreaks, ref object AllowSubstitutions,
+            ref object LineEnding, ref object AddBiDiMarks) => SaveAs2(FileName, FileFormat);
         public void SaveAs(object FileName = null, object FileFormat = null) => SaveAs2(FileName, FileFormat);
 
         public void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)

@@ -50,6 +50,8 @@ namespace Microsoft.Practices.Prism.PubSubEvents
         private readonly List<KeyValuePair<SubscriptionToken, Action<TPayload>>> _subscribers =
             new List<KeyValuePair<SubscriptionToken, Action<TPayload>>>();
 
+        public SubscriptionToken Subscribe(Action<TPayload> action, bool keepSubscriberReferenceAlive) => Subscribe(action);
+
         public SubscriptionToken Subscribe(Action<TPayload> action)
         {
             var token = new SubscriptionToken();
