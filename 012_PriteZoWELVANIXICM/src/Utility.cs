@@ -12,13 +12,12 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Xml;
-using PriteZo.WELVANIX.Common.Interface;
 using PriteZo.WELVANIX.Framework.Client.Utils;
-using PriteZo.WELVANIX.ICM.FrontEnd.Common;
 using PriteZo.WELVANIX.ICM.Model;
+using Variable = PriteZo.WELVANIX.ICM.Model.Variable;
+using Variables = PriteZo.WELVANIX.ICM.Model.Variables;
 using PriteZo.WELVANIX.ICM.Properties;
 using PriteZo.WELVANIX.ICM.Ribbon;
-using PriteZo.WELVANIX.ICM.UserControls;
 using Application = System.Windows.Application;
 using Clipboard = System.Windows.Forms.Clipboard;
 using Content = Microsoft.Office.Core.CustomXMLPart;
@@ -850,7 +849,7 @@ namespace PriteZo.WELVANIX.ICM
         /// <returns>True if valid XML , False if Invalid XML</returns>
         /// /// <remarks>If we pass a single char in the same case it will also get converted to XML , So before parsing to XML check the length (greater than 1) of the string </remarks>
 
-        public static bool IsValidXml(string PsXMLString)
+        public static bool IsValidXml(this string PsXMLString)
         {
             try
             {
