@@ -240,7 +240,6 @@ namespace PriteZo.WELVANIX.ICM
             this.MinimizeBox = false;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "About";
-            this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmAbout";
             this.Load += new System.EventHandler(this.frmAbout_Load);
             this.pnlButtons.ResumeLayout(false);

@@ -1129,7 +1129,6 @@ namespace PriteZo.WELVANIX.ICM
             this.MinimizeBox = false;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Add Variable";
-            this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmAddEditVariable";
             this.Load += new System.EventHandler(this.frmAddEditVariable_Load);
             this.tblFooterButtons.ResumeLayout(false);

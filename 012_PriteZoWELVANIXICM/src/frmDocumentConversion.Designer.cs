@@ -237,7 +237,6 @@ namespace PriteZo.WELVANIX.ICM
             this.MinimizeBox = false;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Document Conversion";
-            this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmDocumentConversion";
             this.Load += new System.EventHandler(this.frmDocumentConversion_Load);
             this.pnlButtons.ResumeLayout(false);

@@ -867,7 +867,6 @@ namespace PriteZo.WELVANIX.ICM
             this.MinimizeBox = false;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Import Data";
-            this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmImportProfiles";
             this.Load += new System.EventHandler(this.frmImportProfiles_Load);
             this.FormClosed += new FormClosedEventHandler(this.frmImportProfiles_FormClosed);

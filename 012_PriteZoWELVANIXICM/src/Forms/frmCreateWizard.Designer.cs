@@ -489,7 +489,6 @@ namespace PriteZo.WELVANIX.ICM.Forms
             this.MinimizeBox = false;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Add Wizard";
-            this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmCreateWizard";
             this.Load += new System.EventHandler(this.frmCreateWizard_Load);
             this.pnlButtons.ResumeLayout(false);

@@ -212,7 +212,6 @@ namespace PriteZo.WELVANIX.ICM.Forms
             this.MinimizeBox = false;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Add Custom Item";
-            this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmCustomItem";
             this.Load += new System.EventHandler(this.frmCustomItem_Load);
             this.pnlButtons.ResumeLayout(false);

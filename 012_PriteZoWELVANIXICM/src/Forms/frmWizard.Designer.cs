@@ -134,7 +134,6 @@ namespace PriteZo.WELVANIX.ICM.Forms
             this.MinimumSize = new Size(800, 500);
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Wizard";
-            this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmWizard";
             this.Load += new System.EventHandler(this.frmWizard_Load);
             ((ISupportInitialize)(this.ucTitleBar.CancelButton)).EndInit();
