@@ -197,6 +197,7 @@ namespace PriteZo.WELVANIX.ICM
             this.pnlButtons.Controls.Add(this.btnClose);
             this.pnlButtons.Dock = DockStyle.Fill;
             this.pnlButtons.Margin = new Padding(0);
+            this.pnlButtons.Size = new Size(560, 35);
             this.pnlButtons.Name = "pnlButtons";
             this.pnlButtons.TabIndex = 10;
             // 
@@ -209,7 +210,7 @@ namespace PriteZo.WELVANIX.ICM
             this.btnClose.Font = new Font("Segoe UI", 8.25F);
             this.btnClose.Image = Resources.close_16x16;
             this.btnClose.ImageAlign = ContentAlignment.MiddleLeft;
-            this.btnClose.Location = new Point(418, 5);
+            this.btnClose.Location = new Point(478, 5);
             this.btnClose.Size = new Size(75, 25);
             this.btnClose.Text = "&Close";
             this.btnClose.TextAlign = ContentAlignment.MiddleRight;
@@ -233,7 +234,7 @@ namespace PriteZo.WELVANIX.ICM
             this.Controls.Add(this.pnlBackground);
             this.AcceptButton = this.btnClose;
             this.CancelButton = this.btnClose;
-            this.ClientSize = new Size(500, 300);
+            this.ClientSize = new Size(560, 300);
             this.FormBorderStyle = FormBorderStyle.None;
             this.KeyPreview = true;
             this.MaximizeBox = false;

@@ -179,6 +179,7 @@ namespace PriteZo.WELVANIX.ICM
             this.pnlButtons.Controls.Add(this.btnClose);
             this.pnlButtons.Dock = DockStyle.Fill;
             this.pnlButtons.Margin = new Padding(0);
+            this.pnlButtons.Size = new Size(600, 35);
             this.pnlButtons.Name = "pnlButtons";
             this.pnlButtons.TabIndex = 8;
             // 

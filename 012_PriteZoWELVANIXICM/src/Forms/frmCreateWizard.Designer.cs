@@ -431,6 +431,7 @@ namespace PriteZo.WELVANIX.ICM.Forms
             this.pnlButtons.Controls.Add(this.btnExit);
             this.pnlButtons.Dock = DockStyle.Fill;
             this.pnlButtons.Margin = new Padding(0);
+            this.pnlButtons.Size = new Size(600, 35);
             this.pnlButtons.Name = "pnlButtons";
             this.pnlButtons.TabIndex = 30;
             // 

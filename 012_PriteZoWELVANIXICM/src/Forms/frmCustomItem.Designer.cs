@@ -153,6 +153,7 @@ namespace PriteZo.WELVANIX.ICM.Forms
             this.pnlButtons.Controls.Add(this.btnClose);
             this.pnlButtons.Dock = DockStyle.Fill;
             this.pnlButtons.Margin = new Padding(0);
+            this.pnlButtons.Size = new Size(700, 35);
             this.pnlButtons.Name = "pnlButtons";
             this.pnlButtons.TabIndex = 5;
             // 
