@@ -188,7 +188,7 @@ namespace PriteZo.WELVANIX.ICM
             this.ucPageHead.TabStop = false;
             this.ucPageHead.Title.Anchor = AnchorStyles.Left;
             this.ucPageHead.Title.AutoSize = true;
-            this.ucPageHead.Title.Font = new Font("Verdana", 16F, FontStyle.Bold);
+            this.ucPageHead.Title.Font = new Font("Verdana", 12F, FontStyle.Bold);
             this.ucPageHead.Title.Margin = new Padding(0, 4, 0, 0);
             this.ucPageHead.Title.Name = "lblTitle";
             this.ucPageHead.Title.TabIndex = 1;

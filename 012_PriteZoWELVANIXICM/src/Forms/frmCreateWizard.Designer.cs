@@ -141,7 +141,7 @@ namespace PriteZo.WELVANIX.ICM.Forms
             this.ucPageHeading.TabStop = false;
             this.ucPageHeading.Title.Anchor = AnchorStyles.Left;
             this.ucPageHeading.Title.AutoSize = true;
-            this.ucPageHeading.Title.Font = new Font("Verdana", 16F, FontStyle.Bold);
+            this.ucPageHeading.Title.Font = new Font("Verdana", 12F, FontStyle.Bold);
             this.ucPageHeading.Title.Margin = new Padding(0, 4, 0, 0);
             this.ucPageHeading.Title.Name = "lblTitle";
             this.ucPageHeading.Title.TabIndex = 1;

@@ -117,7 +117,7 @@ namespace PriteZo.WELVANIX.ICM.Forms
             this.ucHeadingBar.TabStop = false;
             this.ucHeadingBar.Title.Anchor = AnchorStyles.Left;
             this.ucHeadingBar.Title.AutoSize = true;
-            this.ucHeadingBar.Title.Font = new Font("Verdana", 16F, FontStyle.Bold);
+            this.ucHeadingBar.Title.Font = new Font("Verdana", 12F, FontStyle.Bold);
             this.ucHeadingBar.Title.Margin = new Padding(0, 4, 0, 0);
             this.ucHeadingBar.Title.Name = "lblTitle";
             this.ucHeadingBar.Title.TabIndex = 1;

@@ -105,7 +105,7 @@ namespace PriteZo.WELVANIX.ICM.Forms
             this.ucHeaddingBar.TabStop = false;
             this.ucHeaddingBar.Title.Anchor = AnchorStyles.Left;
             this.ucHeaddingBar.Title.AutoSize = true;
-            this.ucHeaddingBar.Title.Font = new Font("Verdana", 16F, FontStyle.Bold);
+            this.ucHeaddingBar.Title.Font = new Font("Verdana", 12F, FontStyle.Bold);
             this.ucHeaddingBar.Title.Margin = new Padding(0, 4, 0, 0);
             this.ucHeaddingBar.Title.Name = "lblTitle";
             this.ucHeaddingBar.Title.TabIndex = 1;
