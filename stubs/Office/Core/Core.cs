@@ -38,6 +38,7 @@ namespace Microsoft.Office.Core
         void Invalidate();
         void InvalidateControl(string ControlID);
         void ActivateTab(string ControlID);
+        void ActivateTabQ(string ControlID, string Namespace);
         void InvalidateControlMso(string ControlID);
     }
 
@@ -49,6 +50,7 @@ namespace Microsoft.Office.Core
         public void Invalidate() => Invalidated.Add("*");
         public void InvalidateControl(string ControlID) => Invalidated.Add(ControlID);
         public void ActivateTab(string ControlID) => ActiveTab = ControlID;
+        public void ActivateTabQ(string ControlID, string Namespace) => ActiveTab = ControlID;
         public void InvalidateControlMso(string ControlID) => Invalidated.Add(ControlID);
     }
 
@@ -110,7 +112,7 @@ namespace Microsoft.Office.Core
         private readonly DocumentProperties MobjOwner;
         internal DocumentProperty(DocumentProperties PobjOwner) { MobjOwner = PobjOwner; }
         public string Name { get; set; }
-        public object Value { get; set; }
+        public dynamic Value { get; set; }
         public MsoDocProperties Type { get; set; }
         public void Delete() => MobjOwner.Remove(this);
     }

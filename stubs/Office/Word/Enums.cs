@@ -5,7 +5,7 @@ namespace Microsoft.Office.Interop.Word
     public enum WdBuiltinStyle { wdStyleNormal = -1, wdStyleHeading1 = -2, wdStyleHeading2 = -3, wdStyleHeading3 = -4 }
     public enum WdCellVerticalAlignment { wdCellAlignVerticalTop = 0, wdCellAlignVerticalCenter = 1, wdCellAlignVerticalBottom = 3 }
     public enum WdCollapseDirection { wdCollapseEnd = 0, wdCollapseStart = 1 }
-    public enum WdColor { wdColorAutomatic = -16777216, wdColorBlack = 0, wdColorGray25 = 12632256 }
+    public enum WdColor { wdColorAutomatic = -16777216, wdColorBlack = 0, wdColorBlue = 16711680, wdColorGray25 = 12632256 }
     public enum WdColorIndex { wdAuto = 0, wdBlack = 1, wdBlue = 2, wdRed = 6, wdDarkRed = 13 }
     public enum WdContentControlAppearance { wdContentControlBoundingBox = 0, wdContentControlTags = 1, wdContentControlHidden = 2 }
     public enum WdContentControlDateStorageFormat { wdContentControlDateStorageText = 0, wdContentControlDateStorageDate = 1, wdContentControlDateStorageDateTime = 2 }

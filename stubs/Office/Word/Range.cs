@@ -322,6 +322,12 @@ namespace Microsoft.Office.Interop.Word
     public class ListTemplate
     {
         public string Name { get; set; }
+        public List<ListLevel> ListLevels { get; } = new List<ListLevel> { new ListLevel() };
+    }
+
+    public class ListLevel
+    {
+        public WdListNumberStyle NumberStyle { get; set; }
     }
 
     /// <summary>Find and replace over the range's text (plain text match).</summary>
