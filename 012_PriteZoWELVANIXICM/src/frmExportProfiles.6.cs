@@ -7,6 +7,7 @@ using Microsoft.Office.Interop.Word;
 using System.Collections.Generic;
 using PriteZo.WELVANIX.Common.Library.Utils;
 using Utils = PriteZo.WELVANIX.Framework.Client.Utils;
+using LogLevel = PriteZo.WELVANIX.Framework.Client.Utils.LogLevel;
 
 namespace PriteZo.WELVANIX.ICM
 {

@@ -14,6 +14,7 @@ using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.Common.DataContracts;
 using PriteZo.WELVANIX.Common.Library.Utils;
 using Logger = PriteZo.WELVANIX.Framework.Client.Utils.Logger;
+using LogLevel = PriteZo.WELVANIX.Framework.Client.Utils.LogLevel;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.ICM.NativeClass;
 using PriteZo.WELVANIX.ICM.Properties;

@@ -16,6 +16,8 @@ using VisualHelper = System.Windows.Media.VisualTreeHelper;
 using Utils = PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.ICM.Forms.WizardModel;
+using LibraryTreeParent = PriteZo.WELVANIX.Office.WordAddIn.Library.Entities.LibraryTreeParent;
+using LibraryTreeChild = PriteZo.WELVANIX.Office.WordAddIn.Library.Entities.LibraryTreeChild;
 using TreeNode = System.Windows.Forms.TreeNode;
 using Form = System.Windows.Forms.Form;
 using Control = System.Windows.Forms.Control;
@@ -3166,7 +3168,7 @@ namespace PriteZo.WELVANIX.ICM.Forms
         /// </summary>
         /// <param name="PobjParentItem"></param>
         /// <param name="PobjLibraryItem"></param>
-        private void AddLibraryItemIntoUserSelection(WizardData PobjParentItem, ChildItem PobjLibraryItem)
+        internal void AddLibraryItemIntoUserSelection(WizardData PobjParentItem, ChildItem PobjLibraryItem)
         {
             int liIndex = 0;
             int liNodeLevel = 1;
