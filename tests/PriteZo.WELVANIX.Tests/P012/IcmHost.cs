@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Office.Core;
+using Microsoft.Office.Tools.Word;
+using PriteZo.WELVANIX.ICM;
+using PriteZo.WELVANIX.ICM.Ribbon;
+using Xunit;
+using Word = Microsoft.Office.Interop.Word;
+
+namespace PriteZo.WELVANIX.Tests.P012
+{
+    /// <summary>
+    /// ICM loaded once per run the way the host loads it (Globals take one add-in): constructed, initialized,
+    /// ribbon requested and loaded, started, listed in COMAddIns under its ProgId. Tests using it share
+    /// the collection, so they run one at a time.
+    /// </summary>
+    internal static class IcmHost
+    {
+        public static readonly Word.ApplicationClass Application = new Word.ApplicationClass { Visible = true };
+        public static readonly ThisAddIn AddIn;
+        public static readonly CPTSCMRibbon Ribbon;
+        public static readonly RibbonUI RibbonUI = new RibbonUI();
+
+        static IcmHost()
+        {
+            AddIn = new ThisAddIn(new ApplicationFactory(), new Services());
+            AddIn.HostInitialize();
+            Ribbon = (CPTSCMRibbon)AddIn.HostRibbon();
+            Ribbon.GetCustomUI("Microsoft.Word.Document");
+            Ribbon.Ribbon_Load(RibbonUI);
+            AddIn.HostStartup();
+            Application.AddComAddIn("PriteZo.WELVANIX.ICM", AddIn.HostAutomationObject());
+        }
+
+        /// <summary>A new document (the active one) holding PsText.</summary>
+        public static Word.Document NewDocument(string PsText = "")
+        {
+            var LobjDocument = Application.Documents.Add();
+            LobjDocument.Content.Text = PsText;
+            return LobjDocument;
+        }
+
+        private class Services : IServiceProvider
+        {
+            public object GetService(Type PobjType) => PobjType.IsInstanceOfType(Application) ? Application : null;
+        }
+
+        private static IEnumerable<Control> All(Control PobjControl)
+            => PobjControl.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        /// <summary>
+        /// Runs PobjAction while answering the modal dialogs it opens, in order: a message box gets the
+        /// next DialogResult of PobjAnswers, a file dialog the next string (typed as the file name and
+        /// confirmed). Returns the texts of the message boxes shown.
+        /// </summary>
+        public static List<string> Answering(System.Action PobjAction, params object[] PobjAnswers)
+        {
+            var LobjAnswers = new Queue<object>(PobjAnswers);
+            var LobjShown = new List<string>();
+            var LobjTimer = new Timer { Interval = 50 };
+            LobjTimer.Tick += (s, e) =>
+            {
+                foreach (Form LobjForm in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                {
+                    if (LobjForm.GetType().Name == "MessageBoxForm")
+                    {
+                        LobjShown.Add((string)LobjForm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(LobjForm));
+                        LobjForm.DialogResult = LobjAnswers.Count > 0 && LobjAnswers.Peek() is DialogResult ? (DialogResult)LobjAnswers.Dequeue() : DialogResult.OK;
+                    }
+                    else if (LobjForm.GetType().Name == "DialogForm" && LobjAnswers.Count > 0 && LobjAnswers.Peek() is string)
+                    {
+                        All(LobjForm).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = (string)LobjAnswers.Dequeue();
+                        All(LobjForm).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                    }
+                }
+            };
+            LobjTimer.Start();
+            try
+            {
+                PobjAction();
+            }
+            finally
+            {
+                LobjTimer.Stop();
+                LobjTimer.Dispose();
+            }
+            return LobjShown;
+        }
+    }
+
+    [CollectionDefinition("ICM")]
+    public class IcmCollection
+    {
+    }
+}
