@@ -152,6 +152,7 @@ namespace Microsoft.Office.Core
     {
         internal readonly List<CustomXMLPart> List = new List<CustomXMLPart>();
         internal Action<CustomXMLNode> NodeChanged;
+        private CustomXMLParts MobjDocumentParts; // set on a collection SelectByNamespace gives: Add puts the part in the document, as Word does
 
         public int Count => List.Count;
         public CustomXMLPart this[object Index] => Index is int LiIndex ? List[LiIndex - 1] : SelectByID((string)Index);
@@ -159,6 +160,12 @@ namespace Microsoft.Office.Core
 
         public CustomXMLPart Add(string XML = "", object SchemaCollection = null)
         {
+            if (MobjDocumentParts != null)
+            {
+                var LobjAdded = MobjDocumentParts.Add(XML);
+                List.Add(LobjAdded);
+                return LobjAdded;
+            }
             var LobjPart = new CustomXMLPart(this, "{" + Guid.NewGuid().ToString().ToUpperInvariant() + "}");
             if (!string.IsNullOrEmpty(XML))
             {
@@ -174,7 +181,7 @@ namespace Microsoft.Office.Core
 
         public CustomXMLParts SelectByNamespace(string NamespaceURI)
         {
-            var LobjParts = new CustomXMLParts { NodeChanged = NodeChanged };
+            var LobjParts = new CustomXMLParts { NodeChanged = NodeChanged, MobjDocumentParts = MobjDocumentParts ?? this };
             LobjParts.List.AddRange(List.Where(p => p.NamespaceURI == NamespaceURI));
             return LobjParts;
         }
@@ -270,7 +277,8 @@ namespace Microsoft.Office.Core
 
         public string BaseName => Xml.LocalName;
         public string NamespaceURI => Xml.NamespaceURI;
-        public CustomXMLNode ParentNode => Part.Node(Xml is XmlAttribute LobjAttr ? LobjAttr.OwnerElement : Xml.ParentNode as XmlElement);
+        /// <summary>The root element's parent is the part's document node, as in Word.</summary>
+        public CustomXMLNode ParentNode => Part.Node(Xml is XmlAttribute LobjAttr ? LobjAttr.OwnerElement : Xml.ParentNode is XmlDocument ? Xml.ParentNode : Xml.ParentNode as XmlElement);
 
         public string Text
         {
