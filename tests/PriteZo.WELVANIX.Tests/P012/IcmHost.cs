@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -26,6 +27,15 @@ namespace PriteZo.WELVANIX.Tests.P012
 
         static IcmHost()
         {
+            // VSTO gives an add-in its own .dll.config: its appSettings join this run's configuration.
+            var LobjConfig = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            foreach (KeyValueConfigurationElement LobjSetting in ConfigurationManager.OpenExeConfiguration(new Uri(typeof(ThisAddIn).Assembly.CodeBase).LocalPath).AppSettings.Settings)
+            {
+                LobjConfig.AppSettings.Settings.Remove(LobjSetting.Key);
+                LobjConfig.AppSettings.Settings.Add(LobjSetting.Key, LobjSetting.Value);
+            }
+            LobjConfig.Save(ConfigurationSaveMode.Modified);
+            ConfigurationManager.RefreshSection("appSettings");
             AddIn = new ThisAddIn(new ApplicationFactory(), new Services());
             AddIn.HostInitialize();
             Ribbon = (CPTSCMRibbon)AddIn.HostRibbon();
@@ -53,7 +63,7 @@ namespace PriteZo.WELVANIX.Tests.P012
 
         /// <summary>
         /// Runs PobjAction while answering the modal dialogs it opens, in order: a message box gets the
-        /// next DialogResult of PobjAnswers, a file dialog the next string (typed as the file name and
+        /// next DialogResult of PobjAnswers (else its first button), a file dialog the next string (typed as the file name and
         /// confirmed). Returns the texts of the message boxes shown.
         /// </summary>
         public static List<string> Answering(System.Action PobjAction, params object[] PobjAnswers)
@@ -68,12 +78,21 @@ namespace PriteZo.WELVANIX.Tests.P012
                     if (LobjForm.GetType().Name == "MessageBoxForm")
                     {
                         LobjShown.Add((string)LobjForm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(LobjForm));
-                        LobjForm.DialogResult = LobjAnswers.Count > 0 && LobjAnswers.Peek() is DialogResult ? (DialogResult)LobjAnswers.Dequeue() : DialogResult.OK;
+                        if (LobjAnswers.Count > 0 && LobjAnswers.Peek() is DialogResult)
+                            LobjForm.DialogResult = (DialogResult)LobjAnswers.Dequeue();
+                        else
+                            All(LobjForm).OfType<Button>().First().PerformClick();
                     }
                     else if (LobjForm.GetType().Name == "DialogForm" && LobjAnswers.Count > 0 && LobjAnswers.Peek() is string)
                     {
                         All(LobjForm).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = (string)LobjAnswers.Dequeue();
                         All(LobjForm).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                    }
+                    else
+                    {
+                        // any other window (an error report, a dialog nobody answers) is named and closed
+                        LobjShown.Add(LobjForm.GetType().Name + ": " + LobjForm.GetType().GetProperty("ErrorMessage")?.GetValue(LobjForm));
+                        LobjForm.Close();
                     }
                 }
             };
