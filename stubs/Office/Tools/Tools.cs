@@ -173,7 +173,7 @@ namespace Microsoft.Office.Tools.Word
         public RibbonFactory GetRibbonFactory() => MobjRibbonFactory;
 
         public Document GetVstoObject(MsWord.Document document)
-            => MobjDocuments.TryGetValue(document, out var LobjDoc) && !LobjDoc.Disposed ? LobjDoc : MobjDocuments[document] = new Document(document);
+            => MobjDocuments.TryGetValue(document, out var LobjDoc) && !LobjDoc.Disposed ? LobjDoc : MobjDocuments[document] = new Document(document, LobjDoc?.Controls);
 
         public bool HasVstoObject(MsWord.Document document) => MobjDocuments.ContainsKey(document);
     }
@@ -182,7 +182,8 @@ namespace Microsoft.Office.Tools.Word
     public class Document : IDisposable
     {
         internal bool Disposed;
-        internal Document(MsWord.Document PobjInner) { InnerObject = PobjInner; Controls = new ControlCollection(this); }
+        /// <summary>The wrapper controls stay with the Word document: a host item asked for again after Dispose holds them.</summary>
+        internal Document(MsWord.Document PobjInner, ControlCollection PobjControls = null) { InnerObject = PobjInner; Controls = PobjControls ?? new ControlCollection(this); }
         public MsWord.Document InnerObject { get; }
         public ControlCollection Controls { get; }
         public object Tag { get; set; }
