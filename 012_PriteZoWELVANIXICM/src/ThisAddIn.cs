@@ -133,7 +133,7 @@ namespace PriteZo.WELVANIX.ICM
 
         /// <summary>
         /// A control the user deletes: its reference in the content-control references part is
-        /// marked Deleted (not during undo/redo, nor when the add-in deletes it itself).
+        /// marked Deleted in place (not during undo/redo, nor when the add-in deletes it itself).
         /// </summary>
         public static void ContentControl_Deleting(object sender, ContentControlDeletingEventArgs e)
         {
@@ -141,13 +141,13 @@ namespace PriteZo.WELVANIX.ICM
             {
                 return;
             }
-            Document LobjDocument = LobjControl.InnerObject.Range.Document;
-            ContentControlReferences LobjReferences = Utility.GetCCReferences(LobjDocument, Constants.MsNAMESPACE_CONTENT_CONTROL_REFERENCES, out CustomXMLPart LobjPart);
-            List<ContentControlReference> LobjDeleted = LobjReferences.ContentControlReference.Where(LobjReference => LobjReference.ID == LobjControl.ID).ToList();
-            LobjDeleted.ForEach(LobjReference => LobjReference.Deleted = true);
-            if (LobjDeleted.Count > 0)
+            CustomXMLPart LobjPart = Utility.GetCustomXMLPart(LobjControl.InnerObject.Range.Document, Constants.MsNAMESPACE_CONTENT_CONTROL_REFERENCES);
+            foreach (CustomXMLNode LobjReference in LobjPart?.DocumentElement.ChildNodes.OfType<CustomXMLNode>() ?? Enumerable.Empty<CustomXMLNode>())
             {
-                Utility.UpdateContentControlReferences(LobjDeleted, LobjPart);
+                if (Utility.GetAttributeValue(LobjReference, "ID", out string LsID) && LsID == LobjControl.ID)
+                {
+                    Utility.SetAttributeValue(LobjReference, "Deleted", "true");
+                }
             }
         }
 

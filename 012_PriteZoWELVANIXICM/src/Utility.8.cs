@@ -35,7 +35,7 @@ namespace PriteZo.WELVANIX.ICM
                 {
                     BindEventHandlersByType(LobjExtendedDocument, LobjCC, PobjAction);
                     // Release the COM object
-                    Marshal.ReleaseComObject(LobjCC);
+                    if (Marshal.IsComObject(LobjCC)) Marshal.ReleaseComObject(LobjCC);
                 }
             }
         }

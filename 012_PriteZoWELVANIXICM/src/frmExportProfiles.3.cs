@@ -318,7 +318,7 @@ namespace PriteZo.WELVANIX.ICM
                 // Quit comes before releasing the COM reference, so the Excel instance started
                 // here can exit.
                 LobjExcelApplication.Quit();
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(LobjExcelApplication);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(LobjExcelApplication)) System.Runtime.InteropServices.Marshal.ReleaseComObject(LobjExcelApplication);
             }
         }
     }
