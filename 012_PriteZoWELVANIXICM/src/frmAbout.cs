@@ -5,7 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM.Properties;
-using OfficeThemeUtils = PriteZo.WELVANIX.Common.Library.Utils.OfficeThemeUtils;
+using OfficeThemeUtils = PriteZo.WELVANIX.Framework.Client.Utils.OfficeThemeUtils;
 using Application = Microsoft.Office.Interop.Word.Application;
 
 namespace PriteZo.WELVANIX.ICM

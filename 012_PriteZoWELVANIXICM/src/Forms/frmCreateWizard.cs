@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.ICM.Properties;
-using OfficeThemeUtils = PriteZo.WELVANIX.Common.Library.Utils.OfficeThemeUtils;
+using OfficeThemeUtils = PriteZo.WELVANIX.Framework.Client.Utils.OfficeThemeUtils;
 using Variable = PriteZo.WELVANIX.ICM.Model.Variable;
 using Action = PriteZo.WELVANIX.ICM.Action;
 
