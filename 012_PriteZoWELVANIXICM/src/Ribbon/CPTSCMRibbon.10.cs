@@ -40,5 +40,14 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
                 }
             }
         }
+
+        /// <summary>
+        /// The Variables drop-down's selection (not in the first commit): the variable chosen last,
+        /// which Next Variable Instance searches for.
+        /// </summary>
+        public string GetVariablesSelectedItemID(Microsoft.Office.Core.IRibbonControl PobjControl)
+        {
+            return Globals.ThisAddIn.MsSelectedVariableName;
+        }
     }
 }

@@ -1,0 +1,27 @@
+using System.Linq;
+using System.Xml.Linq;
+using Microsoft.Office.Core;
+using Xunit;
+
+namespace PriteZo.WELVANIX.Tests.P012
+{
+    [Collection("ICM")]
+    public class RibbonTests
+    {
+        [Fact]
+        public void EveryCallbackTheRibbonAndTheAddVariableMenuName_IsAPublicMethodOfTheRibbon()
+        {
+            VariableTests.StudyDocument("", VariableTests.TextVariable("CPT:Title"), VariableTests.TextVariable("CPT:Drug"));
+            var menu = XElement.Parse(IcmHost.Ribbon.OnGetContent(new RibbonControl("AddVariableDynamicMenu", "AddVariable")));
+            var markup = XElement.Parse(IcmHost.Ribbon.GetCustomUI("Microsoft.Word.Document"));
+            var callbacks = markup.DescendantsAndSelf().Concat(menu.DescendantsAndSelf()).Attributes()
+                .Where(a => a.Name.LocalName == "onLoad" || a.Name.LocalName == "onAction" || a.Name.LocalName.StartsWith("get"))
+                .Select(a => a.Value).Distinct().ToList();
+
+            Assert.Equal(new[] { "CPT:Drug", "CPT:Title" }, menu.Elements().Select(b => (string)b.Attribute("tag")).OrderBy(t => t));
+            Assert.Contains("AddContentControl", callbacks);
+            Assert.Empty(callbacks.Where(c => !IcmHost.Ribbon.GetType().GetMethods().Any(m => m.Name == c && m.IsPublic)));
+            Assert.Equal(IcmHost.RibbonUI, ICM.Globals.ThisAddIn.LobjRibbonUI);
+        }
+    }
+}
