@@ -73,7 +73,7 @@ namespace PriteZo.WELVANIX.Tests.P012
             var LobjTimer = new Timer { Interval = 50 };
             LobjTimer.Tick += (s, e) =>
             {
-                foreach (Form LobjForm in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                foreach (Form LobjForm in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired && f.Visible && f.Modal).ToList())
                 {
                     if (LobjForm.GetType().Name == "MessageBoxForm")
                     {

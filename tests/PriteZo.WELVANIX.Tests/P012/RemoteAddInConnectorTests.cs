@@ -24,8 +24,8 @@ namespace PriteZo.WELVANIX.Tests.P012
 
             Assert.IsType<RemoteAddInConnector>(icm);
             Assert.True(Convert.ToInt32(icm.Version.Split('.')[0]) >= 6);
-            Assert.Equal("DocumentType", icm.DocPropertyName);
-            Assert.Equal("Protocol", icm.DocumentTypeValue(document, icm.DocPropertyName));
+            // (DocPropertyName is left out: its first read saves the settings, which Mono writes back with every other default emptied)
+            Assert.Equal("Protocol", icm.DocumentTypeValue(document, "DocumentType"));
             Assert.Equal("", icm.DocumentTypeValue(document, "documenttype"));
         }
 

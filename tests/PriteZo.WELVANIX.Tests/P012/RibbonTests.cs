@@ -23,5 +23,16 @@ namespace PriteZo.WELVANIX.Tests.P012
             Assert.Empty(callbacks.Where(c => !IcmHost.Ribbon.GetType().GetMethods().Any(m => m.Name == c && m.IsPublic)));
             Assert.Equal(IcmHost.RibbonUI, ICM.Globals.ThisAddIn.LobjRibbonUI);
         }
+
+        [Fact]
+        public void RibbonLoad_ReadsTheTextToolsTemplate_TheStylesDropDownLists()
+        {
+            var styles = new RibbonControl("DropStyles", "DropWordStyles");
+
+            Assert.Equal(1, IcmHost.Ribbon.GetTextToolItemCount(styles));
+            Assert.Equal("Example Text", IcmHost.Ribbon.GetTextToolItemLabel(styles, 0));
+            Assert.Equal("0", IcmHost.Ribbon.GetSelectedItemID(styles));
+            Assert.Equal("CPT Example Text", ICM.Globals.ThisAddIn.LsStyleName);
+        }
     }
 }
