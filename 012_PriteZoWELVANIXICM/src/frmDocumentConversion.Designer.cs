@@ -118,7 +118,7 @@ namespace PriteZo.WELVANIX.ICM
             this.ucPageHead.TabStop = false;
             this.ucPageHead.Title.Anchor = AnchorStyles.Left;
             this.ucPageHead.Title.AutoSize = true;
-            this.ucPageHead.Title.Font = new Font("Verdana", 16F, FontStyle.Bold);
+            this.ucPageHead.Title.Font = new Font("Verdana", 12F, FontStyle.Bold);
             this.ucPageHead.Title.Margin = new Padding(0, 4, 0, 0);
             this.ucPageHead.Title.Name = "lblTitle";
             this.ucPageHead.Title.TabIndex = 1;
@@ -179,6 +179,7 @@ namespace PriteZo.WELVANIX.ICM
             this.pnlButtons.Controls.Add(this.btnClose);
             this.pnlButtons.Dock = DockStyle.Fill;
             this.pnlButtons.Margin = new Padding(0);
+            this.pnlButtons.Size = new Size(600, 35);
             this.pnlButtons.Name = "pnlButtons";
             this.pnlButtons.TabIndex = 8;
             // 

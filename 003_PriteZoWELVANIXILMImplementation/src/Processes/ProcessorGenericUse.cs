@@ -50,6 +50,11 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
         /// DateTime.Now ticks of the last CustomXmlEvent, used to group events into batches.
         /// </summary>
         private long _customXmlTicks;
+
+        /// <summary>
+        /// The CustomXmlEvents of the current batch.
+        /// </summary>
+        public List<CustomXmlEventArgs> AffectedContentControls { get; set; } = new List<CustomXmlEventArgs>();
         #endregion
 
         #region Event Handlers
@@ -266,7 +271,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                     {
                         bool isNewLibraryFilesDownloaded = false;
                         var sharePointAccess = Container.Resolve<ISharePointAccess>();
-                        sharePointAccess.ForceToSync(Container, ref isNewLibraryFilesDownloaded);
+                        sharePointAccess.ForceToSync(Container, out isNewLibraryFilesDownloaded);
                     }
                     if (isLibraryTaintedTogglePresent)
                     {
@@ -280,7 +285,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                         var toolbarButton = new ToolStripButton();
                         toolbarButton.Tag = "LibraryFilter";
                         var eventFactory = Container.Resolve<IEventFactory>();
-                        var libraryFilterEvent = eventFactory.GetConcreteEvent(toolbarButton);
+                        var libraryFilterEvent = eventFactory.GetConcreteEvent(toolbarButton, EventArgs);
                         libraryFilterEvent.Execute(this, EventArgs);
                         filterStr = null;
                     }
@@ -762,7 +767,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                 // The button tag selects the event; only an empty filter uses "LibraryFilter".
                 button.Tag = isEmptyFilter?"LibraryFilter":string.Empty;
                 var eventFactory = Container.Resolve<IEventFactory>();
-                var libraryFilterEvent = eventFactory.GetConcreteEvent(button);
+                var libraryFilterEvent = eventFactory.GetConcreteEvent(button, EventArgs);
                 libraryFilterEvent.Execute(this, EventArgs);
                 libraryFilter = doc2.GetFilterInformation().ToString();
                 return (string.IsNullOrEmpty(libraryFilter)  && isEmptyFilter);
@@ -932,7 +937,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                 var  button = new ToolStripButton();
                 button.Tag = "LibraryFilter";
                 var eventFactory = Container.Resolve<IEventFactory>();
-                var libraryFilterEvent = eventFactory.GetConcreteEvent(button);
+                var libraryFilterEvent = eventFactory.GetConcreteEvent(button, null);
                 libraryFilterEvent.Execute(this, null);
             }
             return isEmptyFilter;

@@ -117,7 +117,7 @@ namespace PriteZo.WELVANIX.ICM.Forms
             this.ucHeadingBar.TabStop = false;
             this.ucHeadingBar.Title.Anchor = AnchorStyles.Left;
             this.ucHeadingBar.Title.AutoSize = true;
-            this.ucHeadingBar.Title.Font = new Font("Verdana", 16F, FontStyle.Bold);
+            this.ucHeadingBar.Title.Font = new Font("Verdana", 12F, FontStyle.Bold);
             this.ucHeadingBar.Title.Margin = new Padding(0, 4, 0, 0);
             this.ucHeadingBar.Title.Name = "lblTitle";
             this.ucHeadingBar.Title.TabIndex = 1;
@@ -153,6 +153,7 @@ namespace PriteZo.WELVANIX.ICM.Forms
             this.pnlButtons.Controls.Add(this.btnClose);
             this.pnlButtons.Dock = DockStyle.Fill;
             this.pnlButtons.Margin = new Padding(0);
+            this.pnlButtons.Size = new Size(700, 35);
             this.pnlButtons.Name = "pnlButtons";
             this.pnlButtons.TabIndex = 5;
             // 
