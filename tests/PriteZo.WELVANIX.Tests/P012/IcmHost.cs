@@ -20,7 +20,7 @@ namespace PriteZo.WELVANIX.Tests.P012
     /// </summary>
     internal static class IcmHost
     {
-        public static readonly Word.ApplicationClass Application = new Word.ApplicationClass { Visible = true };
+        public static readonly Word.ApplicationClass Application;
         public static readonly ThisAddIn AddIn;
         public static readonly CPTSCMRibbon Ribbon;
         public static readonly RibbonUI RibbonUI = new RibbonUI();
@@ -36,12 +36,22 @@ namespace PriteZo.WELVANIX.Tests.P012
             }
             LobjConfig.Save(ConfigurationSaveMode.Modified);
             ConfigurationManager.RefreshSection("appSettings");
-            AddIn = new ThisAddIn(new ApplicationFactory(), new Services());
-            AddIn.HostInitialize();
+            // a test that started the add-in before (Globals take one) hands over its application
+            AddIn = Globals.ThisAddIn;
+            Application = (Word.ApplicationClass)AddIn?.Application ?? new Word.ApplicationClass { Visible = true };
+            bool LbStarted = AddIn != null;
+            if (!LbStarted)
+            {
+                AddIn = new ThisAddIn(new ApplicationFactory(), new Services());
+                AddIn.HostInitialize();
+            }
             Ribbon = (CPTSCMRibbon)AddIn.HostRibbon();
             Ribbon.GetCustomUI("Microsoft.Word.Document");
             Ribbon.Ribbon_Load(RibbonUI);
-            AddIn.HostStartup();
+            if (!LbStarted)
+            {
+                AddIn.HostStartup();
+            }
             Application.AddComAddIn("PriteZo.WELVANIX.ICM", AddIn.HostAutomationObject());
         }
 
