@@ -12,7 +12,7 @@ namespace Microsoft.Office.Interop.Word
 {
     /// <summary>The host's Word: <c>new Application()</c> makes an <see cref="ApplicationClass"/>.</summary>
     [ComImport, Guid("5A1D0C11-7E57-4A11-9B00-000000000001"), CoClass(typeof(ApplicationClass))]
-    public interface Application : _Application
+    public interface Application : _Application, ApplicationEvents4_Event
     {
         Window ActiveWindow { get; }
         bool ScreenUpdating { get; set; }
@@ -23,7 +23,7 @@ namespace Microsoft.Office.Interop.Word
         string Version { get; }
     }
 
-    public class ApplicationClass : Application
+    public partial class ApplicationClass : Application
     {
         private readonly COMAddInsClass MobjAddIns = new COMAddInsClass();
 
@@ -186,7 +186,7 @@ namespace Microsoft.Office.Interop.Word
     /// One open document. Its main story is one string (paragraphs end in '\r'); ranges, content controls,
     /// table cells and paragraph styles are spans over it that follow every edit.
     /// </summary>
-    public class Document : _Document
+    public partial class Document : _Document, DocumentEvents2_Event
     {
         private readonly Documents MobjDocuments;
         internal string Story = "\r";
