@@ -17,7 +17,11 @@ namespace PriteZo.WELVANIX.ILM
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "16.0.0.0")]
     internal sealed partial class Globals
     {
+        private static ThisAddIn _ThisAddIn;
+
         private static Microsoft.Office.Tools.Word.ApplicationFactory _factory;
+
+        private static ThisRibbonCollection _ThisRibbonCollection;
 
         private Globals()
         {
@@ -71,6 +75,16 @@ namespace PriteZo.WELVANIX.ILM
                 }
                 return _ThisRibbonCollection;
             }
+        }
+    }
+
+    [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "16.0.0.0")]
+    internal sealed partial class ThisRibbonCollection : Microsoft.Office.Tools.Ribbon.RibbonCollectionBase
+    {
+        internal ThisRibbonCollection(Microsoft.Office.Tools.Ribbon.RibbonFactory factory) :
+                base(factory)
+        {
         }
     }
 }

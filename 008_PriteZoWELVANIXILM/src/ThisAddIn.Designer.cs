@@ -16,6 +16,8 @@ namespace PriteZo.WELVANIX.ILM
     [PermissionSet(SecurityAction.Demand, Name = "FullTrust")]
     public sealed partial class ThisAddIn : AddInBase
     {
+        internal Microsoft.Office.Interop.Word.Application Application;
+
         [DebuggerNonUserCode]
         [EditorBrowsable(EditorBrowsableState.Never)]
         public ThisAddIn(ApplicationFactory factory, IServiceProvider serviceProvider)

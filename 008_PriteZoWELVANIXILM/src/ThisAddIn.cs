@@ -54,6 +54,25 @@ namespace PriteZo.WELVANIX.ILM
     [UseCase("010-010-010")]
     public sealed partial class ThisAddIn : IWordAddIn
     {
+        #region Member Variables
+        private IUnityContainer _container;
+        private ILogger _logger;
+        private IEventAggregator _eventAggregator;
+        private ThisAddInImplementation _thisAddInImplementation;
+        /// <summary>Set when start-up fails: no ribbon is served and Startup/Shutdown are not wired.</summary>
+        private bool _isException;
+        private ILog _log4NetLog;
+        private object missing;
+
+        /// <summary>The ribbon served to Word (IWordAddIn).</summary>
+        public object RibbonMenu { get; set; }
+
+        /// <summary>The ribbon Word handed to Ribbon_Load, used to re-query controls.</summary>
+        public IRibbonUI LobjRibbonUI { get; set; }
+
+        public Configurations MobjConfiguration { get; set; }
+        #endregion
+
         #region Store data in VstoDocumentProperties cache       
         /// <summary>
         /// If already synchronize with Sharepoint or not.
@@ -922,6 +941,19 @@ namespace PriteZo.WELVANIX.ILM
             {
                 Application_DocumentOpen(document);
             }
+        }
+
+        /// <summary>
+        /// Hooks the Word application events this add-in handles.
+        /// </summary>
+        /// <param name="sender">sender object</param>
+        /// <param name="e">system event args</param>
+        private void WireUpEvents(object sender, EventArgs e)
+        {
+            Application.DocumentOpen += Application_DocumentOpen;
+            Application.DocumentBeforeSave += Application_DocumentBeforeSave;
+            Application.DocumentChange += Application_DocumentChange;
+            Application.ProtectedViewWindowOpen += ProtectedViewWindowOpen;
         }
 
         /// <summary>

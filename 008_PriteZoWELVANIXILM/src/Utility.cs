@@ -399,8 +399,8 @@ namespace PriteZo.WELVANIX.ILM
                     var Document = LobjwordDoc.WordDocumentInstance as Word.Document;
                     if (Document != null)
                     {
-                        var LobjDocTaskPane = Globals.ThisAddIn.CustomTaskPanes.FirstOrDefault(LobjTaskPane => LobjTaskPane.Control != null && LobjTaskPane.Control is CptMainUserControl && LobjTaskPane.Window == Document.ActiveWindow);
-                        if (LobjDocTaskPane != null && LobjDocTaskPane.Control is CptMainUserControl)
+                        var LobjDocTaskPane = Globals.ThisAddIn.CustomTaskPanes.FirstOrDefault(LobjTaskPane => LobjTaskPane.Control != null && LobjTaskPane.Control is WfWpfMainUserControl && LobjTaskPane.Window == Document.ActiveWindow);
+                        if (LobjDocTaskPane != null && LobjDocTaskPane.Control is WfWpfMainUserControl)
                         {
                             var LobjCptMainUserControl = LobjDocTaskPane.Control as WfWpfMainUserControl;
                             if (PobjConfiguration.IsSharePoint)

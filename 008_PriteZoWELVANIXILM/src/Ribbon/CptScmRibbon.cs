@@ -429,7 +429,7 @@ namespace PriteZo.WELVANIX.ILM.Ribbon
             }
             catch (Exception ex)
             {
-                Logger.Log(MobjLog, @"Configurations", @"btnTechTip_Clicked", ex.ToString());
+                Logger.Log(MobjLog, @"Configurations", @"btnTechTip_Clicked", ex.ToString(), LogLevel.Error);
             }
         }
 
@@ -995,7 +995,7 @@ namespace PriteZo.WELVANIX.ILM.Ribbon
             }
             catch (Exception ex)
             {
-                Logger.Log(MobjLog, @"Configurations", @"btnConfiguration_Clicked", ex.ToString());
+                Logger.Log(MobjLog, @"Configurations", @"btnConfiguration_Clicked", ex.ToString(), LogLevel.Error);
             }
         }
 
@@ -1091,7 +1091,7 @@ namespace PriteZo.WELVANIX.ILM.Ribbon
                 catch (Exception lobjEx)
                 {
                     objConfigurations.SPClientContext = null;
-                    Logger.Log(MobjLog, @"frmCredentials", @" btnConnect_Click", lobjEx.ToString());
+                    Logger.Log(MobjLog, @"frmCredentials", @" btnConnect_Click", lobjEx.ToString(), LogLevel.Error);
                     MessageBox.Show(lobjEx.Message);
                 }
             }
@@ -1121,7 +1121,7 @@ namespace PriteZo.WELVANIX.ILM.Ribbon
                         doc =>
                         {
                             var control = doc.TaskPane.Control;
-                        }
+                        }, null
                     );
                 }
                 catch
