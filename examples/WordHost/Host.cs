@@ -1,0 +1,186 @@
+// Host example: NOT Word or the VSTO runtime. What they do for an add-in, in the order they do it: construct
+// ThisAddIn(ApplicationFactory, IServiceProvider), Initialize, ask for the ribbon (GetCustomUI, onLoad), Startup,
+// list it in Application.COMAddIns under its ProgId with its automation object, raise the document events, and
+// call the ribbon callbacks when a control is clicked; Shutdown at the end.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
+using Microsoft.Office.Core;
+using Microsoft.Office.Tools;
+using Microsoft.Office.Tools.Word;
+using Word = Microsoft.Office.Interop.Word;
+
+namespace WordHost
+{
+    /// <summary>An add-in the host loaded.</summary>
+    public class LoadedAddIn
+    {
+        public string ProgId;
+        public ApplicationFactory Factory = new ApplicationFactory();
+        public AddInBase AddIn;
+        public IRibbonExtensibility Ribbon;
+        public RibbonUI RibbonUI = new RibbonUI();
+        public List<HostRibbonControl> Controls = new List<HostRibbonControl>();
+    }
+
+    /// <summary>One control of an add-in's ribbon XML with its callback names.</summary>
+    public class HostRibbonControl
+    {
+        public LoadedAddIn Owner;
+        public string Kind, Id, Tag, Group;
+        public Dictionary<string, string> Attributes = new Dictionary<string, string>();
+        public IRibbonControl Control => new RibbonControl(Id, Tag);
+        public bool IsToggle => Kind == "toggleButton" || Kind == "checkBox";
+
+        private object Call(string PsCallback, params object[] PobjArgs)
+        {
+            if (!Attributes.TryGetValue(PsCallback, out var LsMethod))
+                return null;
+            var LobjRibbon = Owner.Ribbon;
+            var LobjMethod = LobjRibbon.GetType().GetMethods().First(m => m.Name == LsMethod && m.GetParameters().Length == PobjArgs.Length);
+            try
+            {
+                return LobjMethod.Invoke(LobjRibbon, PobjArgs);
+            }
+            catch (TargetInvocationException LobjEx)
+            {
+                throw LobjEx.InnerException;
+            }
+        }
+
+        private T Get<T>(string PsName, T PobjDefault)
+        {
+            if (Attributes.TryGetValue(PsName, out var LsValue))
+                return (T)Convert.ChangeType(LsValue, typeof(T));
+            var LobjValue = Call("get" + char.ToUpper(PsName[0]) + PsName.Substring(1), Control);
+            return LobjValue == null ? PobjDefault : (T)LobjValue;
+        }
+
+        public string Label => Get("label", Id);
+        public string Screentip => Get("screentip", "");
+        public bool Enabled => Get("enabled", true);
+        public bool Visible => Get("visible", true);
+        public bool Pressed => IsToggle && (bool)(Call("getPressed", Control) ?? false);
+        public Image Image => Call("getImage", Control) as Image;
+
+        /// <summary>What Word does on a click: onAction, with the new pressed state for a toggle.</summary>
+        public void Click()
+        {
+            if (IsToggle)
+                Call("onAction", Control, !Pressed);
+            else
+                Call("onAction", Control);
+        }
+    }
+
+    /// <summary>Word with its add-ins: the application, the loaded add-ins and the document events.</summary>
+    public class Host : IServiceProvider
+    {
+        public static readonly Dictionary<string, string> AddInTypes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
+        {
+            ["ILM"] = "PriteZo.WELVANIX.ILM.ThisAddIn, PriteZo.WELVANIX.ILM",
+            ["ICM"] = "PriteZo.WELVANIX.ICM.ThisAddIn, PriteZo.WELVANIX.ICM",
+        };
+
+        public readonly Word.ApplicationClass Application = new Word.ApplicationClass { Visible = true };
+        public readonly List<LoadedAddIn> AddIns = new List<LoadedAddIn>();
+
+        public object GetService(Type PobjType) => PobjType.IsInstanceOfType(Application) ? Application : null;
+
+        /// <summary>Loads the add-ins by name (ILM, ICM): each is constructed, initialized and given its ribbon,
+        /// then started, then listed in COMAddIns with its automation object.</summary>
+        public void Load(IEnumerable<string> PobjNames)
+        {
+            foreach (var LsName in PobjNames)
+            {
+                var LobjType = Type.GetType(AddInTypes[LsName], true);
+                var LobjLoaded = new LoadedAddIn { ProgId = LobjType.Assembly.GetName().Name };
+                LobjLoaded.AddIn = (AddInBase)Activator.CreateInstance(LobjType, LobjLoaded.Factory, this);
+                LobjLoaded.AddIn.HostInitialize();
+                LobjLoaded.Ribbon = LobjLoaded.AddIn.HostRibbon();
+                if (LobjLoaded.Ribbon != null)
+                {
+                    ReadRibbon(LobjLoaded, LobjLoaded.Ribbon.GetCustomUI("Microsoft.Word.Document"));
+                }
+                AddIns.Add(LobjLoaded);
+            }
+            AddIns.ForEach(a => a.AddIn.HostStartup());
+            AddIns.ForEach(a => Application.AddComAddIn(a.ProgId, a.AddIn.HostAutomationObject()));
+        }
+
+        private static void ReadRibbon(LoadedAddIn PobjAddIn, string PsXml)
+        {
+            if (string.IsNullOrEmpty(PsXml))
+                return;
+            var LobjRoot = XElement.Parse(PsXml);
+            foreach (var LobjElement in LobjRoot.Descendants().Where(e => e.Attribute("id") != null && e.Parent?.Name.LocalName != "tabs"
+                                                                       && e.Name.LocalName != "group" && e.Name.LocalName != "tab"))
+            {
+                var LobjControl = new HostRibbonControl
+                {
+                    Owner = PobjAddIn,
+                    Kind = LobjElement.Name.LocalName,
+                    Id = (string)LobjElement.Attribute("id"),
+                    Tag = (string)LobjElement.Attribute("tag"),
+                    Group = (string)LobjElement.Ancestors().FirstOrDefault(a => a.Name.LocalName == "group")?.Attribute("label")
+                };
+                foreach (var LobjAttribute in LobjElement.Attributes())
+                    LobjControl.Attributes[LobjAttribute.Name.LocalName] = LobjAttribute.Value;
+                PobjAddIn.Controls.Add(LobjControl);
+            }
+            var LsOnLoad = (string)LobjRoot.Attribute("onLoad");
+            if (LsOnLoad != null)
+            {
+                PobjAddIn.Ribbon.GetType().GetMethod(LsOnLoad).Invoke(PobjAddIn.Ribbon, new object[] { PobjAddIn.RibbonUI });
+            }
+        }
+
+        public HostRibbonControl Control(string PsId) => AddIns.SelectMany(a => a.Controls).First(c => c.Id == PsId);
+
+        /// <summary>Opens a .docx (or a blank document when none is given) and raises DocumentOpen and DocumentChange.</summary>
+        public Word.Document Open(string PsFile)
+        {
+            var LobjDoc = string.IsNullOrEmpty(PsFile) ? Application.Documents.Add() : Application.Documents.Open(PsFile);
+            if (!string.IsNullOrEmpty(PsFile))
+                Application.RaiseDocumentOpen(LobjDoc);
+            Application.RaiseDocumentChange();
+            return LobjDoc;
+        }
+
+        /// <summary>The selection moves into a content control: exit from the one it was in, enter this one.</summary>
+        public void Enter(Word.ContentControl PobjControl)
+        {
+            var LobjDoc = Application.ActiveDocument;
+            var LobjFrom = LobjDoc.Selection.Range.ParentContentControl;
+            if (LobjFrom != null && (!LobjDoc.RaiseContentControlOnExit(LobjFrom) || VstoControls(LobjDoc, LobjFrom).Any(c => !c.RaiseExiting())))
+                return;
+            PobjControl.Range.Select();
+            LobjDoc.RaiseContentControlOnEnter(PobjControl);
+            VstoControls(LobjDoc, PobjControl).ToList().ForEach(c => c.RaiseEntering());
+        }
+
+        /// <summary>The add-ins' VSTO wrappers over a Word content control (they raise Entering/Exiting too).</summary>
+        private IEnumerable<ContentControl> VstoControls(Word.Document PobjDoc, Word.ContentControl PobjControl)
+            => AddIns.Where(a => a.Factory.HasVstoObject(PobjDoc))
+                     .SelectMany(a => a.Factory.GetVstoObject(PobjDoc).Controls.OfType<ContentControl>())
+                     .Where(c => c.InnerObject == PobjControl);
+
+        public void Save()
+        {
+            var LobjDoc = Application.ActiveDocument;
+            if (Application.RaiseDocumentBeforeSave(LobjDoc))
+                LobjDoc.Save();
+        }
+
+        public IEnumerable<CustomTaskPane> TaskPanes => AddIns.Where(a => a.AddIn.CustomTaskPanes != null).SelectMany(a => a.AddIn.CustomTaskPanes);
+
+        /// <summary>Word closing: every add-in is shut down.</summary>
+        public void Shutdown()
+        {
+            AddIns.ForEach(a => a.AddIn.HostShutdown());
+        }
+    }
+}

@@ -1,0 +1,200 @@
+// Host example: NOT Word. Word's window as far as the add-ins need it: the ribbon (one button per control, each
+// calling its onAction), the docked custom task panes, and the document's state.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Microsoft.Office.Core;
+using Microsoft.Office.Tools;
+using Word = Microsoft.Office.Interop.Word;
+
+namespace WordHost
+{
+    public class HostForm : Form
+    {
+        private readonly Host MobjHost;
+        private readonly FlowLayoutPanel MobjRibbon = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, WrapContents = true };
+        private readonly Dictionary<HostRibbonControl, CheckBox> MobjButtons = new Dictionary<HostRibbonControl, CheckBox>();
+        private readonly Dictionary<MsoCTPDockPosition, Panel> MobjDocks = new Dictionary<MsoCTPDockPosition, Panel>();
+        private readonly TextBox MobjText = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill, HideSelection = false };
+        private readonly ListBox MobjControls = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
+        private readonly TextBox MobjState = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill, WordWrap = false };
+        private readonly Timer MobjTimer = new Timer { Interval = 500 };
+        private string MsShownPanes = "", MsShownState = "";
+
+        public HostForm(Host PobjHost, IList<string> PobjAddIns, string PsDocument)
+        {
+            MobjHost = PobjHost;
+            Text = "WordHost — " + string.Join(", ", PobjAddIns);
+            Size = new Size(1280, 860);
+            StartPosition = FormStartPosition.CenterScreen;
+
+            var LobjDocSplit = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, SplitterDistance = 380 };
+            var LobjSideSplit = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 260 };
+            LobjDocSplit.Panel1.Controls.Add(MobjText);
+            LobjSideSplit.Panel1.Controls.Add(MobjControls);
+            LobjSideSplit.Panel2.Controls.Add(MobjState);
+            LobjDocSplit.Panel2.Controls.Add(LobjSideSplit);
+            Controls.Add(LobjDocSplit);
+            foreach (var LobjDock in new[] { (MsoCTPDockPosition.msoCTPDockPositionRight, DockStyle.Right), (MsoCTPDockPosition.msoCTPDockPositionLeft, DockStyle.Left),
+                                             (MsoCTPDockPosition.msoCTPDockPositionBottom, DockStyle.Bottom), (MsoCTPDockPosition.msoCTPDockPositionTop, DockStyle.Top) })
+            {
+                var LobjPanel = new Panel { Dock = LobjDock.Item2, Visible = false };
+                MobjDocks[LobjDock.Item1] = LobjPanel;
+                Controls.Add(LobjPanel);
+            }
+            Controls.Add(MobjRibbon);
+
+            MobjText.MouseUp += (s, e) => Guard(() => SetCursor());
+            MobjControls.DoubleClick += (s, e) => Guard(() => { if (MobjControls.SelectedItem is ControlItem i) MobjHost.Enter(i.Control); });
+            MobjTimer.Tick += (s, e) => Guard(RefreshAll);
+
+            Load += (s, e) => Guard(() =>
+            {
+                MobjHost.Load(PobjAddIns);
+                BuildRibbon();
+                MobjHost.Open(PsDocument);
+                RefreshAll();
+                MobjTimer.Start();
+            });
+            FormClosing += (s, e) => { MobjTimer.Stop(); Guard(MobjHost.Shutdown); };
+        }
+
+        private void Guard(Action PobjAction)
+        {
+            try
+            {
+                PobjAction();
+            }
+            catch (Exception LobjEx)
+            {
+                MobjTimer.Stop();
+                MessageBox.Show(this, LobjEx.ToString(), "WordHost", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MobjTimer.Start();
+            }
+        }
+
+        private void BuildRibbon()
+        {
+            AddHostButton("Open…", () =>
+            {
+                using (var LobjDialog = new OpenFileDialog { Filter = "Word documents|*.docx" })
+                    if (LobjDialog.ShowDialog(this) == DialogResult.OK)
+                        MobjHost.Open(LobjDialog.FileName);
+            });
+            AddHostButton("Save", MobjHost.Save);
+            foreach (var LobjControl in MobjHost.AddIns.SelectMany(a => a.Controls).Where(c => c.Attributes.ContainsKey("onAction")))
+            {
+                var LobjButton = new CheckBox { Appearance = Appearance.Button, AutoSize = true, TextImageRelation = TextImageRelation.ImageBeforeText, AutoCheck = false };
+                LobjButton.Click += (s, e) => Guard(() => { LobjControl.Click(); RefreshRibbon(); });
+                MobjButtons[LobjControl] = LobjButton;
+                MobjRibbon.Controls.Add(LobjButton);
+            }
+            RefreshRibbon();
+        }
+
+        private void AddHostButton(string PsText, Action PobjAction)
+        {
+            var LobjButton = new Button { Text = PsText, AutoSize = true };
+            LobjButton.Click += (s, e) => Guard(() => { PobjAction(); RefreshAll(); });
+            MobjRibbon.Controls.Add(LobjButton);
+        }
+
+        /// <summary>Asks each control's get* callbacks again, as Word does after an invalidation.</summary>
+        private void RefreshRibbon()
+        {
+            foreach (var LobjPair in MobjButtons)
+            {
+                var LobjControl = LobjPair.Key;
+                LobjPair.Value.Text = LobjControl.Label;
+                LobjPair.Value.Image = LobjControl.Image;
+                LobjPair.Value.Enabled = LobjControl.Enabled;
+                LobjPair.Value.Visible = LobjControl.Visible;
+                LobjPair.Value.Checked = LobjControl.Pressed;
+                new ToolTip().SetToolTip(LobjPair.Value, LobjControl.Screentip);
+            }
+            MobjHost.AddIns.ForEach(a => a.RibbonUI.Invalidated.Clear());
+        }
+
+        private void RefreshAll()
+        {
+            if (MobjHost.AddIns.Any(a => a.RibbonUI.Invalidated.Count > 0))
+                RefreshRibbon();
+            DockPanes();
+            ShowDocument();
+        }
+
+        /// <summary>Shows each visible task pane of the active window at its dock position.</summary>
+        private void DockPanes()
+        {
+            var LobjWindow = MobjHost.Application.ActiveWindow;
+            var LobjVisible = MobjHost.TaskPanes.Where(p => p.Visible && (p.Window == null || p.Window == LobjWindow)).ToList();
+            var LsShown = string.Join("|", LobjVisible.Select(p => p.GetHashCode() + ":" + p.DockPosition));
+            if (LsShown == MsShownPanes)
+                return;
+            MsShownPanes = LsShown;
+            foreach (var LobjDock in MobjDocks)
+            {
+                LobjDock.Value.Controls.Clear();
+                var LobjPanes = LobjVisible.Where(p => p.DockPosition == LobjDock.Key
+                                                  || LobjDock.Key == MsoCTPDockPosition.msoCTPDockPositionRight && p.DockPosition == MsoCTPDockPosition.msoCTPDockPositionFloating).ToList();
+                foreach (var LobjPane in LobjPanes)
+                {
+                    var LobjFrame = new GroupBox { Text = LobjPane.Title, Dock = DockStyle.Fill };
+                    LobjPane.Control.Dock = DockStyle.Fill;
+                    LobjFrame.Controls.Add(LobjPane.Control);
+                    LobjDock.Value.Controls.Add(LobjFrame);
+                }
+                LobjDock.Value.Width = LobjPanes.Select(p => p.Width).DefaultIfEmpty(0).Max();
+                LobjDock.Value.Height = LobjPanes.Select(p => p.Height).DefaultIfEmpty(0).Max();
+                LobjDock.Value.Visible = LobjPanes.Count > 0;
+            }
+        }
+
+        private class ControlItem
+        {
+            public Word.ContentControl Control;
+            public override string ToString() => $"[{Control.ID}] {Control.Tag} / {Control.Title}: {Control.Range.Text?.Replace("\r", " ¶ ")}";
+        }
+
+        /// <summary>The active document's text, content controls, variables, custom properties and custom XML parts.</summary>
+        private void ShowDocument()
+        {
+            var LobjDoc = MobjHost.Application.Documents.Count > 0 ? MobjHost.Application.ActiveDocument : null;
+            if (LobjDoc == null)
+                return;
+            var LsText = LobjDoc.Content.Text.Replace("\r", "\r\n");
+            var LobjState = new StringBuilder();
+            LobjState.AppendLine("Document: " + LobjDoc.FullName);
+            LobjState.AppendLine("Variables:");
+            foreach (Word.Variable LobjVariable in LobjDoc.Variables)
+                LobjState.AppendLine($"  {LobjVariable.Name} = {LobjVariable.Value}");
+            LobjState.AppendLine("Custom properties:");
+            foreach (DocumentProperty LobjProperty in LobjDoc.CustomDocumentProperties)
+                LobjState.AppendLine($"  {LobjProperty.Name} = {LobjProperty.Value}");
+            LobjState.AppendLine("Custom XML parts:");
+            foreach (CustomXMLPart LobjPart in LobjDoc.CustomXMLParts)
+                LobjState.AppendLine("  " + LobjPart.XML);
+            var LsState = LsText + "\0" + LobjState + string.Join("\n", LobjDoc.ContentControls.Cast<Word.ContentControl>().Select(c => new ControlItem { Control = c }.ToString()));
+            if (LsState == MsShownState)
+                return;
+            MsShownState = LsState;
+            Text = "WordHost — " + string.Join(", ", MobjHost.AddIns.Select(a => a.ProgId)) + " — " + LobjDoc.Name;
+            MobjText.Text = LsText;
+            MobjState.Text = LobjState.ToString();
+            MobjControls.Items.Clear();
+            foreach (Word.ContentControl LobjControl in LobjDoc.ContentControls)
+                MobjControls.Items.Add(new ControlItem { Control = LobjControl });
+        }
+
+        /// <summary>A click in the text puts Word's cursor there (the shown text has \r\n where Word has \r).</summary>
+        private void SetCursor()
+        {
+            var LiStart = MobjText.SelectionStart;
+            var LiStory = LiStart - MobjText.Text.Substring(0, LiStart).Count(c => c == '\n');
+            MobjHost.Application.ActiveDocument.Selection.SetRange(LiStory, LiStory + MobjText.SelectionLength - MobjText.SelectedText.Count(c => c == '\n'));
+        }
+    }
+}
