@@ -1,6 +1,6 @@
 // Host example: NOT Word or the VSTO runtime. What they do for an add-in, in the order they do it: construct
 // ThisAddIn(ApplicationFactory, IServiceProvider), Initialize, ask for the ribbon (GetCustomUI, onLoad), Startup,
-// list it in Application.COMAddIns under its ProgId with its automation object, raise the document events, and
+// list it in Application.COMAddIns under its ProgId with its automation object, open the document, and
 // call the ribbon callbacks when a control is clicked; Shutdown at the end.
 using System;
 using System.Collections.Generic;
@@ -140,25 +140,18 @@ namespace WordHost
 
         public HostRibbonControl Control(string PsId) => AddIns.SelectMany(a => a.Controls).First(c => c.Id == PsId);
 
-        /// <summary>Opens a .docx (or a blank document when none is given) and raises DocumentOpen and DocumentChange.</summary>
+        /// <summary>Opens a .docx, or a new blank document when none is given (Word raises DocumentOpen/NewDocument and DocumentChange).</summary>
         public Word.Document Open(string PsFile)
-        {
-            var LobjDoc = string.IsNullOrEmpty(PsFile) ? Application.Documents.Add() : Application.Documents.Open(PsFile);
-            if (!string.IsNullOrEmpty(PsFile))
-                Application.RaiseDocumentOpen(LobjDoc);
-            Application.RaiseDocumentChange();
-            return LobjDoc;
-        }
+            => string.IsNullOrEmpty(PsFile) ? Application.Documents.Add() : Application.Documents.Open(PsFile);
 
-        /// <summary>The selection moves into a content control: exit from the one it was in, enter this one.</summary>
+        /// <summary>The selection moves into a content control: the VSTO wrappers of the one it was in raise Exiting, this one's Entering.</summary>
         public void Enter(Word.ContentControl PobjControl)
         {
             var LobjDoc = Application.ActiveDocument;
             var LobjFrom = LobjDoc.Selection.Range.ParentContentControl;
-            if (LobjFrom != null && (!LobjDoc.RaiseContentControlOnExit(LobjFrom) || VstoControls(LobjDoc, LobjFrom).Any(c => !c.RaiseExiting())))
+            if (LobjFrom != null && VstoControls(LobjDoc, LobjFrom).Any(c => !c.RaiseExiting()))
                 return;
             PobjControl.Range.Select();
-            LobjDoc.RaiseContentControlOnEnter(PobjControl);
             VstoControls(LobjDoc, PobjControl).ToList().ForEach(c => c.RaiseEntering());
         }
 
@@ -168,12 +161,8 @@ namespace WordHost
                      .SelectMany(a => a.Factory.GetVstoObject(PobjDoc).Controls.OfType<ContentControl>())
                      .Where(c => c.InnerObject == PobjControl);
 
-        public void Save()
-        {
-            var LobjDoc = Application.ActiveDocument;
-            if (Application.RaiseDocumentBeforeSave(LobjDoc))
-                LobjDoc.Save();
-        }
+        /// <summary>Word's Save (it raises DocumentBeforeSave).</summary>
+        public void Save() => Application.ActiveDocument.Save();
 
         public IEnumerable<CustomTaskPane> TaskPanes => AddIns.Where(a => a.AddIn.CustomTaskPanes != null).SelectMany(a => a.AddIn.CustomTaskPanes);
 
