@@ -11,7 +11,6 @@ using Microsoft.SharePoint.Client;
 using Microsoft.Practices.Unity;
 
 using PriteZo.WELVANIX.Common.Library.Utils;
-using PriteZo.WELVANIX.Common.Library.UIUtils;
 using PriteZo.WELVANIX.Global.Common.Library.Configuration;
 using WELVANIXClientControls = PriteZo.WELVANIX.Framework.ClientControls;
 using PriteZo.WELVANIX.SharePointConnector;

@@ -18,8 +18,6 @@ using PriteZo.WELVANIX.Framework.ClientControls;
 using PriteZo.WELVANIX.Global.Common.Library.Configuration;
 using PriteZo.WELVANIX.ILM.NativeClass;
 using PriteZo.WELVANIX.Office.WordAddIn.Library;
-using PriteZo.WELVANIX.Office.WordAddIn.Library.Library;
-using PriteZo.WELVANIX.Office.WordAddIn.Library.Utilities;
 using PriteZo.WELVANIX.SharePointConnector;
 using PriteZo.WELVANIX.SharePointConnector.Library;
 using PriteZo.WELVANIX.Office.SharePoint.Library;

@@ -15,7 +15,6 @@ using Microsoft.Practices.Prism.PubSubEvents;
 using Microsoft.Practices.Unity;
 using Microsoft.Practices.Unity.Configuration;
 using Microsoft.SharePoint.Client;
-using PriteZo.WELVANIX.Common.Core;
 using PriteZo.WELVANIX.Common.Library;
 using PriteZo.WELVANIX.Common.Library.Controls;
 using PriteZo.WELVANIX.Common.Library.Utils;
@@ -25,12 +24,9 @@ using PriteZo.WELVANIX.Global.Common.Library;
 using PriteZo.WELVANIX.Global.Common.Library.Configuration;
 using PriteZo.WELVANIX.Global.Common.Library.Deployment;
 using PriteZo.WELVANIX.Global.Common.Library.Events;
-using PriteZo.WELVANIX.Global.Common.Library.Factories;
 using PriteZo.WELVANIX.Global.Common.Library.Helpers;
 using PriteZo.WELVANIX.ILM.Implementation.Entities;
 using PriteZo.WELVANIX.ILM.Properties;
-using PriteZo.WELVANIX.ILM.UI;
-using PriteZo.WELVANIX.ILM.Utilities;
 using PriteZo.WELVANIX.Office.Interop.Library;
 using PriteZo.WELVANIX.Office.Interop.Library.Extensions;
 using PriteZo.WELVANIX.Office.Interop.Library.Interfaces;
@@ -40,7 +36,6 @@ using PriteZo.WELVANIX.Office.WordAddIn.Library.Events;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Implementation;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
 using PriteZo.WELVANIX.SharePointConnector.Library;
-using PriteZo.WELVANIX.SharePointConnector.Library.Utilities;
 
 #endregion
 
