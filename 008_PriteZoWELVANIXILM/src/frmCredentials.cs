@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using log4net;
 
 using Microsoft.SharePoint.Client;
+using File = System.IO.File;
 using Microsoft.Practices.Unity;
 
 using PriteZo.WELVANIX.Common.Library.Utils;

@@ -36,6 +36,7 @@ using PriteZo.WELVANIX.Office.WordAddIn.Library.Events;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Implementation;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
 using PriteZo.WELVANIX.SharePointConnector.Library;
+using RibbonUI = PriteZo.WELVANIX.ILM.Implementation.Entities.RibbonUI;
 
 #endregion
 
@@ -65,6 +66,12 @@ namespace PriteZo.WELVANIX.ILM.Ribbon
         public List<IWordDocument> WordDocuments { get; set; }
 
         public string ApplicationVersion { get; set; }
+
+        /// <summary>Menu events of IRibbonMenu that the document implementation subscribes to; this ribbon has no such menu.</summary>
+        public event EventHandler RibbonMenuClick;
+        public event EventHandler AddMenuItemClick;
+        public event EventHandler AddNewSectionClick;
+        public event EventHandler WelvanixHelpClick;
 
         #region BackgroundWorker
 
