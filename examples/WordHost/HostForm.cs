@@ -71,6 +71,7 @@ namespace WordHost
             catch (Exception LobjEx)
             {
                 MobjTimer.Stop();
+                Console.Error.WriteLine(LobjEx);
                 MessageBox.Show(this, LobjEx.ToString(), "WordHost", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 MobjTimer.Start();
             }

@@ -1,0 +1,11 @@
+// Stand-in for WPF (NOT Microsoft's PresentationCore): the element base types, so that classes deriving from WPF
+// elements load under Mono (whose WindowsBase holds DependencyObject).
+namespace System.Windows.Media
+{
+    public abstract class Visual : DependencyObject { }
+}
+
+namespace System.Windows
+{
+    public class UIElement : System.Windows.Media.Visual { }
+}
