@@ -126,6 +126,7 @@ namespace PriteZo.WELVANIX.ILM
                 if (IsAddInSupportToOffice())
                 {
                     RibbonMenu = _container.Resolve<IRibbonMenu>();
+                    Utility.WordDocuments = ((IRibbonMenu)RibbonMenu).WordDocuments = _container.Resolve<IWordDocumentManager>().WordDocuments;
                 }
                 else
                 {
@@ -824,6 +825,7 @@ namespace PriteZo.WELVANIX.ILM
 
             //Load Main Ribbon
             _container.RegisterType<IRibbonMenu, CptScmRibbon>(Lifetime.Singleton);
+            _container.RegisterInstance(CustomTaskPanes);
 
             _eventAggregator = _container.Resolve<IEventAggregator>(); //multi-cast delegate
 

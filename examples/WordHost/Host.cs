@@ -88,6 +88,13 @@ namespace WordHost
         public readonly Word.ApplicationClass Application = new Word.ApplicationClass { Visible = true };
         public readonly List<LoadedAddIn> AddIns = new List<LoadedAddIn>();
 
+        /// <summary>Word is installed: its App Paths entry names this host (its file version is Word's).</summary>
+        public Host()
+        {
+            using (var LobjKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\App Paths\winword.exe"))
+                LobjKey.SetValue("", typeof(Host).Assembly.Location);
+        }
+
         public object GetService(Type PobjType) => PobjType.IsInstanceOfType(Application) ? Application : null;
 
         /// <summary>Loads the add-ins by name (ILM, ICM): each is constructed, initialized and given its ribbon,

@@ -9,3 +9,9 @@ namespace System.Windows
 {
     public class UIElement : System.Windows.Media.Visual { }
 }
+
+namespace System.Windows
+{
+    public class RoutedEventArgs : EventArgs { }
+    public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
+}
