@@ -247,7 +247,7 @@ namespace Microsoft.Office.Interop.Word
     /// One open document. Its main story is one string (paragraphs end in '\r'); ranges, content controls,
     /// table cells and paragraph styles are spans over it that follow every edit.
     /// </summary>
-    public class Document : _Document
+    public partial class Document : _Document
     {
         private readonly Documents MobjDocuments;
         internal string Story = "\r";
@@ -309,6 +309,7 @@ namespace Microsoft.Office.Interop.Word
         public MetaProperties ContentTypeProperties { get; }
         public CoAuthoring CoAuthoring { get; } = new CoAuthoring();
         public Revisions Revisions { get; } = new Revisions();
+        public Comments Comments { get; } = new Comments();
         public bool ShowRevisions { get; set; } = true;
         public ReadabilityStatistics ReadabilityStatistics => new ReadabilityStatistics(Content.Text);
         public StoryRanges StoryRanges => new StoryRanges(this);
@@ -509,6 +510,9 @@ namespace Microsoft.Office.Interop.Word
         public Range Range { get; set; }
         public void Accept() { }
     }
+
+    /// <summary>The document's comments: the stand-in reads none from a file.</summary>
+    public class Comments : List<object> { }
 
     public class Revisions : List<Revision>
     {
