@@ -36,6 +36,7 @@ using PriteZo.WELVANIX.Office.Interop.Library.Helpers;
 using PriteZo.WELVANIX.Office.Interop.Library.Interfaces;
 using PriteZo.WELVANIX.Office.WordAddIn.Library;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
+using PriteZo.WELVANIX.Office.WordAddIn.Library.Implementation;
 using PriteZo.WELVANIX.SharePointConnector;
 using PriteZo.WELVANIX.SharePointConnector.Interfaces;
 using PriteZo.WELVANIX.SharePointConnector.Library;
@@ -352,6 +353,7 @@ namespace PriteZo.WELVANIX.ILM
                 // Depends on the _container built in CreateRibbonExtensibilityObject.
                 _thisAddInImplementation = _container.Resolve<ThisAddInImplementation>();
                 _thisAddInImplementation.Startup(sender, e);
+                _container.Resolve<ICptDataFacade>().InitializeEnvironment(sender, e);
 
                 //Wire up All events
                 WireUpEvents(sender, e);

@@ -151,14 +151,16 @@ namespace WordHost
         public Word.Document Open(string PsFile)
             => string.IsNullOrEmpty(PsFile) ? Application.Documents.Add() : Application.Documents.Open(PsFile);
 
-        /// <summary>The selection moves into a content control: the VSTO wrappers of the one it was in raise Exiting, this one's Entering.</summary>
+        /// <summary>The selection moves into a content control: Word raises ContentControlOnExit for the one it was in and
+        /// ContentControlOnEnter for this one (and their VSTO wrappers Exiting/Entering).</summary>
         public void Enter(Word.ContentControl PobjControl)
         {
             var LobjDoc = Application.ActiveDocument;
             var LobjFrom = LobjDoc.Selection.Range.ParentContentControl;
-            if (LobjFrom != null && VstoControls(LobjDoc, LobjFrom).Any(c => !c.RaiseExiting()))
+            if (LobjFrom != null && (!LobjDoc.RaiseContentControlOnExit(LobjFrom) || VstoControls(LobjDoc, LobjFrom).Any(c => !c.RaiseExiting())))
                 return;
             PobjControl.Range.Select();
+            LobjDoc.RaiseContentControlOnEnter(PobjControl);
             VstoControls(LobjDoc, PobjControl).ToList().ForEach(c => c.RaiseEntering());
         }
 

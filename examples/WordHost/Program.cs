@@ -36,7 +36,7 @@ namespace WordHost
         /// <summary>An application domain whose configuration is the add-ins' .dll.config (merged when several).</summary>
         public static AppDomain CreateAddInDomain(params string[] PobjNames)
         {
-            var LsBase = Path.GetDirectoryName(typeof(Program).Assembly.Location);
+            var LsBase = Path.GetDirectoryName(new Uri(typeof(Program).Assembly.CodeBase).LocalPath);
             var LsConfig = AddInConfig(LsBase, PobjNames);
             var LobjDomain = AppDomain.CreateDomain("WordHost add-ins", null, new AppDomainSetup { ApplicationBase = LsBase, ConfigurationFile = LsConfig });
             LobjDomain.SetData(MsConfigKey, LsConfig);
