@@ -6,8 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using PriteZo.WELVANIX.Common.DataContracts.Models.Word.Document;
-using PriteZo.WELVANIX.Common.DataContracts.Services.Word;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.ICM.Properties;
@@ -679,7 +677,7 @@ namespace PriteZo.WELVANIX.ICM
                 }
                 catch (Exception LobjException)
                 {
-                    Logger.Log(this.MobjLog, Resources.ICM_AddIn_DialogCaption, "DeleteExistingControlsOnLinkedChange", LobjException.ToString(), LogLevel.Error, false);
+                    Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, "DeleteExistingControlsOnLinkedChange", LobjException.ToString(), LogLevel.Error, false);
                 }
             }
         }

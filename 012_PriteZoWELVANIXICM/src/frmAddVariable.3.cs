@@ -10,6 +10,7 @@ using log4net;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Word;
 using PriteZo.WELVANIX.Framework.Client;
+using Utils = PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM.Properties;
 using PriteZo.WELVANIX.ICM.Model;
@@ -661,7 +662,7 @@ namespace PriteZo.WELVANIX.ICM
             }
 
             // Runs on every edit, whether or not any of the specific changes above applied.
-            UpdateExistingContentControls(PobjDocument, PobjUpdatedVariable);
+            Utility.UpdateExistingContentControls(PobjDocument, PobjUpdatedVariable);
             return PobjVariables;
         }
 

@@ -15,9 +15,8 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Xml.XPath;
 using System.Xml.Xsl;
-using PriteZo.WELVANIX.Framework.Client.Text;
-using PriteZo.WELVANIX.Framework.Client.UI;
 using PriteZo.WELVANIX.Framework.Client.Utils;
+using Serializer = PriteZo.WELVANIX.Common.Library.Utils.Serializer;
 using PriteZo.WELVANIX.ICM.Model;
 using PriteZo.WELVANIX.ICM.NativeClass;
 using PriteZo.WELVANIX.ICM.Properties;
@@ -241,7 +240,7 @@ namespace PriteZo.WELVANIX.ICM
             // run it and needs the form's handle to exist. Without the delegate, the caller must
             // already be on the UI thread.
             if (PbUseDelegate)
-                Invoke((Action)(() =>
+                Invoke((System.Action)(() =>
                 {
                     this.ucPageFooter.lblProgressStatus.Text = PsMessage;
                     this.ucPageFooter.lblProgressStatus.Refresh();
