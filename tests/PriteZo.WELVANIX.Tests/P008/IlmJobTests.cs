@@ -1,6 +1,8 @@
+using System;
 using System.IO;
 using System.Linq;
-using Microsoft.Office.Core;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace PriteZo.WELVANIX.Tests.P008
@@ -66,6 +68,49 @@ namespace PriteZo.WELVANIX.Tests.P008
             });
 
             Assert.Equal(new[] { "IcmRemoteAddInConnector", "WELVANIX Intelligent Library Management", "True" }, LobjValues);
+        }
+    
+        /// <summary>
+        /// I10: the configuration dialog from the ribbon; SharePoint Online through the sign-in stand-in, Connect lists the
+        /// site folder's libraries. (Connect's handler is called as the button's Click does: Mono closes a modal form as
+        /// soon as the button's designer DialogResult is set, before the handler can set None.)
+        /// </summary>
+        [Fact]
+        public void Configuration_connect_lists_the_libraries_of_the_site()
+        {
+            var LobjValues = IlmHost.Run(() =>
+            {
+                var LobjHost = IlmHost.Start();
+                LobjHost.Open(IlmHost.CptDocument());
+                var LsSite = Path.Combine(IlmHost.Profile, "site");
+                Directory.CreateDirectory(Path.Combine(LsSite, "Libraries"));
+                Directory.CreateDirectory(Path.Combine(LsSite, "Instructions"));
+                string LsLibraries = null, LsStatus = null;
+                var LobjTimer = new Timer { Interval = 100 };
+                LobjTimer.Tick += (s, e) =>
+                {
+                    var LobjForm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "frmConfiguration");
+                    if (LobjForm == null)
+                        return;
+                    LobjTimer.Stop();
+                    T Field<T>(string PsName) => (T)LobjForm.GetType().GetField(PsName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(LobjForm);
+                    void Handler(string PsName) => LobjForm.GetType().GetMethod(PsName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(LobjForm, new object[] { null, EventArgs.Empty });
+                    var LobjSource = Field<ComboBox>("cbSourceType");
+                    LobjSource.SelectedIndex = LobjSource.FindStringExact("SharePoint Online");
+                    Field<TextBox>("txtURL").Text = LsSite;
+                    Handler("btnConnect_Click");
+                    var LobjLibraries = Field<ComboBox>("cbLibraryData");
+                    LsLibraries = string.Join("|", LobjLibraries.Items.Cast<object>().Select(LobjLibraries.GetItemText));
+                    LsStatus = $"{Field<Button>("btnSave").Enabled}";
+                    Handler("btnCancel_Click");
+                };
+                LobjTimer.Start();
+                LobjHost.Control("btnConfiguration").Click();
+                IlmHost.Result(LsLibraries, LsStatus);
+                LobjHost.Shutdown();
+            });
+
+            Assert.Equal(new[] { "Select|Instructions|Libraries", "True" }, LobjValues);
         }
     }
 }
