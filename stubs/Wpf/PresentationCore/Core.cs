@@ -13,5 +13,8 @@ namespace System.Windows
 namespace System.Windows
 {
     public class RoutedEventArgs : EventArgs { }
+    public enum Visibility { Visible = 0, Hidden = 1, Collapsed = 2 }
+    public struct FontWeight { }
+    public static class FontWeights { public static FontWeight UltraLight => default; }
     public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
 }

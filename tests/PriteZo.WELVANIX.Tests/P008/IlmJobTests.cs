@@ -112,5 +112,60 @@ namespace PriteZo.WELVANIX.Tests.P008
 
             Assert.Equal(new[] { "Select|Instructions|Libraries", "True" }, LobjValues);
         }
+    
+        /// <summary>
+        /// I11: after the configuration is saved for the SharePoint replacement's site folder, Force sync downloads the
+        /// library and instructions files to the local folders and generates each library's companion XML.
+        /// </summary>
+        [Fact]
+        public void Force_sync_downloads_the_site_files_and_generates_the_library_xml()
+        {
+            var LobjValues = IlmHost.Run(() =>
+            {
+                var LobjHost = IlmHost.Start();
+                LobjHost.Open(IlmHost.CptDocument());
+                var LsSite = Path.Combine(IlmHost.Profile, "site");
+                var LsPackage = Path.Combine(IlmHost.Profile, "Documents", "CptLibraries", "BuiltInLibrary");
+                Directory.CreateDirectory(Path.Combine(LsSite, "Libraries"));
+                Directory.CreateDirectory(Path.Combine(LsSite, "Instructions"));
+                File.Copy(Path.Combine(LsPackage, "CPTLIB-V001-PT-N01.docx"), Path.Combine(LsSite, "Libraries", "CPTLIB-V001-PT-N01.docx"));
+                File.Copy(Path.Combine(LsPackage, "Instructions", "CPT.Instructions.xml"), Path.Combine(LsSite, "Instructions", "CPT.Instructions.xml"));
+                var LobjTimer = new Timer { Interval = 100 };
+                LobjTimer.Tick += (s, e) =>
+                {
+                    var LobjForm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "frmConfiguration");
+                    if (LobjForm == null)
+                        return;
+                    LobjTimer.Stop();
+                    T Field<T>(string PsName) => (T)LobjForm.GetType().GetField(PsName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(LobjForm);
+                    void Handler(string PsName) => LobjForm.GetType().GetMethod(PsName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(LobjForm, new object[] { null, EventArgs.Empty });
+                    void Select(string PsName, string PsItem) => Field<ComboBox>(PsName).SelectedIndex = Field<ComboBox>(PsName).FindStringExact(PsItem);
+                    Select("cbSourceType", "SharePoint Online");
+                    Field<TextBox>("txtURL").Text = LsSite;
+                    Handler("btnConnect_Click");
+                    Select("cbLibraryData", "Libraries");
+                    Select("cbInstructionalText", "Instructions");
+                    Handler("btnSave_Click");
+                };
+                LobjTimer.Start();
+                LobjHost.Control("btnConfiguration").Click();
+                var LobjSettings = (System.Configuration.ApplicationSettingsBase)LobjHost.AddIns[0].AddIn.GetType().Assembly
+                    .GetType("PriteZo.WELVANIX.ILM.Properties.Settings").GetProperty("Default").GetValue(null);
+                try
+                {
+                    LobjHost.Control("btnForceToSynch").Click();
+                    var LobjLocal = Directory.GetFiles(Path.Combine(IlmHost.Profile, "Documents", "CptLibraries", "SharePointLibrary"), "*", SearchOption.AllDirectories)
+                        .Select(f => f.Substring(f.LastIndexOfAny(new[] { '/', '\\' }) + 1)).OrderBy(f => f);
+                    IlmHost.Result(LobjSettings["LMA_DEFAULT_SOURCE"], LobjHost.Control("btnForceToSynch").Visible, string.Join(",", LobjLocal));
+                }
+                finally
+                {
+                    LobjSettings.Reset();
+                    LobjHost.Shutdown();
+                }
+            });
+
+            Assert.Equal(new[] { "SharePoint Online", "True", "CPT.Instructions.xml,CPTLIB-V001-PT-N01.docx,CPTLIB-V001-PT-N01.xml" }, LobjValues);
+        }
     }
 }
