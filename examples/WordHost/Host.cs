@@ -55,16 +55,25 @@ namespace WordHost
         {
             if (Attributes.TryGetValue(PsName, out var LsValue))
                 return (T)Convert.ChangeType(LsValue, typeof(T));
-            var LobjValue = Call("get" + char.ToUpper(PsName[0]) + PsName.Substring(1), Control);
-            return LobjValue == null ? PobjDefault : (T)LobjValue;
+            try
+            {
+                var LobjValue = Call("get" + char.ToUpper(PsName[0]) + PsName.Substring(1), Control);
+                return LobjValue == null ? PobjDefault : (T)LobjValue;
+            }
+            catch (Exception LobjEx)
+            {
+                // Word ignores a failing get* callback and keeps the default.
+                Console.Error.WriteLine($"{Owner.ProgId} {Id} get{PsName}: {LobjEx.Message}");
+                return PobjDefault;
+            }
         }
 
         public string Label => Get("label", Id);
         public string Screentip => Get("screentip", "");
         public bool Enabled => Get("enabled", true);
         public bool Visible => Get("visible", true);
-        public bool Pressed => IsToggle && (bool)(Call("getPressed", Control) ?? false);
-        public Image Image => Call("getImage", Control) as Image;
+        public bool Pressed => IsToggle && Get("pressed", false);
+        public Image Image => Get<object>("image", null) as Image;
 
         /// <summary>What Word does on a click: onAction, with the new pressed state for a toggle.</summary>
         public void Click()
@@ -124,6 +133,7 @@ namespace WordHost
                 return;
             var LobjRoot = XElement.Parse(PsXml);
             foreach (var LobjElement in LobjRoot.Descendants().Where(e => e.Attribute("id") != null && e.Parent?.Name.LocalName != "tabs"
+                                                                       && e.Ancestors().Any(a => a.Name.LocalName == "ribbon")
                                                                        && e.Name.LocalName != "group" && e.Name.LocalName != "tab"))
             {
                 var LobjControl = new HostRibbonControl
