@@ -36,6 +36,7 @@ using PriteZo.WELVANIX.Office.Interop.Library.Helpers;
 using PriteZo.WELVANIX.Office.Interop.Library.Interfaces;
 using PriteZo.WELVANIX.Office.WordAddIn.Library;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
+using PriteZo.WELVANIX.Office.WordAddIn.Library.Implementation;
 using PriteZo.WELVANIX.SharePointConnector;
 using PriteZo.WELVANIX.SharePointConnector.Interfaces;
 using PriteZo.WELVANIX.SharePointConnector.Library;
@@ -54,6 +55,25 @@ namespace PriteZo.WELVANIX.ILM
     [UseCase("010-010-010")]
     public sealed partial class ThisAddIn : IWordAddIn
     {
+        #region Member Variables
+        private IUnityContainer _container;
+        private ILogger _logger;
+        private IEventAggregator _eventAggregator;
+        private ThisAddInImplementation _thisAddInImplementation;
+        /// <summary>Set when start-up fails: no ribbon is served and Startup/Shutdown are not wired.</summary>
+        private bool _isException;
+        private ILog _log4NetLog;
+        private object missing;
+
+        /// <summary>The ribbon served to Word (IWordAddIn).</summary>
+        public object RibbonMenu { get; set; }
+
+        /// <summary>The ribbon Word handed to Ribbon_Load, used to re-query controls.</summary>
+        public IRibbonUI LobjRibbonUI { get; set; }
+
+        public Configurations MobjConfiguration { get; set; }
+        #endregion
+
         #region Store data in VstoDocumentProperties cache       
         /// <summary>
         /// If already synchronize with Sharepoint or not.
@@ -107,6 +127,7 @@ namespace PriteZo.WELVANIX.ILM
                 if (IsAddInSupportToOffice())
                 {
                     RibbonMenu = _container.Resolve<IRibbonMenu>();
+                    Utility.WordDocuments = ((IRibbonMenu)RibbonMenu).WordDocuments = _container.Resolve<IWordDocumentManager>().WordDocuments;
                 }
                 else
                 {
@@ -332,6 +353,7 @@ namespace PriteZo.WELVANIX.ILM
                 // Depends on the _container built in CreateRibbonExtensibilityObject.
                 _thisAddInImplementation = _container.Resolve<ThisAddInImplementation>();
                 _thisAddInImplementation.Startup(sender, e);
+                _container.Resolve<ICptDataFacade>().InitializeEnvironment(sender, e);
 
                 //Wire up All events
                 WireUpEvents(sender, e);
@@ -805,6 +827,7 @@ namespace PriteZo.WELVANIX.ILM
 
             //Load Main Ribbon
             _container.RegisterType<IRibbonMenu, CptScmRibbon>(Lifetime.Singleton);
+            _container.RegisterInstance(CustomTaskPanes);
 
             _eventAggregator = _container.Resolve<IEventAggregator>(); //multi-cast delegate
 
@@ -922,6 +945,19 @@ namespace PriteZo.WELVANIX.ILM
             {
                 Application_DocumentOpen(document);
             }
+        }
+
+        /// <summary>
+        /// Hooks the Word application events this add-in handles.
+        /// </summary>
+        /// <param name="sender">sender object</param>
+        /// <param name="e">system event args</param>
+        private void WireUpEvents(object sender, EventArgs e)
+        {
+            Application.DocumentOpen += Application_DocumentOpen;
+            Application.DocumentBeforeSave += Application_DocumentBeforeSave;
+            Application.DocumentChange += Application_DocumentChange;
+            Application.ProtectedViewWindowOpen += ProtectedViewWindowOpen;
         }
 
         /// <summary>

@@ -8,10 +8,10 @@ using System.Windows.Forms;
 using log4net;
 
 using Microsoft.SharePoint.Client;
+using File = System.IO.File;
 using Microsoft.Practices.Unity;
 
 using PriteZo.WELVANIX.Common.Library.Utils;
-using PriteZo.WELVANIX.Common.Library.UIUtils;
 using PriteZo.WELVANIX.Global.Common.Library.Configuration;
 using WELVANIXClientControls = PriteZo.WELVANIX.Framework.ClientControls;
 using PriteZo.WELVANIX.SharePointConnector;

@@ -15,7 +15,6 @@ using Microsoft.Practices.Prism.PubSubEvents;
 using Microsoft.Practices.Unity;
 using Microsoft.Practices.Unity.Configuration;
 using Microsoft.SharePoint.Client;
-using PriteZo.WELVANIX.Common.Core;
 using PriteZo.WELVANIX.Common.Library;
 using PriteZo.WELVANIX.Common.Library.Controls;
 using PriteZo.WELVANIX.Common.Library.Utils;
@@ -25,12 +24,9 @@ using PriteZo.WELVANIX.Global.Common.Library;
 using PriteZo.WELVANIX.Global.Common.Library.Configuration;
 using PriteZo.WELVANIX.Global.Common.Library.Deployment;
 using PriteZo.WELVANIX.Global.Common.Library.Events;
-using PriteZo.WELVANIX.Global.Common.Library.Factories;
 using PriteZo.WELVANIX.Global.Common.Library.Helpers;
 using PriteZo.WELVANIX.ILM.Implementation.Entities;
 using PriteZo.WELVANIX.ILM.Properties;
-using PriteZo.WELVANIX.ILM.UI;
-using PriteZo.WELVANIX.ILM.Utilities;
 using PriteZo.WELVANIX.Office.Interop.Library;
 using PriteZo.WELVANIX.Office.Interop.Library.Extensions;
 using PriteZo.WELVANIX.Office.Interop.Library.Interfaces;
@@ -40,7 +36,7 @@ using PriteZo.WELVANIX.Office.WordAddIn.Library.Events;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Implementation;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
 using PriteZo.WELVANIX.SharePointConnector.Library;
-using PriteZo.WELVANIX.SharePointConnector.Library.Utilities;
+using RibbonUI = PriteZo.WELVANIX.ILM.Implementation.Entities.RibbonUI;
 
 #endregion
 
@@ -70,6 +66,12 @@ namespace PriteZo.WELVANIX.ILM.Ribbon
         public List<IWordDocument> WordDocuments { get; set; }
 
         public string ApplicationVersion { get; set; }
+
+        /// <summary>Menu events of IRibbonMenu that the document implementation subscribes to; this ribbon has no such menu.</summary>
+        public event EventHandler RibbonMenuClick;
+        public event EventHandler AddMenuItemClick;
+        public event EventHandler AddNewSectionClick;
+        public event EventHandler WelvanixHelpClick;
 
         #region BackgroundWorker
 
@@ -429,7 +431,7 @@ namespace PriteZo.WELVANIX.ILM.Ribbon
             }
             catch (Exception ex)
             {
-                Logger.Log(MobjLog, @"Configurations", @"btnTechTip_Clicked", ex.ToString());
+                Logger.Log(MobjLog, @"Configurations", @"btnTechTip_Clicked", ex.ToString(), LogLevel.Error);
             }
         }
 
@@ -995,7 +997,7 @@ namespace PriteZo.WELVANIX.ILM.Ribbon
             }
             catch (Exception ex)
             {
-                Logger.Log(MobjLog, @"Configurations", @"btnConfiguration_Clicked", ex.ToString());
+                Logger.Log(MobjLog, @"Configurations", @"btnConfiguration_Clicked", ex.ToString(), LogLevel.Error);
             }
         }
 
@@ -1091,7 +1093,7 @@ namespace PriteZo.WELVANIX.ILM.Ribbon
                 catch (Exception lobjEx)
                 {
                     objConfigurations.SPClientContext = null;
-                    Logger.Log(MobjLog, @"frmCredentials", @" btnConnect_Click", lobjEx.ToString());
+                    Logger.Log(MobjLog, @"frmCredentials", @" btnConnect_Click", lobjEx.ToString(), LogLevel.Error);
                     MessageBox.Show(lobjEx.Message);
                 }
             }
@@ -1121,7 +1123,7 @@ namespace PriteZo.WELVANIX.ILM.Ribbon
                         doc =>
                         {
                             var control = doc.TaskPane.Control;
-                        }
+                        }, null
                     );
                 }
                 catch

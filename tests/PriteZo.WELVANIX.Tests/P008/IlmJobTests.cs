@@ -1,0 +1,171 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PriteZo.WELVANIX.Tests.P008
+{
+    /// <summary>The ILM add-in's jobs, run from the host example through ThisAddIn and its ribbon callbacks.</summary>
+    public class IlmJobTests
+    {
+        /// <summary>I1: the container is built from the config and the ribbon XML is served with its callbacks' state.</summary>
+        [Fact]
+        public void Startup_serves_the_ribbon_with_labels_images_visibility_and_enabled_state()
+        {
+            var LobjValues = IlmHost.Run(() =>
+            {
+                var LobjHost = IlmHost.Start();
+                var LobjRibbon = LobjHost.AddIns.Single();
+                IlmHost.Result(string.Join(",", LobjRibbon.Controls.Select(c => c.Id)),
+                    string.Join(",", LobjRibbon.Controls.Select(c => c.Label)),
+                    string.Join(",", LobjRibbon.Controls.Select(c => c.Visible)),
+                    LobjHost.Control("btnCptPanel").Enabled, LobjHost.Control("btnCptPanel").Image != null,
+                    LobjRibbon.Ribbon.GetCustomUI("Microsoft.Word.Document").Contains("[VERSION]"));
+                LobjHost.Shutdown();
+            });
+
+            Assert.Equal(new[]
+            {
+                "btnCptPanel,btnTechTip,btnInstText,btnInstTextEditor,btnForceToSynch,btnConfiguration",
+                "Panel View,Tech Tip,Pop Out,Instructional Text Editor,Synchronize Content,Library Configuration",
+                "True,True,True,False,False,True", "False", "True", "False"
+            }, LobjValues);
+        }
+
+        /// <summary>I2: on open, ICM is asked about the document, its type is read, the panes are made and the built-in libraries set up.</summary>
+        [Fact]
+        public void Document_open_asks_icm_reads_the_type_creates_the_panes_and_installs_the_libraries()
+        {
+            var LobjValues = IlmHost.Run(() =>
+            {
+                var LobjHost = IlmHost.Start();
+                LobjHost.Open(IlmHost.CptDocument());
+                var LsLibrary = Path.Combine(IlmHost.Profile, "Documents", "CptLibraries", "BuiltInLibrary");
+                IlmHost.Result(IcmAutomation.ValidityAsked > 0,
+                    string.Join(",", LobjHost.TaskPanes.Select(p => p.Title + ":" + p.Visible)),
+                    LobjHost.Control("btnCptPanel").Enabled,
+                    File.Exists(Path.Combine(LsLibrary, "CPTLIB-V001-PT-N01.docx")),
+                    File.Exists(Path.Combine(LsLibrary, "Instructions", "CPT.Instructions.xml")));
+                LobjHost.Shutdown();
+            });
+
+            Assert.Equal(new[] { "True", "WELVANIX Libraries:False,Instructional Text:False", "True", "True", "True" }, LobjValues);
+        }
+
+        /// <summary>I13: ILM is listed in COMAddIns with the automation object ICM calls.</summary>
+        [Fact]
+        public void The_automation_object_is_listed_for_icm_and_answers_its_calls()
+        {
+            var LobjValues = IlmHost.Run(() =>
+            {
+                var LobjHost = IlmHost.Start();
+                object LobjIndex = "PriteZo.WELVANIX.ILM";
+                var LobjConnector = (PriteZo.WELVANIX.Common.DataContracts.Utils.ICPTRemoteAddin)LobjHost.Application.COMAddIns.Item(ref LobjIndex).Object;
+                IlmHost.Result(LobjConnector.GetType().Name, LobjConnector.Name, LobjConnector.GetAdvancedSettings().Contains("EditButtonVisibilityKey"));
+                LobjHost.Shutdown();
+            });
+
+            Assert.Equal(new[] { "IcmRemoteAddInConnector", "WELVANIX Intelligent Library Management", "True" }, LobjValues);
+        }
+    
+        /// <summary>
+        /// I10: the configuration dialog from the ribbon; SharePoint Online through the sign-in stand-in, Connect lists the
+        /// site folder's libraries. (Connect's handler is called as the button's Click does: Mono closes a modal form as
+        /// soon as the button's designer DialogResult is set, before the handler can set None.)
+        /// </summary>
+        [Fact]
+        public void Configuration_connect_lists_the_libraries_of_the_site()
+        {
+            var LobjValues = IlmHost.Run(() =>
+            {
+                var LobjHost = IlmHost.Start();
+                LobjHost.Open(IlmHost.CptDocument());
+                var LsSite = Path.Combine(IlmHost.Profile, "site");
+                Directory.CreateDirectory(Path.Combine(LsSite, "Libraries"));
+                Directory.CreateDirectory(Path.Combine(LsSite, "Instructions"));
+                string LsLibraries = null, LsStatus = null;
+                var LobjTimer = new Timer { Interval = 100 };
+                LobjTimer.Tick += (s, e) =>
+                {
+                    var LobjForm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "frmConfiguration");
+                    if (LobjForm == null)
+                        return;
+                    LobjTimer.Stop();
+                    T Field<T>(string PsName) => (T)LobjForm.GetType().GetField(PsName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(LobjForm);
+                    void Handler(string PsName) => LobjForm.GetType().GetMethod(PsName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(LobjForm, new object[] { null, EventArgs.Empty });
+                    var LobjSource = Field<ComboBox>("cbSourceType");
+                    LobjSource.SelectedIndex = LobjSource.FindStringExact("SharePoint Online");
+                    Field<TextBox>("txtURL").Text = LsSite;
+                    Handler("btnConnect_Click");
+                    var LobjLibraries = Field<ComboBox>("cbLibraryData");
+                    LsLibraries = string.Join("|", LobjLibraries.Items.Cast<object>().Select(LobjLibraries.GetItemText));
+                    LsStatus = $"{Field<Button>("btnSave").Enabled}";
+                    Handler("btnCancel_Click");
+                };
+                LobjTimer.Start();
+                LobjHost.Control("btnConfiguration").Click();
+                IlmHost.Result(LsLibraries, LsStatus);
+                LobjHost.Shutdown();
+            });
+
+            Assert.Equal(new[] { "Select|Instructions|Libraries", "True" }, LobjValues);
+        }
+    
+        /// <summary>
+        /// I11: after the configuration is saved for the SharePoint replacement's site folder, Force sync downloads the
+        /// library and instructions files to the local folders and generates each library's companion XML.
+        /// </summary>
+        [Fact]
+        public void Force_sync_downloads_the_site_files_and_generates_the_library_xml()
+        {
+            var LobjValues = IlmHost.Run(() =>
+            {
+                var LobjHost = IlmHost.Start();
+                LobjHost.Open(IlmHost.CptDocument());
+                var LsSite = Path.Combine(IlmHost.Profile, "site");
+                var LsPackage = Path.Combine(IlmHost.Profile, "Documents", "CptLibraries", "BuiltInLibrary");
+                Directory.CreateDirectory(Path.Combine(LsSite, "Libraries"));
+                Directory.CreateDirectory(Path.Combine(LsSite, "Instructions"));
+                File.Copy(Path.Combine(LsPackage, "CPTLIB-V001-PT-N01.docx"), Path.Combine(LsSite, "Libraries", "CPTLIB-V001-PT-N01.docx"));
+                File.Copy(Path.Combine(LsPackage, "Instructions", "CPT.Instructions.xml"), Path.Combine(LsSite, "Instructions", "CPT.Instructions.xml"));
+                var LobjTimer = new Timer { Interval = 100 };
+                LobjTimer.Tick += (s, e) =>
+                {
+                    var LobjForm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "frmConfiguration");
+                    if (LobjForm == null)
+                        return;
+                    LobjTimer.Stop();
+                    T Field<T>(string PsName) => (T)LobjForm.GetType().GetField(PsName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(LobjForm);
+                    void Handler(string PsName) => LobjForm.GetType().GetMethod(PsName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(LobjForm, new object[] { null, EventArgs.Empty });
+                    void Select(string PsName, string PsItem) => Field<ComboBox>(PsName).SelectedIndex = Field<ComboBox>(PsName).FindStringExact(PsItem);
+                    Select("cbSourceType", "SharePoint Online");
+                    Field<TextBox>("txtURL").Text = LsSite;
+                    Handler("btnConnect_Click");
+                    Select("cbLibraryData", "Libraries");
+                    Select("cbInstructionalText", "Instructions");
+                    Handler("btnSave_Click");
+                };
+                LobjTimer.Start();
+                LobjHost.Control("btnConfiguration").Click();
+                var LobjSettings = (System.Configuration.ApplicationSettingsBase)LobjHost.AddIns[0].AddIn.GetType().Assembly
+                    .GetType("PriteZo.WELVANIX.ILM.Properties.Settings").GetProperty("Default").GetValue(null);
+                try
+                {
+                    LobjHost.Control("btnForceToSynch").Click();
+                    var LobjLocal = Directory.GetFiles(Path.Combine(IlmHost.Profile, "Documents", "CptLibraries", "SharePointLibrary"), "*", SearchOption.AllDirectories)
+                        .Select(f => f.Substring(f.LastIndexOfAny(new[] { '/', '\\' }) + 1)).OrderBy(f => f);
+                    IlmHost.Result(LobjSettings["LMA_DEFAULT_SOURCE"], LobjHost.Control("btnForceToSynch").Visible, string.Join(",", LobjLocal));
+                }
+                finally
+                {
+                    LobjSettings.Reset();
+                    LobjHost.Shutdown();
+                }
+            });
+
+            Assert.Equal(new[] { "SharePoint Online", "True", "CPT.Instructions.xml,CPTLIB-V001-PT-N01.docx,CPTLIB-V001-PT-N01.xml" }, LobjValues);
+        }
+    }
+}
