@@ -1,0 +1,51 @@
+// The shortest start of the two authoring windows (011 CptLibraryAuthoringShell, CptTemplateUtilityShell):
+// the container from the config's <unity> section, the shell, and 003's AppClickHandler on its buttons.
+// Built twice: examples/LibraryAuthoring (the authoring window) and examples/TemplateUtility (TEMPLATE_UTILITY).
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Microsoft.Practices.Unity;
+using PriteZo.WELVANIX.Common.Library.Controls;
+using PriteZo.WELVANIX.Global.Common.Library.Base;
+using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
+using PriteZo.WELVANIX.ILM.Implementation.EventHandlers;
+using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
+
+namespace PriteZo.WELVANIX.Shells
+{
+    public static class Program
+    {
+        [STAThread]
+        public static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.Run(CreateShell(IocContainer.Current.Initialize()));
+        }
+
+        /// <summary>The shell built up from the container, its buttons handed to AppClickHandler.</summary>
+        public static Form CreateShell(IUnityContainer PobjContainer)
+        {
+#if TEMPLATE_UTILITY
+            var LobjShell = new CptTemplateUtilityShell { IocContainer = PobjContainer };
+#else
+            var LobjShell = new CptLibraryAuthoringShell();
+#endif
+            // The shell is the window, the file information of the processors (its file box) and the main control's parent.
+            PobjContainer.RegisterInstance<IShell>(LobjShell)
+                         .RegisterInstance<IFileInformation>("TechEnabledCpt", LobjShell)
+                         .RegisterInstance<IUserControl>(LobjShell.cptMainUserControl)
+                         .RegisterInstance("TechEnabledCptXml", new List<string>());
+            PobjContainer.BuildUp(LobjShell);
+
+            var LobjHandler = PobjContainer.Resolve<AppClickHandler>();
+            LobjShell.ButtonClick += LobjHandler.ButtonClick;
+            // The processors' messages go to the "Process Output" box; "RESET" clears it.
+            LobjHandler.MessageEvent += (s, e) => LobjShell.txtContentArea.Text =
+                e.Message == "RESET" ? "" : LobjShell.txtContentArea.Text + e.Message + Environment.NewLine;
+#if TEMPLATE_UTILITY
+            LobjHandler.ProcessorCompleteEvent += LobjShell.ProcessorCompleteEvent;
+#endif
+            return LobjShell;
+        }
+    }
+}
