@@ -380,12 +380,12 @@ namespace PriteZo.WELVANIX.Office.Interop.Library.Entities
             if (Application != null)
             {
                 // Releases the runtime's COM references to the application and the document.
-                Marshal.ReleaseComObject(Application);
+                if (Marshal.IsComObject(Application)) Marshal.ReleaseComObject(Application);
             }
 
             if (LibraryDocument != null)
             {
-                Marshal.ReleaseComObject(LibraryDocument);
+                if (Marshal.IsComObject(LibraryDocument)) Marshal.ReleaseComObject(LibraryDocument);
             }
 
             // Cleared so that nothing later touches released COM objects.
