@@ -1,10 +1,14 @@
-// Runtime stand-in for WPF's PresentationFramework (Mono has none): the DockPanel that IShell names
-// (never shown by the WinForms windows) and MessageBox, shown through Windows Forms.
+// Runtime stand-in for WPF's PresentationFramework (Mono has none): the controls that the WinForms
+// windows' interfaces and event args name (never shown by them) and MessageBox, shown through Windows Forms.
 using WinForms = System.Windows.Forms;
 
 namespace System.Windows.Controls
 {
     public class DockPanel { }
+
+    public class Button { }
+
+    public class UserControl { }
 }
 
 namespace System.Windows
