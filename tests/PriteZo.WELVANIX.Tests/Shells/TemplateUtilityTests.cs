@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using System.Linq;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
+using Xunit;
+
+namespace PriteZo.WELVANIX.Tests.Shells
+{
+    /// <summary>A2: the Template Utility window's buttons through AppClickHandler into the processors.</summary>
+    [Collection("Shells")]
+    public class TemplateUtilityTests
+    {
+        private static ShellJob WithMaster(string PsButton)
+        {
+            var LobjJob = new ShellJob { Exe = "librarymgmt.templateutil", Button = PsButton };
+            SampleDocuments.WriteMasterCpt(Path.Combine(LobjJob.Templates, "Master-CPT.docx"));
+            return LobjJob;
+        }
+
+        [Fact]
+        public void CreateUserCpt_CopiesTheMasterWithoutContentControls()
+        {
+            using (var LobjJob = WithMaster("btnCreateUserCpt").Run())
+            using (var LobjDoc = WordprocessingDocument.Open(Path.Combine(LobjJob.Templates, "ContentTeam-CPT.docx"), false))
+            {
+                Assert.Empty(LobjDoc.MainDocumentPart.Document.Descendants<SdtBlock>());
+                Assert.Contains("Randomised, double blind.", LobjDoc.MainDocumentPart.Document.InnerText);
+                Assert.Contains("Removed all Content Controls", LobjJob.Output);
+            }
+        }
+
+        [Fact]
+        public void CptToXml_SavesTheTechEnabledCptAndItsInstructionalTextXml()
+        {
+            using (var LobjJob = WithMaster("btnCptToXml"))
+            {
+                // The master's library XML (as Library to XML writes it), read when no library was processed in this run.
+                File.WriteAllText(Path.Combine(LobjJob.Templates, "Master-CPT.xml"),
+                    "<library><control title=\"Objectives\" tag=\"CPT:Objectives\"/><control title=\"Study Design\" tag=\"CPT:Design\"/></library>");
+                LobjJob.Run();
+                Assert.True(File.Exists(Path.Combine(LobjJob.Templates, "Template-CPT.docx")));
+                Assert.Contains("<wordData type=\"instructional text\">", File.ReadAllText(Path.Combine(LobjJob.Templates, "ContentTeam-CPT.xml")));
+            }
+        }
+
+        [Fact]
+        public void InstallTemplate_CopiesTheTemplateWithItsVersionToTheUsersTemplates()
+        {
+            using (var LobjJob = new ShellJob { Exe = "librarymgmt.templateutil", Button = "btnInstallTemplate" })
+            {
+                var LsTemplate = Path.Combine(LobjJob.Templates, "CPT.dotx");
+                File.WriteAllText(LsTemplate, "template");
+                LobjJob.Inputs["txtTechEnabledCpt"] = LsTemplate;
+                LobjJob.Inputs["txtVersion"] = "2.1";
+                LobjJob.Run();
+                Assert.Equal("template", File.ReadAllText(Path.Combine(LobjJob.Root, "Microsoft", "Templates", "CPT", "CPT 2.1.dotx")));
+            }
+        }
+
+        [Theory]
+        [InlineData("btnRunTemplate")]
+        [InlineData("btnContentTeamCpt")]
+        [InlineData("btnRunMasterCpt")]
+        public void RunDocuments_WithoutItsFile_SaysWhatIsMissing(string PsButton)
+        {
+            using (var LobjJob = new ShellJob { Exe = "librarymgmt.templateutil", Button = PsButton }.Run())
+                Assert.Equal(new[] { "COULD NOT LOAD" }, LobjJob.Dialogs);
+        }
+    }
+}
