@@ -44,6 +44,7 @@ namespace PriteZo.WELVANIX.Tests.Shells
             }
         }
 
+        // The designer leaves this button disabled and nothing enables it: the test raises its Click as the other tests do.
         [Fact]
         public void InstallTemplate_CopiesTheTemplateWithItsVersionToTheUsersTemplates()
         {
