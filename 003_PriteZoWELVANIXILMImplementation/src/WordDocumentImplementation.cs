@@ -436,6 +436,9 @@ namespace PriteZo.WELVANIX.ILM.Implementation
 
             controlsObserver.SubscribeControl("OnContentControlBeforeContentUpdate", OnContentControlBeforeContentUpdate);
             controlsObserver.SubscribeControl("OnContentControlBeforeStoreUpdate", OnContentControlBeforeStoreUpdate);
+            // Only documents ICM called valid reach here: tracked under their WordDocUniqueId.
+            IsSupportedByAddIn = true;
+            UniqueId = GetDocumentId(this, null);
         }        
 
         private void HandleTreeEvent(TreeEventArgs args)

@@ -396,6 +396,9 @@ namespace PriteZo.WELVANIX.ILM.Implementation
             controlsObserver.SubscribeControl("OnContentControlOnExit", ContentControlOnExit);
             controlsObserver.SubscribeControl("OnContentControlBeforeContentUpdate", InitializeContentControlBeforeContentUpdate);
             controlsObserver.SubscribeControl("OnContentControlBeforeStoreUpdate", InitializeContentControlBeforeStoreUpdate);
+            // Only documents ICM called valid reach here: tracked under their WordDocUniqueId.
+            IsSupportedByAddIn = true;
+            UniqueId = GetDocumentId(this, null);
         }
 
         /// <summary>
