@@ -168,15 +168,17 @@ namespace PriteZo.WELVANIX.Tests.P008
             Assert.Equal(new[] { "SharePoint Online", "True", "CPT.Instructions.xml,CPTLIB-V001-PT-N01.docx,CPTLIB-V001-PT-N01.xml" }, LobjValues);
         }
 
-        /// <summary>I3: the Panel View button shows the library pane; its tree lists the built-in libraries and their content.</summary>
+        /// <summary>I3: the Panel View button shows the library pane; entering a content control fills its tree from the built-in library the document's filter names.</summary>
         [Fact]
         public void Panel_button_shows_the_pane_with_the_library_tree()
         {
             var LobjValues = IlmHost.Run(() =>
             {
                 var LobjHost = IlmHost.Start();
-                LobjHost.Open(IlmHost.CptDocument());
+                var LobjDoc = LobjHost.Open(IlmHost.CptDocument());
+                LobjDoc.Variables.Add("LibraryFilter", "CPTLIB-V001-PT-N01.docx|||");
                 LobjHost.Control("btnCptPanel").Click();
+                LobjHost.Enter(LobjDoc.ContentControls[1]);
                 var LobjPane = LobjHost.TaskPanes.First(p => p.Title == "WELVANIX Libraries");
                 var LobjTree = ((PriteZo.WELVANIX.Common.Library.Controls.CptMainUserControl)LobjPane.Control).trvLibraryData.trvControl;
                 IlmHost.Result(LobjPane.Visible, LobjTree.Nodes.Count > 0, LobjTree.Nodes.Count > 0 && LobjTree.Nodes[0].Nodes.Count > 0);
