@@ -187,5 +187,26 @@ namespace PriteZo.WELVANIX.Tests.P008
 
             Assert.Equal(new[] { "True", "True", "True" }, LobjValues);
         }
+
+        /// <summary>I4: double-clicking a content node of the tree inserts its library text into the entered content control.</summary>
+        [Fact]
+        public void Double_click_on_a_content_node_inserts_it_into_the_document()
+        {
+            var LobjValues = IlmHost.Run(() =>
+            {
+                var LobjHost = IlmHost.Start();
+                var LobjDoc = LobjHost.Open(IlmHost.CptDocument());
+                LobjDoc.Variables.Add("LibraryFilter", "CPTLIB-V001-PT-N01.docx|||");
+                LobjHost.Control("btnCptPanel").Click();
+                LobjHost.Enter(LobjDoc.ContentControls[1]);
+                var LobjTree = ((PriteZo.WELVANIX.Common.Library.Controls.CptMainUserControl)LobjHost.TaskPanes.First().Control).trvLibraryData.trvControl;
+                LobjTree.SelectedNode = LobjTree.Nodes[1].Nodes[0].Nodes[0];
+                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(LobjTree, new object[] { EventArgs.Empty });
+                IlmHost.Result(LobjTree.SelectedNode.Text, LobjDoc.ContentControls[1].Range.Text);
+                LobjHost.Shutdown();
+            });
+
+            Assert.Equal(new[] { "1. Objectives", "The primary objective is safety." }, LobjValues);
+        }
     }
 }
