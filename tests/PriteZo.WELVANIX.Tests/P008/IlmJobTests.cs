@@ -208,5 +208,33 @@ namespace PriteZo.WELVANIX.Tests.P008
 
             Assert.Equal(new[] { "1. Objectives", "The primary objective is safety." }, LobjValues);
         }
+
+        /// <summary>I5: entering a control shows its instructional text; the font buttons change it; company text is edited and saved.</summary>
+        [Fact]
+        public void Instructional_text_is_shown_sized_and_company_text_saved()
+        {
+            var LobjValues = IlmHost.Run(() =>
+            {
+                var LobjHost = IlmHost.Start();
+                var LobjDoc = LobjHost.Open(IlmHost.CptDocument());
+                LobjDoc.Variables.Add("LibraryFilter", "CPTLIB-V001-PT-N01.docx|||");
+                LobjHost.Control("btnCptPanel").Click();
+                LobjHost.Enter(LobjDoc.ContentControls[1]);
+                var LobjText = ((PriteZo.WELVANIX.Common.Library.Controls.CptMainUserControl)LobjHost.TaskPanes.First().Control).ctlInstructionalText;
+                var LsShown = LobjText.txtInstructional.Text;
+                var LfSize = LobjText.txtInstructional.Font.Size;
+                LobjText.tsbtnBiggerFont.PerformClick();
+                LobjText.tsbtnBoldFont.PerformClick();
+                LobjText.tsbtnEdit.PerformClick();
+                var LbEditable = !LobjText.txtInstructional.ReadOnly;
+                LobjText.txtInstructional.Text = "Our company text.";
+                LobjText.ts_Main.Items.Cast<ToolStripItem>().First(b => $"{b.Tag}" == "Save").PerformClick();
+                var LsSaved = string.Join(",", Directory.GetFiles(IlmHost.Profile, "*UserInstructions*", SearchOption.AllDirectories).Select(File.ReadAllText));
+                IlmHost.Result(LsShown.EndsWith("State the objectives."), LobjText.txtInstructional.Font.Size - LfSize, LobjText.txtInstructional.Font.Bold, LbEditable, LsSaved.Contains("Our company text."));
+                LobjHost.Shutdown();
+            });
+
+            Assert.Equal(new[] { "True", "1", "True", "True", "True" }, LobjValues);
+        }
     }
 }
