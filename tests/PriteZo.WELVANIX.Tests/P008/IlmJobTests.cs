@@ -236,5 +236,41 @@ namespace PriteZo.WELVANIX.Tests.P008
 
             Assert.Equal(new[] { "True", "1", "True", "True", "True" }, LobjValues);
         }
+
+        /// <summary>I6: a document without a filter opens the filter dialog on entering a control; the library moved to the
+        /// participant types is stored in the variable LibraryFilter and the tree lists it.</summary>
+        [Fact]
+        public void Filter_dialog_stores_the_filter_in_the_document_and_the_tree_follows()
+        {
+            var LobjValues = IlmHost.Run(() =>
+            {
+                var LobjHost = IlmHost.Start();
+                var LobjDoc = LobjHost.Open(IlmHost.CptDocument());
+                LobjHost.Control("btnCptPanel").Click();
+                string LsLibraries = null;
+                var LobjTimer = new Timer { Interval = 100 };
+                LobjTimer.Tick += (s, e) =>
+                {
+                    var LobjForm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "LibraryFilterView");
+                    if (LobjForm == null)
+                        return;
+                    LobjTimer.Stop();
+                    void Click(string PsTag) => LobjForm.Controls.OfType<Button>().First(b => $"{b.Tag}" == PsTag).PerformClick();
+                    var LobjList = (ListBox)LobjForm.Controls.Find("lstLibraries", true)[0];
+                    LsLibraries = string.Join(",", LobjList.Items.Cast<object>());
+                    LobjList.SelectedIndex = 0;
+                    Click("PTR");
+                    Click("AcceptFilterSettings");
+                };
+                LobjTimer.Start();
+                LobjHost.Enter(LobjDoc.ContentControls[1]);
+                LobjHost.Enter(LobjDoc.ContentControls[2]);
+                var LobjTree = ((PriteZo.WELVANIX.Common.Library.Controls.CptMainUserControl)LobjHost.TaskPanes.First().Control).trvLibraryData.trvControl;
+                IlmHost.Result(LsLibraries, LobjDoc.Variables["LibraryFilter"].Value, LobjTree.Nodes.Count > 0 ? LobjTree.Nodes[0].Nodes[0].Text : "");
+                LobjHost.Shutdown();
+            });
+
+            Assert.Equal(new[] { "CPTLIB-V001-PT-N01.docx", "|CPTLIB-V001-PT-N01.docx||", "CPTLIB-V001-PT-N01.docx" }, LobjValues);
+        }
     }
 }
