@@ -167,5 +167,110 @@ namespace PriteZo.WELVANIX.Tests.P008
 
             Assert.Equal(new[] { "SharePoint Online", "True", "CPT.Instructions.xml,CPTLIB-V001-PT-N01.docx,CPTLIB-V001-PT-N01.xml" }, LobjValues);
         }
+
+        /// <summary>I3: the Panel View button shows the library pane; entering a content control fills its tree from the built-in library the document's filter names.</summary>
+        [Fact]
+        public void Panel_button_shows_the_pane_with_the_library_tree()
+        {
+            var LobjValues = IlmHost.Run(() =>
+            {
+                var LobjHost = IlmHost.Start();
+                var LobjDoc = LobjHost.Open(IlmHost.CptDocument());
+                LobjDoc.Variables.Add("LibraryFilter", "CPTLIB-V001-PT-N01.docx|||");
+                LobjHost.Control("btnCptPanel").Click();
+                LobjHost.Enter(LobjDoc.ContentControls[1]);
+                var LobjPane = LobjHost.TaskPanes.First(p => p.Title == "WELVANIX Libraries");
+                var LobjTree = ((PriteZo.WELVANIX.Common.Library.Controls.CptMainUserControl)LobjPane.Control).trvLibraryData.trvControl;
+                IlmHost.Result(LobjPane.Visible, LobjTree.Nodes.Count > 0, LobjTree.Nodes.Count > 0 && LobjTree.Nodes[0].Nodes.Count > 0);
+                LobjHost.Shutdown();
+            });
+
+            Assert.Equal(new[] { "True", "True", "True" }, LobjValues);
+        }
+
+        /// <summary>I4: double-clicking a content node of the tree inserts its library text into the entered content control.</summary>
+        [Fact]
+        public void Double_click_on_a_content_node_inserts_it_into_the_document()
+        {
+            var LobjValues = IlmHost.Run(() =>
+            {
+                var LobjHost = IlmHost.Start();
+                var LobjDoc = LobjHost.Open(IlmHost.CptDocument());
+                LobjDoc.Variables.Add("LibraryFilter", "CPTLIB-V001-PT-N01.docx|||");
+                LobjHost.Control("btnCptPanel").Click();
+                LobjHost.Enter(LobjDoc.ContentControls[1]);
+                var LobjTree = ((PriteZo.WELVANIX.Common.Library.Controls.CptMainUserControl)LobjHost.TaskPanes.First().Control).trvLibraryData.trvControl;
+                LobjTree.SelectedNode = LobjTree.Nodes[1].Nodes[0].Nodes[0];
+                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(LobjTree, new object[] { EventArgs.Empty });
+                IlmHost.Result(LobjTree.SelectedNode.Text, LobjDoc.ContentControls[1].Range.Text);
+                LobjHost.Shutdown();
+            });
+
+            Assert.Equal(new[] { "1. Objectives", "The primary objective is safety." }, LobjValues);
+        }
+
+        /// <summary>I5: entering a control shows its instructional text; the font buttons change it; company text is edited and saved.</summary>
+        [Fact]
+        public void Instructional_text_is_shown_sized_and_company_text_saved()
+        {
+            var LobjValues = IlmHost.Run(() =>
+            {
+                var LobjHost = IlmHost.Start();
+                var LobjDoc = LobjHost.Open(IlmHost.CptDocument());
+                LobjDoc.Variables.Add("LibraryFilter", "CPTLIB-V001-PT-N01.docx|||");
+                LobjHost.Control("btnCptPanel").Click();
+                LobjHost.Enter(LobjDoc.ContentControls[1]);
+                var LobjText = ((PriteZo.WELVANIX.Common.Library.Controls.CptMainUserControl)LobjHost.TaskPanes.First().Control).ctlInstructionalText;
+                var LsShown = LobjText.txtInstructional.Text;
+                var LfSize = LobjText.txtInstructional.Font.Size;
+                LobjText.tsbtnBiggerFont.PerformClick();
+                LobjText.tsbtnBoldFont.PerformClick();
+                LobjText.tsbtnEdit.PerformClick();
+                var LbEditable = !LobjText.txtInstructional.ReadOnly;
+                LobjText.txtInstructional.Text = "Our company text.";
+                LobjText.ts_Main.Items.Cast<ToolStripItem>().First(b => $"{b.Tag}" == "Save").PerformClick();
+                var LsSaved = string.Join(",", Directory.GetFiles(IlmHost.Profile, "*UserInstructions*", SearchOption.AllDirectories).Select(File.ReadAllText));
+                IlmHost.Result(LsShown.EndsWith("State the objectives."), LobjText.txtInstructional.Font.Size - LfSize, LobjText.txtInstructional.Font.Bold, LbEditable, LsSaved.Contains("Our company text."));
+                LobjHost.Shutdown();
+            });
+
+            Assert.Equal(new[] { "True", "1", "True", "True", "True" }, LobjValues);
+        }
+
+        /// <summary>I6: a document without a filter opens the filter dialog on entering a control; the library moved to the
+        /// participant types is stored in the variable LibraryFilter and the tree lists it.</summary>
+        [Fact]
+        public void Filter_dialog_stores_the_filter_in_the_document_and_the_tree_follows()
+        {
+            var LobjValues = IlmHost.Run(() =>
+            {
+                var LobjHost = IlmHost.Start();
+                var LobjDoc = LobjHost.Open(IlmHost.CptDocument());
+                LobjHost.Control("btnCptPanel").Click();
+                string LsLibraries = null;
+                var LobjTimer = new Timer { Interval = 100 };
+                LobjTimer.Tick += (s, e) =>
+                {
+                    var LobjForm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "LibraryFilterView");
+                    if (LobjForm == null)
+                        return;
+                    LobjTimer.Stop();
+                    void Click(string PsTag) => LobjForm.Controls.OfType<Button>().First(b => $"{b.Tag}" == PsTag).PerformClick();
+                    var LobjList = (ListBox)LobjForm.Controls.Find("lstLibraries", true)[0];
+                    LsLibraries = string.Join(",", LobjList.Items.Cast<object>());
+                    LobjList.SelectedIndex = 0;
+                    Click("PTR");
+                    Click("AcceptFilterSettings");
+                };
+                LobjTimer.Start();
+                LobjHost.Enter(LobjDoc.ContentControls[1]);
+                LobjHost.Enter(LobjDoc.ContentControls[2]);
+                var LobjTree = ((PriteZo.WELVANIX.Common.Library.Controls.CptMainUserControl)LobjHost.TaskPanes.First().Control).trvLibraryData.trvControl;
+                IlmHost.Result(LsLibraries, LobjDoc.Variables["LibraryFilter"].Value, LobjTree.Nodes.Count > 0 ? LobjTree.Nodes[0].Nodes[0].Text : "");
+                LobjHost.Shutdown();
+            });
+
+            Assert.Equal(new[] { "CPTLIB-V001-PT-N01.docx", "|CPTLIB-V001-PT-N01.docx||", "CPTLIB-V001-PT-N01.docx" }, LobjValues);
+        }
     }
 }
