@@ -275,7 +275,7 @@ namespace PriteZo.WELVANIX.ICM
 			if (MobjDataTypes != null && MobjDataTypes.Count != 0)
 			{
 				// Sorted by display text. SelectedValue yields the key because ValueMember is Key.
-				cbDataType.DataSource = new BindingSource(MobjDataTypes.OrderBy(x => x.Value), null);
+				cbDataType.DataSource = new BindingSource(MobjDataTypes.OrderBy(x => x.Value).ToList(), null);
 			}
 		}
 		#endregion
@@ -296,7 +296,7 @@ namespace PriteZo.WELVANIX.ICM
 			// Linked variables get no DataSource bound.
 			if (!cbLinked.Checked)
 			{
-				cbRemoteAddIn.DataSource = new BindingSource(MobjRemoteAddinIDs.OrderBy(x => x), null);
+				cbRemoteAddIn.DataSource = new BindingSource(MobjRemoteAddinIDs.OrderBy(x => x).ToList(), null);
 			}
 			if (PobjVariable == null)
 			{
@@ -402,7 +402,7 @@ namespace PriteZo.WELVANIX.ICM
 				cbSPMetadata.DisplayMember = Properties.Resources.Value;
 				if (ldicData != null && ldicData.Count != 0)
 				{
-					cbSPMetadata.DataSource = new BindingSource(ldicData.OrderBy(x => x.Value), null);
+					cbSPMetadata.DataSource = new BindingSource(ldicData.OrderBy(x => x.Value).ToList(), null);
 				}
 				else
 				{

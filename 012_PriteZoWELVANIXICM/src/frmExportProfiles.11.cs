@@ -137,7 +137,7 @@ namespace PriteZo.WELVANIX.ICM
                 // highlighted. When no file names were recorded, nothing is opened.
                 if(MsFileNames.Count > 0)
                 {
-                    Process.Start("explorer.exe", string.Format("/select,\"{0}\\{1}\"", this.txtLocationToSave.Text, MsFileNames[0]));
+                    Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", Environment.OSVersion.Platform == PlatformID.Unix ? "\"" + this.txtLocationToSave.Text + "\"" : string.Format("/select,\"{0}\\{1}\"", this.txtLocationToSave.Text, MsFileNames[0]));
                 }
                     
             }

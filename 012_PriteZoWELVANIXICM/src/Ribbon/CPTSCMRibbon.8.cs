@@ -541,7 +541,7 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
                                 doc.Save(dialog.FileName);
                                 // The path is quoted so that /select still works when folder names
                                 // contain spaces.
-                                Process.Start("explorer.exe", string.Format("/select,\"{0}\"", dialog.FileName));
+                                Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe", Environment.OSVersion.Platform == PlatformID.Unix ? "\"" + System.IO.Path.GetDirectoryName(dialog.FileName) + "\"" : string.Format("/select,\"{0}\"", dialog.FileName));
 
                             }
                         }
