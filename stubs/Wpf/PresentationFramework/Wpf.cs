@@ -32,4 +32,5 @@ namespace System.Windows.Controls
     public class TextBox : Control { }
     public class ListBox : Control { }
     public class TabControl : Control { }
+    public class DockPanel : FrameworkElement { }
 }
