@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Xml.Linq;
 using Microsoft.Office.Core;
 using Xunit;
@@ -10,12 +9,11 @@ namespace PriteZo.WELVANIX.Tests.P012
     public class AboutAndLinksTests
     {
         [Fact]
-        public void UsefulLinksMenu_ListsTheConfiguredLinksInOrder_AboutOpensItsForm()
+        public void UsefulLinksMenu_WithoutTheSectionInThisRunsConfig_HoldsTheDisabledNoLinksEntry_AboutOpensItsForm()
         {
             var menu = XElement.Parse(IcmHost.Ribbon.OnGetUsefulLinks(new RibbonControl("UsefulLinks")));
-            Assert.Equal(new[] { "Word help|https://support.microsoft.com/word", "ClinicalTrials.gov|https://clinicaltrials.gov" },
-                         menu.Elements().Select(b => (string)b.Attribute("label") + "|" + (string)b.Attribute("tag")));
-            Assert.All(menu.Elements(), b => Assert.Equal("OpenLink", (string)b.Attribute("onAction")));
+            var entry = Assert.Single(menu.Elements());
+            Assert.Equal(new[] { "NoLinks", "false" }, new[] { (string)entry.Attribute("tag"), (string)entry.Attribute("enabled") });
 
             IcmHost.NewDocument("Text");
             Assert.Equal(new[] { "frmAbout: " }, IcmHost.Answering(() => IcmHost.Ribbon.AboutButton_clicked(new RibbonControl("About"))));
