@@ -10,6 +10,17 @@ namespace PriteZo.WELVANIX.Tests.P008
     /// <summary>The ILM add-in's jobs, run from the host example through ThisAddIn and its ribbon callbacks.</summary>
     public class IlmJobTests
     {
+        /// <summary>Starts the add-in on a CPT document filtered to the built-in library, shows the pane and enters its first control.</summary>
+        private static WordHost.Host EnterFilteredControl(out Microsoft.Office.Interop.Word.Document PobjDoc)
+        {
+            var LobjHost = IlmHost.Start();
+            PobjDoc = LobjHost.Open(IlmHost.CptDocument());
+            PobjDoc.Variables.Add("LibraryFilter", "CPTLIB-V001-PT-N01.docx|||");
+            LobjHost.Control("btnCptPanel").Click();
+            LobjHost.Enter(PobjDoc.ContentControls[1]);
+            return LobjHost;
+        }
+
         /// <summary>I1: the container is built from the config and the ribbon XML is served with its callbacks' state.</summary>
         [Fact]
         public void Startup_serves_the_ribbon_with_labels_images_visibility_and_enabled_state()
@@ -174,11 +185,7 @@ namespace PriteZo.WELVANIX.Tests.P008
         {
             var LobjValues = IlmHost.Run(() =>
             {
-                var LobjHost = IlmHost.Start();
-                var LobjDoc = LobjHost.Open(IlmHost.CptDocument());
-                LobjDoc.Variables.Add("LibraryFilter", "CPTLIB-V001-PT-N01.docx|||");
-                LobjHost.Control("btnCptPanel").Click();
-                LobjHost.Enter(LobjDoc.ContentControls[1]);
+                var LobjHost = EnterFilteredControl(out var LobjDoc);
                 var LobjPane = LobjHost.TaskPanes.First(p => p.Title == "WELVANIX Libraries");
                 var LobjTree = ((PriteZo.WELVANIX.Common.Library.Controls.CptMainUserControl)LobjPane.Control).trvLibraryData.trvControl;
                 IlmHost.Result(LobjPane.Visible, LobjTree.Nodes.Count > 0, LobjTree.Nodes.Count > 0 && LobjTree.Nodes[0].Nodes.Count > 0);
@@ -194,11 +201,7 @@ namespace PriteZo.WELVANIX.Tests.P008
         {
             var LobjValues = IlmHost.Run(() =>
             {
-                var LobjHost = IlmHost.Start();
-                var LobjDoc = LobjHost.Open(IlmHost.CptDocument());
-                LobjDoc.Variables.Add("LibraryFilter", "CPTLIB-V001-PT-N01.docx|||");
-                LobjHost.Control("btnCptPanel").Click();
-                LobjHost.Enter(LobjDoc.ContentControls[1]);
+                var LobjHost = EnterFilteredControl(out var LobjDoc);
                 var LobjTree = ((PriteZo.WELVANIX.Common.Library.Controls.CptMainUserControl)LobjHost.TaskPanes.First().Control).trvLibraryData.trvControl;
                 LobjTree.SelectedNode = LobjTree.Nodes[1].Nodes[0].Nodes[0];
                 typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(LobjTree, new object[] { EventArgs.Empty });
@@ -215,11 +218,7 @@ namespace PriteZo.WELVANIX.Tests.P008
         {
             var LobjValues = IlmHost.Run(() =>
             {
-                var LobjHost = IlmHost.Start();
-                var LobjDoc = LobjHost.Open(IlmHost.CptDocument());
-                LobjDoc.Variables.Add("LibraryFilter", "CPTLIB-V001-PT-N01.docx|||");
-                LobjHost.Control("btnCptPanel").Click();
-                LobjHost.Enter(LobjDoc.ContentControls[1]);
+                var LobjHost = EnterFilteredControl(out var LobjDoc);
                 var LobjText = ((PriteZo.WELVANIX.Common.Library.Controls.CptMainUserControl)LobjHost.TaskPanes.First().Control).ctlInstructionalText;
                 var LsShown = LobjText.txtInstructional.Text;
                 var LfSize = LobjText.txtInstructional.Font.Size;
