@@ -365,9 +365,13 @@ namespace PriteZo.WELVANIX.ILM.Implementation
             var wordDocument = WordDocumentInstance as Document;
 
             // The library pane of this document's window, its pop-out instructional text pane in
-            // the control's Tag, and the presenter that drives the pane.
+            // the control's Tag (its control wired like the pane's own, so it shows the text), the
+            // Tech Tip pane the ribbon's Tech Tip button shows, and the presenter that drives the pane.
             TaskPane = _customTaskPaneList.Add(MainUserControl, "WELVANIX Libraries", wordDocument.ActiveWindow);
-            MainUserControl.Tag = _customTaskPaneList.Add(Container.Resolve<InstructionalTextControl>(), "Instructional Text", wordDocument.ActiveWindow);
+            var popOutControl = Container.Resolve<InstructionalTextControl>();
+            popOutControl.Initialize();
+            MainUserControl.Tag = _customTaskPaneList.Add(popOutControl, "Instructional Text", wordDocument.ActiveWindow);
+            _customTaskPaneList.Add(Container.Resolve<ucTechTipControl>(), Constants.CptImplConstants.Ms_Technical_Tips, wordDocument.ActiveWindow);
             Container.RegisterInstance<IUserControl>(MainUserControl);
             Container.RegisterInstance<IWordDocumentImplementation>(this);
             var presenter = Container.Resolve<IMainUserControlPresenter>();

@@ -142,13 +142,12 @@ namespace PriteZo.WELVANIX.ILM.Implementation.EventHandlers
                 return;
             }
 
-            // All three version pairs use the same format so the messages line up.
-            string installedVersion = string.Format(Properties.Resources.Welvanix_Libraries_Manifest_Versions, installed.WelvanixVersion, installed.CustomVersion);
-            string availableVersion = string.Format(Properties.Resources.Welvanix_Libraries_Manifest_Versions, defaults.WelvanixVersion, defaults.CustomVersion);
+            // The custom package's version pair uses the manifest format; the installed and
+            // available messages take their two versions themselves ({0} {1}).
             string customVersion = string.Format(Properties.Resources.Welvanix_Libraries_Manifest_Versions, customs.WelvanixVersion, customs.CustomVersion);
 
-            string installedMessage = string.Format(Properties.Resources.Reset_BuiltInLibraries_Installed_Message, installedVersion);
-            string availableMessage = string.Format(Properties.Resources.Reset_BuiltInLibraries_Available_Message, availableVersion);
+            string installedMessage = string.Format(Properties.Resources.Reset_BuiltInLibraries_Installed_Message, installed.WelvanixVersion, installed.CustomVersion);
+            string availableMessage = string.Format(Properties.Resources.Reset_BuiltInLibraries_Available_Message, defaults.WelvanixVersion, defaults.CustomVersion);
             string customMessage = string.Format(Properties.Resources.Reset_BuiltInLibraries_Custom_Package_Message, customVersion);
 
             // Both prompts share one template. Only the second part differs: custom package text
@@ -375,12 +374,16 @@ namespace PriteZo.WELVANIX.ILM.Implementation.EventHandlers
         private void RefreshLibraries()
         {
             // Progress is shown and the refresh button disabled here, on the UI thread, before the
-            // worker starts. The completion handler reverses both.
+            // worker starts. The completion handler reverses both. Only the WPF pane has them: the
+            // WinForms pane (UseWpfPanel off) is no ICptMainUserControl and refreshes without.
             var util = Container.Resolve<EmbeddedFileUtil>();
-            ICptMainUserControl CurrentUserControl = (ICptMainUserControl)Container.Resolve<IUserControl>();
+            ICptMainUserControl CurrentUserControl = Container.Resolve<IUserControl>() as ICptMainUserControl;
 
-            CurrentUserControl.extProgress.Visibility = Visibility.Visible;
-            CurrentUserControl.tbtnRefreshLibraries.IsEnabled = false;
+            if (CurrentUserControl != null)
+            {
+                CurrentUserControl.extProgress.Visibility = Visibility.Visible;
+                CurrentUserControl.tbtnRefreshLibraries.IsEnabled = false;
+            }
 
             BackgroundWorker worker = new BackgroundWorker
             {
@@ -410,7 +413,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.EventHandlers
             {
                 // Only reports that carry a RefreshLibrariesModel move the bar. The percentage
                 // sets the value and the status text sets the tooltip.
-                if (e.UserState is RefreshLibrariesModel)
+                if (e.UserState is RefreshLibrariesModel && CurrentUserControl != null)
                 {
                     var model = e.UserState as RefreshLibrariesModel;
 
@@ -434,8 +437,11 @@ namespace PriteZo.WELVANIX.ILM.Implementation.EventHandlers
 
                 // The progress bar is hidden and the button re-enabled only after the message box
                 // is dismissed.
-                CurrentUserControl.extProgress.Visibility = Visibility.Collapsed;
-                CurrentUserControl.tbtnRefreshLibraries.IsEnabled = true;
+                if (CurrentUserControl != null)
+                {
+                    CurrentUserControl.extProgress.Visibility = Visibility.Collapsed;
+                    CurrentUserControl.tbtnRefreshLibraries.IsEnabled = true;
+                }
             };
 
             worker.RunWorkerAsync();

@@ -547,7 +547,7 @@ namespace PriteZo.WELVANIX.ILM.Ribbon
 
             var LobjCustomPane = Globals.ThisAddIn.CustomTaskPanes.FirstOrDefault(LobjTaskPane =>
                 (LobjTaskPane.Control != null)
-                && (LobjTaskPane.Control is WfWpfInstructionalTextControl)
+                && (LobjTaskPane.Control is WfWpfInstructionalTextControl || LobjTaskPane.Control is InstructionalTextControl)
                 && (LobjTaskPane.Window == Globals.ThisAddIn.Application.ActiveWindow));
             if (LobjCustomPane != null)
             {

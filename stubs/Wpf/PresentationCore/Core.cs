@@ -7,7 +7,7 @@ namespace System.Windows.Media
 
 namespace System.Windows
 {
-    public class UIElement : System.Windows.Media.Visual { }
+    public class UIElement : System.Windows.Media.Visual { public Visibility Visibility { get; set; } public bool IsEnabled { get; set; } }
 }
 
 namespace System.Windows

@@ -1,5 +1,6 @@
 // Stand-in for WPF (NOT Microsoft's PresentationFramework): Mono has no WPF, yet WinForms paths of the add-ins name
-// a few WPF types (a message box in a catch, type tests on panes). Only those, so that those paths load and run.
+// a few WPF types (a message box in a catch, type tests on panes, the refresh's progress bar and button members that
+// the method compiles without using them). Only those, so that those paths load and run.
 using System;
 
 namespace System.Windows
@@ -19,7 +20,12 @@ namespace System.Windows
 namespace System.Windows
 {
     /// <summary>Base of WPF elements: present so that WinForms controls hosting WPF ones load.</summary>
-    public class FrameworkElement : UIElement { }
+    public class FrameworkElement : UIElement { public object ToolTip { get; set; } }
+}
+
+namespace System.Windows.Controls.Primitives
+{
+    public class RangeBase : Control { public double Value { get; set; } }
 }
 
 namespace System.Windows.Controls
@@ -33,4 +39,5 @@ namespace System.Windows.Controls
     public class ListBox : Control { }
     public class TabControl : Control { }
     public class DockPanel : FrameworkElement { }
+    public class ProgressBar : Primitives.RangeBase { }
 }

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using DocumentFormat.OpenXml.Packaging;
 using Microsoft.Office.Core;
 using PriteZo.WELVANIX.Common.DataContracts.Utils;
@@ -46,6 +49,32 @@ namespace PriteZo.WELVANIX.Tests.P008
             LobjHost.Application.AddComAddIn("PriteZo.WELVANIX.ICM", new IcmAutomation());
             LobjHost.Load(new[] { "ILM" });
             return LobjHost;
+        }
+
+        /// <summary>
+        /// Runs PobjAction, then Windows' message loop (background work reports back through it) until PobjDone holds
+        /// for the texts of the message boxes shown so far, or 30 s pass; each message box is answered Yes.
+        /// </summary>
+        public static List<string> Pump(Action PobjAction, Func<List<string>, bool> PobjDone)
+        {
+            var LobjShown = new List<string>();
+            var LobjTimer = new Timer { Interval = 50 };
+            LobjTimer.Tick += (s, e) =>
+            {
+                foreach (var LobjBox in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f.DialogResult == DialogResult.None).ToList())
+                {
+                    LobjShown.Add((string)LobjBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(LobjBox));
+                    LobjBox.DialogResult = DialogResult.Yes;
+                }
+            };
+            LobjTimer.Start();
+            PobjAction();
+            for (var LobjEnd = DateTime.Now.AddSeconds(30); !PobjDone(LobjShown) && DateTime.Now < LobjEnd; System.Threading.Thread.Sleep(20))
+            {
+                Application.DoEvents();
+            }
+            LobjTimer.Stop();
+            return LobjShown;
         }
 
         /// <summary>A CPT document: Objectives and Endpoints content controls, document type CPT.</summary>
