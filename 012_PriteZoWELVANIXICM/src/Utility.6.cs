@@ -648,12 +648,12 @@ namespace PriteZo.WELVANIX.ICM
                 }
                 LobjSelectedRow.Select();
                 int liRowIndex = PbInsertAfter ? PiSelectedRowIndex + 1 : PiSelectedRowIndex;
-                // A row is inserted only when the target cell holds text; an empty target cell is
-                // reused and selected.
-                string text1 = LobjRangeTable.Cell(liRowIndex, PiCellIndex).Range.Text.Replace("\r\a", "");
+                // A row is inserted only when the target cell holds text or, after the table's
+                // last row, does not exist; an empty target cell is reused and selected.
+                string text1 = LobjRangeTable.Rows.Count >= liRowIndex ? LobjRangeTable.Cell(liRowIndex, PiCellIndex).Range.Text.Replace("\r\a", "") : null;
                 if (PbInsertAfter)
                 {
-                    if (!string.IsNullOrEmpty(text1.Trim()))
+                    if (text1 == null || !string.IsNullOrEmpty(text1.Trim()))
                     {
                         object LobjObjectCount = 1;
                         Globals.ThisAddIn.Application.Selection.InsertRowsBelow(ref LobjObjectCount);

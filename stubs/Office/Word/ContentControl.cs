@@ -24,12 +24,13 @@ namespace Microsoft.Office.Interop.Word
         public ContentControl this[object Index] => Index is int LiIndex ? MobjList[LiIndex - 1] : MobjList.First(c => c.ID == Index?.ToString());
         public IEnumerator GetEnumerator() => MobjList.GetEnumerator();
 
-        /// <summary>Adds a control over the range (default: the selection), without the range's closing paragraph mark.</summary>
+        /// <summary>Adds a control over the range (default: the selection), without the range's closing paragraph or end-of-cell mark.</summary>
         public ContentControl Add(WdContentControlType Type, ref object Range) => Add(Type, Range);
         public ContentControl Add(WdContentControlType Type = WdContentControlType.wdContentControlRichText, object Range = null)
         {
             var LobjRange = Range as Range ?? MobjDoc.Selection;
             var LiEnd = LobjRange.End > LobjRange.Start && MobjDoc.Story[LobjRange.End - 1] == '\r' ? LobjRange.End - 1 : LobjRange.End;
+            LiEnd = LiEnd - LobjRange.Start > 1 && MobjDoc.Story[LiEnd - 1] == '\a' && MobjDoc.Story[LiEnd - 2] == '\r' ? LiEnd - 2 : LiEnd;
             var LobjControl = new ContentControl(MobjDoc, Type, LobjRange.Start, LiEnd);
             MobjDoc.Controls.Add(LobjControl);
             return LobjControl;

@@ -443,7 +443,7 @@ namespace Microsoft.Office.Interop.Word
                                       LobjSpan.Start >= PiEnd ? LobjSpan.End + LiDelta : LobjSpan.Start >= PiStart ? PiStart : LobjSpan.End);
                     continue;
                 }
-                var LbHolds = PobjOwner != null && LobjSpan.Start <= PobjOwner.Start && PobjOwner.End <= LobjSpan.End;
+                var LbHolds = PobjOwner != null && PobjOwner.InRange(LobjSpan);
                 var LiStart = Move(LobjSpan.Start, PiStart, PiEnd, PsText.Length, LiDelta, false);
                 LobjSpan.SetRange(LiStart, Move(LobjSpan.End, PiStart, PiEnd, PsText.Length, LiDelta, LbHolds));
             }

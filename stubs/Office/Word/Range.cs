@@ -77,7 +77,9 @@ namespace Microsoft.Office.Interop.Word
         public void SetRange(int Start, int End) { MiStart = Clamp(Start); MiEnd = Math.Max(MiStart, Clamp(End)); }
         public void Select() => Doc.Selection.SetRange(MiStart, MiEnd);
         public Range Duplicate => new Range(Doc, MiStart, MiEnd);
-        public bool InRange(Range Range) => Range.Doc == Doc && Range.MiStart <= MiStart && MiEnd <= Range.MiEnd;
+        /// <summary>Within the range; a point just after an end-of-cell mark is in the next cell, as Word's insertion point is.</summary>
+        public bool InRange(Range Range) => Range.Doc == Doc && Range.MiStart <= MiStart && MiEnd <= Range.MiEnd
+            && !(MiStart == Range.MiEnd && Range.MiEnd > Range.MiStart && Doc.Story[Range.MiEnd - 1] == '\a');
         public bool InStory(Range Range) => Range.Doc == Doc;
         public bool IsEqual(Range Range) => Range.Doc == Doc && Range.MiStart == MiStart && Range.MiEnd == MiEnd;
 
