@@ -62,7 +62,7 @@ namespace PriteZo.WELVANIX.Tests.P008
                 LobjHost.Shutdown();
             });
 
-            Assert.Equal(new[] { "True", "WELVANIX Libraries:False,Instructional Text:False", "True", "True", "True" }, LobjValues);
+            Assert.Equal(new[] { "True", "WELVANIX Libraries:False,Instructional Text:False,Technical Tips:False", "True", "True", "True" }, LobjValues);
         }
 
         /// <summary>I13: ILM is listed in COMAddIns with the automation object ICM calls.</summary>
