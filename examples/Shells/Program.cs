@@ -44,6 +44,9 @@ namespace PriteZo.WELVANIX.Shells
                 e.Message == "RESET" ? "" : LobjShell.txtContentArea.Text + e.Message + Environment.NewLine;
 #if TEMPLATE_UTILITY
             LobjHandler.ProcessorCompleteEvent += LobjShell.ProcessorCompleteEvent;
+            // Library to XML ("LibraryToXml:MasterCpt") reads the master file box through the "MasterCpt" file information.
+            var LobjMaster = PobjContainer.Resolve<IFileInformation>("MasterCpt");
+            LobjShell.txtMasterCptFileLocation.TextChanged += (s, e) => LobjMaster.FullFilePath = LobjShell.txtMasterCptFileLocation.Text;
 #endif
             return LobjShell;
         }

@@ -31,6 +31,18 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
         }
 
         /// <summary>
+        /// Opens a file or folder with its associated program. Mono (6.6 on) no longer hands one to the desktop's
+        /// opener, so on Unix xdg-open is started with it (its path with '/' for '\').
+        /// </summary>
+        internal static void Open(string PsPath)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", "\"" + PsPath.Replace('\\', '/') + "\"");
+            else
+                System.Diagnostics.Process.Start(PsPath);
+        }
+
+        /// <summary>
         /// Dispatches on EventArgs.Tag. Each branch checks its input, then opens the folder or file
         /// with its associated program; any failure is shown once at the end.
         /// </summary>
@@ -57,7 +69,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                         err = "App.Config must have setting for CptTemplateFolder";
                         break;
                     }
-                        System.Diagnostics.Process.Start(templateF);
+                        Open(templateF);
                     break;
                 case "OpenTempFolder":
                     if (string.IsNullOrEmpty(temp))
@@ -65,7 +77,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                         err = "App.Config must have setting for TempFolder";
                         break;
                     }
-                    System.Diagnostics.Process.Start(temp);
+                    Open(temp);
                     break;
                 // The master path is checked for being empty only, not for existing.
                 case "RunMasterCpt":
@@ -74,7 +86,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                         err = "You must set a file location for the master CPT";
                         break;
                     }
-                    System.Diagnostics.Process.Start(cpt);
+                    Open(cpt);
                     break;
                 // The tech-enabled and content-team files must also exist, since processing
                 // produces them.
@@ -89,7 +101,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                         err = $"You must first process {tecCpt}";
                         break;
                     }
-                    System.Diagnostics.Process.Start(tecCpt);
+                    Open(tecCpt);
                     break;
                 case "RunContentTeamCpt":
                     if (string.IsNullOrEmpty(ccCpt))
@@ -102,7 +114,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                         err = $"You must first process {cpt}";
                         break;
                     }
-                    System.Diagnostics.Process.Start(ccCpt);
+                    Open(ccCpt);
                     break;
             }
 

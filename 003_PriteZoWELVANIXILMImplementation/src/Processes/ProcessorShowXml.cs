@@ -38,7 +38,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                 return;
             }
             // Opens the file with its associated program.
-            System.Diagnostics.Process.Start(filename);
+            ProcessorRunDocuments.Open(filename);
         }
     }
 }

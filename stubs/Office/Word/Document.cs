@@ -591,6 +591,11 @@ namespace Microsoft.Office.Interop.Word
             return LobjStyle;
         }
 
+        /// <summary>A paragraph style of a package's styles part: paragraphs name its id, Word shows its name.</summary>
+        internal void Learn(string PsId, string PsName) => (Get(PsName) ?? Add(PsName)).Id = PsId;
+        internal string NameOf(string PsId) => MobjList.FirstOrDefault(s => s.Id == PsId)?.NameLocal ?? PsId;
+        internal string IdOf(string PsName) => Get(PsName)?.Id ?? PsName;
+
         public IEnumerator GetEnumerator() => MobjList.GetEnumerator();
     }
 
@@ -598,6 +603,7 @@ namespace Microsoft.Office.Interop.Word
     {
         internal Style(string PsName, WdStyleType PeType) { NameLocal = PsName; Type = PeType; }
         public string NameLocal { get; set; }
+        internal string Id;
         public WdStyleType Type { get; }
         public bool QuickStyle { get; set; } = true;
         public bool Linked { get; set; }

@@ -2,6 +2,7 @@
 // .docx files through DocumentFormat.OpenXml, and a range's flat-package XML (Range.WordOpenXML / InsertXML).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -40,6 +41,12 @@ namespace Microsoft.Office.Interop.Word
                 {
                     ((DocumentProperties)PobjDoc.CustomDocumentProperties).Add((string)LobjProp.Attribute("name"), false, MsoDocProperties.msoPropertyTypeString, LobjProp.Value);
                 }
+                // Built-in styles are stored by their lower-case names ("heading 1"); Word shows "Heading 1".
+                foreach (var LobjStyle in LobjMain.StyleDefinitionsPart == null ? Enumerable.Empty<XElement>() : XDocument.Load(LobjMain.StyleDefinitionsPart.GetStream()).Root.Elements(W + "style").Where(s => (string)s.Attribute(W + "type") == "paragraph"))
+                {
+                    var LsName = (string)LobjStyle.Element(W + "name")?.Attribute(W + "val") ?? (string)LobjStyle.Attribute(W + "styleId");
+                    PobjDoc.Styles.Learn((string)LobjStyle.Attribute(W + "styleId"), LsName == LsName.ToLowerInvariant() ? CultureInfo.InvariantCulture.TextInfo.ToTitleCase(LsName) : LsName);
+                }
                 Read(PobjDoc, XDocument.Load(LobjMain.GetStream()).Root.Element(W + "body"));
             }
         }
@@ -51,6 +58,8 @@ namespace Microsoft.Office.Interop.Word
                 var LobjMain = LobjPackage.AddMainDocumentPart();
                 Write(LobjMain, new XDocument(new XElement(W + "document", new XAttribute(XNamespace.Xmlns + "w", W.NamespaceName), new XAttribute(XNamespace.Xmlns + "w14", W14.NamespaceName),
                     new XElement(W + "body", Blocks(PobjDoc, 0, PobjDoc.Story.Length, new HashSet<object>())))));
+                Write(LobjMain.AddNewPart<StyleDefinitionsPart>(), new XDocument(new XElement(W + "styles", new XAttribute(XNamespace.Xmlns + "w", W.NamespaceName), PobjDoc.Styles.Cast<Style>().Where(s => s.Id != null)
+                    .Select(s => new XElement(W + "style", new XAttribute(W + "type", "paragraph"), new XAttribute(W + "styleId", s.Id), new XElement(W + "name", new XAttribute(W + "val", s.NameLocal)))))));
                 Write(LobjMain.AddNewPart<DocumentSettingsPart>(), new XDocument(new XElement(W + "settings", new XAttribute(XNamespace.Xmlns + "w", W.NamespaceName),
                     new XElement(W + "docVars", PobjDoc.Variables.Cast<Variable>().Select(v => new XElement(W + "docVar", new XAttribute(W + "name", v.Name), new XAttribute(W + "val", v.Value ?? "")))))));
                 foreach (CustomXMLPart LobjPart in PobjDoc.CustomXMLParts)
@@ -91,7 +100,7 @@ namespace Microsoft.Office.Interop.Word
             PobjDoc.Replace(PobjRange.Start, PobjRange.End, LsText, PobjRange);
             foreach (var LobjMark in LobjTemp.ParaStyles.Where(p => p.Key.End <= LsText.Length))
             {
-                PobjDoc.SetParagraphStyle(new Range(PobjDoc, LiAt + LobjMark.Key.Start, LiAt + LobjMark.Key.End), LobjMark.Value);
+                PobjDoc.SetParagraphStyle(new Range(PobjDoc, LiAt + LobjMark.Key.Start, LiAt + LobjMark.Key.End), PobjDoc.Styles.NameOf(LobjMark.Value));
             }
             foreach (var LobjControl in LobjTemp.Controls)
             {
@@ -135,7 +144,7 @@ namespace Microsoft.Office.Interop.Word
                     var LsStyle = (string)LobjElement.Element(W + "pPr")?.Element(W + "pStyle")?.Attribute(W + "val");
                     if (LsStyle != null)
                     {
-                        PobjDoc.SetParagraphStyle(new Range(PobjDoc, PobjDoc.Story.Length - 1, PobjDoc.Story.Length), LsStyle);
+                        PobjDoc.SetParagraphStyle(new Range(PobjDoc, PobjDoc.Story.Length - 1, PobjDoc.Story.Length), PobjDoc.Styles.NameOf(LsStyle));
                     }
                 }
                 else if (LobjElement.Name == W + "sdt")
@@ -257,7 +266,7 @@ namespace Microsoft.Office.Interop.Word
                     var LiMark = PobjDoc.Story.IndexOf('\r', LiPos);
                     var LiParaEnd = LiMark < 0 || LiMark >= PiEnd ? PiEnd : LiMark;
                     var LsStyle = LiMark < 0 ? "Normal" : PobjDoc.StyleAt(LiMark + 1);
-                    yield return new XElement(W + "p", LsStyle == "Normal" ? null : new XElement(W + "pPr", new XElement(W + "pStyle", new XAttribute(W + "val", LsStyle))),
+                    yield return new XElement(W + "p", LsStyle == "Normal" ? null : new XElement(W + "pPr", new XElement(W + "pStyle", new XAttribute(W + "val", PobjDoc.Styles.IdOf(LsStyle)))),
                         Inline(PobjDoc, LiPos, LiParaEnd, PobjDone).ToList());
                     LiPos = LiParaEnd + 1;
                 }

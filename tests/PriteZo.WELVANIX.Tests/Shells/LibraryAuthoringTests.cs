@@ -47,6 +47,17 @@ namespace PriteZo.WELVANIX.Tests.Shells
         }
 
         [Fact]
+        public void ShowXml_HandsTheLibrarysXmlToTheDesktopsOpener()
+        {
+            using (var LobjJob = WithLibrary("btnXml").WithOpener())
+            {
+                File.WriteAllText(Path.Combine(LobjJob.Library, "Sample-Library.xml"), "<library/>");
+                LobjJob.Run();
+                Assert.Equal(Path.Combine(LobjJob.Library, "Sample-Library.xml"), LobjJob.Opened());
+            }
+        }
+
+        [Fact]
         public void CreateCompanyLibrary_WritesTheEmbeddedTemplateUnderTheGivenName()
         {
             using (var LobjJob = new ShellJob { Button = "btnCreateCompanyTemplate" })

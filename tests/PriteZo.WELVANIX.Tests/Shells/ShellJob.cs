@@ -75,7 +75,34 @@ namespace PriteZo.WELVANIX.Tests.Shells
             AppDomain.CurrentDomain.SetData("job", LobjJob);
         }
 
-        public void Dispose() => Directory.Delete(Root, true);
+        private string MsPath;
+
+        /// <summary>The desktop's opener (xdg-open) played by a script on PATH that notes what it is handed (Opened).</summary>
+        public ShellJob WithOpener()
+        {
+            var LsScript = Path.Combine(Root, "xdg-open");
+            File.WriteAllText(LsScript, "#!/bin/sh\necho \"$1\" > \"$0.txt\"\n");
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("chmod", "+x " + LsScript) { UseShellExecute = false }).WaitForExit();
+            MsPath = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Root + Path.PathSeparator + MsPath);
+            return this;
+        }
+
+        /// <summary>What the opener was handed, once it has run (null if it was not started).</summary>
+        public string Opened()
+        {
+            var LsNote = Path.Combine(Root, "xdg-open.txt");
+            for (var LiWait = 0; LiWait < 50 && !File.Exists(LsNote); LiWait++)
+                System.Threading.Thread.Sleep(100);
+            return File.Exists(LsNote) ? File.ReadAllText(LsNote).Trim() : null;
+        }
+
+        public void Dispose()
+        {
+            if (MsPath != null)
+                Environment.SetEnvironmentVariable("PATH", MsPath);
+            Directory.Delete(Root, true);
+        }
 
         /// <summary>Closes a message box, noting its caption.</summary>
         private void Answer(Form PobjShell)

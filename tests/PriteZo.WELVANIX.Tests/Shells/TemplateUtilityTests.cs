@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using Xunit;
@@ -39,9 +40,35 @@ namespace PriteZo.WELVANIX.Tests.Shells
                 File.WriteAllText(Path.Combine(LobjJob.Templates, "Master-CPT.xml"),
                     "<library><control title=\"Objectives\" tag=\"CPT:Objectives\"/><control title=\"Study Design\" tag=\"CPT:Design\"/></library>");
                 LobjJob.Run();
-                Assert.True(File.Exists(Path.Combine(LobjJob.Templates, "Template-CPT.docx")));
-                Assert.Contains("<wordData type=\"instructional text\">", File.ReadAllText(Path.Combine(LobjJob.Templates, "ContentTeam-CPT.xml")));
+                // The instructional paragraphs, found by their style's name (CPT_Instructional), under their headings' tags.
+                Assert.Equal(new[] { "CPT:Objectives", "CPT:Design" }, XElement.Load(Path.Combine(LobjJob.Templates, "ContentTeam-CPT.xml")).Elements("wordPara")
+                    .Where(p => (string)p.Attribute("style") == "CPT_Instructional").Select(p => (string)p.Attribute("tag")));
+                using (var LobjDoc = WordprocessingDocument.Open(Path.Combine(LobjJob.Templates, "Template-CPT.docx"), false))
+                {
+                    Assert.DoesNotContain("Describe the design.", LobjDoc.MainDocumentPart.Document.InnerText);
+                    Assert.Contains("Randomised, double blind.", LobjDoc.MainDocumentPart.Document.InnerText);
+                }
             }
+        }
+
+        [Fact]
+        public void LibraryToXml_ConvertsTheFileNamedInTheMasterBox()
+        {
+            using (var LobjJob = new ShellJob { Exe = "librarymgmt.templateutil", Button = "btnLibraryToXml" })
+            {
+                SampleDocuments.WriteMasterCpt(Path.Combine(LobjJob.Library, "Master-CPT.docx"));
+                LobjJob.Inputs["txtMasterCptFileLocation"] = "Master-CPT.docx";
+                LobjJob.Run();
+                Assert.Equal(new[] { "CPT:Objectives", "CPT:Design" },
+                    XElement.Load(Path.Combine(LobjJob.Library, "Master-CPT.xml")).Elements("control").Select(c => (string)c.Attribute("tag")));
+            }
+        }
+
+        [Fact]
+        public void OpenTempFolder_HandsTheFolderToTheDesktopsOpener()
+        {
+            using (var LobjJob = new ShellJob { Exe = "librarymgmt.templateutil", Button = "btnOpenTemp" }.WithOpener().Run())
+                Assert.Equal(Path.Combine(LobjJob.Root, "WELVANIX", "Temp") + "/", LobjJob.Opened());
         }
 
         // The designer leaves this button disabled and nothing enables it: the test raises its Click as the other tests do.
