@@ -194,9 +194,9 @@ namespace PriteZo.WELVANIX.ILM
                 if (MobjConfigurations.IsSharePoint)
                 {
 
-                    // btnSave's designer DialogResult is Cancel, so returning without setting None
-                    // here would close the dialog. Save needs a context on either configuration
-                    // and valid fields.
+                    // btnSave's designer DialogResult is None (a button's Cancel closes the modal
+                    // dialog under Mono before this handler runs). Save needs a context on either
+                    // configuration and valid fields.
                     if (((MobjConfigurations.SPClientContext == null) && (LobjTempConfigurations.SPClientContext == null)) || !validateFields())
                     {
                         DialogResult = DialogResult.None;
@@ -925,7 +925,7 @@ namespace PriteZo.WELVANIX.ILM
             // btnSave
             // 
             this.btnSave.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnSave.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnSave.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnSave.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnSave.Font = new System.Drawing.Font("Segoe UI", 9F);
             this.btnSave.Image = PriteZo.WELVANIX.ILM.Properties.Resources.save_16xLG;
@@ -1184,7 +1184,7 @@ namespace PriteZo.WELVANIX.ILM
             // btnConnect
             // 
             this.btnConnect.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.btnConnect.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnConnect.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnConnect.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnConnect.Font = new System.Drawing.Font("Segoe UI", 9F);
             this.btnConnect.Image = PriteZo.WELVANIX.ILM.Properties.Resources.Connect_16xMD;
@@ -1249,7 +1249,7 @@ namespace PriteZo.WELVANIX.ILM
             // btnUrlConnect
             // 
             this.btnUrlConnect.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.btnUrlConnect.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnUrlConnect.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnUrlConnect.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnUrlConnect.Font = new System.Drawing.Font("Segoe UI", 9F);
             this.btnUrlConnect.Image = PriteZo.WELVANIX.ILM.Properties.Resources.Connect_16xMD;

@@ -392,7 +392,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                                 var customXmlManager = Container.Resolve<ICustomXmlManager>();
                                 var customXmlArgs = new CustomXmlEventArgs
                                 {
-                                    EventType = CustomXmlEventType.Updated,
+                                    EventType = CustomXmlEventType.OnEnter,
                                     LibraryTreeData = LibraryTreeData,
                                     ActiveDocument =
                                         (Microsoft.Office.Interop.Word.Document)EventArgs.WordDocument.WordDocumentInstance,
@@ -1131,13 +1131,13 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
 
         protected override void ProcessContentControlOnExit()
         {
-            // For the table control, the manager's Exited update replaces the base exit handling.
+            // For the table control, the manager's OnExit update replaces the base exit handling.
             if (Tag == "ObjectivesAndEndpoints" && Title == "Objectives and Endpoints Table")
             {
                 var customXmlManager = Container.Resolve<ICustomXmlManager>();
                 var customXmlArgs = new CustomXmlEventArgs
                 {
-                    EventType = CustomXmlEventType.Exited,
+                    EventType = CustomXmlEventType.OnExit,
                     LibraryTreeData = LibraryTreeData,
                     ActiveDocument =
                         (Microsoft.Office.Interop.Word.Document)EventArgs.WordDocument.WordDocumentInstance,

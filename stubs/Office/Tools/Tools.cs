@@ -139,7 +139,7 @@ namespace Microsoft.Office.Tools
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
         public void BeginInit() { }
         public void EndInit() { }
-        public void Dispose() { }
+        public void Dispose() => MobjList.ToList().ForEach(p => Remove(p)); // the add-in's panes go with it
     }
 }
 

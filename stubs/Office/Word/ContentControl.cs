@@ -194,7 +194,7 @@ namespace Microsoft.Office.Interop.Word
             MobjDoc.Replace(LiAt, Range.End, "", null);
             for (var r = 0; r < NumRows; r++)
             {
-                LiAt = LobjTable.AddRow(LiAt, NumColumns);
+                LiAt = LobjTable.AddRow(LiAt, NumColumns, Range);
             }
             MobjDoc.TableList.Add(LobjTable);
             return LobjTable;
@@ -209,13 +209,14 @@ namespace Microsoft.Office.Interop.Word
 
         internal Table(Document PobjDoc) { Doc = PobjDoc; Borders = new BordersItem(); }
 
-        internal int AddRow(int PiAt, int PiColumns)
+        /// <summary>Adds a row of empty cells at the position; a range given (the one Tables.Add fills) holds it.</summary>
+        internal int AddRow(int PiAt, int PiColumns, Range PobjIn = null)
         {
             var LobjRow = new List<CellItem>();
             RowList.Add(LobjRow);
             for (var c = 0; c < PiColumns; c++)
             {
-                Doc.Replace(PiAt, PiAt, "\r\a", null);
+                Doc.Replace(PiAt, PiAt, "\r\a", PobjIn);
                 LobjRow.Add(new CellItem(this, new Range(Doc, PiAt, PiAt + 2) { IsCell = true }));
                 PiAt += 2;
             }

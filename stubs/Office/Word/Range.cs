@@ -118,7 +118,7 @@ namespace Microsoft.Office.Interop.Word
             return Clamp(PiPos + PiCount);
         }
 
-        public void InsertAfter(string Text) => Doc.Replace(MiEnd, MiEnd, Text, this);
+        public void InsertAfter(string Text) => Doc.Replace(IsCell ? MiEnd - 2 : MiEnd, IsCell ? MiEnd - 2 : MiEnd, Text, this); // a cell's text goes before its end-of-cell mark
         public void InsertBefore(string Text) => Doc.Replace(MiStart, MiStart, Text, this);
         public void InsertParagraphAfter() => InsertAfter("\r");
         public void InsertParagraphBefore() => InsertBefore("\r");

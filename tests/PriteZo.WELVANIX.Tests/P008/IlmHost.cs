@@ -48,8 +48,8 @@ namespace PriteZo.WELVANIX.Tests.P008
             return LobjHost;
         }
 
-        /// <summary>A CPT document: Objectives and Endpoints content controls, document type CPT.</summary>
-        public static string CptDocument()
+        /// <summary>A CPT document: Objectives and Endpoints content controls (then what PobjContent adds), document type CPT.</summary>
+        public static string CptDocument(Action<Word.Document> PobjContent = null)
         {
             var LsPath = Path.Combine(Profile, "Protocol.docx");
             var LobjDoc = new Word.ApplicationClass().Documents.Add();
@@ -60,6 +60,7 @@ namespace PriteZo.WELVANIX.Tests.P008
                 var LobjControl = LobjDoc.ContentControls.Add(Word.WdContentControlType.wdContentControlRichText, LobjDoc.Range(LiStart, LiStart + LsTag.Length + 5));
                 LobjControl.Tag = LobjControl.Title = LsTag;
             }
+            PobjContent?.Invoke(LobjDoc);
             LobjDoc.SaveAs2(LsPath);
             using (var LobjPackage = WordprocessingDocument.Open(LsPath, true))
             using (var LobjWriter = new StreamWriter(LobjPackage.AddCustomFilePropertiesPart().GetStream(FileMode.Create)))
