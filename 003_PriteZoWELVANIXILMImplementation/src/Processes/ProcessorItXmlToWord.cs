@@ -33,10 +33,10 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
         public override void Process(EventArgs e = null)
         {
             var templateName = AppSettings.GetSetting("ContentTeamCpt");
-            // TempFolder is joined without a separator, so it must end with one. E.g. "C:\Temp\"
-            // and "Cpt-Master.docx" give "C:\Temp\cpt-master.xml" and a target of
-            // "C:\Temp\cpt-master (IT).docx".
-            var xmlFullName = $"{AppSettings.GetSetting("TempFolder")}{templateName.ToLower().Replace(".docx", ".xml")}";
+            // The XML CPT to XML writes beside the ContentTeamCpt file (a full path). E.g.
+            // "C:\Templates\ContentTeam-CPT.docx" gives "C:\Templates\ContentTeam-CPT.xml" and a
+            // target of "C:\Templates\ContentTeam-CPT (IT).docx".
+            var xmlFullName = templateName.Replace(".docx", ".xml");
             // Held as object because SaveAs2 takes the file name by ref.
             object wordTargetFileName = xmlFullName.Replace(".xml", " (IT).docx");
 
@@ -145,7 +145,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                 wordApplication.LibraryDocument.SaveAs2(ref wordTargetFileName);
             }
 
-            System.Diagnostics.Process.Start(wordTargetFileName.ToString());
+            ProcessorRunDocuments.Open(wordTargetFileName.ToString());
             logText = $"\r\n*** Update PriteZo.WELVANIX.Office.WordAddIn.Library\\Libraries\\Embedded\r\n[{new FileInfo(xmlFullName).Name}] embedded file with contents of " +
                         $"\r\n[{xmlFullName}] or Clipboard ";
             Logger.Log(logText);

@@ -10,6 +10,8 @@ namespace PriteZo.WELVANIX.Common.Library.Controls
         private System.Windows.Forms.Label label2;
         public System.Windows.Forms.TextBox txtContentArea;
         private System.Windows.Forms.Button btnCptToXml;
+        private System.Windows.Forms.Button btnXmlToWord;
+        private System.Windows.Forms.Button btnContentControlList;
         private System.Windows.Forms.GroupBox grpBoxInstructionalText;
         private System.Windows.Forms.Button btnTechEnabledCpt;
         public System.Windows.Forms.TextBox txtTechEnabledCpt;
@@ -65,6 +67,8 @@ namespace PriteZo.WELVANIX.Common.Library.Controls
             this.txtContentArea = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
             this.btnCptToXml = new System.Windows.Forms.Button();
+            this.btnXmlToWord = new System.Windows.Forms.Button();
+            this.btnContentControlList = new System.Windows.Forms.Button();
             this.grpBoxInstructionalText = new System.Windows.Forms.GroupBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.btnOpenTemp = new System.Windows.Forms.Button();
@@ -145,6 +149,30 @@ namespace PriteZo.WELVANIX.Common.Library.Controls
             this.btnCptToXml.UseVisualStyleBackColor = true;
             this.btnCptToXml.Click += new System.EventHandler(this.OnButtonClick);
             // 
+            // btnXmlToWord
+            // 
+            this.btnXmlToWord.Font = new System.Drawing.Font("Microsoft Sans Serif", 6F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnXmlToWord.Location = new System.Drawing.Point(614, 71);
+            this.btnXmlToWord.Name = "btnXmlToWord";
+            this.btnXmlToWord.Size = new System.Drawing.Size(139, 23);
+            this.btnXmlToWord.TabIndex = 40;
+            this.btnXmlToWord.Tag = "XmlToWord";
+            this.btnXmlToWord.Text = "XML to Word";
+            this.btnXmlToWord.UseVisualStyleBackColor = true;
+            this.btnXmlToWord.Click += new System.EventHandler(this.OnButtonClick);
+            // 
+            // btnContentControlList
+            // 
+            this.btnContentControlList.Font = new System.Drawing.Font("Microsoft Sans Serif", 6F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnContentControlList.Location = new System.Drawing.Point(479, 229);
+            this.btnContentControlList.Name = "btnContentControlList";
+            this.btnContentControlList.Size = new System.Drawing.Size(118, 23);
+            this.btnContentControlList.TabIndex = 41;
+            this.btnContentControlList.Tag = "ContentControlList";
+            this.btnContentControlList.Text = "Content control list";
+            this.btnContentControlList.UseVisualStyleBackColor = true;
+            this.btnContentControlList.Click += new System.EventHandler(this.OnButtonClick);
+            // 
             // grpBoxInstructionalText
             // 
             this.grpBoxInstructionalText.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
@@ -154,6 +182,7 @@ namespace PriteZo.WELVANIX.Common.Library.Controls
             this.grpBoxInstructionalText.Controls.Add(this.grpTemplate);
             this.grpBoxInstructionalText.Controls.Add(this.cboContentControls);
             this.grpBoxInstructionalText.Controls.Add(this.btnContentControl);
+            this.grpBoxInstructionalText.Controls.Add(this.btnContentControlList);
             this.grpBoxInstructionalText.Location = new System.Drawing.Point(8, 7);
             this.grpBoxInstructionalText.Name = "grpBoxInstructionalText";
             this.grpBoxInstructionalText.Size = new System.Drawing.Size(774, 308);
@@ -390,6 +419,7 @@ namespace PriteZo.WELVANIX.Common.Library.Controls
             this.gpbGenerateTemplates.Controls.Add(this.txtContentTeamCpt);
             this.gpbGenerateTemplates.Controls.Add(this.lblTechEnabled);
             this.gpbGenerateTemplates.Controls.Add(this.btnCptToXml);
+            this.gpbGenerateTemplates.Controls.Add(this.btnXmlToWord);
             this.gpbGenerateTemplates.Controls.Add(this.lblMasterFile);
             this.gpbGenerateTemplates.Controls.Add(this.txtTechEnabledCpt);
             this.gpbGenerateTemplates.Controls.Add(this.btnRunMasterCpt);

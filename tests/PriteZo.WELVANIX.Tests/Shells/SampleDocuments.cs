@@ -36,6 +36,13 @@ namespace PriteZo.WELVANIX.Tests.Shells
             Para("Describe the design.", "CPTInstructional"),
             Para("Randomised, double blind."));
 
+        /// <summary>A tech-enabled CPT as Content control list reads it: from "Protocol Synopsis" on, a heading and its hidden text.</summary>
+        public static void WriteTechEnabledCpt(string PsPath) => Write(PsPath,
+            new Styles(Style("Heading1", "heading 1"), Style("HiddenText", "Hidden Text")),
+            Para("Protocol Synopsis"),
+            Control("CPT:Objectives", "Objectives", Para("Objectives", "Heading1")),
+            Para("Describe the primary objective.", "HiddenText"));
+
         private static void Write(string PsPath, Styles PobjStyles, params OpenXmlElement[] PobjBlocks)
         {
             using (var LobjDoc = WordprocessingDocument.Create(PsPath, WordprocessingDocumentType.Document))

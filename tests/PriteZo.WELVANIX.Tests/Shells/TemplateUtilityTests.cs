@@ -52,6 +52,37 @@ namespace PriteZo.WELVANIX.Tests.Shells
         }
 
         [Fact]
+        public void XmlToWord_WritesTheInstructionalTextXmlAsAWordDocumentAndOpensIt()
+        {
+            using (var LobjJob = new ShellJob { Exe = "librarymgmt.templateutil", Button = "btnXmlToWord" }.WithOpener())
+            {
+                // The instructional text XML as CPT to XML writes it.
+                File.WriteAllText(Path.Combine(LobjJob.Templates, "ContentTeam-CPT.xml"), "<wordData><wordPara style=\"CPT_Instructional\" tag=\"CPT:Objectives\" " +
+                    "title=\"Objectives\" isInstructionalText=\"yes\" isChildHeader=\"no\"><text>Describe the primary objective.</text><wordOpenXml/></wordPara></wordData>");
+                LobjJob.Run();
+                var LsWord = Path.Combine(LobjJob.Templates, "ContentTeam-CPT (IT).docx");
+                Assert.Equal(LsWord, LobjJob.Opened());
+                using (var LobjDoc = WordprocessingDocument.Open(LsWord, false))
+                    Assert.Equal("Describe the primary objective.", LobjDoc.MainDocumentPart.Document.Descendants<SdtElement>()
+                        .Single(c => c.SdtProperties.GetFirstChild<Tag>().Val == "CPT:Objectives").InnerText.Trim());
+            }
+        }
+
+        [Fact]
+        public void ContentControlList_ListsTheTechEnabledCptsInstructionalTextAndOpensIt()
+        {
+            using (var LobjJob = new ShellJob { Exe = "librarymgmt.templateutil", Button = "btnContentControlList" }.WithOpener())
+            {
+                SampleDocuments.WriteTechEnabledCpt(Path.Combine(LobjJob.Library, "Template-CPT.docx"));
+                LobjJob.Inputs["txtTechEnabledCpt"] = "Template-CPT.docx";
+                LobjJob.Run();
+                var LsXml = Path.Combine(LobjJob.Templates, "ContentTeam-CPT.xml");
+                Assert.Equal(LsXml, LobjJob.Opened());
+                Assert.Equal(new[] { "CPT:Objectives" }, XElement.Load(LsXml).Elements("wordPara").Select(p => (string)p.Attribute("tag")));
+            }
+        }
+
+        [Fact]
         public void LibraryToXml_ConvertsTheFileNamedInTheMasterBox()
         {
             using (var LobjJob = new ShellJob { Exe = "librarymgmt.templateutil", Button = "btnLibraryToXml" })

@@ -37,13 +37,13 @@ namespace PriteZo.WELVANIX.Common.Library.Processors.Libraries
             IsAllData = EventArgs.IsAllData;
 
             var fileName = AppSettings.GetSetting("ContentTeamCpt");
-            var xmlFile = $"{AppSettings.GetSetting("TempFolder")}{fileName.Replace(".docx", ".xml")}";
-            Container.Resolve<IFileInformation>().FullFilePath = xmlFile;
+            var xmlFile = fileName.Replace(".docx", ".xml");
+            Container.Resolve<IFileInformation>("TextWriterFilename").FullFilePath = xmlFile;
             var fileCpt = Container.Resolve<IFileInformation>("TechEnabledCpt");
             var xmlFileInfo = Container.Resolve<IFileInformation>("TextWriterFilename");
 
-            // The paths actually used come from the named registrations, not from the values built
-            // above.
+            // The document is the one the TechEnabledCpt registration names; the XML is written
+            // where the text writer's registration now points (the XML to Word input).
             fileName = fileCpt.FullFilePath;
             xmlFile = xmlFileInfo.FullFilePath;
 
@@ -72,7 +72,7 @@ namespace PriteZo.WELVANIX.Common.Library.Processors.Libraries
 
             // This runs after wordApp is disposed and opens the result with the shell's default
             // handler for its extension.
-            System.Diagnostics.Process.Start(xmlFile);
+            ILM.Implementation.Processes.ProcessorRunDocuments.Open(xmlFile);
         }
 
 
