@@ -92,7 +92,8 @@ namespace PriteZo.WELVANIX.ICM
             // gets the TextDataFormat name, such as "Rtf", which matches the case labels
             // SetClipBoardContent accepts. With no match, both the result and PsDataFormat are
             // empty.
-            IDataObject LobjClipItems = Clipboard.GetDataObject();
+            // Mono gives null for an empty clipboard, where Windows gives an empty data object.
+            IDataObject LobjClipItems = Clipboard.GetDataObject() ?? new DataObject();
             PsDataFormat = string.Empty;
             string LsClipItem = string.Empty;
             if (LobjClipItems.GetDataPresent(DataFormats.Rtf))

@@ -216,7 +216,7 @@ namespace PriteZo.WELVANIX.ICM
                     LobjExportProfile.ExcelTemplate = MobjExportProfiles.ExportProfile.Where(x => string.Equals(x.Name, cbProfiles.Text, StringComparison.OrdinalIgnoreCase)).FirstOrDefault().ExcelTemplate;
                     //add selected variables to ExportProfile variables
                     List<string> variableList = new List<string>();
-                    variableList = Utility.GetCheckedNodes(tvVariables.Nodes, variableList);
+                    variableList = Utility.GetCheckedNodes(tvVariables.Nodes, variableList, true);
                     foreach (string item in variableList)
                     {
                         VariableInfo LobjVariable = new VariableInfo();
@@ -226,7 +226,7 @@ namespace PriteZo.WELVANIX.ICM
 
                     //add selected variables to ExportProfile Headings
                     variableList = new List<string>();
-                    variableList = Utility.GetCheckedNodes(tvHeadings.Nodes, variableList);
+                    variableList = Utility.GetCheckedNodes(tvHeadings.Nodes, variableList, true);
                     foreach (string item in variableList)
                     {
                         Heading LobjHeading = new Heading();
@@ -512,7 +512,7 @@ namespace PriteZo.WELVANIX.ICM
         {
             List<Variable> LobjCheckedVariables = new List<Variable>();
             List<string> LobjCheckedNodes = new List<string>();
-            LobjCheckedNodes = Utility.GetCheckedNodes(tvVariables.Nodes, LobjCheckedNodes);
+            LobjCheckedNodes = Utility.GetCheckedNodes(tvVariables.Nodes, LobjCheckedNodes, true);
             // Order follows MobjVariables, not the tree. Matching uses List.Contains, so names
             // must match exactly, case included. Checking the same name twice does not duplicate a
             // variable.

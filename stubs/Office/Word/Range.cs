@@ -126,8 +126,14 @@ namespace Microsoft.Office.Interop.Word
         public void Delete(object Unit = null, object Count = null) => Text = "";
         public void Delete(ref object Unit, ref object Count) => Text = "";
 
-        /// <summary>Copy/Paste go through the host's clipboard: the range's Word XML.</summary>
-        public void Copy() => Clipboard.Xml = WordOpenXML;
+        /// <summary>Copy/Paste go through the host's clipboard: the range's Word XML; Copy also puts its text on the
+        /// system clipboard, as Word does.</summary>
+        public void Copy()
+        {
+            Clipboard.Xml = WordOpenXML;
+            if (!string.IsNullOrEmpty(Text))
+                System.Windows.Forms.Clipboard.SetText(Text, System.Windows.Forms.TextDataFormat.UnicodeText);
+        }
         public void Cut() { Copy(); Text = ""; }
         public void Paste() { if (Clipboard.Xml != null) InsertXML(Clipboard.Xml); }
         public Range FormattedText { get => Duplicate; set => InsertXML(value.WordOpenXML); }
