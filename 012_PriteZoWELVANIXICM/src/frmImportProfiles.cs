@@ -447,6 +447,9 @@ namespace PriteZo.WELVANIX.ICM
                 ListSortDirection LobjSortDirection = dgvVariables.SortOrder == SortOrder.Ascending ? ListSortDirection.Ascending : ListSortDirection.Descending;
                 dgvVariables.AutoGenerateColumns = false;
                 dgvVariables.Rows.Clear();
+                // Mono raises CellValueChanged for the cells of each row added (Windows does not): the rows are
+                // added as the header check box sets them, without a row click each.
+                IsHeaderCheckBoxClicked = Environment.OSVersion.Platform == PlatformID.Unix;
                 if (PobjImportVariables != null)
                 {
                     foreach (ImportVariableInfo LobjVariable in PobjImportVariables.Variable)
@@ -466,6 +469,7 @@ namespace PriteZo.WELVANIX.ICM
                     }
                 }
 
+                IsHeaderCheckBoxClicked = false;
                 // The header box is checked only when every row is checked. For example, 3 rows
                 // with 2 checked leave it unchecked, and an empty grid also leaves it unchecked.
                 bool isChecked = true;

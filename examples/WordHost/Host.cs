@@ -32,8 +32,11 @@ namespace WordHost
         public LoadedAddIn Owner;
         public string Kind, Id, Tag, Group;
         public Dictionary<string, string> Attributes = new Dictionary<string, string>();
+        public XElement Element;
         public IRibbonControl Control => new RibbonControl(Id, Tag);
         public bool IsToggle => Kind == "toggleButton" || Kind == "checkBox";
+        public bool IsDropDown => Kind == "dropDown";
+        public bool IsMenu => Kind == "menu" || Kind == "dynamicMenu";
 
         private object Call(string PsCallback, params object[] PobjArgs)
         {
@@ -75,6 +78,24 @@ namespace WordHost
         public bool Pressed => IsToggle && Get("pressed", false);
         public Image Image => Get<object>("image", null) as Image;
 
+        /// <summary>A drop-down's items as Word asks for them: getItemCount, then getItemID and getItemLabel of each.</summary>
+        public List<(string Id, string Label)> Items()
+            => Enumerable.Range(0, Convert.ToInt32(Call("getItemCount", Control) ?? 0))
+                         .Select(i => ((string)Call("getItemID", Control, i) ?? Id + i, (string)Call("getItemLabel", Control, i) ?? "")).ToList();
+
+        /// <summary>The drop-down's selected item: getSelectedItemIndex, or the index of getSelectedItemID's item.</summary>
+        public int SelectedIndex(List<(string Id, string Label)> PobjItems)
+            => Attributes.ContainsKey("getSelectedItemIndex") ? Convert.ToInt32(Call("getSelectedItemIndex", Control))
+                                                              : PobjItems.FindIndex(i => i.Id == (string)Call("getSelectedItemID", Control));
+
+        /// <summary>What Word does when a drop-down's item is chosen: onAction with the item's id and index.</summary>
+        public void Select(string PsItemId, int PiIndex) => Call("onAction", Control, PsItemId, PiIndex);
+
+        /// <summary>A menu's controls when it opens: a dynamic menu's from the menu XML getContent returns.</summary>
+        public List<HostRibbonControl> Content()
+            => (Kind == "dynamicMenu" ? XElement.Parse((string)Call("getContent", Control) ?? "<menu/>") : Element).Elements()
+                   .Select(e => Host.Read(Owner, e)).ToList();
+
         /// <summary>What Word does on a click: onAction, with the new pressed state for a toggle.</summary>
         public void Click()
         {
@@ -102,6 +123,8 @@ namespace WordHost
         {
             using (var LobjKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\App Paths\winword.exe"))
                 LobjKey.SetValue("", typeof(Host).Assembly.Location);
+            // and its settings key, where it keeps the Office theme the add-ins' forms paint with
+            Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Office\16.0\Common").Dispose();
         }
 
         public object GetService(Type PobjType) => PobjType.IsInstanceOfType(Application) ? Application : null;
@@ -136,23 +159,30 @@ namespace WordHost
                                                                        && e.Ancestors().Any(a => a.Name.LocalName == "ribbon")
                                                                        && e.Name.LocalName != "group" && e.Name.LocalName != "tab"))
             {
-                var LobjControl = new HostRibbonControl
-                {
-                    Owner = PobjAddIn,
-                    Kind = LobjElement.Name.LocalName,
-                    Id = (string)LobjElement.Attribute("id"),
-                    Tag = (string)LobjElement.Attribute("tag"),
-                    Group = (string)LobjElement.Ancestors().FirstOrDefault(a => a.Name.LocalName == "group")?.Attribute("label")
-                };
-                foreach (var LobjAttribute in LobjElement.Attributes())
-                    LobjControl.Attributes[LobjAttribute.Name.LocalName] = LobjAttribute.Value;
-                PobjAddIn.Controls.Add(LobjControl);
+                PobjAddIn.Controls.Add(Read(PobjAddIn, LobjElement));
             }
             var LsOnLoad = (string)LobjRoot.Attribute("onLoad");
             if (LsOnLoad != null)
             {
                 PobjAddIn.Ribbon.GetType().GetMethod(LsOnLoad).Invoke(PobjAddIn.Ribbon, new object[] { PobjAddIn.RibbonUI });
             }
+        }
+
+        /// <summary>A control of the add-in's ribbon or menu XML with its attributes.</summary>
+        internal static HostRibbonControl Read(LoadedAddIn PobjAddIn, XElement PobjElement)
+        {
+            var LobjControl = new HostRibbonControl
+            {
+                Owner = PobjAddIn,
+                Element = PobjElement,
+                Kind = PobjElement.Name.LocalName,
+                Id = (string)PobjElement.Attribute("id"),
+                Tag = (string)PobjElement.Attribute("tag"),
+                Group = (string)PobjElement.Ancestors().FirstOrDefault(a => a.Name.LocalName == "group")?.Attribute("label")
+            };
+            foreach (var LobjAttribute in PobjElement.Attributes())
+                LobjControl.Attributes[LobjAttribute.Name.LocalName] = LobjAttribute.Value;
+            return LobjControl;
         }
 
         public HostRibbonControl Control(string PsId) => AddIns.SelectMany(a => a.Controls).First(c => c.Id == PsId);

@@ -1,5 +1,5 @@
 // Host example: NOT Word. Word's window as far as the add-ins need it: the ribbon (one button per control, each
-// calling its onAction), the docked custom task panes, and the document's state.
+// calling its onAction; a list per drop-down; a menu per dynamic menu), the docked custom task panes, and the document's state.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -17,6 +17,7 @@ namespace WordHost
         private readonly Host MobjHost;
         private readonly FlowLayoutPanel MobjRibbon = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, WrapContents = true };
         private readonly Dictionary<HostRibbonControl, CheckBox> MobjButtons = new Dictionary<HostRibbonControl, CheckBox>();
+        private readonly Dictionary<HostRibbonControl, ComboBox> MobjDropDowns = new Dictionary<HostRibbonControl, ComboBox>();
         private readonly Dictionary<MsoCTPDockPosition, Panel> MobjDocks = new Dictionary<MsoCTPDockPosition, Panel>();
         private readonly TextBox MobjText = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill, HideSelection = false };
         private readonly ListBox MobjControls = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
@@ -86,14 +87,75 @@ namespace WordHost
                         MobjHost.Open(LobjDialog.FileName);
             });
             AddHostButton("Save", MobjHost.Save);
-            foreach (var LobjControl in MobjHost.AddIns.SelectMany(a => a.Controls).Where(c => c.Attributes.ContainsKey("onAction")))
+            foreach (var LobjControl in MobjHost.AddIns.SelectMany(a => a.Controls).Where(c => c.Attributes.ContainsKey("onAction") || c.Kind == "dynamicMenu"))
             {
+                if (LobjControl.IsDropDown)
+                {
+                    var LobjBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 200 };
+                    LobjBox.SelectionChangeCommitted += (s, e) => Guard(() =>
+                    {
+                        LobjControl.Select(((Item)LobjBox.SelectedItem).Id, LobjBox.SelectedIndex);
+                        RefreshAll();
+                    });
+                    MobjDropDowns[LobjControl] = LobjBox;
+                    MobjRibbon.Controls.Add(LobjBox);
+                    continue;
+                }
                 var LobjButton = new CheckBox { Appearance = Appearance.Button, AutoSize = true, TextImageRelation = TextImageRelation.ImageBeforeText, AutoCheck = false };
-                LobjButton.Click += (s, e) => Guard(() => { LobjControl.Click(); RefreshRibbon(); });
+                LobjButton.Click += (s, e) => Guard(() =>
+                {
+                    if (LobjControl.IsMenu)
+                        ShowMenu(LobjControl, LobjButton);
+                    else
+                        LobjControl.Click();
+                    RefreshRibbon();
+                });
                 MobjButtons[LobjControl] = LobjButton;
                 MobjRibbon.Controls.Add(LobjButton);
             }
             RefreshRibbon();
+        }
+
+        /// <summary>A drop-down's item: its id, shown by its label.</summary>
+        private class Item
+        {
+            public string Id, Label;
+            public override string ToString() => Label;
+        }
+
+        /// <summary>Opens a menu under its button, as Word does: a dynamic menu asks getContent each time it opens.</summary>
+        private void ShowMenu(HostRibbonControl PobjMenu, Control PobjButton)
+        {
+            var LobjStrip = new ContextMenuStrip();
+            AddMenuItems(LobjStrip.Items, PobjMenu.Content());
+            LobjStrip.Show(PobjButton, new Point(0, PobjButton.Height));
+        }
+
+        private void AddMenuItems(ToolStripItemCollection PobjItems, List<HostRibbonControl> PobjControls)
+        {
+            foreach (var LobjControl in PobjControls)
+            {
+                if (LobjControl.Kind == "menuSeparator")
+                {
+                    PobjItems.Add(new ToolStripSeparator());
+                    continue;
+                }
+                var LobjItem = new ToolStripMenuItem(LobjControl.Label, LobjControl.Image) { Enabled = LobjControl.Enabled, Visible = LobjControl.Visible };
+                if (LobjControl.IsMenu)
+                {
+                    LobjItem.DropDownItems.Add("…");
+                    LobjItem.DropDownOpening += (s, e) => Guard(() =>
+                    {
+                        LobjItem.DropDownItems.Clear();
+                        AddMenuItems(LobjItem.DropDownItems, LobjControl.Content());
+                    });
+                }
+                else
+                {
+                    LobjItem.Click += (s, e) => Guard(() => { LobjControl.Click(); RefreshAll(); });
+                }
+                PobjItems.Add(LobjItem);
+            }
         }
 
         private void AddHostButton(string PsText, Action PobjAction)
@@ -115,6 +177,17 @@ namespace WordHost
                 LobjPair.Value.Visible = LobjControl.Visible;
                 LobjPair.Value.Checked = LobjControl.Pressed;
                 new ToolTip().SetToolTip(LobjPair.Value, LobjControl.Screentip);
+            }
+            foreach (var LobjPair in MobjDropDowns)
+            {
+                var LobjItems = LobjPair.Key.Items();
+                LobjPair.Value.Items.Clear();
+                LobjPair.Value.Items.AddRange(LobjItems.Select(i => (object)new Item { Id = i.Id, Label = i.Label }).ToArray());
+                var LiSelected = LobjPair.Key.SelectedIndex(LobjItems);
+                LobjPair.Value.SelectedIndex = LiSelected < LobjItems.Count ? LiSelected : -1;
+                LobjPair.Value.Enabled = LobjPair.Key.Enabled;
+                LobjPair.Value.Visible = LobjPair.Key.Visible;
+                new ToolTip().SetToolTip(LobjPair.Value, LobjPair.Key.Screentip);
             }
             MobjHost.AddIns.ForEach(a => a.RibbonUI.Invalidated.Clear());
         }

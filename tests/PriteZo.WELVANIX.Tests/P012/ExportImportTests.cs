@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -32,20 +33,15 @@ namespace PriteZo.WELVANIX.Tests.P012
         private static T Field<T>(object PobjOwner, string PsName) => (T)PobjOwner.GetType().GetField(PsName, Any).GetValue(PobjOwner);
 
         /// <summary>Runs an event handler of the form, as its control raises it, answering the message boxes it shows.</summary>
-        private static void Click(Form PobjForm, string PsHandler, params object[] PobjAnswers)
-            => File.AppendAllText("/tmp/icmio-trace.txt", PsHandler + " " + PobjForm.Modal + PobjForm.IsHandleCreated + PobjForm.Visible + ": " + string.Join(" | ", IcmHost.Answering(() => PobjForm.GetType().GetMethod(PsHandler, Any).Invoke(PobjForm, new object[] { null, EventArgs.Empty }), PobjAnswers)) + "\n");
+        private static List<string> Click(Form PobjForm, string PsHandler, params object[] PobjAnswers)
+            => IcmHost.Answering(() => PobjForm.GetType().GetMethod(PsHandler, Any).Invoke(PobjForm, new object[] { null, null }), PobjAnswers);
 
-        [System.Runtime.InteropServices.DllImport("libc")] static extern int open(string p, int f, int m);
-        [System.Runtime.InteropServices.DllImport("libc")] static extern int dup2(int a, int b);
-        [System.Runtime.InteropServices.DllImport("libc")] static extern int kill(int a, int b);
-        [System.Runtime.InteropServices.DllImport("libc")] static extern int getpid();
         /// <summary>Lets the form's background worker finish, its progress and completion reaching the form; an error
         /// report the worker shows is read and closed. Returns the errors reported.</summary>
         private static string Finish(Form PobjForm)
         {
             var LobjWorker = Field<BackgroundWorker>(PobjForm, "MobjBackgroundWorker");
             var LsErrors = "";
-            new System.Threading.Thread(() => { System.Threading.Thread.Sleep(15000); var fd = open("/tmp/icmio-dump.txt", 65 | 512, 420); dup2(fd, 1); kill(getpid(), 3); }) { IsBackground = true }.Start();
             while (LobjWorker.IsBusy)
             {
                 Application.DoEvents();
@@ -53,7 +49,6 @@ namespace PriteZo.WELVANIX.Tests.P012
                 {
                     LobjReport.Invoke((System.Action)(() =>
                     {
-                        File.AppendAllText("/tmp/icmio-trace.txt", "report: " + LobjReport.GetType().GetProperty("ErrorMessage")?.GetValue(LobjReport) + "\n");
                         LsErrors += LobjReport.GetType().GetProperty("ErrorMessage")?.GetValue(LobjReport);
                         LobjReport.Close();
                     }));
@@ -64,7 +59,7 @@ namespace PriteZo.WELVANIX.Tests.P012
         }
 
         /// <summary>The cells of a saved workbook's sheet by reference.</summary>
-        private static System.Collections.Generic.Dictionary<string, string> Cells(string PsFile, string PsSheet)
+        private static Dictionary<string, string> Cells(string PsFile, string PsSheet)
         {
             using (var LobjBook = SpreadsheetDocument.Open(PsFile, false))
             {
@@ -95,14 +90,14 @@ namespace PriteZo.WELVANIX.Tests.P012
 
             using (var form = new frmExportProfiles(Globals.ThisAddIn.Application))
             {
-                form.HandleDestroyed += (s, e) => File.AppendAllText("/tmp/icmio-trace.txt", "destroyed " + Environment.StackTrace + "\n"); form.Show(); File.AppendAllText("/tmp/icmio-trace.txt", "shown " + form.IsHandleCreated + "\n");
-                Click(form, "btnNext_Click");
+                form.Show();
+                Assert.Empty(Click(form, "btnNext_Click"));
                 Field<TreeView>(form, "tvVariables").Nodes["CPT:Title"].Checked = true;
                 Field<TreeView>(form, "tvHeadings").Nodes["Background"].Checked = true;
-                Click(form, "btnNext_Click");
+                Assert.Empty(Click(form, "btnNext_Click"));
                 Field<CheckedListBox>(form, "clbExportOption").SetItemChecked(2, true);
                 Field<TextBox>(form, "txtLocationToSave").Text = folder + "/";
-                Click(form, "btnExport_Click");
+                Assert.Empty(Click(form, "btnExport_Click"));
                 Assert.Equal("", Finish(form));
             }
 
@@ -114,6 +109,101 @@ namespace PriteZo.WELVANIX.Tests.P012
             var workbook = Directory.GetFiles(folder, "*.xlsx").Single();
             Assert.Equal("The study of aspirin.", Cells(workbook, "Content")["B2"].Trim());
             Assert.Equal("Aspirin trial", Cells(workbook, "Variables")["B2"]);
+        }
+
+        [Fact]
+        public void RegistryTool_WritesTheBriefTitleAndSummaryIntoTheToolsWorkbook()
+        {
+            var document = IcmHost.NewDocument("Aspirin study\rA trial of aspirin.");
+            var title = document.ContentControls.Add(Word.WdContentControlType.wdContentControlRichText, document.Range(0, 13));
+            title.Tag = "BriefTitle";
+            title.Title = "Brief Title";
+            var summary = document.ContentControls.Add(Word.WdContentControlType.wdContentControlRichText, document.Range(14, 33));
+            summary.Tag = "BriefSummary";
+            summary.Title = "Summary";
+
+            IcmHost.Ribbon.RegistryTool_Clicked(new RibbonControl("RegistryTool", "RegistryTool"));
+            var worker = Field<BackgroundWorker>(IcmHost.Ribbon, "MobjBackgroundWorker");
+            while (worker.IsBusy)
+            {
+                Application.DoEvents();
+            }
+
+            var workbook = Field<Microsoft.Office.Interop.Excel.Application>(IcmHost.Ribbon, "MobjExcelApplication").Workbooks.Cast<Microsoft.Office.Interop.Excel.Workbook>().Single();
+            Assert.Equal("ClinicalTrialRegistrationTool_v1.2.xlsm", Path.GetFileName(workbook.FullName));
+            Assert.Equal("Aspirin study\n", workbook.Sheets[2].Range["briefTitle"].Value);
+            Assert.Equal("A trial of aspirin.\n", workbook.Sheets[3].Range["briefSummary"].Value);
+        }
+
+        /// <summary>A study document with the CPT:Title and CPT:Drug controls holding the texts given.</summary>
+        private static Word.Document TitleAndDrug(string PsTitle, string PsDrug)
+        {
+            var LobjDocument = VariableTests.StudyDocument("Title: \rDrug: ", VariableTests.TextVariable("CPT:Title"), VariableTests.TextVariable("CPT:Drug", "/ns:Study/ns:Objectives/ns:Objective"));
+            LobjDocument.Range(7, 7).Select();
+            IcmHost.Ribbon.AddContentControl(new RibbonControl("AddVariable", "CPT:Title"));
+            LobjDocument.Range(LobjDocument.Content.End - 1, LobjDocument.Content.End - 1).Select();
+            IcmHost.Ribbon.AddContentControl(new RibbonControl("AddVariable", "CPT:Drug"));
+            foreach (var LobjValue in new[] { ("CPT:Title", PsTitle), ("CPT:Drug", PsDrug) })
+            {
+                var LobjControl = Utility.GetContentControlsByTitle(LobjDocument, LobjValue.Item1)[0];
+                LobjControl.LockContents = false;
+                LobjControl.Range.Text = LobjValue.Item2;
+                LobjControl.LockContents = true;
+            }
+            return LobjDocument;
+        }
+
+        /// <summary>Adds a mapping through the Add Mapping link and its dialog: source, target of the same name, action.</summary>
+        private static void AddMapping(Form PobjImport, string PsVariable, string PsAction)
+        {
+            var LobjTimer = new Timer { Interval = 50 };
+            LobjTimer.Tick += (s, e) =>
+            {
+                var LobjDialog = Application.OpenForms.OfType<frmAddNewMapping>().FirstOrDefault(f => f.Visible);
+                if (LobjDialog == null)
+                    return;
+                LobjTimer.Stop();
+                var LobjSource = Field<ComboBox>(LobjDialog, "cbSourceVariable");
+                LobjSource.SelectedItem = LobjSource.Items.Cast<ICM.Model.Variable>().Single(v => v.VariableName == PsVariable);
+                Field<ComboBox>(LobjDialog, "cbAction").Text = PsAction;
+                Click(LobjDialog, "btnAddVariabletoUserImportProfile_Click");
+            };
+            LobjTimer.Start();
+            PobjImport.GetType().GetMethod("lnkAddVariableInUserProfile_LinkClicked", Any).Invoke(PobjImport, new object[] { null, null });
+            LobjTimer.Dispose();
+        }
+
+        [Fact]
+        public void ImportData_ReplacesAndAppendsTheMappedVariables_WithIndicators_ThatRemoveImportIndicatorsClears()
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "icm-import-" + Guid.NewGuid())).FullName;
+            var source = TitleAndDrug("Ibuprofen trial", "ibuprofen");
+            source.SaveAs2(Path.Combine(folder, "source.docx"));
+            source.Close();
+            var target = TitleAndDrug("Aspirin trial", "aspirin");
+
+            using (var form = new frmImportProfiles(Globals.ThisAddIn.Application))
+            {
+                form.Show();
+                Field<TextBox>(form, "txtSelectDocument").Text = Path.Combine(folder, "source.docx");
+                Assert.Empty(Click(form, "btnNext_Click"));
+                AddMapping(form, "CPT:Title", "Replace");
+                AddMapping(form, "CPT:Drug", "Append");
+                Assert.Empty(Click(form, "btnNext_Click"));
+                Assert.Empty(Click(form, "btnImport_Click"));
+                Assert.Equal("", Finish(form));
+            }
+
+            var title = Utility.GetContentControlsByTitle(target, "CPT:Title").Single();
+            var drug = Utility.GetContentControlsByTitle(target, "CPT:Drug").Single();
+            Assert.Equal("Ibuprofen trial", title.Range.Text);
+            Assert.Equal("aspirin ibuprofen", drug.Range.Text);
+            Assert.All(new[] { title, drug }, c => Assert.Equal((Word.WdContentControlAppearance.wdContentControlTags, Word.WdColor.wdColorBlue), (c.Appearance, c.Color)));
+
+            IcmHost.Answering(() => IcmHost.Ribbon.RemoveImportIndicators_Clicked(new RibbonControl("RemoveImportIndicatorsAll", "RemoveImportIndicatorsAll")));
+
+            Assert.All(new[] { title, drug }, c => Assert.Equal((Word.WdContentControlAppearance.wdContentControlBoundingBox, Word.WdColor.wdColorAutomatic), (c.Appearance, c.Color)));
+            Assert.Equal("Ibuprofen trial", title.Range.Text);
         }
     }
 }
