@@ -58,16 +58,21 @@ namespace WordHost
         {
             if (Attributes.TryGetValue(PsName, out var LsValue))
                 return (T)Convert.ChangeType(LsValue, typeof(T));
+            var LobjValue = Ask("get" + char.ToUpper(PsName[0]) + PsName.Substring(1), Control);
+            return LobjValue == null ? PobjDefault : (T)LobjValue;
+        }
+
+        /// <summary>A get* callback's answer: Word ignores a failing one and keeps the default (null here).</summary>
+        private object Ask(string PsCallback, params object[] PobjArgs)
+        {
             try
             {
-                var LobjValue = Call("get" + char.ToUpper(PsName[0]) + PsName.Substring(1), Control);
-                return LobjValue == null ? PobjDefault : (T)LobjValue;
+                return Call(PsCallback, PobjArgs);
             }
             catch (Exception LobjEx)
             {
-                // Word ignores a failing get* callback and keeps the default.
-                Console.Error.WriteLine($"{Owner.ProgId} {Id} get{PsName}: {LobjEx.Message}");
-                return PobjDefault;
+                Console.Error.WriteLine($"{Owner.ProgId} {Id} {PsCallback}: {LobjEx.Message}");
+                return null;
             }
         }
 
@@ -80,20 +85,20 @@ namespace WordHost
 
         /// <summary>A drop-down's items as Word asks for them: getItemCount, then getItemID and getItemLabel of each.</summary>
         public List<(string Id, string Label)> Items()
-            => Enumerable.Range(0, Convert.ToInt32(Call("getItemCount", Control) ?? 0))
-                         .Select(i => ((string)Call("getItemID", Control, i) ?? Id + i, (string)Call("getItemLabel", Control, i) ?? "")).ToList();
+            => Enumerable.Range(0, Convert.ToInt32(Ask("getItemCount", Control) ?? 0))
+                         .Select(i => ((string)Ask("getItemID", Control, i) ?? Id + i, (string)Ask("getItemLabel", Control, i) ?? "")).ToList();
 
         /// <summary>The drop-down's selected item: getSelectedItemIndex, or the index of getSelectedItemID's item.</summary>
         public int SelectedIndex(List<(string Id, string Label)> PobjItems)
-            => Attributes.ContainsKey("getSelectedItemIndex") ? Convert.ToInt32(Call("getSelectedItemIndex", Control))
-                                                              : PobjItems.FindIndex(i => i.Id == (string)Call("getSelectedItemID", Control));
+            => Attributes.ContainsKey("getSelectedItemIndex") ? Convert.ToInt32(Ask("getSelectedItemIndex", Control) ?? -1)
+                                                              : PobjItems.FindIndex(i => i.Id == (string)Ask("getSelectedItemID", Control));
 
         /// <summary>What Word does when a drop-down's item is chosen: onAction with the item's id and index.</summary>
         public void Select(string PsItemId, int PiIndex) => Call("onAction", Control, PsItemId, PiIndex);
 
         /// <summary>A menu's controls when it opens: a dynamic menu's from the menu XML getContent returns.</summary>
         public List<HostRibbonControl> Content()
-            => (Kind == "dynamicMenu" ? XElement.Parse((string)Call("getContent", Control) ?? "<menu/>") : Element).Elements()
+            => (Kind == "dynamicMenu" ? XElement.Parse((string)Ask("getContent", Control) ?? "<menu/>") : Element).Elements()
                    .Select(e => Host.Read(Owner, e)).ToList();
 
         /// <summary>What Word does on a click: onAction, with the new pressed state for a toggle.</summary>

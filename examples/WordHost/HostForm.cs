@@ -57,6 +57,7 @@ namespace WordHost
                 MobjHost.Load(PobjAddIns);
                 BuildRibbon();
                 MobjHost.Open(PsDocument);
+                RefreshRibbon();
                 RefreshAll();
                 MobjTimer.Start();
             });
@@ -161,7 +162,7 @@ namespace WordHost
         private void AddHostButton(string PsText, Action PobjAction)
         {
             var LobjButton = new Button { Text = PsText, AutoSize = true };
-            LobjButton.Click += (s, e) => Guard(() => { PobjAction(); RefreshAll(); });
+            LobjButton.Click += (s, e) => Guard(() => { PobjAction(); RefreshRibbon(); RefreshAll(); });
             MobjRibbon.Controls.Add(LobjButton);
         }
 

@@ -17,7 +17,7 @@ namespace PriteZo.WELVANIX.Tests.P012
     /// <summary>Export Data, Import Data, Remove Import Indicators and the Registry tool, each through its form's
     /// handlers or its ribbon callback, with the written file or the document read back.</summary>
     [Collection("ICM")]
-    public class ExportImportTests
+    public class ExportImportTests : IDisposable
     {
         private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
@@ -28,6 +28,16 @@ namespace PriteZo.WELVANIX.Tests.P012
         {
             // the key Word keeps its theme under, which the forms' painting reads (Word writes it on its first start)
             Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Office\16.0\Common").Dispose();
+        }
+
+        /// <summary>Mono's Settings.Save writes each user setting not set in the run as empty (the forms here save theirs):
+        /// the ICM settings that lost their value so get their defaults back for the tests after.</summary>
+        public void Dispose()
+        {
+            var LobjSettings = ICM.Properties.Settings.Default;
+            foreach (var LobjProperty in LobjSettings.Properties.Cast<System.Configuration.SettingsProperty>().Where(p => p.PropertyType == typeof(string)))
+                if (string.IsNullOrEmpty((string)LobjSettings[LobjProperty.Name]) && !string.IsNullOrEmpty((string)LobjProperty.DefaultValue))
+                    LobjSettings[LobjProperty.Name] = LobjProperty.DefaultValue;
         }
 
         private static T Field<T>(object PobjOwner, string PsName) => (T)PobjOwner.GetType().GetField(PsName, Any).GetValue(PobjOwner);
