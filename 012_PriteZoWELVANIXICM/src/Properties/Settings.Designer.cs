@@ -13,6 +13,14 @@ namespace PriteZo.WELVANIX.ICM.Properties
             get { return defaultInstance; }
         }
 
+        public Settings()
+        {
+            // Mono's Save writes each user setting not set in this run as empty: each keeps its own value (Windows
+            // keeps them itself).
+            if (System.Environment.OSVersion.Platform == System.PlatformID.Unix)
+                SettingsSaving += (s, e) => { foreach (SettingsPropertyValue LobjValue in PropertyValues) if (!LobjValue.IsDirty) LobjValue.PropertyValue = LobjValue.PropertyValue; };
+        }
+
         [ApplicationScopedSetting]
         [DefaultSettingValue(@"<ConversionProfiles />")]
         public string ConversionProfileXML

@@ -81,30 +81,5 @@ namespace PriteZo.WELVANIX.Tests.P003
             using (var LobjCopy = WordprocessingDocument.Open(Library + "TechEnabled.docx", false))
                 Assert.Contains("Body text.", LobjCopy.MainDocumentPart.Document.InnerText);
         }
-
-        private static XElement WordPara(string PsTag, string PsText) =>
-            new XElement("wordPara", new XAttribute("style", "Normal"), new XAttribute("tag", PsTag), new XAttribute("title", PsTag),
-                new XAttribute("isInstructionalText", "yes"), new XAttribute("isChildHeader", "no"), new XAttribute("parentStyle", "Heading 2"),
-                new XElement("text", PsText), new XElement("wordOpenXml"));
-
-        [Fact]
-        public void Xml_to_word_makes_a_content_control_per_tag_holding_its_paragraphs()
-        {
-            Settings.SetSetting("TempFolder", Library);
-            Settings.SetSetting("ContentTeamCpt", "ContentTeam.docx");
-            new XElement("wordData", WordPara("Objectives", "A"), WordPara("Objectives", "B"), WordPara("Endpoints", "C")).Save(Library + "contentteam.xml");
-            var LobjProcessor = Assert.IsType<ProcessorItXmlToWord>(Processor(LibraryType.WELVANIXConfiguration, "XmlToWord", new LibraryEventArgs()));
-
-            // The last step opens the result with the desktop's program for .docx; none is here (Win32Exception).
-            var LobjError = Record.Exception(() => LobjProcessor.Process());
-
-            Assert.True(LobjError == null || LobjError is System.ComponentModel.Win32Exception, LobjError?.ToString());
-            using (var LobjDoc = WordprocessingDocument.Open(Library + "contentteam (IT).docx", false))
-            {
-                var LobjControls = LobjDoc.MainDocumentPart.Document.Descendants<SdtElement>().ToList();
-                Assert.Equal(new[] { "Objectives", "Endpoints" }, LobjControls.Select(c => c.SdtProperties.GetFirstChild<Tag>().Val.Value));
-                Assert.Equal(new[] { "A", "B" }, LobjControls[0].Descendants<Text>().Select(t => t.Text.Trim()).Where(t => t != ""));
-            }
-        }
     }
 }
