@@ -201,12 +201,30 @@ namespace WordHost
         public void Enter(Word.ContentControl PobjControl)
         {
             var LobjDoc = Application.ActiveDocument;
-            var LobjFrom = LobjDoc.Selection.Range.ParentContentControl;
-            if (LobjFrom != null && (!LobjDoc.RaiseContentControlOnExit(LobjFrom) || VstoControls(LobjDoc, LobjFrom).Any(c => !c.RaiseExiting())))
+            if (!Leave(LobjDoc))
                 return;
             PobjControl.Range.Select();
             LobjDoc.RaiseContentControlOnEnter(PobjControl);
             VstoControls(LobjDoc, PobjControl).ToList().ForEach(c => c.RaiseEntering());
+        }
+
+        /// <summary>The user puts the selection at [PiStart, PiEnd): entering or leaving a content control raises Word's events.</summary>
+        public void Select(int PiStart, int PiEnd)
+        {
+            var LobjDoc = Application.ActiveDocument;
+            var LobjTo = LobjDoc.Range(PiStart, PiEnd).ParentContentControl;
+            if (LobjTo != null && LobjTo.ID != LobjDoc.Selection.Range.ParentContentControl?.ID)
+                Enter(LobjTo);
+            else if (LobjTo == null && !Leave(LobjDoc))
+                return;
+            LobjDoc.Selection.SetRange(PiStart, PiEnd);
+        }
+
+        /// <summary>Word raises ContentControlOnExit (and Exiting) for the control the selection leaves; false: a handler cancelled.</summary>
+        private bool Leave(Word.Document PobjDoc)
+        {
+            var LobjFrom = PobjDoc.Selection.Range.ParentContentControl;
+            return LobjFrom == null || (PobjDoc.RaiseContentControlOnExit(LobjFrom) && VstoControls(PobjDoc, LobjFrom).All(c => c.RaiseExiting()));
         }
 
         /// <summary>The add-ins' VSTO wrappers over a Word content control (they raise Entering/Exiting too).</summary>

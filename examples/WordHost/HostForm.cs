@@ -269,7 +269,7 @@ namespace WordHost
         {
             var LiStart = MobjText.SelectionStart;
             var LiStory = LiStart - MobjText.Text.Substring(0, LiStart).Count(c => c == '\n');
-            MobjHost.Application.ActiveDocument.Selection.SetRange(LiStory, LiStory + MobjText.SelectionLength - MobjText.SelectedText.Count(c => c == '\n'));
+            MobjHost.Select(LiStory, LiStory + MobjText.SelectionLength - MobjText.SelectedText.Count(c => c == '\n'));
         }
     }
 }

@@ -66,6 +66,10 @@ namespace Microsoft.Office.Interop.Word
                 {
                     Write(LobjMain.AddCustomXmlPart(CustomXmlPartType.CustomXml), XDocument.Parse(LobjPart.XML));
                 }
+                XNamespace LobjCustom = "http://schemas.openxmlformats.org/officeDocument/2006/custom-properties", LobjVt = "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes";
+                Write(LobjPackage.AddCustomFilePropertiesPart(), new XDocument(new XElement(LobjCustom + "Properties", new XAttribute(XNamespace.Xmlns + "vt", LobjVt.NamespaceName),
+                    ((DocumentProperties)PobjDoc.CustomDocumentProperties).Cast<DocumentProperty>().Select((p, i) => new XElement(LobjCustom + "property", new XAttribute("fmtid", "{D5CDD505-2E9C-101B-9397-08002B2CF9AE}"),
+                        new XAttribute("pid", i + 2), new XAttribute("name", p.Name), new XElement(LobjVt + "lpwstr", $"{p.Value}"))))));
             }
         }
 
