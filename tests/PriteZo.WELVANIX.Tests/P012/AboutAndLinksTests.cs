@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Xml.Linq;
 using Microsoft.Office.Core;
 using Xunit;
@@ -9,11 +10,11 @@ namespace PriteZo.WELVANIX.Tests.P012
     public class AboutAndLinksTests
     {
         [Fact]
-        public void UsefulLinksMenu_WithoutTheSectionInThisRunsConfig_HoldsTheDisabledNoLinksEntry_AboutOpensItsForm()
+        public void UsefulLinksMenu_ListsTheConfigSectionsLinksInOrder_AboutOpensItsForm()
         {
             var menu = XElement.Parse(IcmHost.Ribbon.OnGetUsefulLinks(new RibbonControl("UsefulLinks")));
-            var entry = Assert.Single(menu.Elements());
-            Assert.Equal(new[] { "NoLinks", "false" }, new[] { (string)entry.Attribute("tag"), (string)entry.Attribute("enabled") });
+            Assert.Equal(new[] { "Word help:https://support.microsoft.com/word", "ClinicalTrials.gov:https://clinicaltrials.gov" },
+                menu.Elements().Select(e => (string)e.Attribute("label") + ":" + (string)e.Attribute("tag")));
 
             IcmHost.NewDocument("Text");
             Assert.Equal(new[] { "frmAbout: " }, IcmHost.Answering(() => IcmHost.Ribbon.AboutButton_clicked(new RibbonControl("About"))));

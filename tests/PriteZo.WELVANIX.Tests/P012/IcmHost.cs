@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -27,24 +26,7 @@ namespace PriteZo.WELVANIX.Tests.P012
 
         static IcmHost()
         {
-            // VSTO gives an add-in its own .dll.config: its appSettings join this run's configuration.
-            var LobjConfig = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            var LobjAddInConfig = ConfigurationManager.OpenExeConfiguration(new Uri(typeof(ThisAddIn).Assembly.CodeBase).LocalPath);
-            foreach (KeyValueConfigurationElement LobjSetting in LobjAddInConfig.AppSettings.Settings)
-            {
-                LobjConfig.AppSettings.Settings.Remove(LobjSetting.Key);
-                LobjConfig.AppSettings.Settings.Add(LobjSetting.Key, LobjSetting.Value);
-            }
-            // and its UsefulLinks section
-            if (LobjConfig.Sections["UsefulLinks"] == null)
-            {
-                var LobjLinks = new ICM.Model.UsefulLinksConfigSection();
-                LobjConfig.Sections.Add("UsefulLinks", LobjLinks);
-                LobjLinks.SectionInformation.SetRawXml(LobjAddInConfig.Sections["UsefulLinks"].SectionInformation.GetRawXml());
-            }
-            LobjConfig.Save(ConfigurationSaveMode.Modified);
-            ConfigurationManager.RefreshSection("appSettings");
-            ConfigurationManager.RefreshSection("UsefulLinks");
+            // VSTO gives an add-in its own .dll.config: refs/P012.props merges it into this run's configuration at build time
             // a test that started the add-in before (Globals take one) hands over its application
             AddIn = Globals.ThisAddIn;
             Application = (Word.ApplicationClass)AddIn?.Application ?? new Word.ApplicationClass { Visible = true };
