@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using DocumentFormat.OpenXml.Packaging;
 using Microsoft.Office.Core;
 using PriteZo.WELVANIX.Common.DataContracts.Utils;
 using WordHost;
@@ -90,13 +89,8 @@ namespace PriteZo.WELVANIX.Tests.P008
                 LobjControl.Tag = LobjControl.Title = LsTag;
             }
             PobjContent?.Invoke(LobjDoc);
+            ((DocumentProperties)LobjDoc.CustomDocumentProperties).Add("DocumentType", false, MsoDocProperties.msoPropertyTypeString, "CPT");
             LobjDoc.SaveAs2(LsPath);
-            using (var LobjPackage = WordprocessingDocument.Open(LsPath, true))
-            using (var LobjWriter = new StreamWriter(LobjPackage.AddCustomFilePropertiesPart().GetStream(FileMode.Create)))
-            {
-                LobjWriter.Write("<Properties xmlns='http://schemas.openxmlformats.org/officeDocument/2006/custom-properties' xmlns:vt='http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes'>" +
-                                 "<property fmtid='{D5CDD505-2E9C-101B-9397-08002B2CF9AE}' pid='2' name='DocumentType'><vt:lpwstr>CPT</vt:lpwstr></property></Properties>");
-            }
             return LsPath;
         }
     }
