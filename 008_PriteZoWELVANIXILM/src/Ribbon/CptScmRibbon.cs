@@ -574,7 +574,7 @@ namespace PriteZo.WELVANIX.ILM.Ribbon
 
                 var LobjCustomPane = Globals.ThisAddIn.CustomTaskPanes.FirstOrDefault(LobjTaskPane =>
                     (LobjTaskPane.Control != null)
-                    && (LobjTaskPane.Control is WfWpfMainUserControl)
+                    && (LobjTaskPane.Control is WfWpfMainUserControl || LobjTaskPane.Control is CptMainUserControl)
                     && (LobjTaskPane.Window == Globals.ThisAddIn.Application.ActiveWindow));
                 if (LobjCustomPane != null)
                 {

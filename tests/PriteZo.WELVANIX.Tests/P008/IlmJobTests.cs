@@ -145,11 +145,11 @@ namespace PriteZo.WELVANIX.Tests.P008
                 var LobjHost = EnterFilteredControl(out var LobjDoc);
                 var LobjPane = LobjHost.TaskPanes.First(p => p.Title == "WELVANIX Libraries");
                 var LobjTree = ((PriteZo.WELVANIX.Common.Library.Controls.CptMainUserControl)LobjPane.Control).trvLibraryData.trvControl;
-                IlmHost.Result(LobjPane.Visible, LobjTree.Nodes.Count > 0, LobjTree.Nodes.Count > 0 && LobjTree.Nodes[0].Nodes.Count > 0);
+                IlmHost.Result(LobjPane.Visible, LobjTree.Nodes.Count > 0, LobjTree.Nodes.Count > 0 && LobjTree.Nodes[0].Nodes.Count > 0, LobjHost.Control("btnCptPanel").Label);
                 LobjHost.Shutdown();
             });
 
-            Assert.Equal(new[] { "True", "True", "True" }, LobjValues);
+            Assert.Equal(new[] { "True", "True", "True", "Panel Hide" }, LobjValues);
         }
 
         /// <summary>I4: double-clicking a content node of the tree inserts its library text into the entered content control.</summary>
