@@ -30,8 +30,10 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Types
         TransferComplete,
         DataRead,
         ExtendedTransfer,
-        PackageUpdated,
+        // the company file transfer: the folder facade raises ExtendedTransfer, the WinForms and WPF presenters wait for
+        // PackageUpdated and Success
+        PackageUpdated = ExtendedTransfer,
         Save,
-        Success
+        Success = ExtendedTransfer
     }
 }
