@@ -38,7 +38,7 @@ namespace WordHost
         {
             var LsBase = Path.GetDirectoryName(new Uri(typeof(Program).Assembly.CodeBase).LocalPath);
             var LsConfig = AddInConfig(LsBase, PobjNames);
-            var LobjDomain = AppDomain.CreateDomain("WordHost add-ins", null, new AppDomainSetup { ApplicationBase = LsBase, ConfigurationFile = LsConfig });
+            var LobjDomain = AppDomain.CreateDomain("WordHost add-ins", null, new AppDomainSetup { ApplicationBase = LsBase + Path.DirectorySeparatorChar, ConfigurationFile = LsConfig });
             LobjDomain.SetData(MsConfigKey, LsConfig);
             return LobjDomain;
         }
