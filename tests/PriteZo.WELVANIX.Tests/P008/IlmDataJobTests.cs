@@ -13,15 +13,6 @@ namespace PriteZo.WELVANIX.Tests.P008
     /// <summary>The ILM add-in's data jobs (synopsis, drag and drop, shutdown), run from the host example through ThisAddIn.</summary>
     public class IlmDataJobTests
     {
-        /// <summary>Starts the add-in on the document and shows its library pane.</summary>
-        private static WordHost.Host ShowPane(string PsDocument, out Word.Document PobjDoc)
-        {
-            var LobjHost = IlmHost.Start();
-            PobjDoc = LobjHost.Open(PsDocument);
-            LobjHost.Control("btnCptPanel").Click();
-            return LobjHost;
-        }
-
         /// <summary>
         /// The synopsis control and the Objectives and Endpoints table control (tag ObjectivesAndEndpoints), the
         /// urn:cpt:variables part and the library filter. A heading row has a third, empty cell: it plays Word's
@@ -52,7 +43,7 @@ namespace PriteZo.WELVANIX.Tests.P008
         {
             var LobjValues = IlmHost.Run(() =>
             {
-                var LobjHost = ShowPane(IlmHost.CptDocument(ObjectivesAndEndpoints), out var LobjDoc);
+                var LobjHost = IlmHost.ShowPane(IlmHost.CptDocument(ObjectivesAndEndpoints), out var LobjDoc);
                 var LobjView = (CptMainUserControl)LobjHost.TaskPanes.First().Control;
                 var LobjTable = LobjDoc.SelectContentControlsByTitle("Objectives and Endpoints Table")[1];
                 LobjHost.Enter(LobjTable);
@@ -78,7 +69,7 @@ namespace PriteZo.WELVANIX.Tests.P008
         {
             var LobjValues = IlmHost.Run(() =>
             {
-                var LobjHost = ShowPane(IlmHost.CptDocument(), out _);
+                var LobjHost = IlmHost.ShowPane(IlmHost.CptDocument(), out _);
                 var LobjList = ((CptMainUserControl)LobjHost.TaskPanes.First().Control).lstPayloadData;
                 void Drop(string PsName)
                 {
@@ -104,7 +95,7 @@ namespace PriteZo.WELVANIX.Tests.P008
         {
             var LobjValues = IlmHost.Run(() =>
             {
-                var LobjHost = ShowPane(IlmHost.CptDocument(), out _);
+                var LobjHost = IlmHost.ShowPane(IlmHost.CptDocument(), out _);
                 var LobjPanes = LobjHost.TaskPanes.ToList();
                 var LobjShown = IlmHost.Pump(LobjHost.Shutdown, _ => true);
                 IlmHost.Result(LobjPanes.Count, LobjPanes.All(p => p.Control.IsDisposed), LobjHost.TaskPanes.Count(), LobjShown.Count);
@@ -122,7 +113,7 @@ namespace PriteZo.WELVANIX.Tests.P008
         {
             var LobjValues = IlmHost.Run(() =>
             {
-                var LobjHost = ShowPane(IlmHost.CptDocument(), out _);
+                var LobjHost = IlmHost.ShowPane(IlmHost.CptDocument(), out _);
                 var LsSite = Path.Combine(IlmHost.Profile, "site");
                 Directory.CreateDirectory(Path.Combine(LsSite, "Libraries"));
                 var LobjSteps = new List<string>();

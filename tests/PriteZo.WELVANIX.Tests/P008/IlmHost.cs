@@ -50,6 +50,26 @@ namespace PriteZo.WELVANIX.Tests.P008
             return LobjHost;
         }
 
+        /// <summary>Word with the add-in, PsDocument open and the library pane shown (Panel View).</summary>
+        public static Host ShowPane(string PsDocument, out Word.Document PobjDoc)
+        {
+            var LobjHost = Start();
+            PobjDoc = LobjHost.Open(PsDocument);
+            LobjHost.Control("btnCptPanel").Click();
+            return LobjHost;
+        }
+
+        /// <summary>A CPT document filtered to the participant-type library, the pane shown, its first control entered.</summary>
+        public static Host EnterFilteredControl(out Word.Document PobjDoc)
+        {
+            var LobjHost = Start();
+            PobjDoc = LobjHost.Open(CptDocument());
+            PobjDoc.Variables.Add("LibraryFilter", "CPTLIB-V001-PT-N01.docx|||");
+            LobjHost.Control("btnCptPanel").Click();
+            LobjHost.Enter(PobjDoc.ContentControls[1]);
+            return LobjHost;
+        }
+
         /// <summary>
         /// Runs PobjAction, then Windows' message loop (background work reports back through it) until PobjDone holds
         /// for the texts of the message boxes shown so far, or 30 s pass; each message box is answered Yes.

@@ -11,16 +11,6 @@ namespace PriteZo.WELVANIX.Tests.P008
     public class IlmJobTests
     {
         /// <summary>Starts the add-in on a CPT document filtered to the built-in library, shows the pane and enters its first control.</summary>
-        private static WordHost.Host EnterFilteredControl(out Microsoft.Office.Interop.Word.Document PobjDoc)
-        {
-            var LobjHost = IlmHost.Start();
-            PobjDoc = LobjHost.Open(IlmHost.CptDocument());
-            PobjDoc.Variables.Add("LibraryFilter", "CPTLIB-V001-PT-N01.docx|||");
-            LobjHost.Control("btnCptPanel").Click();
-            LobjHost.Enter(PobjDoc.ContentControls[1]);
-            return LobjHost;
-        }
-
         /// <summary>I1: the container is built from the config and the ribbon XML is served with its callbacks' state.</summary>
         [Fact]
         public void Startup_serves_the_ribbon_with_labels_images_visibility_and_enabled_state()
@@ -142,7 +132,7 @@ namespace PriteZo.WELVANIX.Tests.P008
         {
             var LobjValues = IlmHost.Run(() =>
             {
-                var LobjHost = EnterFilteredControl(out var LobjDoc);
+                var LobjHost = IlmHost.EnterFilteredControl(out var LobjDoc);
                 var LobjPane = LobjHost.TaskPanes.First(p => p.Title == "WELVANIX Libraries");
                 var LobjTree = ((PriteZo.WELVANIX.Common.Library.Controls.CptMainUserControl)LobjPane.Control).trvLibraryData.trvControl;
                 IlmHost.Result(LobjPane.Visible, LobjTree.Nodes.Count > 0, LobjTree.Nodes.Count > 0 && LobjTree.Nodes[0].Nodes.Count > 0, LobjHost.Control("btnCptPanel").Label);
@@ -158,7 +148,7 @@ namespace PriteZo.WELVANIX.Tests.P008
         {
             var LobjValues = IlmHost.Run(() =>
             {
-                var LobjHost = EnterFilteredControl(out var LobjDoc);
+                var LobjHost = IlmHost.EnterFilteredControl(out var LobjDoc);
                 var LobjTree = ((PriteZo.WELVANIX.Common.Library.Controls.CptMainUserControl)LobjHost.TaskPanes.First().Control).trvLibraryData.trvControl;
                 LobjTree.SelectedNode = LobjTree.Nodes[1].Nodes[0].Nodes[0];
                 typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(LobjTree, new object[] { EventArgs.Empty });
@@ -175,7 +165,7 @@ namespace PriteZo.WELVANIX.Tests.P008
         {
             var LobjValues = IlmHost.Run(() =>
             {
-                var LobjHost = EnterFilteredControl(out var LobjDoc);
+                var LobjHost = IlmHost.EnterFilteredControl(out var LobjDoc);
                 var LobjText = ((PriteZo.WELVANIX.Common.Library.Controls.CptMainUserControl)LobjHost.TaskPanes.First().Control).ctlInstructionalText;
                 var LsShown = LobjText.txtInstructional.Text;
                 var LfSize = LobjText.txtInstructional.Font.Size;
@@ -200,9 +190,7 @@ namespace PriteZo.WELVANIX.Tests.P008
         {
             var LobjValues = IlmHost.Run(() =>
             {
-                var LobjHost = IlmHost.Start();
-                var LobjDoc = LobjHost.Open(IlmHost.CptDocument());
-                LobjHost.Control("btnCptPanel").Click();
+                var LobjHost = IlmHost.ShowPane(IlmHost.CptDocument(), out var LobjDoc);
                 string LsLibraries = null;
                 var LobjTimer = new Timer { Interval = 100 };
                 LobjTimer.Tick += (s, e) =>

@@ -14,9 +14,7 @@ namespace PriteZo.WELVANIX.Tests.P008
         {
             var LobjValues = IlmHost.Run(() =>
             {
-                var LobjHost = IlmHost.Start();
-                LobjHost.Open(IlmHost.CptDocument());
-                LobjHost.Control("btnCptPanel").Click();
+                var LobjHost = IlmHost.ShowPane(IlmHost.CptDocument(), out _);
                 var LsLibrary = Path.Combine(IlmHost.Profile, "Documents", "CptLibraries", "BuiltInLibrary");
                 File.WriteAllText(Path.Combine(LsLibrary, "Stale.docx"), "");
                 var LobjPane = (CptMainUserControl)LobjHost.TaskPanes.First().Control;
@@ -55,11 +53,7 @@ namespace PriteZo.WELVANIX.Tests.P008
         {
             var LobjValues = IlmHost.Run(() =>
             {
-                var LobjHost = IlmHost.Start();
-                var LobjDoc = LobjHost.Open(IlmHost.CptDocument());
-                LobjDoc.Variables.Add("LibraryFilter", "CPTLIB-V001-PT-N01.docx|||");
-                LobjHost.Control("btnCptPanel").Click();
-                LobjHost.Enter(LobjDoc.ContentControls[1]);
+                var LobjHost = IlmHost.EnterFilteredControl(out var LobjDoc);
                 var LobjInPane = ((CptMainUserControl)LobjHost.TaskPanes.First().Control).ctlInstructionalText;
                 var LobjPopOut = LobjHost.TaskPanes.First(p => p.Title == "Instructional Text");
                 LobjHost.Control("btnInstText").Click();
