@@ -23,6 +23,7 @@ namespace WordHost
         private readonly ListBox MobjControls = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
         private readonly TextBox MobjState = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill, WordWrap = false };
         private readonly Timer MobjTimer = new Timer { Interval = 500 };
+        private readonly ToolTip MobjTips = new ToolTip();
         private string MsShownPanes = "", MsShownState = "";
 
         public HostForm(Host PobjHost, IList<string> PobjAddIns, string PsDocument)
@@ -177,7 +178,7 @@ namespace WordHost
                 LobjPair.Value.Enabled = LobjControl.Enabled;
                 LobjPair.Value.Visible = LobjControl.Visible;
                 LobjPair.Value.Checked = LobjControl.Pressed;
-                new ToolTip().SetToolTip(LobjPair.Value, LobjControl.Screentip);
+                MobjTips.SetToolTip(LobjPair.Value, LobjControl.Screentip);
             }
             foreach (var LobjPair in MobjDropDowns)
             {
@@ -188,7 +189,7 @@ namespace WordHost
                 LobjPair.Value.SelectedIndex = LiSelected < LobjItems.Count ? LiSelected : -1;
                 LobjPair.Value.Enabled = LobjPair.Key.Enabled;
                 LobjPair.Value.Visible = LobjPair.Key.Visible;
-                new ToolTip().SetToolTip(LobjPair.Value, LobjPair.Key.Screentip);
+                MobjTips.SetToolTip(LobjPair.Value, LobjPair.Key.Screentip);
             }
             MobjHost.AddIns.ForEach(a => a.RibbonUI.Invalidated.Clear());
         }
