@@ -1,9 +1,12 @@
 using System;
+using System.IO;
 using System.Xml.Linq;
 using Microsoft.Practices.Unity;
 using PriteZo.WELVANIX.Common.Library.Processors.Libraries;
 using PriteZo.WELVANIX.Global.Common.Library.Attributes;
 using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
+using PriteZo.WELVANIX.Office.Interop.Library.Entities;
+using PriteZo.WELVANIX.Office.WordAddIn.Library.Events;
 
 namespace PriteZo.WELVANIX.ILM.Implementation.Processes
 {
@@ -20,10 +23,34 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
         [Dependency]
         public ILoggerAlternate LoggerAlt { get; set; }
 
-        [Dependency]
+        /// <summary>
+        /// The library the window's file box names, as Library to XML reads it.
+        /// </summary>
+        [Dependency("TechEnabledCpt")]
         public IFileInformation FileInformation { get; set; }
 
         public override void Process(EventArgs ea = null)
+        {
+            using (var wordApp = Container.Resolve<WordApplication>())
+            {
+                // The tables are written once the library is open, beside it as "<library>.Tables.xml".
+                wordApp.LibraryEvent += (s, e) =>
+                {
+                    EventArgs.Sender = wordApp;
+                    var xmlFilename = e.LibraryFilename.Replace(".docx", ".Tables.xml");
+                    Container.Resolve<IFileInformation>("TextWriterFilename").FullFilePath = xmlFilename;
+
+                    if (File.Exists(xmlFilename))
+                        File.Delete(xmlFilename);
+
+                    LogTables();
+                };
+
+                wordApp.OpenStreamAndInitialize(this, new LibraryEventArgs(FileInformation.FullFilePath));
+            }
+        }
+
+        private void LogTables()
         {
             var df = WordApp.LibraryDocument;
             // Empty prefix so the logged lines form one XML fragment inside the outer data

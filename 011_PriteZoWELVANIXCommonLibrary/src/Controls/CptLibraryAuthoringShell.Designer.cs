@@ -16,6 +16,7 @@ namespace PriteZo.WELVANIX.Common.Library.Controls
         public ComboBox cboContentControls;
         public Button btnContentControl;
         private Button btnLibraryToXml;
+        private Button btnLibraryTableToXml;
         public TextBox txtFilename;
         private TabPage tbcProcessCompany;
         private Label lblProcessCompanyTemplateFilename;
@@ -93,6 +94,7 @@ namespace PriteZo.WELVANIX.Common.Library.Controls
             this.lblOpeningWord = new Label();
             this.pnlControls = new Panel();
             this.btnLibraryToXml = new Button();
+            this.btnLibraryTableToXml = new Button();
             this.btnXml = new Button();
             this.btnPkg = new Button();
             this.btnContentControl = new Button();
@@ -492,6 +494,7 @@ namespace PriteZo.WELVANIX.Common.Library.Controls
             this.tableLayoutPanel1.Controls.Add(this.cboContentControls, 1, 2);
             this.tableLayoutPanel1.Controls.Add(this.lblOpeningWord, 1, 1);
             this.tableLayoutPanel1.Controls.Add(this.pnlControls, 0, 1);
+            this.tableLayoutPanel1.Controls.Add(this.btnLibraryTableToXml, 2, 1);
             this.tableLayoutPanel1.Controls.Add(this.btnContentControl, 0, 2);
             this.tableLayoutPanel1.Controls.Add(this.btnOpenDialog, 2, 0);
             this.tableLayoutPanel1.Controls.Add(this.txtFilename, 0, 0);
@@ -556,6 +559,19 @@ namespace PriteZo.WELVANIX.Common.Library.Controls
             this.btnLibraryToXml.Text = "Process";
             this.btnLibraryToXml.UseVisualStyleBackColor = true;
             this.btnLibraryToXml.Click += new System.EventHandler(this.OnButtonClick);
+            // 
+            // btnLibraryTableToXml
+            // 
+            this.btnLibraryTableToXml.Font = new System.Drawing.Font("Microsoft Sans Serif", 6F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnLibraryTableToXml.Location = new System.Drawing.Point(436, 33);
+            this.btnLibraryTableToXml.Margin = new Padding(2);
+            this.btnLibraryTableToXml.Name = "btnLibraryTableToXml";
+            this.btnLibraryTableToXml.Size = new System.Drawing.Size(54, 33);
+            this.btnLibraryTableToXml.TabIndex = 44;
+            this.btnLibraryTableToXml.Tag = "LibraryTableToXml";
+            this.btnLibraryTableToXml.Text = "Tables";
+            this.btnLibraryTableToXml.UseVisualStyleBackColor = true;
+            this.btnLibraryTableToXml.Click += new System.EventHandler(this.OnButtonClick);
             // 
             // btnXml
             // 

@@ -37,6 +37,17 @@ namespace PriteZo.WELVANIX.Tests.Shells
             }
         }
 
+        [Fact]
+        public void LibraryTableToXml_WritesEachParagraphBesideTheLibrary()
+        {
+            using (var LobjJob = WithLibrary("btnLibraryTableToXml").Run())
+            {
+                var LobjXml = XElement.Load(Path.Combine(LobjJob.Library, "Sample-Library.Tables.xml"));
+                Assert.Equal(new[] { "Introduction text.", "Section one text.", "Child item text.", "Safety text.", "How to fill in the safety section.", "Study name" },
+                    LobjXml.Elements("data").Select(d => (string)d.Element("value")).Take(6));
+            }
+        }
+
         [Theory]
         [InlineData("btnXml", "SHOW XML FILE")]
         [InlineData("btnPkg", "TRANSFER PACKAGE")]
