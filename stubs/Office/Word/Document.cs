@@ -480,10 +480,13 @@ namespace Microsoft.Office.Interop.Word
         {
             var LobjList = new List<Range>();
             var LiFrom = PiStart == 0 ? 0 : Story.LastIndexOf('\r', Math.Min(PiStart, Story.Length) - 1) + 1;
+            // A cell's paragraph ends in its end-of-cell mark, "\r\a".
+            if (LiFrom > 0 && LiFrom < Story.Length && Story[LiFrom] == '\a')
+                LiFrom++;
             while (LiFrom < Story.Length)
             {
                 var LiMark = Story.IndexOf('\r', LiFrom);
-                var LiTo = LiMark < 0 ? Story.Length : LiMark + 1;
+                var LiTo = LiMark < 0 ? Story.Length : LiMark + (LiMark + 1 < Story.Length && Story[LiMark + 1] == '\a' ? 2 : 1);
                 LobjList.Add(new Range(this, LiFrom, LiTo));
                 if (LiTo >= PiEnd)
                 {
