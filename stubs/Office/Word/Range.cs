@@ -19,6 +19,7 @@ namespace Microsoft.Office.Interop.Word
         private int MiStart, MiEnd;
         private Font MobjFont;
         private ParagraphFormat MobjFormat;
+        private Find MobjFind;
 
         internal Range(Document PobjDoc, int PiStart, int PiEnd)
         {
@@ -64,7 +65,7 @@ namespace Microsoft.Office.Interop.Word
         public ListFormat ListFormat { get; } = new ListFormat();
         public WdStoryType StoryType => WdStoryType.wdMainTextStory;
         public int StoryLength => Doc.Story.Length;
-        public Find Find => new Find(this);
+        public Find Find => MobjFind ?? (MobjFind = new Find(this)); // a range keeps its Find and the settings made on it
         public Shading Shading { get; } = new Shading();
         public Revisions Revisions => Doc.Revisions;
         public InlineShapes InlineShapes => new InlineShapes(Doc, this);
@@ -338,10 +339,11 @@ namespace Microsoft.Office.Interop.Word
         public WdListNumberStyle NumberStyle { get; set; }
     }
 
-    /// <summary>Find and replace over the range's text (plain text match).</summary>
+    /// <summary>Find and replace over the range's text (plain text match); with a style and no text, the paragraphs of that style.</summary>
     public class Find
     {
         private readonly Range MobjRange;
+        private Style MobjStyle;
         internal Find(Range PobjRange) { MobjRange = PobjRange; }
         public string Text { get; set; }
         public Replacement Replacement { get; } = new Replacement();
@@ -359,9 +361,9 @@ namespace Microsoft.Office.Interop.Word
             ref object MatchAllWordForms, ref object Forward, ref object Wrap, ref object Format, ref object ReplaceWith, ref object Replace,
             ref object MatchKashida, ref object MatchDiacritics, ref object MatchAlefHamza, ref object MatchControl)
             => Execute(FindText, MatchCase, MatchWholeWord, MatchWildcards, MatchSoundsLike, MatchAllWordForms, Forward, Wrap, Format, ReplaceWith, Replace);
-        public void ClearFormatting() { }
-        public object get_Style() => null;
-        public void set_Style(ref object Style) { }
+        public void ClearFormatting() => MobjStyle = null;
+        public object get_Style() => MobjStyle;
+        public void set_Style(ref object Style) => MobjStyle = MobjRange.Doc.Styles[Style];
 
         public bool Execute(object FindText = null, object MatchCase = null, object MatchWholeWord = null, object MatchWildcards = null,
             object MatchSoundsLike = null, object MatchAllWordForms = null, object Forward = null, object Wrap = null, object Format = null,
@@ -376,6 +378,8 @@ namespace Microsoft.Office.Interop.Word
             var LiFrom = MobjRange.Start;
             var LiLimit = MobjRange.End;
             Found = false;
+            if (string.IsNullOrEmpty(LsFind) && MobjStyle != null)
+                return Found = FindStyle(Forward as bool? ?? this.Forward, (Wrap as WdFindWrap? ?? this.Wrap) == WdFindWrap.wdFindContinue);
             while (!string.IsNullOrEmpty(LsFind))
             {
                 var LiAt = LobjDoc.Story.IndexOf(LsFind, LiFrom, Math.Max(0, LiLimit - LiFrom), LeCase);
@@ -392,6 +396,29 @@ namespace Microsoft.Office.Interop.Word
                 if (LeReplace == WdReplace.wdReplaceOne) break;
             }
             return Found;
+        }
+
+        /// <summary>The first (backward: the last) paragraph of the style in the range, as far as it lies in it; a collapsed
+        /// range searches on to the story's end (backward: its start). With wdFindContinue a range holding none goes on round
+        /// the story to the first (last) such paragraph. The range moves onto what is found.</summary>
+        private bool FindStyle(bool PbForward, bool PbWrap)
+        {
+            var LobjDoc = MobjRange.Doc;
+            int LiFrom = MobjRange.Start, LiTo = MobjRange.End;
+            if (LiFrom == LiTo)
+            {
+                if (PbForward) LiTo = LobjDoc.Story.Length; else LiFrom = 0;
+            }
+            var LobjParas = LobjDoc.ParagraphSpans(0, LobjDoc.Story.Length).Where(p => LobjDoc.StyleAt(p.End) == MobjStyle.NameLocal).ToList();
+            if (!PbForward) LobjParas.Reverse();
+            var LobjHit = LobjParas.FirstOrDefault(p => p.Start < LiTo && LiFrom < p.End);
+            if (LobjHit != null)
+                MobjRange.SetRange(Math.Max(LobjHit.Start, LiFrom), Math.Min(LobjHit.End, LiTo));
+            else if (PbWrap && LobjParas.Count > 0)
+                MobjRange.SetRange(LobjParas[0].Start, LobjParas[0].End);
+            else
+                return false;
+            return true;
         }
     }
 

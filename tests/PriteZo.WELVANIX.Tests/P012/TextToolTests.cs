@@ -5,7 +5,7 @@ using Word = Microsoft.Office.Interop.Word;
 
 namespace PriteZo.WELVANIX.Tests.P012
 {
-    /// <summary>The text tools: example text converted or removed, through the ribbon buttons.</summary>
+    /// <summary>The text tools: example text found, converted or removed, through the ribbon buttons.</summary>
     [Collection("ICM")]
     public class TextToolTests
     {
@@ -34,6 +34,26 @@ namespace PriteZo.WELVANIX.Tests.P012
             document = ExampleDocument();
             IcmHost.Answering(() => IcmHost.Ribbon.Remove_Clicked(new RibbonControl("RemoveAll", "RemoveAll")), System.Windows.Forms.DialogResult.Yes);
             Assert.Equal("Intro\rBody\rEnd", document.Content.Text.TrimEnd('\r'));
+        }
+
+        [Fact]
+        public void NextAndPrevious_SelectTheExampleParagraphsInTurn()
+        {
+            var document = ExampleDocument();
+            document.Range(0, 0).Select();
+            IcmHost.Ribbon.GetSelectedItemID(new RibbonControl("DropStyles", "DropWordStyles")); // Word draws the drop-down: its text tool is the current one
+            var selected = new System.Collections.Generic.List<string>();
+            var shown = IcmHost.Answering(() =>
+            {
+                foreach (var tag in new[] { "Next", "Next", "Next", "Previous", "Previous" })
+                {
+                    IcmHost.Ribbon.NextPrevious_Clicked(new RibbonControl("btn" + tag, tag));
+                    selected.Add(IcmHost.Application.Selection.Paragraphs[1].Range.Text);
+                }
+            });
+
+            Assert.Empty(shown);
+            Assert.Equal(new[] { "Example one\r", "Example two\r", "Example one\r", "Example two\r", "Example one\r" }, selected);
         }
 
         [Fact]
