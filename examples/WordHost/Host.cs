@@ -24,12 +24,15 @@ namespace WordHost
         public IRibbonExtensibility Ribbon;
         public RibbonUI RibbonUI = new RibbonUI();
         public List<HostRibbonControl> Controls = new List<HostRibbonControl>();
+        /// <summary>The controls each of Word's context menus (by its idMso) takes from the add-in.</summary>
+        public Dictionary<string, List<HostRibbonControl>> ContextMenus = new Dictionary<string, List<HostRibbonControl>>();
     }
 
     /// <summary>One control of an add-in's ribbon XML with its callback names.</summary>
     public class HostRibbonControl
     {
         public LoadedAddIn Owner;
+        public HostRibbonControl Tab;
         public string Kind, Id, Tag, Group;
         public Dictionary<string, string> Attributes = new Dictionary<string, string>();
         public XElement Element;
@@ -79,7 +82,8 @@ namespace WordHost
         public string Label => Get("label", Id);
         public string Screentip => Get("screentip", "");
         public bool Enabled => Get("enabled", true);
-        public bool Visible => Get("visible", true);
+        /// <summary>Shown when its tab is (a tab's getVisible is asked when the control's callbacks are) and it is.</summary>
+        public bool Visible => (Tab?.Visible ?? true) && Get("visible", true);
         public bool Pressed => IsToggle && Get("pressed", false);
         public Image Image => Get<object>("image", null) as Image;
 
@@ -166,6 +170,11 @@ namespace WordHost
             {
                 PobjAddIn.Controls.Add(Read(PobjAddIn, LobjElement));
             }
+            // the add-in's own controls of each context menu (those with an idMso are Word's)
+            foreach (var LobjMenu in LobjRoot.Descendants().Where(e => e.Name.LocalName == "contextMenu"))
+            {
+                PobjAddIn.ContextMenus[(string)LobjMenu.Attribute("idMso")] = LobjMenu.Elements().Where(e => e.Attribute("id") != null).Select(e => Read(PobjAddIn, e)).ToList();
+            }
             var LsOnLoad = (string)LobjRoot.Attribute("onLoad");
             if (LsOnLoad != null)
             {
@@ -176,9 +185,11 @@ namespace WordHost
         /// <summary>A control of the add-in's ribbon or menu XML with its attributes.</summary>
         internal static HostRibbonControl Read(LoadedAddIn PobjAddIn, XElement PobjElement)
         {
+            var LobjTab = PobjElement.Ancestors().FirstOrDefault(a => a.Name.LocalName == "tab");
             var LobjControl = new HostRibbonControl
             {
                 Owner = PobjAddIn,
+                Tab = LobjTab == null ? null : Read(PobjAddIn, LobjTab),
                 Element = PobjElement,
                 Kind = PobjElement.Name.LocalName,
                 Id = (string)PobjElement.Attribute("id"),

@@ -1,5 +1,6 @@
 // Host example: NOT Word. Word's window as far as the add-ins need it: the ribbon (one button per control, each
-// calling its onAction; a list per drop-down; a menu per dynamic menu), the docked custom task panes, and the document's state.
+// calling its onAction; a list per drop-down; a menu per dynamic menu), the context menu of the document's text (the
+// add-ins' controls of Word's text context menu), the docked custom task panes, and the document's state (the text shows Word's selection).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -49,7 +50,22 @@ namespace WordHost
             }
             Controls.Add(MobjRibbon);
 
-            MobjText.MouseUp += (s, e) => Guard(() => SetCursor());
+            MobjText.MouseUp += (s, e) => Guard(() => { if (e.Button != MouseButtons.Right) SetCursor(); });
+            // a right-click outside the selection puts the cursor there first, as in Word
+            MobjText.MouseDown += (s, e) => Guard(() =>
+            {
+                var LiAt = MobjText.GetCharIndexFromPosition(e.Location);
+                if (e.Button == MouseButtons.Right && (LiAt < MobjText.SelectionStart || LiAt > MobjText.SelectionStart + MobjText.SelectionLength))
+                {
+                    MobjText.Select(LiAt, 0);
+                    SetCursor();
+                }
+            });
+            // Mono's text box keeps an edit menu of its own that its ContextMenu does not show; setting one and clearing it drops it
+            MobjText.ContextMenu = new ContextMenu();
+            MobjText.ContextMenu = null;
+            MobjText.ContextMenuStrip = new ContextMenuStrip();
+            MobjText.ContextMenuStrip.Opening += (s, e) => Guard(() => OpenContextMenu(e));
             MobjControls.DoubleClick += (s, e) => Guard(() => { if (MobjControls.SelectedItem is ControlItem i) MobjHost.Enter(i.Control); });
             MobjTimer.Tick += (s, e) => Guard(RefreshAll);
 
@@ -160,6 +176,16 @@ namespace WordHost
             }
         }
 
+        /// <summary>Word's context menu for the text at the selection (in a table: for table text) with the add-ins' controls in it.</summary>
+        private void OpenContextMenu(System.ComponentModel.CancelEventArgs PobjArgs)
+        {
+            var LsMenu = (bool)MobjHost.Application.Selection.get_Information(Word.WdInformation.wdWithInTable) ? "ContextMenuTextTable" : "ContextMenuText";
+            var LobjItems = MobjText.ContextMenuStrip.Items;
+            LobjItems.Clear();
+            AddMenuItems(LobjItems, MobjHost.AddIns.Where(a => a.ContextMenus.ContainsKey(LsMenu)).SelectMany(a => a.ContextMenus[LsMenu]).ToList());
+            PobjArgs.Cancel = LobjItems.Count == 0;
+        }
+
         private void AddHostButton(string PsText, Action PobjAction)
         {
             var LobjButton = new Button { Text = PsText, AutoSize = true };
@@ -253,12 +279,20 @@ namespace WordHost
             LobjState.AppendLine("Custom XML parts:");
             foreach (CustomXMLPart LobjPart in LobjDoc.CustomXMLParts)
                 LobjState.AppendLine("  " + LobjPart.XML);
-            var LsState = LsText + "\0" + LobjState + string.Join("\n", LobjDoc.ContentControls.Cast<Word.ContentControl>().Select(c => new ControlItem { Control = c }.ToString()));
+            var LobjSelection = LobjDoc.Selection;
+            var LsState = LsText + "\0" + LobjSelection.Start + "-" + LobjSelection.End + "\0" + LobjState + string.Join("\n", LobjDoc.ContentControls.Cast<Word.ContentControl>().Select(c => new ControlItem { Control = c }.ToString()));
             if (LsState == MsShownState)
                 return;
             MsShownState = LsState;
             Text = "WordHost — " + string.Join(", ", MobjHost.AddIns.Select(a => a.ProgId)) + " — " + LobjDoc.Name;
-            MobjText.Text = LsText;
+            if (MobjText.Text != LsText)
+                MobjText.Text = LsText;
+            // Word's selection, shown without a paragraph mark it ends in (Mono's text box loses its selection after one ending in a line break)
+            var LsStory = LobjDoc.Content.Text;
+            int Shown(int PiStory) => PiStory + LsStory.Substring(0, PiStory).Count(c => c == '\r');
+            var LiEnd = LobjSelection.End > LobjSelection.Start && LsStory[LobjSelection.End - 1] == '\r' ? LobjSelection.End - 1 : LobjSelection.End;
+            MobjText.Select(Shown(LobjSelection.Start), Shown(LiEnd) - Shown(LobjSelection.Start));
+            MobjText.ScrollToCaret();
             MobjState.Text = LobjState.ToString();
             MobjControls.Items.Clear();
             foreach (Word.ContentControl LobjControl in LobjDoc.ContentControls)
