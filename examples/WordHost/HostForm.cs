@@ -267,7 +267,8 @@ namespace WordHost
             var LobjDoc = MobjHost.Application.Documents.Count > 0 ? MobjHost.Application.ActiveDocument : null;
             if (LobjDoc == null)
                 return;
-            var LsText = LobjDoc.Content.Text.Replace("\r", "\r\n");
+            var LsStory = LobjDoc.Content.Text;
+            var LsText = LsStory.Replace("\r", "\r\n");
             var LobjState = new StringBuilder();
             LobjState.AppendLine("Document: " + LobjDoc.FullName);
             LobjState.AppendLine("Variables:");
@@ -288,7 +289,6 @@ namespace WordHost
             if (MobjText.Text != LsText)
                 MobjText.Text = LsText;
             // Word's selection, shown without a paragraph mark it ends in (Mono's text box loses its selection after one ending in a line break)
-            var LsStory = LobjDoc.Content.Text;
             int Shown(int PiStory) => PiStory + LsStory.Substring(0, PiStory).Count(c => c == '\r');
             var LiEnd = LobjSelection.End > LobjSelection.Start && LsStory[LobjSelection.End - 1] == '\r' ? LobjSelection.End - 1 : LobjSelection.End;
             MobjText.Select(Shown(LobjSelection.Start), Shown(LiEnd) - Shown(LobjSelection.Start));
