@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.Practices.Unity;
 using PriteZo.WELVANIX.Common.Library.Controls;
+using PriteZo.WELVANIX.Common.Library.Interfaces;
 using PriteZo.WELVANIX.Global.Common.Library.Base;
 using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
 using PriteZo.WELVANIX.ILM.Implementation.EventHandlers;
@@ -36,6 +37,10 @@ namespace PriteZo.WELVANIX.Shells
                          .RegisterInstance<IUserControl>(LobjShell.cptMainUserControl)
                          .RegisterInstance("TechEnabledCptXml", new List<string>());
             PobjContainer.BuildUp(LobjShell);
+            // The presenter that fills and drives the main control, as the add-in's document creates it.
+            var LobjPresenter = PobjContainer.Resolve<IMainUserControlPresenter>();
+            PobjContainer.RegisterInstance(LobjPresenter);
+            LobjPresenter.Initialize();
 
             var LobjHandler = PobjContainer.Resolve<AppClickHandler>();
             LobjShell.ButtonClick += LobjHandler.ButtonClick;

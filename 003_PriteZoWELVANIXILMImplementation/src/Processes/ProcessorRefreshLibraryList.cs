@@ -1,5 +1,6 @@
 using Microsoft.Practices.Unity;
 using System;
+using System.Linq;
 using PriteZo.WELVANIX.Common.Library.Processors.Libraries;
 using PriteZo.WELVANIX.Global.Common.Library.Attributes;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Implementation;
@@ -25,9 +26,11 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
             Common.Library.Processors.ContentControls.ContentControlBase tecc =
                 Container.Resolve<Common.Library.Processors.ContentControls.ContentControlBase>();
 
-            // Flags the filter list for reset before the request that loads the library list.
+            // Flags the filter list for reset before the request that loads the library list. With no
+            // document the request's filter is the list shown, so it names the folder's libraries.
+            var libraries = string.Join(",", dataFacace.GetAllLibraryDataFilenames(AppSettings.GetSetting("LibraryLocation"), "*.docx").OrderBy(f => f));
             tecc.EventArgs =
-                new Office.WordAddIn.Library.Events.ContentControlEventArgs{FilterInformation = {IsFilterListReset = true}};
+                new Office.WordAddIn.Library.Events.ContentControlEventArgs{FilterInformation = new Office.WordAddIn.Library.Events.LibraryFilterEventArgs(libraries + "|||") {IsFilterListReset = true}};
             tecc.ProcessContentControlDataRequest();
         }
     }
