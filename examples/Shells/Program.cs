@@ -10,6 +10,7 @@ using PriteZo.WELVANIX.Common.Library.Interfaces;
 using PriteZo.WELVANIX.Global.Common.Library.Base;
 using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
 using PriteZo.WELVANIX.ILM.Implementation.EventHandlers;
+using PriteZo.WELVANIX.ILM.Implementation.Processes;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
 
 namespace PriteZo.WELVANIX.Shells
@@ -28,6 +29,8 @@ namespace PriteZo.WELVANIX.Shells
         {
 #if TEMPLATE_UTILITY
             var LobjShell = new CptTemplateUtilityShell { IocContainer = PobjContainer };
+            // "Do not remove IT" goes to CPT → XML (its processor's static) at each click, before AppClickHandler runs it.
+            LobjShell.ButtonClick += (s, e) => ProcessorCreateTechEnabledCpt.IsOverridingInstructionalTextRemoval = LobjShell.chkOverrideInstructionalTextRemoval.Checked;
 #else
             var LobjShell = new CptLibraryAuthoringShell();
 #endif

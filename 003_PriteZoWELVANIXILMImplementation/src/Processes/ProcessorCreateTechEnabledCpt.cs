@@ -18,6 +18,7 @@ using PriteZo.WELVANIX.Office.Interop.Library.Entities;
 using PriteZo.WELVANIX.Office.Interop.Library.Extensions;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Events;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Extensions;
+using PriteZo.WELVANIX.Office.WordAddIn.Library.Implementation;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Types;
 using Microsoft.Practices.Unity;
 using Microsoft.Office.Interop.Word;
@@ -155,6 +156,8 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
             }
 
             Log("{0}.Process: Created \r\n {1}\r\n\t\tFROM\r\n {2}\r\n\r\nRemoved all Instructional Text", Name, techEnabledFilename, masterCpt);
+            // Tags are reloaded from the XML just written (the TechEnabledCptXml setting names it).
+            Container.Resolve<ICptDataFacade>().GetTechEnabledCptTags(this, null);
 
         }
 

@@ -18,10 +18,12 @@ namespace PriteZo.WELVANIX.Tests.Shells
     public class ShellJob : IDisposable
     {
         public string Exe = "librarymgmt.authoring";
+        /// <summary>The buttons clicked, in turn, separated by commas.</summary>
         public string Button;
+        /// <summary>Text of the controls named (a check box: "True" checks it).</summary>
         public Dictionary<string, string> Inputs = new Dictionary<string, string>();
         public string Output;
-        /// <summary>Controls whose text is read back after the click, and their text.</summary>
+        /// <summary>Controls whose text is read back after the click, and their text (a combo box: its items, joined by "|").</summary>
         public Dictionary<string, string> Read = new Dictionary<string, string>();
         public List<string> Dialogs = new List<string>();
         public readonly string Root = Path.Combine(Path.GetTempPath(), "Shells" + Path.GetRandomFileName());
@@ -59,19 +61,28 @@ namespace PriteZo.WELVANIX.Tests.Shells
             var LobjProgram = Assembly.Load(File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, LobjJob.Exe + ".exe"))).GetType("PriteZo.WELVANIX.Shells.Program");
             var LobjShell = (Form)LobjProgram.GetMethod("CreateShell").Invoke(null, new object[] { IocContainer.Current.Initialize() });
             foreach (var LobjInput in LobjJob.Inputs)
-                LobjShell.Controls.Find(LobjInput.Key, true)[0].Text = LobjInput.Value;
+            {
+                var LobjControl = LobjShell.Controls.Find(LobjInput.Key, true)[0];
+                if (LobjControl is CheckBox LobjBox)
+                    LobjBox.Checked = bool.Parse(LobjInput.Value);
+                else
+                    LobjControl.Text = LobjInput.Value;
+            }
 
             var LobjTimer = new Timer { Interval = 200 };
             LobjTimer.Tick += (s, e) => LobjJob.Answer(LobjShell);
             LobjTimer.Start();
-            // The button's own Click (the designer's wiring to the shell's OnButtonClick), without showing the window.
-            var LobjButton = LobjShell.Controls.Find(LobjJob.Button, true)[0];
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(LobjButton, new object[] { EventArgs.Empty });
+            // Each button's own Click (the designer's wiring to the shell's OnButtonClick), without showing the window.
+            foreach (var LsButton in LobjJob.Button.Split(','))
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(LobjShell.Controls.Find(LsButton, true)[0], new object[] { EventArgs.Empty });
             LobjTimer.Stop();
 
             LobjJob.Output = LobjShell.Controls.Find("txtContentArea", true)[0].Text;
             foreach (var LsName in LobjJob.Read.Keys.ToList())
-                LobjJob.Read[LsName] = LobjShell.Controls.Find(LsName, true)[0].Text;
+            {
+                var LobjControl = LobjShell.Controls.Find(LsName, true)[0];
+                LobjJob.Read[LsName] = LobjControl is ComboBox LobjList ? string.Join("|", LobjList.Items.Cast<object>()) : LobjControl.Text;
+            }
             AppDomain.CurrentDomain.SetData("job", LobjJob);
         }
 

@@ -19,6 +19,15 @@ namespace PriteZo.WELVANIX.Tests.Shells
             return LobjJob;
         }
 
+        /// <summary>The master and its library XML (as Library to XML writes it), which CPT to XML reads when no library was processed in this run.</summary>
+        private static ShellJob WithMasterXml(string PsButton)
+        {
+            var LobjJob = WithMaster(PsButton);
+            File.WriteAllText(Path.Combine(LobjJob.Templates, "Master-CPT.xml"),
+                "<library><control title=\"Objectives\" tag=\"CPT:Objectives\"/><control title=\"Study Design\" tag=\"CPT:Design\"/></library>");
+            return LobjJob;
+        }
+
         [Fact]
         public void CreateUserCpt_CopiesTheMasterWithoutContentControls()
         {
@@ -34,12 +43,8 @@ namespace PriteZo.WELVANIX.Tests.Shells
         [Fact]
         public void CptToXml_SavesTheTechEnabledCptAndItsInstructionalTextXml()
         {
-            using (var LobjJob = WithMaster("btnCptToXml"))
+            using (var LobjJob = WithMasterXml("btnCptToXml").Run())
             {
-                // The master's library XML (as Library to XML writes it), read when no library was processed in this run.
-                File.WriteAllText(Path.Combine(LobjJob.Templates, "Master-CPT.xml"),
-                    "<library><control title=\"Objectives\" tag=\"CPT:Objectives\"/><control title=\"Study Design\" tag=\"CPT:Design\"/></library>");
-                LobjJob.Run();
                 // The instructional paragraphs, found by their style's name (CPT_Instructional), under their headings' tags.
                 Assert.Equal(new[] { "CPT:Objectives", "CPT:Design" }, XElement.Load(Path.Combine(LobjJob.Templates, "ContentTeam-CPT.xml")).Elements("wordPara")
                     .Where(p => (string)p.Attribute("style") == "CPT_Instructional").Select(p => (string)p.Attribute("tag")));
@@ -48,6 +53,35 @@ namespace PriteZo.WELVANIX.Tests.Shells
                     Assert.DoesNotContain("Describe the design.", LobjDoc.MainDocumentPart.Document.InnerText);
                     Assert.Contains("Randomised, double blind.", LobjDoc.MainDocumentPart.Document.InnerText);
                 }
+            }
+        }
+
+        [Fact]
+        public void CptToXml_ListsTheXmlsTagsAndEmulateShowsTheChosenTagsInstructionalTextInThePane()
+        {
+            using (var LobjJob = WithMasterXml("btnCptToXml,btnContentControl"))
+            {
+                // The instructional text the pane shows: InstructionLocation's file for a document of no type; the
+                // click looks the chosen tag up to its first colon.
+                File.WriteAllText(Path.Combine(LobjJob.Root, "WELVANIX", "Instructions.Instructions.xml"), "<wordData><wordPara style=\"CPT_Instructional\" " +
+                    "tag=\"CPT\" title=\"Study Design\" isInstructionalText=\"yes\" isChildHeader=\"no\"><text>Describe the design.</text><wordOpenXml/></wordPara></wordData>");
+                LobjJob.Read["cboContentControls"] = null;
+                LobjJob.Read["txtInstructional"] = null;
+                var LobjRead = LobjJob.Run().Read;
+                Assert.Equal("CPT:Design|CPT:Objectives", LobjRead["cboContentControls"]);
+                Assert.Contains("Describe the design.", LobjRead["txtInstructional"]);
+            }
+        }
+
+        [Fact]
+        public void CptToXml_WithDoNotRemoveIT_KeepsTheInstructionalParagraphs()
+        {
+            using (var LobjJob = WithMasterXml("btnCptToXml"))
+            {
+                LobjJob.Inputs["chkOverrideInstructionalTextRemoval"] = "True";
+                LobjJob.Run();
+                using (var LobjDoc = WordprocessingDocument.Open(Path.Combine(LobjJob.Templates, "Template-CPT.docx"), false))
+                    Assert.Contains("Describe the design.", LobjDoc.MainDocumentPart.Document.InnerText);
             }
         }
 
