@@ -251,10 +251,10 @@ namespace PriteZo.WELVANIX.Office.Interop.Library.Entities
 
             var libraryFolder = AppSettings.GetSetting("LibraryLocation");
 
-            // A name containing a backslash is taken as a full path. Otherwise it is appended to
-            // LibraryLocation with no separator, so the setting needs its own trailing backslash,
-            // e.g. "C:\Lib\" + "a.docx".
-            WordFilename = libraryEventArgs.LibraryFilename.Contains("\\")
+            // A name containing a backslash (on Unix a rooted name) is taken as a full path.
+            // Otherwise it is appended to LibraryLocation with no separator, so the setting needs
+            // its own trailing backslash, e.g. "C:\Lib\" + "a.docx".
+            WordFilename = libraryEventArgs.LibraryFilename.Contains("\\") || Environment.OSVersion.Platform == PlatformID.Unix && Path.IsPathRooted(libraryEventArgs.LibraryFilename)
                 ? libraryEventArgs.LibraryFilename
                 : libraryFolder + libraryEventArgs.LibraryFilename;
 

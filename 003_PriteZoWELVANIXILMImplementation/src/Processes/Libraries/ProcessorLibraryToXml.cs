@@ -76,9 +76,9 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes.Libraries
             }
 
             var folder  = AppSettings.GetSetting("LibraryLocation");
-            // A name containing ':' is taken as a full path. Any other name is appended directly
-            // to LibraryLocation, which must end with a backslash.
-            var fullName = filename.Contains(":") ? filename : folder + filename;
+            // A name containing ':' (on Unix a rooted name) is taken as a full path. Any other name
+            // is appended directly to LibraryLocation, which must end with a backslash.
+            var fullName = filename.Contains(":") || Environment.OSVersion.Platform == PlatformID.Unix && Path.IsPathRooted(filename) ? filename : folder + filename;
 
 
             if (!File.Exists(fullName))
