@@ -8,9 +8,11 @@ using DocumentFormat.OpenXml.Wordprocessing;
 using PriteZo.WELVANIX.Common.Library.Controls;
 using PriteZo.WELVANIX.Data.Folder.Entities;
 using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
+using PriteZo.WELVANIX.ILM.Data.Facades;
 using PriteZo.WELVANIX.ILM.Implementation.Processes;
 using PriteZo.WELVANIX.ILM.Implementation.Processes.Libraries;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Events;
+using PriteZo.WELVANIX.Office.WordAddIn.Library.Implementation;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Types;
 using Unity;
@@ -25,7 +27,8 @@ namespace PriteZo.WELVANIX.Tests.P003
         {
             Directory.CreateDirectory(Library);
             FolderDal.UpdateEnvironment(Container);
-            Container.RegisterType<IUserControl, MockUserControl>();
+            Container.RegisterType<IUserControl, MockUserControl>()
+                     .RegisterType<ICptDataFacade, CptDataFacade>().RegisterType<ICptDataAccessLayer, FolderDal>();
         }
 
         private static Paragraph Para(string PsText, string PsStyle = null) =>
