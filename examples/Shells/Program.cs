@@ -6,9 +6,11 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.Practices.Unity;
 using PriteZo.WELVANIX.Common.Library.Controls;
+using PriteZo.WELVANIX.Common.Library.Interfaces;
 using PriteZo.WELVANIX.Global.Common.Library.Base;
 using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
 using PriteZo.WELVANIX.ILM.Implementation.EventHandlers;
+using PriteZo.WELVANIX.ILM.Implementation.Processes;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
 
 namespace PriteZo.WELVANIX.Shells
@@ -27,6 +29,8 @@ namespace PriteZo.WELVANIX.Shells
         {
 #if TEMPLATE_UTILITY
             var LobjShell = new CptTemplateUtilityShell { IocContainer = PobjContainer };
+            // "Do not remove IT" goes to CPT → XML (its processor's static) at each click, before AppClickHandler runs it.
+            LobjShell.ButtonClick += (s, e) => ProcessorCreateTechEnabledCpt.IsOverridingInstructionalTextRemoval = LobjShell.chkOverrideInstructionalTextRemoval.Checked;
 #else
             var LobjShell = new CptLibraryAuthoringShell();
 #endif
@@ -36,6 +40,10 @@ namespace PriteZo.WELVANIX.Shells
                          .RegisterInstance<IUserControl>(LobjShell.cptMainUserControl)
                          .RegisterInstance("TechEnabledCptXml", new List<string>());
             PobjContainer.BuildUp(LobjShell);
+            // The presenter that fills and drives the main control, as the add-in's document creates it.
+            var LobjPresenter = PobjContainer.Resolve<IMainUserControlPresenter>();
+            PobjContainer.RegisterInstance(LobjPresenter);
+            LobjPresenter.Initialize();
 
             var LobjHandler = PobjContainer.Resolve<AppClickHandler>();
             LobjShell.ButtonClick += LobjHandler.ButtonClick;
