@@ -60,13 +60,15 @@ namespace PriteZo.WELVANIX.ICM
         }
 
         /// <summary>
-        /// A document with a variables part: its variables are read, it is upgraded when older
+        /// Convert Document is allowed for a document whose document type property is CSR. A
+        /// document with a variables part: its variables are read, it is upgraded when older
         /// than this add-in, and its content controls get their handlers.
         /// </summary>
         private void Application_DocumentOpen(Document PobjDocument)
         {
             try
             {
+                MbIsAllowForDocumentConversion = Constants.Ms_DOCUMENT_TYPE_FOR_DCOUMENT_CONVERSION.Equals(Utility.ReadDocumentProperty(PobjDocument, Utility.GetDocPropertyKey()));
                 if (PobjDocument.CustomXMLParts.SelectByNamespace(VariableXMLNameSpace).Count == 0)
                 {
                     return;

@@ -1,6 +1,8 @@
+using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Microsoft.Office.Core;
+using PriteZo.WELVANIX.ICM;
 using Xunit;
 
 namespace PriteZo.WELVANIX.Tests.P012
@@ -33,6 +35,22 @@ namespace PriteZo.WELVANIX.Tests.P012
             Assert.Equal("Example Text", IcmHost.Ribbon.GetTextToolItemLabel(styles, 0));
             Assert.Equal("0", IcmHost.Ribbon.GetSelectedItemID(styles));
             Assert.Equal("CPT Example Text", ICM.Globals.ThisAddIn.LsStyleName);
+        }
+
+        [Fact]
+        public void ConvertDocument_IsEnabledOnceADocumentOfTypeCSRIsOpened()
+        {
+            var convert = new RibbonControl("DocumentConversion", "DocumentConversion");
+            var document = VariableTests.StudyDocument("", VariableTests.TextVariable("CPT:Title"));
+            ((DocumentProperties)document.CustomDocumentProperties).Add(Utility.GetDocPropertyKey(), false, MsoDocProperties.msoPropertyTypeString, "CSR");
+            var file = Path.Combine(Path.GetTempPath(), "icm-csr-" + System.Guid.NewGuid() + ".docx");
+            document.SaveAs2(file);
+
+            IcmHost.NewDocument("plain");
+            Assert.False(IcmHost.Ribbon.GetRiboonButtonEnable(convert));
+
+            IcmHost.Application.Documents.Open(file);
+            Assert.True(IcmHost.Ribbon.GetRiboonButtonEnable(convert));
         }
     }
 }
