@@ -300,7 +300,7 @@ namespace PriteZo.WELVANIX.ICM.Properties
         internal static string XSI => ResourceManager.GetString("XSI", Culture);
         internal static string Xml_Declaration => ResourceManager.GetString("Xml_Declaration", Culture);
         internal static Bitmap add_16xMD => (Bitmap)ResourceManager.GetObject("add_16xMD", Culture);
-        internal static string blank => ResourceManager.GetString("blank", Culture);
+        internal static Bitmap blank => (Bitmap)ResourceManager.GetObject("blank", Culture);
         internal static Bitmap checkmark => (Bitmap)ResourceManager.GetObject("checkmark", Culture);
         internal static Bitmap close_16x16 => (Bitmap)ResourceManager.GetObject("close_16x16", Culture);
         internal static Bitmap edit_16xMD => (Bitmap)ResourceManager.GetObject("edit_16xMD", Culture);

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using Microsoft.Office.Core;
 using PriteZo.WELVANIX.ICM;
 using Xunit;
@@ -50,6 +51,21 @@ namespace PriteZo.WELVANIX.Tests.P012
 
             var after = Utility.GetVariables(document, Ns).Variable;
             Assert.Equal("Study title", Assert.Single(after).DisplayName);
+        }
+
+        [Fact]
+        public void ManageVariables_ListsTheVariablesWithoutIcon()
+        {
+            StudyDocument("", TextVariable("CPT:Title"), TextVariable("CPT:Drug"));
+
+            using (var form = new frmManageVariables(IcmHost.Application))
+            {
+                form.Show();
+                var grid = (DataGridView)form.Controls.Find("dgvVariables", true).Single();
+                Assert.Equal(new[] { "CPT:Drug", "CPT:Title" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["VariableName"].Value));
+                Assert.IsType<byte[]>(grid.Rows[0].Cells["Icon"].Value);
+                form.Close();
+            }
         }
 
         [Fact]
