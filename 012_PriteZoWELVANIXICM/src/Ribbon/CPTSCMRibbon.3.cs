@@ -93,8 +93,9 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
         /// <param name="PobjControl"></param>
         public void OpenLink(IRibbonControl PobjControl)
         {
-            // The tag holds the URL set in OnGetUsefulLinks.
-            System.Diagnostics.Process.Start(PobjControl.Tag);
+            // The tag holds the URL set in OnGetUsefulLinks. Mono cannot open a URL through
+            // Process.Start, so on Unix xdg-open is started with it.
+            System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : PobjControl.Tag, Environment.OSVersion.Platform == PlatformID.Unix ? "\"" + PobjControl.Tag + "\"" : string.Empty);
         }
 
         /// <summary>
