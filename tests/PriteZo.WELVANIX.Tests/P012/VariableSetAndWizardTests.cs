@@ -43,7 +43,7 @@ namespace PriteZo.WELVANIX.Tests.P012
             document.Range(table.Cell(1, 1).Range.Start, table.Cell(1, 1).Range.Start).Select();
 
             // a set adds the next instance of variables already in a table: none yet, so it names them and adds nothing
-            Assert.Equal(new[] { "Empty fields.\n\t-CPT:Endpoint\n\t-CPT:Objective\n" },
+            Assert.Equal(new[] { "These variables are not in the document yet:\n\t-CPT:Endpoint\n\t-CPT:Objective\n" },
                 IcmHost.Answering(() => IcmHost.Ribbon.AddVariableSet(setButton)).Select(m => m.Replace("\r", "")));
             Assert.Equal(0, document.ContentControls.Count);
 
