@@ -45,6 +45,9 @@ namespace PriteZo.WELVANIX.Tests.P012
             while (LobjWorker.IsBusy)
             {
                 Application.DoEvents();
+                // Mono's X11 clipboard read on the export's thread waits for its reply among the X events; a thread taking X events
+                // meanwhile (a DoEvents spin, or a message loop the X connection wakes) can take it and the read loses formats
+                System.Threading.Thread.Sleep(50);
                 foreach (Form LobjReport in Application.OpenForms.Cast<Form>().Where(f => f.InvokeRequired).ToList())
                 {
                     LobjReport.Invoke((System.Action)(() =>
