@@ -12,6 +12,7 @@ namespace System.Windows
     /// <summary>Shown through WinForms' message box.</summary>
     public static class MessageBox
     {
+        public static MessageBoxResult Show(string messageBoxText) => (MessageBoxResult)System.Windows.Forms.MessageBox.Show(messageBoxText);
         public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon)
             => (MessageBoxResult)System.Windows.Forms.MessageBox.Show(messageBoxText, caption, (System.Windows.Forms.MessageBoxButtons)button, (System.Windows.Forms.MessageBoxIcon)icon);
     }
