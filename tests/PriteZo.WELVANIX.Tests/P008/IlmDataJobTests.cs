@@ -81,7 +81,7 @@ namespace PriteZo.WELVANIX.Tests.P008
                 }
                 var LobjShown = IlmHost.Pump(() => { Drop("pkgStudy.zip"); Drop("CompanySpecific.txt"); Drop("study.zip"); }, _ => true);
                 var LsLibrary = Path.Combine(IlmHost.Profile, "Documents", "CptLibraries", "BuiltInLibrary");
-                IlmHost.Result(File.Exists(Path.Combine(LsLibrary, "pkgStudy.zip")), File.ReadAllText(Path.Combine(LsLibrary, "UserInstructions", "CompanySpecific.xml")),
+                IlmHost.Result(File.Exists(Path.Combine(LsLibrary, "pkgStudy.zip")), File.ReadAllText(Path.Combine(LsLibrary, "..", "UserInstructions", "CompanySpecific.xml")),
                     File.Exists(Path.Combine(LsLibrary, "study.zip")), string.Join("|", LobjShown.Select(m => m.Split('\r')[0])));
                 LobjHost.Shutdown();
             });
