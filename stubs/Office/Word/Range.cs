@@ -259,6 +259,12 @@ namespace Microsoft.Office.Interop.Word
         public Paragraph Add(object Range = null)
         {
             var LiAt = (Range as Range)?.End ?? Last.Range.End;
+            // at a cell's end the new paragraph goes before the end-of-cell mark: it is the cell's last paragraph
+            if (LiAt > 1 && MobjDoc.Story[LiAt - 1] == '\a')
+            {
+                MobjDoc.Replace(LiAt - 2, LiAt - 2, "\r", null);
+                return new Paragraph(new Range(MobjDoc, LiAt - 1, LiAt + 1) { IsCell = true });
+            }
             MobjDoc.Replace(LiAt, LiAt, "\r", null);
             return new Paragraph(new Range(MobjDoc, LiAt, LiAt + 1));
         }

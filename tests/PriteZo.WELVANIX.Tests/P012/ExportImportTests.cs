@@ -8,7 +8,17 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using DocumentFormat.OpenXml.Packaging;
 using Microsoft.Office.Core;
+using Microsoft.Practices.Prism.PubSubEvents;
+using PriteZo.WELVANIX.Common.Library.Connectors;
+using PriteZo.WELVANIX.Global.Common.Library.Configuration;
+using PriteZo.WELVANIX.Global.Common.Library.Entities;
+using PriteZo.WELVANIX.Global.Common.Library.Implementation;
+using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
+using PriteZo.WELVANIX.Global.Common.Library.Loggers;
 using PriteZo.WELVANIX.ICM;
+using PriteZo.WELVANIX.Office.WordAddIn.Library;
+using PriteZo.WELVANIX.Office.WordAddIn.Library.Implementation;
+using PriteZo.WELVANIX.Office.WordAddIn.Library.Interfaces;
 using Xunit;
 using Word = Microsoft.Office.Interop.Word;
 
@@ -204,6 +214,70 @@ namespace PriteZo.WELVANIX.Tests.P012
 
             Assert.All(new[] { title, drug }, c => Assert.Equal((Word.WdContentControlAppearance.wdContentControlBoundingBox, Word.WdColor.wdColorAutomatic), (c.Appearance, c.Color)));
             Assert.Equal("Ibuprofen trial", title.Range.Text);
+        }
+
+        /// <summary>
+        /// A study document with ILM's Objectives and Endpoints table (header row, the Primary heading row, then the rows
+        /// given, cells split by '\a', paragraphs by '|'; the heading row's third, empty cell plays Word's end-of-row mark,
+        /// which the stand-in's text leaves out) and ILM's variables: the primary objectives, and their endpoints linked to them.
+        /// </summary>
+        private static Word.Document ObjectivesAndEndpoints(string PsRow)
+        {
+            var LobjVariables = new[] { "CPT:ObjectivesPrimary", "CPT:EndpointsPrimary" }.Select(n => VariableTests.TextVariable(n)).ToArray();
+            foreach (var LobjVariable in LobjVariables)
+            {
+                LobjVariable.RemoteAddin = "PriteZo.WELVANIX.ILM";
+                LobjVariable.AllowMultiple = true;
+            }
+            LobjVariables[1].Linked = true;
+            LobjVariables[1].LinkedVariable = "CPT:ObjectivesPrimary";
+            var LobjDocument = VariableTests.StudyDocument("Objectives\r", LobjVariables);
+            string Cell(string PsText) => "<w:tc>" + string.Concat(PsText.Split('|').Select(p => $"<w:p><w:r><w:t>{p}</w:t></w:r></w:p>")) + "</w:tc>";
+            LobjDocument.Range(LobjDocument.Content.End - 1, LobjDocument.Content.End - 1).InsertXML(
+                "<w:body xmlns:w='http://schemas.openxmlformats.org/wordprocessingml/2006/main'><w:sdt><w:sdtPr><w:alias w:val='Objectives and Endpoints Table'/>" +
+                "<w:tag w:val='ObjectivesAndEndpoints'/></w:sdtPr><w:sdtContent><w:tbl>" +
+                string.Concat(new[] { "Objectives\aEndpoints", "Primary\a\a", PsRow }.Select(r => "<w:tr>" + string.Concat(r.Split('\a').Select(Cell)) + "</w:tr>")) +
+                "</w:tbl><w:p/></w:sdtContent></w:sdt></w:body>");
+            return LobjDocument;
+        }
+
+        /// <summary>
+        /// Import Data asks ILM's automation object (listed in COMAddIns, as ILM's add-in hands it over) for the source's
+        /// objectives, then for each objective's endpoints, and has it write them into the target's table.
+        /// </summary>
+        [Fact]
+        public void ImportData_CopiesTheObjectivesAndTheirEndpoints_ThroughIlm()
+        {
+            var LobjIlm = new UnityContainer()
+                .RegisterType<ILogger, DebugLogger>(Lifetime.Singleton)
+                .RegisterType<IAppSettings, DefaultAppSettings>(Lifetime.Singleton)
+                .RegisterType<IEventAggregator, EventAggregator>(Lifetime.Singleton)
+                .RegisterType<IDiagnostic, DiagnosticNop>()
+                .RegisterType<IInitialize, InitializeAppNopImpl>()
+                .RegisterType<IWordDocumentManager, DefaultWordDocumentManager>(Lifetime.Singleton)
+                .RegisterInstance(new ActiveWordInstance { MobjActiveDocumentApplication = IcmHost.Application });
+            IcmHost.Application.AddComAddIn("PriteZo.WELVANIX.ILM", new IcmRemoteAddInConnector { Container = LobjIlm });
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "icm-import-" + Guid.NewGuid())).FullName;
+            var source = ObjectivesAndEndpoints("Objective A\aEndpoint 1|Endpoint 2");
+            source.SaveAs2(Path.Combine(folder, "source.docx"));
+            source.Close();
+            var target = ObjectivesAndEndpoints("\a");
+
+            using (var form = new frmImportProfiles(Globals.ThisAddIn.Application))
+            {
+                form.Show();
+                Field<TextBox>(form, "txtSelectDocument").Text = Path.Combine(folder, "source.docx");
+                Assert.Empty(Click(form, "btnNext_Click"));
+                AddMapping(form, "CPT:ObjectivesPrimary", "Replace");
+                AddMapping(form, "CPT:EndpointsPrimary", "Replace");
+                Assert.Empty(Click(form, "btnNext_Click"));
+                Assert.Empty(Click(form, "btnImport_Click"));
+                Assert.Equal("", Finish(form));
+            }
+
+            var table = target.SelectContentControlsByTitle("Objectives and Endpoints Table")[1].Range.Tables[1];
+            Assert.Equal("Objective A\r\a", table.Cell(3, 1).Range.Text);
+            Assert.Equal("Endpoint 1\rEndpoint 2\r\a", table.Cell(3, 2).Range.Text);
         }
     }
 }
