@@ -261,7 +261,8 @@ namespace Microsoft.Office.Interop.Word
         {
             var LiIndex = BeforeRow is Row LobjBefore ? MobjTable.RowList.IndexOf(LobjBefore.Cells_) : MobjTable.RowList.Count;
             var LiAt = LiIndex < MobjTable.RowList.Count ? MobjTable.RowList[LiIndex][0].Span.Start : MobjTable.RowList.Last().Last().Span.End;
-            MobjTable.AddRow(LiAt, MobjTable.RowList.Last().Count);
+            // a row added at the end stays in what holds the table (a content control around it)
+            MobjTable.AddRow(LiAt, MobjTable.RowList.Last().Count, LiIndex < MobjTable.RowList.Count ? null : MobjTable.Range);
             var LobjNew = MobjTable.RowList.Last();
             MobjTable.RowList.RemoveAt(MobjTable.RowList.Count - 1);
             MobjTable.RowList.Insert(LiIndex, LobjNew);

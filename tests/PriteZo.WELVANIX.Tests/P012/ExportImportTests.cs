@@ -218,10 +218,10 @@ namespace PriteZo.WELVANIX.Tests.P012
 
         /// <summary>
         /// A study document with ILM's Objectives and Endpoints table (header row, the Primary heading row, then the rows
-        /// given, cells split by '\a', paragraphs by '|'; the heading row's third, empty cell plays Word's end-of-row mark,
+        /// given: cells split by '\a', paragraphs by '|'; the heading row's third, empty cell plays Word's end-of-row mark,
         /// which the stand-in's text leaves out) and ILM's variables: the primary objectives, and their endpoints linked to them.
         /// </summary>
-        private static Word.Document ObjectivesAndEndpoints(string PsRow)
+        private static Word.Document ObjectivesAndEndpoints(params string[] PobjRows)
         {
             var LobjVariables = new[] { "CPT:ObjectivesPrimary", "CPT:EndpointsPrimary" }.Select(n => VariableTests.TextVariable(n)).ToArray();
             foreach (var LobjVariable in LobjVariables)
@@ -236,14 +236,15 @@ namespace PriteZo.WELVANIX.Tests.P012
             LobjDocument.Range(LobjDocument.Content.End - 1, LobjDocument.Content.End - 1).InsertXML(
                 "<w:body xmlns:w='http://schemas.openxmlformats.org/wordprocessingml/2006/main'><w:sdt><w:sdtPr><w:alias w:val='Objectives and Endpoints Table'/>" +
                 "<w:tag w:val='ObjectivesAndEndpoints'/></w:sdtPr><w:sdtContent><w:tbl>" +
-                string.Concat(new[] { "Objectives\aEndpoints", "Primary\a\a", PsRow }.Select(r => "<w:tr>" + string.Concat(r.Split('\a').Select(Cell)) + "</w:tr>")) +
+                string.Concat(new[] { "Objectives\aEndpoints", "Primary\a\a" }.Concat(PobjRows).Select(r => "<w:tr>" + string.Concat(r.Split('\a').Select(Cell)) + "</w:tr>")) +
                 "</w:tbl><w:p/></w:sdtContent></w:sdt></w:body>");
             return LobjDocument;
         }
 
         /// <summary>
         /// Import Data asks ILM's automation object (listed in COMAddIns, as ILM's add-in hands it over) for the source's
-        /// objectives, then for each objective's endpoints, and has it write them into the target's table.
+        /// objectives, then for each objective's endpoints, and has it write them into the target's table (a row added for the
+        /// second objective).
         /// </summary>
         [Fact]
         public void ImportData_CopiesTheObjectivesAndTheirEndpoints_ThroughIlm()
@@ -258,7 +259,7 @@ namespace PriteZo.WELVANIX.Tests.P012
                 .RegisterInstance(new ActiveWordInstance { MobjActiveDocumentApplication = IcmHost.Application });
             IcmHost.Application.AddComAddIn("PriteZo.WELVANIX.ILM", new IcmRemoteAddInConnector { Container = LobjIlm });
             var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "icm-import-" + Guid.NewGuid())).FullName;
-            var source = ObjectivesAndEndpoints("Objective A\aEndpoint 1|Endpoint 2");
+            var source = ObjectivesAndEndpoints("Objective A\aEndpoint 1|Endpoint 2", "Objective B\aEndpoint 3");
             source.SaveAs2(Path.Combine(folder, "source.docx"));
             source.Close();
             var target = ObjectivesAndEndpoints("\a");
@@ -275,9 +276,8 @@ namespace PriteZo.WELVANIX.Tests.P012
                 Assert.Equal("", Finish(form));
             }
 
-            var table = target.SelectContentControlsByTitle("Objectives and Endpoints Table")[1].Range.Tables[1];
-            Assert.Equal("Objective A\r\a", table.Cell(3, 1).Range.Text);
-            Assert.Equal("Endpoint 1\rEndpoint 2\r\a", table.Cell(3, 2).Range.Text);
+            Assert.Equal("Objectives\r\aEndpoints\r\aPrimary\r\a\r\a\r\aObjective A\r\aEndpoint 1\rEndpoint 2\r\aObjective B\r\aEndpoint 3\r\a",
+                target.SelectContentControlsByTitle("Objectives and Endpoints Table")[1].Range.Text);
         }
     }
 }
