@@ -44,7 +44,7 @@ namespace Microsoft.Practices.Prism.PubSubEvents
     {
     }
 
-    /// <summary>Subscribers are held strongly and called on the publisher's thread, in subscription order.</summary>
+    /// <summary>Subscribers are held strongly and called on the publisher's thread, the latest subscriber first (as Prism calls them).</summary>
     public class PubSubEvent<TPayload> : EventBase
     {
         private readonly List<KeyValuePair<SubscriptionToken, Action<TPayload>>> _subscribers =
@@ -68,7 +68,7 @@ namespace Microsoft.Practices.Prism.PubSubEvents
         {
             KeyValuePair<SubscriptionToken, Action<TPayload>>[] current;
             lock (_subscribers) current = _subscribers.ToArray();
-            foreach (var subscriber in current) subscriber.Value(payload);
+            for (var i = current.Length - 1; i >= 0; i--) current[i].Value(payload);
         }
     }
 
