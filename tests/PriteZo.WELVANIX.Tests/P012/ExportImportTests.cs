@@ -166,6 +166,23 @@ namespace PriteZo.WELVANIX.Tests.P012
             return LobjDocument;
         }
 
+        /// <summary>Import Data from the source into the active document: the source chosen, each variable mapped with its
+        /// action (variable, action, …), imported; the worker reports no error.</summary>
+        private static void Import(string PsSource, params string[] PobjMappings)
+        {
+            using (var form = new frmImportProfiles(Globals.ThisAddIn.Application))
+            {
+                form.Show();
+                Field<TextBox>(form, "txtSelectDocument").Text = PsSource;
+                Assert.Empty(Click(form, "btnNext_Click"));
+                for (var i = 0; i < PobjMappings.Length; i += 2)
+                    AddMapping(form, PobjMappings[i], PobjMappings[i + 1]);
+                Assert.Empty(Click(form, "btnNext_Click"));
+                Assert.Empty(Click(form, "btnImport_Click"));
+                Assert.Equal("", Finish(form));
+            }
+        }
+
         /// <summary>Adds a mapping through the Add Mapping link and its dialog: source, target of the same name, action.</summary>
         private static void AddMapping(Form PobjImport, string PsVariable, string PsAction)
         {
@@ -195,17 +212,7 @@ namespace PriteZo.WELVANIX.Tests.P012
             source.Close();
             var target = TitleAndDrug("Aspirin trial", "aspirin");
 
-            using (var form = new frmImportProfiles(Globals.ThisAddIn.Application))
-            {
-                form.Show();
-                Field<TextBox>(form, "txtSelectDocument").Text = Path.Combine(folder, "source.docx");
-                Assert.Empty(Click(form, "btnNext_Click"));
-                AddMapping(form, "CPT:Title", "Replace");
-                AddMapping(form, "CPT:Drug", "Append");
-                Assert.Empty(Click(form, "btnNext_Click"));
-                Assert.Empty(Click(form, "btnImport_Click"));
-                Assert.Equal("", Finish(form));
-            }
+            Import(Path.Combine(folder, "source.docx"), "CPT:Title", "Replace", "CPT:Drug", "Append");
 
             var title = Utility.GetContentControlsByTitle(target, "CPT:Title").Single();
             var drug = Utility.GetContentControlsByTitle(target, "CPT:Drug").Single();
@@ -267,17 +274,7 @@ namespace PriteZo.WELVANIX.Tests.P012
             source.Close();
             var target = ObjectivesAndEndpoints("\a");
 
-            using (var form = new frmImportProfiles(Globals.ThisAddIn.Application))
-            {
-                form.Show();
-                Field<TextBox>(form, "txtSelectDocument").Text = Path.Combine(folder, "source.docx");
-                Assert.Empty(Click(form, "btnNext_Click"));
-                AddMapping(form, "CPT:ObjectivesPrimary", "Replace");
-                AddMapping(form, "CPT:EndpointsPrimary", "Replace");
-                Assert.Empty(Click(form, "btnNext_Click"));
-                Assert.Empty(Click(form, "btnImport_Click"));
-                Assert.Equal("", Finish(form));
-            }
+            Import(Path.Combine(folder, "source.docx"), "CPT:ObjectivesPrimary", "Replace", "CPT:EndpointsPrimary", "Replace");
 
             Assert.Equal("Objectives\r\aEndpoints\r\aPrimary\r\a\r\a\r\aObjective A\r\aEndpoint 1\rEndpoint 2\r\aObjective B\r\aEndpoint 3\r\a",
                 target.SelectContentControlsByTitle("Objectives and Endpoints Table")[1].Range.Text);
