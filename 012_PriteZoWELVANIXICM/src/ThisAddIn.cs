@@ -51,24 +51,24 @@ namespace PriteZo.WELVANIX.ICM
         {
             Application.DocumentOpen += Application_DocumentOpen;
             Application.NewDocument += Application_DocumentOpen;
+            Application.DocumentChange += Application_DocumentChange;
         }
 
         private void ThisAddIn_Shutdown(object sender, EventArgs e)
         {
             Application.DocumentOpen -= Application_DocumentOpen;
             Application.NewDocument -= Application_DocumentOpen;
+            Application.DocumentChange -= Application_DocumentChange;
         }
 
         /// <summary>
-        /// Convert Document is allowed for a document whose document type property is CSR. A
-        /// document with a variables part: its variables are read, it is upgraded when older
+        /// A document with a variables part: its variables are read, it is upgraded when older
         /// than this add-in, and its content controls get their handlers.
         /// </summary>
         private void Application_DocumentOpen(Document PobjDocument)
         {
             try
             {
-                MbIsAllowForDocumentConversion = Constants.Ms_DOCUMENT_TYPE_FOR_DCOUMENT_CONVERSION.Equals(Utility.ReadDocumentProperty(PobjDocument, Utility.GetDocPropertyKey()));
                 if (PobjDocument.CustomXMLParts.SelectByNamespace(VariableXMLNameSpace).Count == 0)
                 {
                     return;
@@ -84,6 +84,23 @@ namespace PriteZo.WELVANIX.ICM
             catch (Exception LobjException)
             {
                 Framework.Client.Utils.Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, "Application_DocumentOpen", LobjException.ToString(), Framework.Client.Utils.LogLevel.Error);
+            }
+        }
+
+        /// <summary>
+        /// Word raises it on every switch, open and close: Convert Document is allowed while the
+        /// active document's document type property is CSR.
+        /// </summary>
+        private void Application_DocumentChange()
+        {
+            try
+            {
+                MbIsAllowForDocumentConversion = Utility.HasActiveDocument(Application) && Constants.Ms_DOCUMENT_TYPE_FOR_DCOUMENT_CONVERSION.Equals(Utility.ReadDocumentProperty(Application.ActiveDocument, Utility.GetDocPropertyKey()));
+                LobjRibbonUI?.Invalidate();
+            }
+            catch (Exception LobjException)
+            {
+                Framework.Client.Utils.Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, "Application_DocumentChange", LobjException.ToString(), Framework.Client.Utils.LogLevel.Error);
             }
         }
 

@@ -38,7 +38,7 @@ namespace PriteZo.WELVANIX.Tests.P012
         }
 
         [Fact]
-        public void ConvertDocument_IsEnabledOnceADocumentOfTypeCSRIsOpened()
+        public void ConvertDocument_IsEnabledWhileTheActiveDocumentIsOfTypeCSR()
         {
             var convert = new RibbonControl("DocumentConversion", "DocumentConversion");
             var document = VariableTests.StudyDocument("", VariableTests.TextVariable("CPT:Title"));
@@ -50,6 +50,10 @@ namespace PriteZo.WELVANIX.Tests.P012
             Assert.False(IcmHost.Ribbon.GetRiboonButtonEnable(convert));
 
             IcmHost.Application.Documents.Open(file);
+            Assert.True(IcmHost.Ribbon.GetRiboonButtonEnable(convert));
+
+            // another document opened and closed (as Readability statistics does): the CSR one is active again
+            IcmHost.NewDocument("plain").Close();
             Assert.True(IcmHost.Ribbon.GetRiboonButtonEnable(convert));
         }
     }
