@@ -163,8 +163,9 @@ namespace PriteZo.WELVANIX.ICM
         }
 
         /// <summary>
-        /// Where the next paragraph of the given style starts at or after PiStart: the end of the
-        /// section that begins there. The document's end when no such paragraph follows.
+        /// Where the next paragraph of the given style that starts at or after PiStart ends, so that
+        /// the span from the section's start ends with that heading's paragraph and the callers take
+        /// its start as the section's end. The document's end when no such paragraph follows.
         /// </summary>
         public static int FindNextStyleRange(Document PobjDocument, int PiStart, string PsStyleName)
         {
@@ -172,7 +173,7 @@ namespace PriteZo.WELVANIX.ICM
             {
                 if ((LobjParagraph.get_Style() as Style)?.NameLocal == PsStyleName)
                 {
-                    return LobjParagraph.Range.Start;
+                    return LobjParagraph.Range.End;
                 }
             }
             return PobjDocument.Content.End;

@@ -124,6 +124,25 @@ namespace PriteZo.WELVANIX.Tests.P012
             Assert.Equal("Aspirin trial", Cells(workbook, "Variables")["B2"]);
         }
 
+        /// <summary>Export Data's tree of headings: the range a section's tag gives (start;end, which the export copies into
+        /// the content XML and the workbook) holds the section's paragraphs up to the next heading, its last one included.</summary>
+        [Fact]
+        public void ExportData_HeadingsTree_ASectionAHeadingFollows_HoldsAllItsParagraphs()
+        {
+            var document = IcmHost.NewDocument("Background\rIntro.\rAim\rFirst.\rSecond.\rMethods\rA trial.");
+            foreach (var (paragraph, name) in new[] { (1, "Heading 1"), (3, "Heading 2"), (6, "Heading 1") })
+            {
+                object style = name;
+                document.Paragraphs[paragraph].set_Style(ref style);
+            }
+            var tree = new TreeView();
+            Utility.PopulateHeadingsTreeView(new ICM.Model.Headings(), tree);
+
+            string Section(TreeNode PobjNode) => document.Range(int.Parse(PobjNode.Tag.ToString().Split(';')[0]), int.Parse(PobjNode.Tag.ToString().Split(';')[1])).Text;
+            Assert.Equal("Intro.\r", Section(tree.Nodes["Background"]));
+            Assert.Equal("First.\rSecond.\r", Section(tree.Nodes["Background"].Nodes["Aim"]));
+        }
+
         [Fact]
         public void RegistryTool_WritesTheBriefTitleAndSummaryIntoTheToolsWorkbook()
         {
