@@ -418,7 +418,7 @@ namespace Microsoft.Office.Interop.Word
         /// there grows only when it holds the edited range (the range itself, or a control or cell typed into).</summary>
         internal void Replace(int PiStart, int PiEnd, string PsText, Range PobjOwner)
         {
-            PsText = PsText ?? "";
+            PsText = (PsText ?? "").Replace("\r\n", "\r"); // Word makes "\r\n" one paragraph break
             if (!HostEdit && Controls.Any(c => c.LockContents && c.Span.Start <= PiStart && PiEnd <= c.Span.End))
             {
                 throw new COMException("This object's contents cannot be edited: the content control is locked.");

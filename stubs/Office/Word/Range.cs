@@ -377,7 +377,7 @@ namespace Microsoft.Office.Interop.Word
             object MatchAlefHamza = null, object MatchControl = null)
         {
             var LsFind = FindText as string ?? this.Text;
-            var LsWith = ReplaceWith as string ?? Replacement.Text;
+            var LsWith = (ReplaceWith as string ?? Replacement.Text)?.Replace("\r\n", "\r"); // as Replace puts it in the story
             var LeReplace = Replace as WdReplace? ?? WdReplace.wdReplaceNone;
             var LeCase = (MatchCase as bool? ?? this.MatchCase) ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
             var LobjDoc = MobjRange.Doc;
