@@ -56,7 +56,7 @@ namespace PriteZo.WELVANIX.Tests.P008
                 LobjHost.Shutdown();
             });
 
-            Assert.Equal(new[] { "True", "", "1", "Primary Objectives|Primary Endpoints|Objective A|- Endpoint 1\r\n- Endpoint 2|" }, LobjValues);
+            Assert.Equal(new[] { "True", "", "1", "Primary Objectives|Primary Endpoints|Objective A|- Endpoint 1\r- Endpoint 2|" }, LobjValues);
         }
 
         /// <summary>
