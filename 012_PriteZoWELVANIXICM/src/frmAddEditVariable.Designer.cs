@@ -657,6 +657,7 @@ namespace PriteZo.WELVANIX.ICM
             this.cbDetectTable.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cbDetectTable.Font = new Font("Segoe UI", 8.25F);
             this.cbDetectTable.FormattingEnabled = true;
+            this.cbDetectTable.Items.AddRange(new object[] { "Not Applicable" });
             this.cbDetectTable.Visible = false;
             this.cbDetectTable.Name = "cbDetectTable";
             this.cbDetectTable.TabIndex = 42;

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Microsoft.Office.Core;
@@ -62,6 +64,45 @@ namespace PriteZo.WELVANIX.Tests.P012
             string Titles(int row, int column) => string.Join(",", table.Cell(row, column).Range.ContentControls.Cast<Word.ContentControl>().Select(c => c.Title));
             Assert.Equal(new[] { "CPT:Objective[1]", "CPT:Endpoint[1]", "CPT:Objective[2]", "CPT:Endpoint[2]" }, new[] { Titles(1, 1), Titles(1, 2), Titles(2, 1), Titles(2, 2) });
             Assert.All(document.ContentControls.Cast<Word.ContentControl>(), c => Assert.True(c.XMLMapping.IsMapped));
+        }
+
+        [Fact]
+        public void EditVariable_OfARepeatingSetMember_OpensAndSaves_AndTheVariableStaysInTheGridAndPart()
+        {
+            Variable objective = Column("CPT:Objective");
+            var document = VariableTests.StudyDocument("", objective, VariableTests.TextVariable("CPT:Title"));
+            var set = new VariableSet { Name = "Objectives", DisplayName = "Objectives", IsActive = true };
+            set.Variables.Add(new VariableReference { ID = objective.ID });
+            Utility.AddUpdateVariableSet(Utility.GetCustomXMLPart(document, VariableTests.Ns), set, set.Name, ICM.Action.Add, document);
+            // the key Word keeps its theme under, which the forms' painting reads (Word writes it on its first start)
+            Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Office\16.0\Common").Dispose();
+            using (var manage = new frmManageVariables(IcmHost.Application))
+            {
+                manage.Show();
+                var grid = (DataGridView)manage.Controls.Find("dgvVariables", true).Single();
+                grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["VariableName"].Value == "CPT:Objective").Selected = true;
+                // Edit opens the edit form: its display name changed and saved (an error report is named and closed)
+                List<string> shown = null;
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    var edit = Application.OpenForms.OfType<frmAddEditVariable>().FirstOrDefault(f => f.Visible);
+                    if (edit == null)
+                        return;
+                    timer.Stop();
+                    edit.Controls.Find("txtDisplayName", true)[0].Text = "Study objective";
+                    shown = IcmHost.Answering(() => typeof(frmAddEditVariable).GetMethod("btnAddVariable_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(edit, new object[] { null, null }));
+                    edit.Close();
+                };
+                timer.Start();
+                ((ToolStripMenuItem)typeof(frmManageVariables).GetField("tsmiEdit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manage)).PerformClick();
+                timer.Dispose();
+                Assert.Empty(shown);
+                Assert.Equal(new[] { "CPT:Objective", "CPT:Title" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["VariableName"].Value));
+                manage.Close();
+            }
+            var saved = Utility.GetVariables(document, VariableTests.Ns).Variable.Single(v => v.VariableName == "CPT:Objective");
+            Assert.Equal(("Study objective", true, "Add Row"), (saved.DisplayName, saved.AllowMultiple, saved.DetectTable));
         }
 
         [Fact]
