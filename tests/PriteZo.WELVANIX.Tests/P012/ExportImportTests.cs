@@ -34,16 +34,10 @@ namespace PriteZo.WELVANIX.Tests.P012
         /// <summary>Where ICM reads its templates in this run.</summary>
         private static readonly string Templates = Path.Combine(Directory.GetParent(AppDomain.CurrentDomain.BaseDirectory).Parent.Parent.FullName, "WELVANIX Templates");
 
-        static ExportImportTests()
-        {
-            // the key Word keeps its theme under, which the forms' painting reads (Word writes it on its first start)
-            Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Office\16.0\Common").Dispose();
-        }
-
         private static T Field<T>(object PobjOwner, string PsName) => (T)PobjOwner.GetType().GetField(PsName, Any).GetValue(PobjOwner);
 
         /// <summary>Runs an event handler of the form, as its control raises it, answering the message boxes it shows.</summary>
-        private static List<string> Click(Form PobjForm, string PsHandler, params object[] PobjAnswers)
+        internal static List<string> Click(Form PobjForm, string PsHandler, params object[] PobjAnswers)
             => IcmHost.Answering(() => PobjForm.GetType().GetMethod(PsHandler, Any).Invoke(PobjForm, new object[] { null, null }), PobjAnswers);
 
         /// <summary>Lets the form's background worker finish, its progress and completion reaching the form; an error
@@ -205,21 +199,13 @@ namespace PriteZo.WELVANIX.Tests.P012
         /// <summary>Adds a mapping through the Add Mapping link and its dialog: source, target of the same name, action.</summary>
         private static void AddMapping(Form PobjImport, string PsVariable, string PsAction)
         {
-            var LobjTimer = new Timer { Interval = 50 };
-            LobjTimer.Tick += (s, e) =>
+            IcmHost.WhenShown<frmAddNewMapping>(() => PobjImport.GetType().GetMethod("lnkAddVariableInUserProfile_LinkClicked", Any).Invoke(PobjImport, new object[] { null, null }), LobjDialog =>
             {
-                var LobjDialog = Application.OpenForms.OfType<frmAddNewMapping>().FirstOrDefault(f => f.Visible);
-                if (LobjDialog == null)
-                    return;
-                LobjTimer.Stop();
                 var LobjSource = Field<ComboBox>(LobjDialog, "cbSourceVariable");
                 LobjSource.SelectedItem = LobjSource.Items.Cast<ICM.Model.Variable>().Single(v => v.VariableName == PsVariable);
                 Field<ComboBox>(LobjDialog, "cbAction").Text = PsAction;
                 Click(LobjDialog, "btnAddVariabletoUserImportProfile_Click");
-            };
-            LobjTimer.Start();
-            PobjImport.GetType().GetMethod("lnkAddVariableInUserProfile_LinkClicked", Any).Invoke(PobjImport, new object[] { null, null });
-            LobjTimer.Dispose();
+            });
         }
 
         [Fact]

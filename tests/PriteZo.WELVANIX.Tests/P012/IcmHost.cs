@@ -26,6 +26,8 @@ namespace PriteZo.WELVANIX.Tests.P012
 
         static IcmHost()
         {
+            // the key Word keeps its theme under, which the forms' painting reads (Word writes it on its first start)
+            Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Office\16.0\Common").Dispose();
             // VSTO gives an add-in its own .dll.config: refs/P012.props merges it into this run's configuration at build time
             // a test that started the add-in before (Globals take one) hands over its application
             AddIn = Globals.ThisAddIn;
@@ -108,6 +110,23 @@ namespace PriteZo.WELVANIX.Tests.P012
                 LobjTimer.Dispose();
             }
             return LobjShown;
+        }
+
+        /// <summary>Runs PobjOpen, which shows a form of type T and waits on it, and hands that form to PobjAct once it is shown.</summary>
+        public static void WhenShown<T>(System.Action PobjOpen, Action<T> PobjAct) where T : Form
+        {
+            var LobjTimer = new Timer { Interval = 50 };
+            LobjTimer.Tick += (s, e) =>
+            {
+                var LobjForm = System.Windows.Forms.Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (LobjForm == null)
+                    return;
+                LobjTimer.Stop();
+                PobjAct(LobjForm);
+            };
+            LobjTimer.Start();
+            PobjOpen();
+            LobjTimer.Dispose();
         }
     }
 

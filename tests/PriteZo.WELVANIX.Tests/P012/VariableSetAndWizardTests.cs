@@ -74,8 +74,6 @@ namespace PriteZo.WELVANIX.Tests.P012
             var set = new VariableSet { Name = "Objectives", DisplayName = "Objectives", IsActive = true };
             set.Variables.Add(new VariableReference { ID = objective.ID });
             Utility.AddUpdateVariableSet(Utility.GetCustomXMLPart(document, VariableTests.Ns), set, set.Name, ICM.Action.Add, document);
-            // the key Word keeps its theme under, which the forms' painting reads (Word writes it on its first start)
-            Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Office\16.0\Common").Dispose();
             using (var manage = new frmManageVariables(IcmHost.Application))
             {
                 manage.Show();
@@ -83,20 +81,12 @@ namespace PriteZo.WELVANIX.Tests.P012
                 grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["VariableName"].Value == "CPT:Objective").Selected = true;
                 // Edit opens the edit form: its display name changed and saved (an error report is named and closed)
                 List<string> shown = null;
-                var timer = new Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
+                IcmHost.WhenShown<frmAddEditVariable>(((ToolStripMenuItem)typeof(frmManageVariables).GetField("tsmiEdit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manage)).PerformClick, edit =>
                 {
-                    var edit = Application.OpenForms.OfType<frmAddEditVariable>().FirstOrDefault(f => f.Visible);
-                    if (edit == null)
-                        return;
-                    timer.Stop();
                     edit.Controls.Find("txtDisplayName", true)[0].Text = "Study objective";
-                    shown = IcmHost.Answering(() => typeof(frmAddEditVariable).GetMethod("btnAddVariable_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(edit, new object[] { null, null }));
+                    shown = ExportImportTests.Click(edit, "btnAddVariable_Click");
                     edit.Close();
-                };
-                timer.Start();
-                ((ToolStripMenuItem)typeof(frmManageVariables).GetField("tsmiEdit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manage)).PerformClick();
-                timer.Dispose();
+                });
                 Assert.Empty(shown);
                 Assert.Equal(new[] { "CPT:Objective", "CPT:Title" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["VariableName"].Value));
                 manage.Close();
