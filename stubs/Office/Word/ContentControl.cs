@@ -411,9 +411,9 @@ namespace Microsoft.Office.Interop.Word
         public Field Add(Range Range, object Type = null, object Text = null, object PreserveFormatting = null)
         {
             var LeType = Type as WdFieldType? ?? WdFieldType.wdFieldEmpty;
-            var LsResult = LeType == WdFieldType.wdFieldPage ? "1" : Text?.ToString().Replace("\r\n", "\r") ?? ""; // as Replace puts it in the story
-            Range.Doc.Replace(Range.Start, Range.End, LsResult, Range);
-            var LobjField = new Field(Range.Doc, LeType, new Range(Range.Doc, Range.Start, Range.Start + LsResult.Length));
+            var LsResult = LeType == WdFieldType.wdFieldPage ? "1" : Text?.ToString() ?? "";
+            var LiLength = Range.Doc.Replace(Range.Start, Range.End, LsResult, Range);
+            var LobjField = new Field(Range.Doc, LeType, new Range(Range.Doc, Range.Start, Range.Start + LiLength));
             Range.Doc.FieldList.Add(LobjField);
             return LobjField;
         }

@@ -415,8 +415,9 @@ namespace Microsoft.Office.Interop.Word
         }
 
         /// <summary>Replaces [start, end) with text; every span after it moves. At an insertion point, a span ending
-        /// there grows only when it holds the edited range (the range itself, or a control or cell typed into).</summary>
-        internal void Replace(int PiStart, int PiEnd, string PsText, Range PobjOwner)
+        /// there grows only when it holds the edited range (the range itself, or a control or cell typed into). Returns the
+        /// length the text takes in the story.</summary>
+        internal int Replace(int PiStart, int PiEnd, string PsText, Range PobjOwner)
         {
             PsText = (PsText ?? "").Replace("\r\n", "\r"); // Word makes "\r\n" one paragraph break
             if (!HostEdit && Controls.Any(c => c.LockContents && c.Span.Start <= PiStart && PiEnd <= c.Span.End))
@@ -452,6 +453,7 @@ namespace Microsoft.Office.Interop.Word
                 SetParagraphStyle(new Range(this, PiStart + LiMark, PiStart + LiMark + 1), LsStyle); // new paragraphs take the style they were typed in
             }
             Saved = false;
+            return PsText.Length;
         }
 
         private static int Move(int PiPos, int PiStart, int PiEnd, int PiLength, int PiDelta, bool PbGrow)

@@ -377,7 +377,7 @@ namespace Microsoft.Office.Interop.Word
             object MatchAlefHamza = null, object MatchControl = null)
         {
             var LsFind = FindText as string ?? this.Text;
-            var LsWith = (ReplaceWith as string ?? Replacement.Text)?.Replace("\r\n", "\r"); // as Replace puts it in the story
+            var LsWith = ReplaceWith as string ?? Replacement.Text;
             var LeReplace = Replace as WdReplace? ?? WdReplace.wdReplaceNone;
             var LeCase = (MatchCase as bool? ?? this.MatchCase) ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
             var LobjDoc = MobjRange.Doc;
@@ -396,9 +396,9 @@ namespace Microsoft.Office.Interop.Word
                     MobjRange.SetRange(LiAt, LiAt + LsFind.Length);
                     break;
                 }
-                LobjDoc.Replace(LiAt, LiAt + LsFind.Length, LsWith ?? "", null);
-                LiLimit += (LsWith ?? "").Length - LsFind.Length;
-                LiFrom = LiAt + (LsWith ?? "").Length;
+                var LiLength = LobjDoc.Replace(LiAt, LiAt + LsFind.Length, LsWith, null);
+                LiLimit += LiLength - LsFind.Length;
+                LiFrom = LiAt + LiLength;
                 if (LeReplace == WdReplace.wdReplaceOne) break;
             }
             return Found;
