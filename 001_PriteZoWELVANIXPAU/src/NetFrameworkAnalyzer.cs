@@ -261,7 +261,8 @@ namespace PriteZo.WELVANIX.PAU
                 {
                     // This is a case-insensitive prefix match. Expected "3.5" accepts
                     // "3.5.30729.4926  SP1" and any other string that begins with "3.5".
-                    if (sDetectedVersion.StartsWith(PsExpectedVersion, StringComparison.OrdinalIgnoreCase))
+                    // A detected version numerically at or above the expected one is also accepted.
+                    if (sDetectedVersion.StartsWith(PsExpectedVersion, StringComparison.OrdinalIgnoreCase) || IsAtLeastVersion(sDetectedVersion, PsExpectedVersion))
                     {
                         bStatus = true;
                         break;
@@ -274,6 +275,26 @@ namespace PriteZo.WELVANIX.PAU
             }
 
             return bStatus;
+        }
+
+        /// <summary>
+        /// Compares the dotted numeric parts before the first space; false if either is not numeric.
+        /// </summary>
+        private static bool IsAtLeastVersion(string PsDetectedVersion, string PsMinVersion)
+        {
+            string[] sDetectedParts = PsDetectedVersion.Trim().Split(' ')[0].Split('.');
+            string[] sMinParts = PsMinVersion.Trim().Split(' ')[0].Split('.');
+
+            for (int iIndex = 0; iIndex < Math.Max(sDetectedParts.Length, sMinParts.Length); iIndex++)
+            {
+                int iDetected = 0;
+                int iMin = 0;
+                if (iIndex < sDetectedParts.Length && !int.TryParse(sDetectedParts[iIndex], out iDetected)) return false;
+                if (iIndex < sMinParts.Length && !int.TryParse(sMinParts[iIndex], out iMin)) return false;
+                if (iDetected != iMin) return iDetected > iMin;
+            }
+
+            return true;
         }
 
         /// <summary>
