@@ -132,9 +132,9 @@ namespace PriteZo.WELVANIX.PAU
                                     {
                                         using (RegistryKey objProfileRegistryKey = objRegistryKey.OpenSubKey(sProfileKeyName, false))
                                         {
-                                            if (objProfileRegistryKey != null && objProfileRegistryKey.GetValue("Install", "").Equals("1"))
+                                            if (objProfileRegistryKey != null && objProfileRegistryKey.GetValue("Install", "").ToString().Equals("1"))
                                             {
-                                                sDetectedVersion = objRegistryKey.GetValue("Version", "").ToString();
+                                                sDetectedVersion = objProfileRegistryKey.GetValue("Version", "").ToString();
 
                                                 lstDetectedVersions.Add(GetVSTODisplayName(sDetectedVersion));
                                             }
