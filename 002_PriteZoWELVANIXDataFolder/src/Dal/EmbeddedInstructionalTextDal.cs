@@ -88,7 +88,7 @@ namespace PriteZo.WELVANIX.Data.Folder.Dal
                 string dst = string.Empty;
 
                 // Any "CPT..." entry renames CPT.Instructional.xml to CPT.Instructions.xml.
-                // File.Move throws if the destination already exists.
+                // An existing destination is kept and the old file left where it is.
                 foreach (var inst in CptCommonConstants.InstructionsFiles)
                 {
                     if (inst.StartsWith("CPT"))
@@ -101,7 +101,7 @@ namespace PriteZo.WELVANIX.Data.Folder.Dal
                         src = instructionLocation + inst; ;
                         dst = instructionLocation + inst;
                     }
-                    if (File.Exists(src))
+                    if (File.Exists(src) && !File.Exists(dst))
                     {
                         File.Move(src, dst);
                     }
