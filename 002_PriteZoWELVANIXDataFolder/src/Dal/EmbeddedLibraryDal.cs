@@ -88,6 +88,8 @@ namespace PriteZo.WELVANIX.Data.Folder.Dal
 
                 // get a file object for the new file
                 file = new FileInfo(args.LibraryFilename);
+                args.Result.FullFilePath = file.FullName;
+                args.Result.StreamPayload = null;
             }
             else  // the library document exists - read it from local storage
             {
