@@ -62,8 +62,8 @@ namespace PriteZo.WELVANIX.Data.Folder.Entities
                 {
                     Logger.Log("{0}.InitializeEnvironment: BYPASSING Embedded XML check - DoNotExtractLibs = true in config file", Name);
                     // With DoNotExtractLibs true, neither the library install nor the update
-                    // unpacking runs, and the caller gets null rather than a task.
-                    return null;
+                    // unpacking runs, and the caller gets an already completed task.
+                    return Task.FromResult(0);
                 }
                 
                 // The installed library paths are passed to the library BLL as if they came from a
@@ -90,11 +90,11 @@ namespace PriteZo.WELVANIX.Data.Folder.Entities
             {
                 var exceptionEventArgs = new Log4NetEventArgs{MethodName = "FolderDal.InitializeEnvironment", Message = exception.GetDetailedError(), Exception = exception};
                 PublishLog4NetException(this, exceptionEventArgs); 
-                //Eat the exception on purpose
+                //The exception is handed to the caller through the returned task
+                var failed = new TaskCompletionSource<object>();
+                failed.SetException(exception);
+                return failed.Task;
             }
-            
-            // Reached only after an exception has been published. The caller gets null here too.
-            return null;
         }
         
         /// <summary>
@@ -263,6 +263,7 @@ namespace PriteZo.WELVANIX.Data.Folder.Entities
             }
             catch (Exception exception)
             {
+                result.IsSuccessful = false;
                 result.FriendlyMessage = "Could not unpackage updates!";
                 result.Exception = exception;
             }
