@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using PriteZo.WELVANIX.Global.Common.Library.Attributes;
@@ -611,19 +612,19 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Controls
                 {
                     if (!allFilesDataList.Contains(LsFilter))
                     {
-                        string LsTempStr = LsFilter + ",";
-                        if (LsfilterString.Contains(LsTempStr))
+                        string LsTempStr = "(?<![^,|])" + Regex.Escape(LsFilter) + ",";
+                        if (Regex.IsMatch(LsfilterString, LsTempStr))
                         {
-                            LsfilterString = LsfilterString.Replace(LsTempStr, "");
+                            LsfilterString = Regex.Replace(LsfilterString, LsTempStr, "");
                             return;
                         }
-                        LsTempStr = "," + LsFilter;
-                        if (LsfilterString.Contains(LsTempStr))
+                        LsTempStr = "," + Regex.Escape(LsFilter) + "(?![^,|])";
+                        if (Regex.IsMatch(LsfilterString, LsTempStr))
                         {
-                            LsfilterString = LsfilterString.Replace(LsTempStr, "");
+                            LsfilterString = Regex.Replace(LsfilterString, LsTempStr, "");
                             return;
                         }
-                        LsfilterString = LsfilterString.Replace(LsFilter, "");
+                        LsfilterString = Regex.Replace(LsfilterString, "(?<![^,|])" + Regex.Escape(LsFilter) + "(?![^,|])", "");
                     }
                 });
             }
@@ -778,7 +779,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Controls
             }
             foreach (string LsParticipantName in View.lstParticipant.Items)
             {
-                if ((ObjLibrariesManifest != null) && !ObjLibrariesManifest.Libraries.Where(x => x.File.Equals(LsParticipantName)).FirstOrDefault().IsCurrent)
+                if ((ObjLibrariesManifest != null) && ObjLibrariesManifest.Libraries.Where(x => x.File.Equals(LsParticipantName)).FirstOrDefault()?.IsCurrent == false)
                 {
                     IsLegacyLibraryPresent = true;
                     break;
@@ -786,7 +787,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Controls
             }
             foreach (string LsParticipantName in View.lstTherapeuticArea.Items)
             {
-                if ((ObjLibrariesManifest != null) && !ObjLibrariesManifest.Libraries.Where(x => x.File.Equals(LsParticipantName)).FirstOrDefault().IsCurrent)
+                if ((ObjLibrariesManifest != null) && ObjLibrariesManifest.Libraries.Where(x => x.File.Equals(LsParticipantName)).FirstOrDefault()?.IsCurrent == false)
                 {
                     IsLegacyLibraryPresent = true;
                     break;
