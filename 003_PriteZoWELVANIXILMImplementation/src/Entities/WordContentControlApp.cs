@@ -139,7 +139,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Entities
             // Only the text between the first and second colon is kept, e.g. "Phase:Phase 2" gives
             // "Phase 2". Tags without a colon are skipped.
             var phasecontentcontrolnames = LibraryDocument.ContentControls.Cast<ContentControl>()
-                    .Where(control => control.Tag.StartsWith(tag)) //all tag names that start with "Phase" or various other tags in list
+                    .Where(control => control.Tag != null && control.Tag.StartsWith(tag)) //all tag names that start with "Phase" or various other tags in list
                     .Where(control => control.Tag.Contains(":"))
                     .Select(control => control.Tag.Split(':')[1]).ToList(); //Select all data
 
@@ -166,6 +166,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Entities
         public IEnumerable<string> SetContentControls(string contentControlTag, bool isOnlySettingLibrary = false)
         {
             string contentControlTagTrimmed = null;
+            LibraryAdditionalInputList = null;
             // The tag is cut at its first colon, e.g. "PUBLIC:Phase1" becomes "PUBLIC".
             if (LibraryDocument != null)
             {
