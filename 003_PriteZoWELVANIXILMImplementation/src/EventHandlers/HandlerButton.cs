@@ -424,6 +424,26 @@ namespace PriteZo.WELVANIX.ILM.Implementation.EventHandlers
 
             worker.RunWorkerCompleted += (sender, e) =>
             {
+                if (e.Error != null)
+                {
+                    var errorArgs = Container.Resolve<Log4NetEventArgs>();
+                    errorArgs.SetLog4NetEventArgs(_log4NetLog, "RefreshLibraries", e.Error.Message, e.Error);
+                    EventAggregator.GetEvent<Log4NetEvent>().Publish(errorArgs);
+
+                    MessageBox.Show(
+                        e.Error.Message,
+                        Properties.Resources.WELVANIX_Libraries_Window_Title,
+                        MessageBoxButtons.OK,
+                        MessageBoxIcon.Error);
+
+                    if (CurrentUserControl != null)
+                    {
+                        CurrentUserControl.extProgress.Visibility = Visibility.Collapsed;
+                        CurrentUserControl.tbtnRefreshLibraries.IsEnabled = true;
+                    }
+                    return;
+                }
+
                 // The manifest is read after the work so the message shows the newly installed
                 // versions.
                 LibrariesManifest installed = util.GetInstalledLibrariesManifest();
