@@ -18,24 +18,27 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Implementation
             // Entries are separated by '|' and ',' alike. Entries starting with CPTLIB: and
             // entries without a mapping are kept as they are.
             string[] mappings = _eventArgs.StringToConvert.Split('|');
-            foreach(string splitMapping in mappings)
+            for (int i = 0; i < mappings.Length; i++)
             {
-                var containers = splitMapping.Split(',');
-                foreach (var container in containers)
+                var containers = mappings[i].Split(',');
+                for (int j = 0; j < containers.Length; j++)
                 {
+                    var container = containers[j];
                     if (!container.StartsWith("CPTLIB:"))
                     {
                         var map = AppSettings.GetMap(container);
                         if (!String.IsNullOrEmpty(map))
                         {
-                            // Writes back into the event args, replacing every occurrence in the
-                            // whole string.
-                            _eventArgs.StringToConvert = _eventArgs.StringToConvert.Replace(container, map);
+                            // Replaces this entry only; the event args are written back
+                            // once all entries are mapped.
+                            containers[j] = map;
                         }
                     }
                 }
+                mappings[i] = String.Join(",", containers);
             }
 
+            _eventArgs.StringToConvert = String.Join("|", mappings);
             return _eventArgs.StringToConvert;
         }
     }
