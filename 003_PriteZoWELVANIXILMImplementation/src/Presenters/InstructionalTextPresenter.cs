@@ -111,9 +111,9 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Presenters
         {
             // save undo
             _viewModel.UndoInstructionalText = GetInstructionalText();
-            var originals = _viewModel.UndoInstructionalText.Split('\u00A0');
+            var originals = _viewModel.UndoInstructionalText.Split(new[] { $"\u00A0\r\n{"-".Repeat(40)}\r\n\u00A0" }, 2, StringSplitOptions.None);
             _viewModel.OriginalCompanyInstructionalText = originals.Length > 1 ? originals[0] : "";
-            _viewModel.OriginalInstructionalText = originals.Length > 1 ? originals[2] : _viewModel.UndoInstructionalText;
+            _viewModel.OriginalInstructionalText = originals.Length > 1 ? originals[1] : _viewModel.UndoInstructionalText;
             // Puts only the company part in the editable text. With no company text, editing
             // starts empty.
             _viewModel.InstructionalText = originals.Length > 1 ? originals[0] : "";
