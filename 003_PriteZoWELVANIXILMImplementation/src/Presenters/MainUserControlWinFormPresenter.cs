@@ -410,6 +410,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Presenters
                                         "FAILED VALIDATION",
                                         MessageBoxButtons.OK);
 
+                                    CptView.trvLibraryData.trvControl.EndUpdate();
                                     return;
                                 }
                             }
@@ -1041,9 +1042,10 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Presenters
                 {
                     var newText = node.Text;
 
-                    int start = node.Data.IsCheckBoxChecked ? 1 : 2;
+                    string oldGlyph = node.Data.IsCheckBoxChecked ? "√" : "   ";
+                    int start = newText.IndexOf(" " + oldGlyph + " ") + 1;
                     node.Data.IsCheckBoxChecked = !node.Data.IsCheckBoxChecked;
-                    node.Text = (node.Data.IsCheckBoxChecked ? "√" : "   ") + newText.Substring(start, newText.Length - start);
+                    node.Text = newText.Substring(0, start) + (node.Data.IsCheckBoxChecked ? "√" : "   ") + newText.Substring(start + oldGlyph.Length);
                     EventAggregator.GetEvent<CheckBoxEvent>().LogAndPublish(Logger, this, "Initialize", new CheckBoxEventArgs()
                     {
                         EventDescription = node.Data.ParentTag,
