@@ -267,7 +267,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Presenters
                 //make sure no 'Available Content' tree root exists
                 TreeNodeCollection _nodes = CptView.trvLibraryData.Nodes;
                 int count = _nodes.Count;
-                for (int i = count - 1; i > 0; i--)
+                for (int i = count - 1; i >= 0; i--)
                 {
                     if (_nodes[i].Text == "Available Content")
                     {
@@ -406,6 +406,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Presenters
                                 if (child.ParentTag != "Root")
                                 {
                                     MessageBox.Show($"Filename: {filename}\r\nTitle: {child.Title}\r\nTag: {child.Tag} \r\nParent Tag: {child.ParentTag}\r\n\r\n{ex.Message}", "FAILED VALIDATION", MessageBoxButtons.OK);
+                                    CptView.trvLibraryData.trvControl.EndUpdate();
                                     return;
                                 }
                             }
@@ -729,18 +730,17 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Presenters
 
         /// <summary>
         /// The combined text has the layout company + U+00A0 + "\r\n" + 40 dashes + "\r\n" + U+00A0
-        /// + system text. Splitting on U+00A0 gives three parts. For example,
-        /// "Co{A0}\r\n----\r\n{A0}Sys" becomes ["Co", "\r\n----\r\n", "Sys"]. Company text must not
-        /// contain U+00A0 itself, or the parts shift.
+        /// + system text. Splitting once on that separator gives the company and the system part. For
+        /// example, "Co{A0}\r\n----\r\n{A0}Sys" becomes ["Co", "Sys"].
         /// </summary>
         private void EditHandler()
         {
             ViewModel.UndoInstructionalText = GetInstructionalText();
-            var splitText = ViewModel.UndoInstructionalText.Split((char)0xA0);
+            var splitText = ViewModel.UndoInstructionalText.Split(new[] { $"{(char)0xA0}\r\n{"-".Repeat(40)}\r\n{(char)0xA0}" }, 2, StringSplitOptions.None);
             // Only the company part goes into the edit box. The full combined text is kept in
             // UndoInstructionalText so that Undo and a later tree selection can restore it.
             ViewModel.OriginalCompanyInstructionalText = splitText.Length > 1 ? splitText[0] : "";
-            ViewModel.OriginalInstructionalText = splitText.Length > 1 ? splitText[2] : ViewModel.UndoInstructionalText;
+            ViewModel.OriginalInstructionalText = splitText.Length > 1 ? splitText[1] : ViewModel.UndoInstructionalText;
             ViewModel.InstructionalText = splitText.Length > 1 ? splitText[0] : "";
             ViewModel.InstructionalTextIsReadOnly = false;
         }
