@@ -42,9 +42,9 @@ namespace PriteZo.WELVANIX.Common.Library.Libraries
                 // text.
                 errMsg = args.LibraryFilename;
 
-                // The conversion runs only when the named file is absent; an existing file is left
-                // as it is and reported as success.
-                if (!File.Exists(args.LibraryFilename))
+                // The conversion runs only when the xml counterpart of the named file is absent; an
+                // existing xml file is left as it is and reported as success.
+                if (!File.Exists(Path.ChangeExtension(args.LibraryFilename, ".xml")))
                 {
                     var factory = Container.Resolve<IFactoryLibrary>();
                     var concrete = factory.GetConcrete(args);
