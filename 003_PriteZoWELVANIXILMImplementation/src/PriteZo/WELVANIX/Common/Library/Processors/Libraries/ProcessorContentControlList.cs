@@ -192,8 +192,8 @@ namespace PriteZo.WELVANIX.Common.Library.Processors.Libraries
                                 "\t\t<wordOpenXml><![CDATA[{7}]]></wordOpenXml>\r\n" +
                             "\t</wordPara>\r\n",
 
-                            style, currentParentLvlName, currentHeadLvlPara, styleChecker ? "yes" : "no", errorFound ? "yes" : "no",
-                            currentHeadLvlName == "NoNum:Head2" ? "Heading 2" : currentHeadLvlName, range.Text.Replace("\r", "").Replace("\n", ""),
+                            System.Security.SecurityElement.Escape(style), System.Security.SecurityElement.Escape(currentParentLvlName), System.Security.SecurityElement.Escape(currentHeadLvlPara), styleChecker ? "yes" : "no", errorFound ? "yes" : "no",
+                            System.Security.SecurityElement.Escape(currentHeadLvlName == "NoNum:Head2" ? "Heading 2" : currentHeadLvlName), range.Text.Replace("\r", "").Replace("\n", ""),
                             cData.Replace("\r", "").Replace("\n", ""));
 
                     }
