@@ -486,7 +486,8 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes.Libraries
                                               "     <content> <![CDATA[ {5} ]]> </content> \r\n" +
                                               (pde.WordOpenXml == null ? "     <wordOpenXml/> \r\n" : "     <wordOpenXml> <![CDATA[ {6} ]]> </wordOpenXml> \r\n") +
                                               "  </control>\r\n",
-                                              pde.BulletNumber, pde.Title, pde.Tag, pde.ParentTag, pde.InstructionalText, pde.Value,
+                                              System.Security.SecurityElement.Escape(pde.BulletNumber), System.Security.SecurityElement.Escape(pde.Title),
+                                              System.Security.SecurityElement.Escape(pde.Tag), System.Security.SecurityElement.Escape(pde.ParentTag), pde.InstructionalText, pde.Value,
                                               GetWordOpenXmlContent(pde, instructionalTextPath, documentTagsList));
                     }
 
@@ -501,7 +502,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes.Libraries
 
                     foreach (var pde in variableList)
                     {
-                        TextWriterLogger.Log("    <variable title=\"{0}\"  tag=\"{1}\" />\r\n", pde.Title, pde.Tag);
+                        TextWriterLogger.Log("    <variable title=\"{0}\"  tag=\"{1}\" />\r\n", System.Security.SecurityElement.Escape(pde.Title), System.Security.SecurityElement.Escape(pde.Tag));
                     }
 
                     TextWriterLogger.Log("  </variables>\r\n");
@@ -559,7 +560,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes.Libraries
                             // Each tag appears at most once in <bulletList>.
                             if (tagProcessed.Contains(pde.Tag)) continue;
 
-                            TextWriterLogger.Log("    <bullet bullet=\"{0}\" tag =\"{1}\"  title=\"{2}\" />\r\n", pde.BulletNumber, pde.Tag, pde.Title);
+                            TextWriterLogger.Log("    <bullet bullet=\"{0}\" tag =\"{1}\"  title=\"{2}\" />\r\n", System.Security.SecurityElement.Escape(pde.BulletNumber), System.Security.SecurityElement.Escape(pde.Tag), System.Security.SecurityElement.Escape(pde.Title));
                             tagProcessed.Add(pde.Tag);
                         }
                     }
