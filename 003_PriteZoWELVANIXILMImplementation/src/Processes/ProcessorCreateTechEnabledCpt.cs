@@ -360,6 +360,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                             var charResult = MessageBox.Show(String.Format("Tag:{0}   Title:{1}\r\nValue {2} = {3}\r\n{4}\r\n\r\n\tINCLUDE IT IN OUTPUT?",
                                                                         currentTag, currentTitle, (int)r, r, rangeText), "INVALID CHARACTER FOUND",
                                                                         MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+                            if (charResult == DialogResult.No) rangeText = rangeText.Replace(r.ToString(), "");
                             return htmlHasNonAsciiCharacter;
                         }
                         return htmlHasNonAsciiCharacter;
