@@ -258,7 +258,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
 
                     List<string> defaultFileExists = new List<string>();
                     List<string> libraryFilter = new List<string>();
-                    if (Container.IsRegistered<string>("AppliedLibraryFilter"))
+                    if (Container.IsRegistered<List<string>>("AppliedLibraryFilter"))
                         libraryFilter = Container.Resolve<List<string>>("AppliedLibraryFilter");
 
                     // The first pass only detects filter files missing from the library folder; it
