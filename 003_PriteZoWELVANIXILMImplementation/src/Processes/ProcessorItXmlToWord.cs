@@ -84,8 +84,9 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                     // characters later. E.g. "Title\r\n\r\nBody": first=6, title "Title ", line1
                     // "Body".
                     var first = text.IndexOf('\n');
+                    if (first < 0) first = text.Length;
                     var title = text.Substring(0, first).Replace('\r', ' ');
-                    var line1 = text.Substring(first + 3).Replace("\r\n\r\n", "\r\n");
+                    var line1 = text.Substring(Math.Min(first + 3, text.Length)).Replace("\r\n\r\n", "\r\n");
                     // A run of 23 tildes marks a sub-section; turning it into one character lets
                     // Split cut on it.
                     var para = line1.Replace("~~~~~~~~~~~~~~~~~~~~~~~", "■");
@@ -103,7 +104,8 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                             var line = paras[k];
                             // Each section starts with a CRLF, then the heading up to the next
                             // '\r'. E.g. "\r\nSub\r\nBody": firstCr=5, heading "Sub", text "Body".
-                            firstCr = line.IndexOf('\r', 2);
+                            firstCr = line.Length < 2 ? -1 : line.IndexOf('\r', 2);
+                            if (firstCr < 0) continue;
 
                             var head1A = line.Substring(2, firstCr - 2).Replace("\r\n", ""); //+2 to remove crlf
                             var para1A = line.Substring(firstCr + 2); //To eliminate first crlf
