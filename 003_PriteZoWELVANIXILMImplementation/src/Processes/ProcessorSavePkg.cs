@@ -56,7 +56,8 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
             }
 
             // Empty only when the dialog was cancelled.
-            if (!string.IsNullOrEmpty(newPath))
+            if (!string.IsNullOrEmpty(newPath)
+                && !string.Equals(Path.GetFullPath(newPath), Path.GetFullPath(filename), StringComparison.OrdinalIgnoreCase))
             {
                 // An existing file at the chosen path is overwritten.
                 File.Copy(filename, newPath, true);
