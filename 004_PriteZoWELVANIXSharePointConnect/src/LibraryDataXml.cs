@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Security;
 using System.Text;
 using System.Xml.Linq;
 using PriteZo.WELVANIX.Common.Library.Utils;
@@ -53,10 +54,9 @@ namespace PriteZo.WELVANIX.SharePointConnector
                 var LobjValidTagList = new List<string>();
 
 
-                // Title, tag and parent go into attributes unescaped, so a quote, '<' or '&' in
-                // them makes the final XElement.Parse throw. Instructional text and content sit in
-                // CDATA padded with one space on each side, and a "]]>" inside them ends the
-                // section.
+                // Title, tag and parent are escaped before they go into attributes. Instructional
+                // text and content sit in CDATA padded with one space on each side, and a "]]>"
+                // inside them is split across two sections.
                 string LsXmlTemplate = "  <control title=\"{0}\"  tag=\"{1}\" parent=\"{2}\"> \r\n" +
                      "     <instructionalText> <![CDATA[ {3} ]]> </instructionalText> \r\n" +
                      "     <content> <![CDATA[ {4} ]]> </content> \r\n" +
@@ -158,7 +158,7 @@ namespace PriteZo.WELVANIX.SharePointConnector
                         string XmlTemplateVariable = "<variable title=\"{0}\"  tag=\"{1}\" />\r\n";
                         string LsControls = string.Empty;
                         foreach (WordParaData LobjVars in LobjVariablesList)
-                            LsControls += string.Format(XmlTemplateVariable, LobjVars.Title, LobjVars.Tag);
+                            LsControls += string.Format(XmlTemplateVariable, SecurityElement.Escape(LobjVars.Title), SecurityElement.Escape(LobjVars.Tag));
 
                         string LsControlList = string.Empty;
                         // Each control list line reads "tag\t |parent\t| title" followed by CRLF.
@@ -170,11 +170,11 @@ namespace PriteZo.WELVANIX.SharePointConnector
                         foreach (WordParaData LobjParaData in LobjtextParaList)
                         {
                             LsItemizeBullet += string.Format(LsXmlTemplate,
-                                                                LobjParaData.Title,
-                                                                LobjParaData.Tag,
-                                                                LobjParaData.ParentTag,
-                                                                LobjParaData.InstructionalText,
-                                                                LobjParaData.Value);
+                                                                SecurityElement.Escape(LobjParaData.Title),
+                                                                SecurityElement.Escape(LobjParaData.Tag),
+                                                                SecurityElement.Escape(LobjParaData.ParentTag),
+                                                                EscapeCData(LobjParaData.InstructionalText),
+                                                                EscapeCData(LobjParaData.Value));
 
                             LsControlList += string.Format(LsControlListTemplate,
                                                             LobjParaData.Tag,
@@ -183,14 +183,13 @@ namespace PriteZo.WELVANIX.SharePointConnector
 
                         }
 
-                        // The file name sits in a single-quoted attribute, so an apostrophe or '&'
-                        // in it fails the parse. The controlList CDATA starts with the four
-                        // literal characters \r\n rather than a line break, because the
-                        // backslashes are escaped.
-                        LobjLibrary = XElement.Parse("<library filename='" + LsCurrentDoc + "'>"
+                        // The file name is escaped for its single-quoted attribute. The
+                        // controlList CDATA starts with the four literal characters \r\n rather
+                        // than a line break, because the backslashes are escaped.
+                        LobjLibrary = XElement.Parse("<library filename='" + SecurityElement.Escape(LsCurrentDoc) + "'>"
                                          + LsItemizeBullet + "<variables>" + LsControls + "</variables>"
                                          + "<controlList><![CDATA[\\r\\n"
-                                         + LsControlList + "]]></controlList></library>");
+                                         + EscapeCData(LsControlList) + "]]></controlList></library>");
                     }
                 }
                 catch (Exception LobjException)
@@ -330,7 +329,7 @@ namespace PriteZo.WELVANIX.SharePointConnector
                     string LsXmlTemplateVariable = "<variable title=\"{0}\"  tag=\"{1}\" />\r\n";
                     string LsControls = string.Empty;
                     foreach (WordParaData LobjVars in LobjVariables)
-                        LsControls += string.Format(LsXmlTemplateVariable, LobjVars.Title, LobjVars.Tag);
+                        LsControls += string.Format(LsXmlTemplateVariable, SecurityElement.Escape(LobjVars.Title), SecurityElement.Escape(LobjVars.Tag));
 
                     string LsControlList = string.Empty;
                     string LsControlListTemplate = "{0}\t |{1}\t| {2}\r\n";
@@ -342,18 +341,18 @@ namespace PriteZo.WELVANIX.SharePointConnector
                     foreach (WordParaData LobjParaData in LobjWordParaList)
                     {
                         LsItemizeBullet += string.Format(LsXmlTemplate,
-                                                            LobjParaData.Title,
-                                                            LobjParaData.Tag,
-                                                            LobjParaData.ParentTag,
-                                                            LobjParaData.InstructionalText,
-                                                            LobjParaData.Value,
+                                                            SecurityElement.Escape(LobjParaData.Title),
+                                                            SecurityElement.Escape(LobjParaData.Tag),
+                                                            SecurityElement.Escape(LobjParaData.ParentTag),
+                                                            EscapeCData(LobjParaData.InstructionalText),
+                                                            EscapeCData(LobjParaData.Value),
                                                             LobjParaData.BulletNumber,
-                                                            LobjParaData.WordOpenXml);
+                                                            EscapeCData(LobjParaData.WordOpenXml));
                         LsControlList += string.Format(LsControlListTemplate,
                                                         LobjParaData.Tag,
                                                         LobjParaData.ParentTag,
                                                         LobjParaData.Title);
-                        LsBulletList += string.Format(BulletList, LobjParaData.BulletNumber, LobjParaData.Tag, LobjParaData.Title);
+                        LsBulletList += string.Format(BulletList, LobjParaData.BulletNumber, SecurityElement.Escape(LobjParaData.Tag), SecurityElement.Escape(LobjParaData.Title));
 
                     }
 
@@ -362,10 +361,10 @@ namespace PriteZo.WELVANIX.SharePointConnector
                     // they need it.
                     if (!Directory.EnumerateFileSystemEntries(LsImagesfolderpath).Any())
                         Directory.Delete(LsImagesfolderpath);
-                    LobjLibrary = XElement.Parse("<library filename='" + LsFileNameOnly + "'>"
+                    LobjLibrary = XElement.Parse("<library filename='" + SecurityElement.Escape(LsFileNameOnly) + "'>"
                                      + LsItemizeBullet + "<variables>" + LsControls + "</variables>"
                                      + "<controlList><![CDATA[\\r\\n"
-                                     + LsControlList + "]]></controlList><bulletList>" + LsBulletList + "</bulletList></library>");
+                                     + EscapeCData(LsControlList) + "]]></controlList><bulletList>" + LsBulletList + "</bulletList></library>");
 
                 }
             }
@@ -446,7 +445,7 @@ namespace PriteZo.WELVANIX.SharePointConnector
             // empty instructional text.
             if (!(LobjElement is SdtRun) && !(LobjElement is SdtCell))
             {
-                LobjBlockObj = LobjElement.GetFirstChild<SdtContentBlock>();
+                LobjBlockObj = LobjElement.GetFirstChild<SdtContentBlock>() ?? new SdtContentBlock();
                 LobjPargraphList = LobjBlockObj.ChildElements.OfType<Paragraph>().ToList();
 
             }
@@ -907,6 +906,11 @@ namespace PriteZo.WELVANIX.SharePointConnector
             // TryParse uses the current culture and allows surrounding whitespace and a leading
             // sign, so "0012" and " -5" both pass. The initial value of Li is always overwritten.
             return int.TryParse(Psvalue, out Li);
+        }
+
+        private static string EscapeCData(string PsValue)
+        {
+            return PsValue == null ? null : PsValue.Replace("]]>", "]]]]><![CDATA[>");
         }
 
         private static bool CloseFileIfErrorOccurs(string PsFileName)
