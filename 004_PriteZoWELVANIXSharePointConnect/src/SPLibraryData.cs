@@ -147,6 +147,10 @@ namespace PriteZo.WELVANIX.SharePointConnector
             List<string> LobjFolderFiles = new List<string>();
             // Eligible paths are added to the caller's list when it is empty.
             bool LbIsAddFiles = (PobjLibraryFiles == null || PobjLibraryFiles.Count == 0) ? true : false;
+            if (PobjLibraryFiles == null)
+            {
+                PobjLibraryFiles = new List<string>();
+            }
             Directory.EnumerateFiles(PsFolderPath).ToList().ForEach(LsFilepath =>
             {
                 string LsexcentionName = Path.GetExtension(LsFilepath).ToLower();
