@@ -381,6 +381,7 @@ namespace PriteZo.WELVANIX.Data.Bll
                                     {
                                         File.Delete(LsXmlFilepath);
                                     }
+                                    LobjApplication.XElements.RemoveAll(LobjElement => LobjElement.Attribute(Constant.Ms_filename).Value.Equals(LsFileName));
 
                                     //Regenerate xml if we only part xml has not been generated
                                     if (LobjApplication.XElements == null || LobjApplication.XElements.Count == 0 || !LobjApplication.XElements.Any(LobjElement => LobjElement.Attribute(Constant.Ms_filename).Value.Equals(LsFileName)))
