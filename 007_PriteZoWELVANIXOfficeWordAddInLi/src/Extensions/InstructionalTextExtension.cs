@@ -162,11 +162,11 @@ namespace PriteZo.WELVANIX.Office.WordAddIn.Library.Extensions
             if (!string.IsNullOrEmpty(paraTextForHeading))
                 parts.Add(paraTextForHeading);
 
-            // Child groups add their ParaText with no title line.
+            // Child groups add their WordOpenXml with no title line.
             foreach (var childTitle in distinctTitle)
             {
                 var selectedChild = headers.Where(c => c.Title == childTitle);
-                var paraText = string.Join("\r\n\r\n", selectedChild.Select(l => l.ParaText));
+                var paraText = string.Join("\r\n\r\n", selectedChild.Select(l => l.WordOpenXml));
                 if (childTitle == textForHeading)
                     parts.Add(paraText);
                 else
