@@ -19,10 +19,10 @@ namespace PriteZo.WELVANIX.Office.WordAddIn.Library.Extensions
         /// <returns>The <see cref="string"/>.</returns>
         public static string GetContentAsText(this string filename)
         {
-	        // File.Open with only a mode opens for read and write with no sharing. It throws if
-	        // the file is missing, read-only, or held open elsewhere. The stream is closed after
+	        // File.Open opens for reading only and shares read and write access with others. It
+	        // throws if the file is missing. The stream is closed after
 	        // reading.
-	        using (var stream = File.Open(filename, FileMode.Open))
+	        using (var stream = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 	        {
 		        return stream.ReadAsText();
 	        }
