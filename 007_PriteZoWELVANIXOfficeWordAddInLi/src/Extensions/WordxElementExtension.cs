@@ -57,9 +57,9 @@ namespace PriteZo.WELVANIX.Office.WordAddIn.Library.Extensions
                         pieces.Add(itemT.Value);
                     }
 
-                    // Runs are joined with a space, so a word split across runs such as "Hel" and
-                    // "lo" becomes "Hel lo".
-                    var str = string.Join(" ", pieces);
+                    // Runs are joined with no separator, so a word split across runs such as "Hel" and
+                    // "lo" stays "Hello".
+                    var str = string.Join("", pieces);
 
                     list.Add(str);
                 }
@@ -96,7 +96,7 @@ namespace PriteZo.WELVANIX.Office.WordAddIn.Library.Extensions
                         pieces.Add(itemT.Value);
                     }
 
-                    var str = string.Join(" ", pieces);
+                    var str = string.Join("", pieces);
 
                     list.Add($"{str}");
                 }
