@@ -450,6 +450,12 @@ namespace PriteZo.WELVANIX.ILM.Ribbon
         /// </summary>
         private void MobjBackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                Logger.Log(MobjLog, @"Configurations", @"MobjBackgroundWorker_RunWorkerCompleted", e.Error.ToString(), LogLevel.Error);
+                return;
+            }
+
             var LstTechTip = e.Result as string;
             if (!string.IsNullOrEmpty(LstTechTip))
             {
