@@ -227,7 +227,9 @@ namespace PriteZo.WELVANIX.ILM
                     !(MobjConfigurations.SPClientContext != null && MobjConfigurations.SPClientContext.Url.Equals(txtURL.Text.Trim())))
                 {
                     MessageBox.Show("You are not connected with specified SharePoint site url.To connect SharePoint site please click on 'Connect' button", "WELVANIX Intelligent Library Management", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-
+                    DialogResult = DialogResult.None;
+                    UpdateProgressBar("Ready", false);
+                    return;
                 }
                 else
                 {
