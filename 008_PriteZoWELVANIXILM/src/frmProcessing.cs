@@ -404,7 +404,7 @@ namespace PriteZo.WELVANIX.ILM
                             string xmlFileName = LsLocalLibraryFilesPath + @"LibraryData\" + LsFileName;
                             // This path is the companion file. For example, "Plan.docx" maps to
                             // "LibraryData\Plan.xml".
-                            string compFileName = LsLocalLibraryFilesPath + @"LibraryData\" + LsFileName.Replace(lobjFileExtensions.FirstOrDefault(), ".xml");
+                            string compFileName = LsLocalLibraryFilesPath + @"LibraryData\" + LsFileName.Replace(lobjFileExtensions.First(x => LsFileName.EndsWith(x)), ".xml");
 
                             // A companion is built only when none exists yet. An existing .xml
                             // file is left unchanged.
@@ -480,8 +480,6 @@ namespace PriteZo.WELVANIX.ILM
                     LobjReportProgressForLibrary.TextBoxDetails = "Following Library File(s) were Removed:" + Environment.NewLine + LsbDeletedLibrary.ToString();
                     LobjBackgroundWorker.ReportProgress(100, LobjReportProgressForLibrary);
                 }
-
-                LobjUpdatedFiles = new List<string>();
 
                 objStopWatch.Stop();
 
