@@ -45,12 +45,12 @@ namespace PriteZo.WELVANIX.Common.Data.Facades
         /// <exception cref="InvalidOperationException"></exception>
         /// <exception cref="ResolutionFailedException"></exception>
         /// <returns><see cref="ILogger"/></returns>
-        public ILogger Logger => _container.Resolve<ILogger>();
+        public ILogger Logger => Container.Resolve<ILogger>();
 
         /// <summary>
         /// Event aggregator used for publish subscribe
         /// </summary>
-        public Microsoft.Practices.Prism.PubSubEvents.IEventAggregator EventAggregator => _container.Resolve<IEventAggregator>();
+        public Microsoft.Practices.Prism.PubSubEvents.IEventAggregator EventAggregator => Container.Resolve<IEventAggregator>();
 
         /// <summary>
         /// Get or set the container to use (let GetDataEventContainer() construct and return the container)
@@ -58,8 +58,8 @@ namespace PriteZo.WELVANIX.Common.Data.Facades
         [Dependency]
         public IUnityContainer Container
         {
-            // Logger and EventAggregator read _container directly. They work only after this
-            // getter, the setter or GetDataEventContainer has filled the field.
+            // Logger and EventAggregator read through this getter, so the container is built on
+            // first use if the setter or GetDataEventContainer has not filled the field.
             get => _container ?? GetDataEventContainer();   // lazy loading, all callers reference this container
             set => _container = value;
         }
