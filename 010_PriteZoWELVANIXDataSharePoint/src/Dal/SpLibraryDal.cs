@@ -134,7 +134,7 @@ namespace PriteZo.WELVANIX.Data.SharePoint.Dal
             }
             else if (config.IsLibraryDataGenerated)
             {
-                var libXML=sPLibraryData.GetSPLibraryData(Container, appSettings.GetSetting("SPLibraryDataFolderPath"));
+                var libXML = appSettings == null ? null : sPLibraryData.GetSPLibraryData(Container, appSettings.GetSetting("SPLibraryDataFolderPath"));
                 // An existing index is kept; an empty read leaves the current value, null
                 // included.
                 if (_dataContainer == null && !string.IsNullOrEmpty(libXML))
