@@ -75,7 +75,8 @@ namespace PriteZo.WELVANIX.Data.SharePoint.Entities
                 }
 
                 // This load does not keep its response.
-                if (configurations?.IsSharePoint == true &&
+                if (task == null &&
+                    configurations?.IsSharePoint == true &&
                     configurations.IsLibraryDataGenerated == false &&
                     configurations.IsTaskStarted)
                 {
