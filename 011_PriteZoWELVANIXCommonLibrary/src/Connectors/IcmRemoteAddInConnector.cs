@@ -471,7 +471,7 @@ documentUri));
                                         }
                                         // Shading and list style are taken from the row after the
                                         // current one and copied onto the inserted row.
-                                        Range rangeSelectedRow = LobjRow.Next.Range;
+                                        Range rangeSelectedRow = (LobjRow.Next ?? LobjRow).Range;
                                         object beforeRow = LobjRow;
                                         // Word's Rows.Add inserts before the given row, so the new
                                         // row takes the position of the counted row and pushes it
@@ -550,6 +550,7 @@ string PsAction, int PiParentIndex = -1)
 
                 if (target == null)
                 {
+                    Message = "Target Document is Not found";
                     Container.Resolve<ILogger>().Log("Target Document is Not found");
                     return Message;
                 }
@@ -622,6 +623,7 @@ remoteValues, ref parentIndex);
             }
             catch (Exception e)
             {
+                Message = e.Message;
                 Utils.Logger.Log(MobjLog, "WELVANIX Intelligent Library Management",
                 "WriteDataForImport", e.ToString(), LogLevel.Error);
             }
@@ -866,6 +868,7 @@ ref int LiParentIndex)
             try
             {
                 bool rowFound = false;
+                List<Row> LobjRowsToDelete = new List<Row>();
                 foreach (Row LobjRow in PobjTable.Rows)
                 {
                     // Only the first column is tested here, so headings must sit in column 1 for
@@ -898,12 +901,16 @@ ref int LiParentIndex)
                                 }
                                 else
                                 {
-                                    LobjRow.Delete();
+                                    LobjRowsToDelete.Add(LobjRow);
                                 }
                             }
 
                         }
                     }
+                }
+                foreach (Row LobjRowToDelete in LobjRowsToDelete)
+                {
+                    LobjRowToDelete.Delete();
                 }
             }
             catch (Exception e)
