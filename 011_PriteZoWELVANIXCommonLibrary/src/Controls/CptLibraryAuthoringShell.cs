@@ -188,6 +188,10 @@ namespace PriteZo.WELVANIX.Common.Library.Controls
             try
             {
                 lsReturn = RegistryCheck(out lsErrorMessage);
+                if (string.IsNullOrEmpty(lsReturn))
+                {
+                    lsReturn = DetermineOfficeVersion(out lsErrorMessage);
+                }
             }
             catch
             {
