@@ -156,6 +156,8 @@ namespace PriteZo.WELVANIX.Common.Library.Controls
             try
             {
                 lstrOfficeVersion = this.RegistryCheck(out lstrErrorMessage);
+                if (string.IsNullOrEmpty(lstrOfficeVersion))
+                    lstrOfficeVersion = this.DetermineOfficeVersion(out lstrErrorMessage);
             }
             catch
             {
