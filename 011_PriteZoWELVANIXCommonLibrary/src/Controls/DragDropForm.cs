@@ -34,7 +34,7 @@ namespace PriteZo.WELVANIX.Common.Library.Controls {
             var source = e.Data.GetData<ListBox>();
             var destination = sender as ListBox;
 
-            if (destination == null) {
+            if (destination == null || source == null) {
                 return;
             }
 
@@ -56,6 +56,10 @@ namespace PriteZo.WELVANIX.Common.Library.Controls {
             }
 
             if (!destination.Tag.Contains(source.Name)) {
+                return;
+            }
+
+            if (source.SelectedItem == null) {
                 return;
             }
 
