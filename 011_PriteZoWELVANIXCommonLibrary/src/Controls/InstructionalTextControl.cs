@@ -109,7 +109,7 @@ namespace PriteZo.WELVANIX.Common.Library.Controls {
                                                    ref WordMissing, ref OpenConflictDocument, ref OpenFormat);
                 // For example, C:\Lib\Guide.docx becomes C:\Lib\Guide.htm, which is both the save
                 // target and the return value.
-                PsfilePath = PsfilePath.Replace("docx", "htm");
+                PsfilePath = Path.ChangeExtension(PsfilePath, ".htm");
                 object pendPath = PsfilePath;
                 object pendFileFormat = WdSaveFormat.wdFormatFilteredHTML;
                 #region Missing
