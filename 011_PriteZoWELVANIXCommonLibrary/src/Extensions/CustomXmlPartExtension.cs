@@ -153,7 +153,7 @@ namespace PriteZo.WELVANIX.Common.Library.Extensions
                 objectiveControl.RemoveCptPrefix("ORPHAN:");
 
                 //STEP 3 Reset Xpath mapping
-                objectiveControl.XMLMapping?.SetMapping(null, "", null);
+                objectiveControl.XMLMapping?.Delete();
             }
         }
 
