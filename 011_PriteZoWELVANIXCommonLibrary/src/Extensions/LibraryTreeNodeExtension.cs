@@ -27,7 +27,7 @@ namespace PriteZo.WELVANIX.Common.Library.Extensions
                 // but not in the visible list
                 // means it's been un-ticked
                 // remove
-                nodes.Remove(libNode);
+                nodes.RemoveAll(n => n.Text == libNode.Text);
             }
             else
             {
