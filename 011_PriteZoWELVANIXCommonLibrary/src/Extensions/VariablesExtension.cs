@@ -35,7 +35,7 @@ namespace PriteZo.WELVANIX.Common.Library.Extensions
             }
 
             var allVariables = variables.ToList();
-            var variableMatched = new Variable();
+            Variable variableMatched = null;
             if (allVariables.Count != 0 && !string.IsNullOrEmpty(variableName))
             {
                 // Ordinal and case-sensitive, unlike FindBy. A miss leaves null, so the method
