@@ -120,6 +120,7 @@ namespace PriteZo.WELVANIX.Common.Library.Facades
             // The picture lives in a separate control whose tag is the field tag plus "_picture",
             // e.g. "Logo" becomes "Logo_picture".
             var picture = document.SelectContentControlsByTag(contentControl+"_picture").FirstOrDefault();
+            if (!Validated(picture, contentControl + "_picture")) return null;
             var part = XElement.Parse(picture.Range.WordOpenXML);
             
             var xml = from p in part.DescendantsAndSelf(Pkg + "part")
