@@ -132,7 +132,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Managers
             List<string> index = args.ContentControlText.Replace('\a', ' ').Replace('\v', ' ').Split('\r').ToList();
             const int Content = 1;
             const int DATA = 2;
-            int index_list = DATA;  // By default, index is 2
+            int index_list = Content;  // By default, index is 1
 
             bool isTypeTitle = false;
 
