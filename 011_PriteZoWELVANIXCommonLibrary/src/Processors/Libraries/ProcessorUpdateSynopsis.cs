@@ -48,7 +48,7 @@ namespace PriteZo.WELVANIX.Common.Library.Processors.Libraries
             Microsoft.Practices.Unity.Utility.Guard.ArgumentNotNull(ccOETitle, "Objective and Endpoints Title ObjectivesAndEndpoints was not found!");
             // Each checked endpoint becomes "objectiveIndex.endpointIndex", joined by commas. For
             // example, endpoints 0 and 2 of objective 1 give "1.0,1.2". Later steps match rows by
-            // substring against this string.
+            // whole comma-separated entries of this string.
             string selected = string.Join(",", objectivesEndpoints.SelectMany(o => o.Endpoints, (o, ep) => new { o, ep })
                     .Where((c) => c.ep.IsCheckedForSynopsis)
                     .Select((c) => string.Format("{0}.{1}", c.o.Index, c.ep.Index)));
@@ -108,7 +108,7 @@ namespace PriteZo.WELVANIX.Common.Library.Processors.Libraries
                             {
 
                                 //We create the rows of the CC even tho we don't have data at the beginning. 
-                                if (selected.Contains(string.Format("{0}.", indexOffset + 1)))
+                                if (("," + selected).Contains(string.Format(",{0}.", indexOffset + 1)))
                                 {
                                     tableRowData = new TableRowData();
                                     if (!string.IsNullOrEmpty(p.Value))
@@ -150,7 +150,7 @@ namespace PriteZo.WELVANIX.Common.Library.Processors.Libraries
                                             // new synopsis row with an empty endpoint column. The
                                             // endpoint cell that follows appends into that same
                                             // column object.
-                                            if (selected.Contains(string.Format("{0}.", indexOffset)))
+                                            if (("," + selected).Contains(string.Format(",{0}.", indexOffset)))
                                             {
                                                 //We create the rows of the CC even tho we don't have data at the beginning. 
                                                 tableRowData = new TableRowData();
@@ -167,7 +167,7 @@ namespace PriteZo.WELVANIX.Common.Library.Processors.Libraries
                                         else
                                         {
                                             var index = string.Format("{0}.{1}", indexOffset, row);
-                                            if (selected.Contains(index))
+                                            if (("," + selected + ",").Contains("," + index + ","))
                                             {
                                                 // A line break goes only between endpoints, e.g. "-
                                                 // A\r\n- B".
