@@ -43,8 +43,8 @@ namespace PriteZo.WELVANIX.ICM.Forms.WizardModel
         {
             // Null or non-string input is treated as empty and comes back as an empty string.
             string LsString = value as string ?? string.Empty;
-            // The threshold is the literal 70; StringLength only sets where the text is cut.
-            if (LsString.Length > 70)
+            // The threshold is StringLength, which also sets where the text is cut.
+            if (LsString.Length > StringLength)
             {
                 return LsString.Substring(0, StringLength) + "...";
             }
