@@ -207,6 +207,10 @@ namespace PriteZo.WELVANIX.ICM.Forms
             if (PobjDragEventArgs.Effects == DragDropEffects.Copy) // if using drag and drop from the grid
             {
                 var LobjTarget = GetNearestContainer(PobjDragEventArgs.OriginalSource as UIElement);
+                if (LobjTarget == null)
+                {
+                    return;
+                }
                 var LobjDropItem = LobjTarget.Header as WizardData;
                 // Checked items take priority over the single selected grid row.
                 if (MobjCheckedItem != null && MobjCheckedItem.Count > 0)
@@ -1235,6 +1239,7 @@ namespace PriteZo.WELVANIX.ICM.Forms
         {
             // BackgroundWorker raises this on the thread that started it. It re-enables closing
             // after success, error or cancellation alike.
+            Globals.ThisAddIn.Application.ScreenUpdating = MbScreenUpdating;
             btnResultCancel.IsEnabled = true;
             MobjTitleBar.CancelButton.Enabled = true;
             btnResultCancel.Visibility = Visibility.Visible;
@@ -2361,7 +2366,7 @@ namespace PriteZo.WELVANIX.ICM.Forms
                                             if (LsTitle.EndsWith('K'.ToString()))
                                                 LsTitle.Substring(0, LsTitle.Length - 1);
                                         }
-                                        LobjWizardData.ContentControlTitle = LsTitle;
+                                        LobjLinkedItems.ContentControlTitle = LsTitle;
                                     }
                                     else
                                     {
@@ -3522,7 +3527,7 @@ namespace PriteZo.WELVANIX.ICM.Forms
                     else
                     {
                         lobjTreeViewItem = (TreeViewItem)PobjContainer.ItemContainerGenerator.ContainerFromIndex(liIndex);
-                        lobjTreeViewItem.BringIntoView();
+                        lobjTreeViewItem?.BringIntoView();
                     }
                     
                     if (null != lobjTreeViewItem)
