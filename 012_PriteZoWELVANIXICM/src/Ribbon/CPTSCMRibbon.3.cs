@@ -75,7 +75,7 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
                     var LiCount = 1;
                     foreach (var LObjUsefulLink in LobjUsefulLinks)
                     {
-                        LstrBld.AppendFormat("<button id=\"Link_{0}\" tag=\"{1}\" label=\"{2}\" onAction=\"OpenLink\" />", LiCount++, LObjUsefulLink.LinkURL, LObjUsefulLink.LinkTitle);
+                        LstrBld.AppendFormat("<button id=\"Link_{0}\" tag=\"{1}\" label=\"{2}\" onAction=\"OpenLink\" />", LiCount++, System.Security.SecurityElement.Escape(LObjUsefulLink.LinkURL), System.Security.SecurityElement.Escape(LObjUsefulLink.LinkTitle));
                     }
                     LstrBld.Append("</menu>");
                 }
