@@ -438,8 +438,10 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
                                     // number.
                                     stringBuilder.AppendFormat("<button id=\"SubMenuBtn_{0}\" tag=\"{1}::{2}\" label=\"{3} {4}\"" +
                                         " getImage=\"GetMenuIcon\" getSupertip=\"GetSuperTip\" onAction=\"AddContentControlOfBaseType\"" +
-                                        "  description=\"{5}\" />", LintCounter, LobjParentVariable.VariableName, LobjTitleDetails.ContentControlTitle,
-                                        LobjParentVariable.RepeatingSectionName, LintCounter, LobjTitleDetails.PreviewText);
+                                        "  description=\"{5}\" />", LintCounter, System.Security.SecurityElement.Escape(LobjParentVariable.VariableName),
+                                        System.Security.SecurityElement.Escape(LobjTitleDetails.ContentControlTitle),
+                                        System.Security.SecurityElement.Escape(LobjParentVariable.RepeatingSectionName), LintCounter,
+                                        LobjTitleDetails.PreviewText);
                                     LintCounter++;
                                 }
                             }
