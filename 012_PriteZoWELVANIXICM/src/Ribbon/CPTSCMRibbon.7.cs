@@ -75,7 +75,7 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
                             // the repeating section name plus the child number, for example "Arm
                             // 2". Format argument {3} is not referenced by the pattern.
                             _result.AppendFormat("<button id=\"SubMenuBtn_{0}\" tag=\"{1}::{2}\" label=\"{4} {5}\" getImage=\"GetMenuIcon\" getSupertip=\"GetSuperTip\" onAction=\"AddContentControlOfBaseType\"  description=\"{6}\" />",
-                                iCurrentChildIndex, lobjVariable.VariableName, sTitleDetail.ContentControlTitle, iCurrentChildIndex, lobjVariable.RepeatingSectionName, iCurrentChildIndex, sTitleDetail.PreviewText);
+                                iCurrentChildIndex, System.Security.SecurityElement.Escape(lobjVariable.VariableName), System.Security.SecurityElement.Escape(sTitleDetail.ContentControlTitle), iCurrentChildIndex, System.Security.SecurityElement.Escape(lobjVariable.RepeatingSectionName), iCurrentChildIndex, sTitleDetail.PreviewText);
                             iCurrentChildIndex++;
                         }
                         _result.AppendFormat("<menuSeparator id=\"{0}\" />", "SubmenuSeprator");
@@ -83,11 +83,11 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
                 }
                 // This holds the next free slot under parent 1. After two existing children it
                 // becomes "Name[1:3]", and with none it is "Name[1:1]".
-                string tag = string.Format("{0}[{1}:{2}]", lobjVariable.VariableName, iCurrentParentIndex, iCurrentChildIndex);
+                string tag = lobjVariable == null ? string.Empty : string.Format("{0}[{1}:{2}]", lobjVariable.VariableName, iCurrentParentIndex, iCurrentChildIndex);
                 string sInstruction = string.Empty;
                 // The add-new entry is offered only when the variable is not part of a wizard. Its
                 // tag has three "::" parts: base name, linked name and slot tag.
-                if (!Utility.IsPartOfWizard(lobjVariable, out sInstruction))
+                if (lobjVariable != null && lobjFirstLevelLinkedVariable != null && !Utility.IsPartOfWizard(lobjVariable, out sInstruction))
                 {
                     _result.AppendFormat("<button id=\"AddNew\" tag=\"{0}::{1}::{2}\" label=\"{3}\" onAction=\"AddNodeAndContentControlForFirstLevelLinkedMenu\" getImage=\"GetMenuIcon\" />",
                           lobjVariable.VariableName, lobjFirstLevelLinkedVariable.VariableName, tag, Resources.RibbonButton_AddVariable_AddNewMenuAction);
@@ -360,7 +360,7 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
                             // The tag is "BaseName::ContentControlTitle::ParentIndex".
                             // GetSecondLevelLinkedMenu reads the third part as its parent index.
                             _result.AppendFormat("<dynamicMenu id=\"SubMenuBtn_{0}\" tag=\"{1}::{2}::{3}\" label=\"{4} {5}\" getImage=\"GetMenuIcon\" getSupertip=\"GetSuperTip\" invalidateContentOnDrop=\"true\" description=\"{6}\" getContent=\"GetSecondLevelLinkedMenu\" />",
-                                iCurrentParentIndex, lobjVariable.VariableName, sTitleDetail.ContentControlTitle, iCurrentParentIndex, lobjLinkedVariable.RepeatingSectionName, iCurrentParentIndex, sTitleDetail.PreviewText);
+                                iCurrentParentIndex, System.Security.SecurityElement.Escape(lobjVariable.VariableName), System.Security.SecurityElement.Escape(sTitleDetail.ContentControlTitle), iCurrentParentIndex, System.Security.SecurityElement.Escape(lobjLinkedVariable.RepeatingSectionName), iCurrentParentIndex, sTitleDetail.PreviewText);
                             blnAddNew = true;
                             iCurrentParentIndex++;
                         }
@@ -446,7 +446,7 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
                                 // The third tag part is the content control title carried over
                                 // from the first-level tag.
                                 _result.AppendFormat("<button id=\"SubMenuBtn_{0}\" tag=\"{1}::{2}::{3}\" label=\"{4} {5}\" getImage=\"GetMenuIcon\" getSupertip=\"GetSuperTip\" onAction=\"AddContentControlOfBaseType\" description=\"{6}\" />",
-                                    iCurrentChildIndex, lobjVariable.VariableName, sTitleDetail.ContentControlTitle, lsVariableTag, lobjVariable.RepeatingSectionName, iCurrentChildIndex, sTitleDetail.PreviewText);
+                                    iCurrentChildIndex, lobjVariable.VariableName, sTitleDetail.ContentControlTitle, lsVariableTag, System.Security.SecurityElement.Escape(lobjVariable.RepeatingSectionName), iCurrentChildIndex, sTitleDetail.PreviewText);
                                 blnAddNew = true;
                                 iCurrentChildIndex++;
                             }
