@@ -651,13 +651,13 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
                             break;
                         }
 
-                        // Only controls not marked Hidden = 1 and starting after the selection end
+                        // Only controls not marked Hidden = -1 and starting after the selection end
                         // qualify. They are sorted by position, so the first is the nearest.
                         // Example: the selection ends at 120 and controls start at 40, 90 and 300,
                         // so 300 is selected. With only 40 and 90, the wrap prompt appears and Yes
                         // selects 40. A control starting at position 0 never qualifies, even after
                         // wrapping.
-                        LobjContentControls = LobjContentControls.Where(LobjCC => LobjCC.Range.Font.Hidden != 1 && LobjCC.Range.Start > LiSelectionEndRange).OrderBy(LobjViewCC => LobjViewCC.Range.Start).ToList();
+                        LobjContentControls = LobjContentControls.Where(LobjCC => LobjCC.Range.Font.Hidden != -1 && LobjCC.Range.Start > LiSelectionEndRange).OrderBy(LobjViewCC => LobjViewCC.Range.Start).ToList();
 
                         if (LobjContentControls != null && LobjContentControls.Count > 0)
                         {
