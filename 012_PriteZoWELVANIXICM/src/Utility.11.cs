@@ -280,7 +280,7 @@ namespace PriteZo.WELVANIX.ICM
                 bool TrackChangeCaseIfNullOrEmpty = string.IsNullOrEmpty(TextInFinalCase);
                 bool TextWithoutShowRevisionCaseIfNullOrEmpty = string.IsNullOrEmpty(TextInFinalCaseWithoutRevisionShow);
 
-                if ((ShowingPlaceHolderInFinalCase != ShowingPlaceHolderInFinalCaseWithoutRevisionShow) || (TrackChangeCaseIfNullOrEmpty != TextWithoutShowRevisionCaseIfNullOrEmpty) || (!TextInFinalCase.Equals(TextInFinalCaseWithoutRevisionShow)))
+                if ((ShowingPlaceHolderInFinalCase != ShowingPlaceHolderInFinalCaseWithoutRevisionShow) || (TrackChangeCaseIfNullOrEmpty != TextWithoutShowRevisionCaseIfNullOrEmpty) || (TextInFinalCase == null || TextInFinalCaseWithoutRevisionShow == null || !TextInFinalCase.Equals(TextInFinalCaseWithoutRevisionShow)))
                 {
                     lbIsViewReset = true;
                 }
@@ -709,8 +709,8 @@ namespace PriteZo.WELVANIX.ICM
                         // detached.
                         XmlNode ObjCC = XmlDocument.ImportNode(LobjPara, true);
                         var parent = LobjLastPara.ParentNode;
+                        parent.InsertBefore(ObjCC, LobjLastPara);
                         parent.RemoveChild(LobjLastPara);
-                        parent.AppendChild(ObjCC);
                         LobjParagraph = XmlDocument.SelectNodes("//w:p", LobjWordNameSpace);
                         LobjLastPara = LobjParagraph.OfType<XmlNode>().LastOrDefault();
                     }
