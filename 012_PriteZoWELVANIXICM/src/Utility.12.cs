@@ -147,7 +147,7 @@ namespace PriteZo.WELVANIX.ICM
                                 LsIndex = GetIndexStringFromTitle(LobjChildContentControl.Title);
 
                                 //Check by Indicies values as CC Title can be same for Parent and Sub Items
-                                if (GetIndexStringFromTitle(LobjChildContentControl.Title).StartsWith(GetIndexStringFromTitle(LobjGroupedContent.Key)))
+                                if (GetIndexStringFromTitle(LobjChildContentControl.Title).Split(':')[0].Equals(GetIndexStringFromTitle(LobjGroupedContent.Key)))
                                 {
                                     LobjSubItem.VariableName = LobjSubVariable.VariableName;
                                     LobjSubItem.Level = 2;
