@@ -357,7 +357,7 @@ namespace PriteZo.WELVANIX.ICM
 
             //Removho changes releted issue occured during handling list with empty last para
 
-            XmlNode LobjLastPara = LobjParaNodeCol.OfType<XmlNode>().FirstOrDefault(LobjPara => LobjPara.LocalName.Equals("p") && LobjPara.ParentNode.LocalName.Equals(Properties.Resources.TextBox_Content) == false && (LobjPara.NextSibling == null || LobjPara.NextSibling.LocalName.Equals("p") == false));
+            XmlNode LobjLastPara = LobjParaNodeCol.OfType<XmlNode>().LastOrDefault(LobjPara => LobjPara.LocalName.Equals("p") && LobjPara.ParentNode.LocalName.Equals(Properties.Resources.TextBox_Content) == false && (LobjPara.NextSibling == null || LobjPara.NextSibling.LocalName.Equals("p") == false));
             if (LobjLastPara != null)
             {
                 PbAddExtraNode = true;
