@@ -258,7 +258,7 @@ namespace PriteZo.WELVANIX.ICM
             string LsMessage = string.Empty;
 
             if (PobjTargetDocumentContentControl != null && PobjTargetDocumentContentControl.Count > 0 &&
-                (PobjSourceDocumentContentControl != null || !string.IsNullOrEmpty(PsRemoteValue)) || !string.IsNullOrEmpty(PsOpenXml))
+                (PobjSourceDocumentContentControl != null || !string.IsNullOrEmpty(PsRemoteValue) || !string.IsNullOrEmpty(PsOpenXml)))
             {
                 // Only the first control is filled here. The others with the same title are
                 // handled through ContentControlOnExit below, which runs only when the list holds
@@ -289,11 +289,11 @@ namespace PriteZo.WELVANIX.ICM
                                 LobjTargetDocumentContentControl.Range.Font.Hidden = 0;
 
                                 Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, Resources.CopyContentControlContents, Resources.Set_Range_Text_Started, LogLevel.Info);
-                                // The source control must be non-null here, even when a remote
-                                // value is given, because its ShowingPlaceholderText is read. No
+                                // The source control may be null when a remote value is given,
+                                // and is then treated as not showing placeholder text. No
                                 // other statement in this case writes the text, so the length
                                 // check below acts on whatever this call leaves in the control.
-                                ApplyVisualIndicatorForImportedContent(PobjSourceDocument, LobjTargetDocumentContentControl, PobjSourceDocumentContentControl, PsAction, PobjSourceDocumentContentControl.ShowingPlaceholderText, PsRemoteValue);
+                                ApplyVisualIndicatorForImportedContent(PobjSourceDocument, LobjTargetDocumentContentControl, PobjSourceDocumentContentControl, PsAction, PobjSourceDocumentContentControl != null && PobjSourceDocumentContentControl.ShowingPlaceholderText, PsRemoteValue);
 
                                 // A TextLength of zero or less means no limit. With a limit of 10
                                 // and a 14-character text, only the first 10 characters are kept.
@@ -407,7 +407,7 @@ namespace PriteZo.WELVANIX.ICM
 
                             {
                                 LobjTargetDocumentContentControl.Range.Font.Hidden = 0;
-                                ApplyVisualIndicatorForImportedContent(PobjSourceDocument, LobjTargetDocumentContentControl, PobjSourceDocumentContentControl, PsAction, PobjSourceDocumentContentControl.ShowingPlaceholderText, PsRemoteValue);
+                                ApplyVisualIndicatorForImportedContent(PobjSourceDocument, LobjTargetDocumentContentControl, PobjSourceDocumentContentControl, PsAction, PobjSourceDocumentContentControl != null && PobjSourceDocumentContentControl.ShowingPlaceholderText, PsRemoteValue);
 
                                 // A remote value never counts as placeholder text.
                                 bool LbPlaceHolderShowing = string.IsNullOrEmpty(PsRemoteValue) ? PobjSourceDocumentContentControl.ShowingPlaceholderText : false;
@@ -509,9 +509,10 @@ namespace PriteZo.WELVANIX.ICM
 
                                 // An import document that is already wrapped is reused. Otherwise
                                 // the target document is wrapped for the duration of this block.
-                                using (Microsoft.Office.Tools.Word.Document vstoDocument = Globals.ThisAddIn.MobjToolsImportWordDocument == null ? Globals.Factory.GetVstoObject(PobjTargetDocument) : Globals.ThisAddIn.MobjToolsImportWordDocument
+                                using (Microsoft.Office.Tools.Word.Document LobjOwnedVstoDocument = Globals.ThisAddIn.MobjToolsImportWordDocument == null ? Globals.Factory.GetVstoObject(PobjTargetDocument) : null
                                     )
                                 {
+                                    Microsoft.Office.Tools.Word.Document vstoDocument = LobjOwnedVstoDocument ?? Globals.ThisAddIn.MobjToolsImportWordDocument;
                                     // Each wrapper gets a new GUID as its name, because VSTO
                                     // rejects a control name that is already used in the Controls
                                     // collection.
