@@ -55,7 +55,7 @@ namespace PriteZo.WELVANIX.ICM
                 Globals.ThisAddIn.MbIsExitEventHandlerDisabled = true;
 
                 //check if the cotent control to be copied does not belong to a nested content control and is not itself a nested content control
-                if (PobjSourceDocumentContentControl.ParentContentControl is null || PobjSourceDocumentContentControl.Range.ContentControls.Count != 0 || !PobjSourceDocumentContentControl.Range.ContentControls.OfType<ContentControl>().Any(x => x.ID.Equals(PobjSourceDocumentContentControl.ID)))
+                if (PobjSourceDocumentContentControl.ParentContentControl is null && (PobjSourceDocumentContentControl.Range.ContentControls.Count == 0 || !PobjSourceDocumentContentControl.Range.ContentControls.OfType<ContentControl>().Any(x => x.ID.Equals(PobjSourceDocumentContentControl.ID))))
                 {
                     //copy the entire cotent control
                     PobjSourceDocumentContentControl.Copy();
@@ -619,8 +619,8 @@ namespace PriteZo.WELVANIX.ICM
                 }
 
                 //set as per the datasheet variable properties.
-                PobjTargetContentControl.LockContents = PobjVariable.AllowCCEditing;
-                PobjTargetContentControl.LockContentControl = PobjVariable.AllowCCDeletion;
+                PobjTargetContentControl.LockContents = !PobjVariable.AllowCCEditing;
+                PobjTargetContentControl.LockContentControl = !PobjVariable.AllowCCDeletion;
                 Utility.BindEventHandlersByType(PobjDocument, PobjTargetContentControl, EventHandlerAction.Bind);
             }
         }
