@@ -517,6 +517,10 @@ namespace PriteZo.WELVANIX.ICM
             int LiHeadingsCount = 1, LiSubHeadingsCount = 1;
             foreach (Word.Paragraph PobjParagraph in Globals.ThisAddIn.Application.ActiveDocument.Paragraphs)
             {
+                if (PobjParagraph.Next() == null)
+                {
+                    continue;
+                }
                 string LsParaGraphStyle = (PobjParagraph.get_Style() as Word.Style).NameLocal;
                 if (LsParaGraphStyle == Properties.Settings.Default.Style_MainSection_Heading)
                 {
@@ -563,7 +567,7 @@ namespace PriteZo.WELVANIX.ICM
                 {
                     // Headings are looked up by their text on the top level only. If two main
                     // headings share a text, subheadings are always added under the first one.
-                    TreeNode[] LobjNode = PobjTreeView.Nodes.Find(LsHeadingNodeName, false);
+                    TreeNode[] LobjNode = string.IsNullOrEmpty(LsHeadingNodeName) ? new TreeNode[0] : PobjTreeView.Nodes.Find(LsHeadingNodeName, false);
                     string LsParaGraphText = PobjParagraph.Range.Text.TrimEnd('\r');
 
                     // A subheading whose main heading is not in the tree is left out.
