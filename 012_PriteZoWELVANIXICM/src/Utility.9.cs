@@ -158,7 +158,7 @@ namespace PriteZo.WELVANIX.ICM
                 // If variable is rich text
                 if (LobjVariable.Type.Equals("Variable_DataType_RichText") || LobjVariable.Type.Equals(Resources.Variable_DataType_RichText))
                 {
-                    // The returned references have every LoopNumber "-1" entry removed. They are
+                    // The returned references have this variable's LoopNumber "-1" entries removed. They are
                     // kept for the following iterations.
                     PobjCCReferences = UpdateControlsTitleToRemoveReferences(PobjDocument, PobjCCReferences, LobjVariable, LsUpdatedVariableName);
                 }
@@ -448,6 +448,10 @@ namespace PriteZo.WELVANIX.ICM
                 ContentControlReference LobjReference = LobjGroup.First();
 
                 Variable LobjVariable = (from LobjVar in LobjVariables.Variable where !string.IsNullOrEmpty(LobjVar.VariableName) && LobjVar.VariableName.Equals(LobjReference.VariableName, StringComparison.OrdinalIgnoreCase) select LobjVar).FirstOrDefault();
+                if (LobjVariable == null)
+                {
+                    continue;
+                }
 
                 List<string> LobjIDsOfControls = (from LobjRef in LobjGroup
                                                   select LobjRef.ID).ToList();
@@ -479,9 +483,9 @@ namespace PriteZo.WELVANIX.ICM
         /// <param name="PobjCCReferences">The content control references</param>
         private static ContentControlReferences UpdateControlsTitleToRemoveReferences(Document PobjDocument, ContentControlReferences PobjCCReferences, Variable PobjVariable, string PsUpdatedTitle)
         {
-            // Only references with LoopNumber "-1" are retitled here.
+            // Only this variable's references with LoopNumber "-1" are retitled here.
             var LobjVariableCCRef = (from LobjCCRef in PobjCCReferences.ContentControlReference
-                                     where LobjCCRef.LoopNumber == "-1"
+                                     where LobjCCRef.LoopNumber == "-1" && string.Equals(LobjCCRef.VariableName, PobjVariable.VariableName, StringComparison.OrdinalIgnoreCase)
                                      select LobjCCRef).ToList();
 
             foreach (var LobjGroup in (from LobjCCRef in LobjVariableCCRef
@@ -507,9 +511,9 @@ namespace PriteZo.WELVANIX.ICM
                     }
                 }
             }
-            //pobjCCreferences reference is the whole referneces object from variables of the document, so for rchtxt controls, need to remove all references because we want to remove the reference of control with the richtext variable.
+            //pobjCCreferences reference is the whole referneces object from variables of the document, so for rchtxt controls, need to remove this variable's references because we want to remove the reference of control with the richtext variable.
 
-            PobjCCReferences.ContentControlReference = (from LobjCCRef in PobjCCReferences.ContentControlReference where LobjCCRef.LoopNumber != "-1" select LobjCCRef).ToList();
+            PobjCCReferences.ContentControlReference = (from LobjCCRef in PobjCCReferences.ContentControlReference where !(LobjCCRef.LoopNumber == "-1" && string.Equals(LobjCCRef.VariableName, PobjVariable.VariableName, StringComparison.OrdinalIgnoreCase)) select LobjCCRef).ToList();
             // The same instance that was passed in is changed and returned, so callers holding
             // either reference see the pruned list.
             return PobjCCReferences;
