@@ -316,12 +316,14 @@ namespace PriteZo.WELVANIX.ICM
             {
                 if (LobjReferencesToUpdate.Count != 0)
                 {
-                    Microsoft.Office.Core.CustomXMLNode LobjRootNode = (Microsoft.Office.Core.CustomXMLNode)PobjCustomXMLPart.DocumentElement;
+                    ContentControlReferences LobjAllReferences = Serializer.Deserialize<ContentControlReferences>(PobjCustomXMLPart.XML);
 
                     foreach (ContentControlReference LobjReference in LobjReferencesToUpdate)
                     {
-                        AddUpdateDeleteNode(LobjReference, LobjRootNode, new KeyValuePair<string, string>(Resources.ID, LobjReference.ID), Action.Update, "ContentControlReference", true);
+                        LobjAllReferences.ContentControlReference = LobjAllReferences.ContentControlReference.Where(LobjCCRef => LobjCCRef.ID != LobjReference.ID).ToList();
+                        LobjAllReferences.ContentControlReference.Add(LobjReference);
                     }
+                    PobjCustomXMLPart = UpdateCCReferencesXml(Globals.ThisAddIn.Application.ActiveDocument, LobjAllReferences, PobjCustomXMLPart.NamespaceURI);
                 }
             }
         }
