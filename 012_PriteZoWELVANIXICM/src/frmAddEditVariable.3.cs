@@ -507,7 +507,7 @@ namespace PriteZo.WELVANIX.ICM
             // Check for an existing variable with the same name (without the prefix), since duplicates are not allowed.
             if (LobjVariables != null && LobjVariables.Variable != null && LobjVariables.Variable.Any(LobjVar => LobjVar.VariableName.Substring(Resources.frmAddVariable_lblCPT.Length,
                 LobjVar.VariableName.Length - Resources.frmAddVariable_lblCPT.Length).Equals
-                                (txtName.Text, StringComparison.OrdinalIgnoreCase)))
+                                (txtName.Text.Trim(), StringComparison.OrdinalIgnoreCase)))
             {
                 MessageBox.Show(string.Format(Resources.frmAddVariable_AlertMessage_DuplicateRecord, txtName.Text)
                     , ucTitleBar.Title.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
