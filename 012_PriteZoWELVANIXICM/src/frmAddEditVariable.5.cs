@@ -129,7 +129,7 @@ namespace PriteZo.WELVANIX.ICM
 			}
 			// ResetVisiblityOfFields binds the metadata list first, so the Metadata text can match
 			// a loaded entry.
-			if (PobjVariable.Type.Equals("Variable_DataType_SharePoint"))
+			if (PobjVariable.Type.Equals("Variable_DataType_SharePoint") || PobjVariable.Type.Equals("SharePoint"))
 			{
 				cbSPMetadata.Visible = true;
 				ResetVisiblityOfFields();
