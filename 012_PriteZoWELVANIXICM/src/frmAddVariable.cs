@@ -310,7 +310,7 @@ namespace PriteZo.WELVANIX.ICM
         private void btnSave_Click(object sender, EventArgs e)
         {
             bool blnIsOperationAllowed = false;
-            bool blnRecordUndo = Globals.ThisAddIn.Application.UndoRecord.IsRecordingCustomRecord;
+            bool blnRecordUndo = !Globals.ThisAddIn.Application.Version.StartsWith("12") && Globals.ThisAddIn.Application.UndoRecord.IsRecordingCustomRecord;
 
             try
             {
