@@ -189,7 +189,7 @@ namespace PriteZo.WELVANIX.ICM
                     LenmDialogResult = MessageBox.Show(string.Format("Do you want to overwrite the {0} profile named '{1}' with the current settings for this {0} ? Select Yes to overwrite, No to begin the {0} without saving the profile, or Cancel to choose a different name.", "Export", txtProfileName.Text), Properties.Resources.ICM_AddIn_DialogCaption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
                     // This lookup compares PsProfileName untrimmed, while the match above trims
                     // both sides. The index can therefore stay -1 even after the overwrite prompt.
-                    LiExportProfileIndex = MobjExportProfiles.ExportProfile.FindIndex(x => string.Equals(x.Name, PsProfileName, StringComparison.OrdinalIgnoreCase));
+                    LiExportProfileIndex = MobjExportProfiles.ExportProfile.FindIndex(x => string.Equals(x.Name, PsProfileName, StringComparison.OrdinalIgnoreCase) && x.DocumentType != null && x.DocumentType.Equals(LsDocumentType));
                 }
                 else
                 {
@@ -240,7 +240,7 @@ namespace PriteZo.WELVANIX.ICM
                     {
                         // Replaces the entry in place, so the profile keeps its position in the
                         // list.
-                        MobjExportProfiles.ExportProfile[MobjExportProfiles.ExportProfile.FindIndex(x => string.Equals(x.Name, PsProfileName, StringComparison.OrdinalIgnoreCase))] = LobjExportProfile;
+                        MobjExportProfiles.ExportProfile[LiExportProfileIndex] = LobjExportProfile;
                     }
                     //If No is selected the new view is not added to export type
                     //If Cancel is selected to chosse different name
@@ -345,7 +345,7 @@ namespace PriteZo.WELVANIX.ICM
                             // Convert.ToBoolean accepts only "true" or "false" in any case, and
                             // any other value throws. Elements marked removable are kept once they
                             // carry a Processed attribute.
-                            if (LobjElement.Attribute("RemoveElement") != null && Convert.ToBoolean(LobjElement.Attribute("RemoveElement").Value) && LobjElement.Attribute("Processed") == null)
+                            if ((LobjElement.Parent != null || LobjElement.Document != null) && LobjElement.Attribute("RemoveElement") != null && Convert.ToBoolean(LobjElement.Attribute("RemoveElement").Value) && LobjElement.Attribute("Processed") == null)
                             {
                                 LobjElement.Remove();
                             }
@@ -359,8 +359,7 @@ namespace PriteZo.WELVANIX.ICM
                     string LsXSLTTransformedResult = string.Empty;
                     string LsRawData = LobjDocumentToSave.ToString();
                     // The XSLT is applied only when its box is enabled and not empty. Its output
-                    // is used only for the validity check below. The file saved is
-                    // LobjDocumentToSave itself.
+                    // is checked for validity below and is the content of the saved file.
                     LsXSLTTransformedResult = txtXSLTFilePath.Enabled && !string.IsNullOrEmpty(txtXSLTFilePath.Text) ? XSLTTransform(LsRawData, txtXSLTFilePath.Text) : LsRawData;
                     if (!string.IsNullOrEmpty(LsXSLTTransformedResult) && Utility.IsValidXml(LsXSLTTransformedResult))
                     {
@@ -370,7 +369,7 @@ namespace PriteZo.WELVANIX.ICM
                         MobjBackgroundWorker.ReportProgress(0, new KeyValuePair<string, string>(Properties.Resources.TextResultDetails, "- - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - - -"));
                         // The folder in txtLocationToSave must already exist. The file name is
                         // joined with a backslash.
-                        LobjDocumentToSave.Save(txtLocationToSave.Text + "\\" + LsFileName, SaveOptions.None);
+                        (LsXSLTTransformedResult == LsRawData ? LobjDocumentToSave : XDocument.Parse(LsXSLTTransformedResult)).Save(txtLocationToSave.Text + "\\" + LsFileName, SaveOptions.None);
                         // Collects the names of written files for the result step.
                         MsFileNames.Add(LsFileName);
                         return true;
@@ -427,10 +426,10 @@ namespace PriteZo.WELVANIX.ICM
                 }
                 foreach (XElement LobjNode in LsElements)
                 {
-                    // Value includes all descendant text. An ancestor whose only text is the
-                    // placeholder therefore matches as well. Setting its Value replaces its child
-                    // elements with plain text.
-                    if (!string.IsNullOrEmpty(LobjNode.Value) && LobjNode.Value.Contains("{DocProperty:"))
+                    // Value includes all descendant text, so only elements without child elements
+                    // are considered. Setting an ancestor's Value would replace its child elements
+                    // with plain text.
+                    if (!LobjNode.HasElements && !string.IsNullOrEmpty(LobjNode.Value) && LobjNode.Value.Contains("{DocProperty:"))
                     {
                         // Only tabs and line breaks are removed before trimming, so spaces inside
                         // the placeholder remain part of the key.
