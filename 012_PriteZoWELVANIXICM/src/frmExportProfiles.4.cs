@@ -258,15 +258,15 @@ namespace PriteZo.WELVANIX.ICM
                                                         foreach (var LobjRelatedVariable in LobjRelatedVariables)
                                                         {
                                                             UpdateProgress(string.Format(Properties.Resources.frmExportProfile_Export_Variable_ProgressBar, MiCurrentSelectedOptionIndex, MiSelectedOptionCount), true, true);
-                                                            LobjRootElement = LobjAllElementsList.Where(LobjAttribute => LobjAttribute.Attribute("Variable") != null && string.Equals(LobjAttribute.Attribute("Variable").Value, LobjRelatedVariable.VariableName, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
+                                                            var LobjRelatedRootElement = LobjAllElementsList.Where(LobjAttribute => LobjAttribute.Attribute("Variable") != null && string.Equals(LobjAttribute.Attribute("Variable").Value, LobjRelatedVariable.VariableName, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
 
-                                                            if (LobjRootElement != null && !string.IsNullOrEmpty(LobjCheckedVariable.RemoteAddin))
+                                                            if (LobjRelatedRootElement != null && !string.IsNullOrEmpty(LobjCheckedVariable.RemoteAddin))
                                                             {
-                                                                LiRowCount = AddRemoteLinkedVariableDataInExcel(PobjDocument, LobjWorksheet, LiRowCount, LobjRelatedVariable, LobjCheckedVariable.RemoteAddin, LobjCheckedVariable, LobjRootElement, PbIsSDTM, LiReptitionCount);
+                                                                LiRowCount = AddRemoteLinkedVariableDataInExcel(PobjDocument, LobjWorksheet, LiRowCount, LobjRelatedVariable, LobjCheckedVariable.RemoteAddin, LobjCheckedVariable, LobjRelatedRootElement, PbIsSDTM, LiReptitionCount);
                                                             }
                                                             else
                                                             {
-                                                                LiRowCount = AddRelatedVariableContentInExcel(PobjCheckedVariables, PobjDocument, LobjWorksheet, LiRowCount, LobjRelatedVariable, LobjRootElement, PbIsSDTM);
+                                                                LiRowCount = AddRelatedVariableContentInExcel(PobjCheckedVariables, PobjDocument, LobjWorksheet, LiRowCount, LobjRelatedVariable, LobjRelatedRootElement, PbIsSDTM);
                                                             }
                                                             MiCurrentSelectedOptionIndex++;
                                                         }
@@ -365,6 +365,7 @@ namespace PriteZo.WELVANIX.ICM
                                                     // index, so each child row lands under its own
                                                     // parent repetition.
                                                     List<TitleDetails> LobjRelatedVariableTitles = Utility.GetOrderedListOfTitleDetailsForVariable(LobjRelatedVariable.VariableName, false, null, null);
+                                                    var LobjRelatedRootElement = LobjAllElementsList.Where(LobjAttribute => LobjAttribute.Attribute("Variable") != null && string.Equals(LobjAttribute.Attribute("Variable").Value, LobjRelatedVariable.VariableName, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
 
                                                     if (LobjRelatedVariableTitles != null && LobjRelatedVariableTitles.Count > 0)
                                                     {
@@ -399,8 +400,8 @@ namespace PriteZo.WELVANIX.ICM
                                                                     LobjWorksheet.Cells[LiRowCount, 1] = string.Format("{0} {1}: {2} {3}", LobjCheckedVariable.DisplayName, LobjTitle.ParentIndex, LobjRelatedVariable.DisplayName, LobjFilteredTitle.ChildIndex);
                                                                     if (PbIsSDTM)
                                                                     {
-                                                                        if (LobjRootElement != null)
-                                                                            LobjWorksheet.Cells[LiRowCount, 2] = LobjRootElement.Attribute("SDTM_Name") == null ? "" : LobjRootElement.Attribute("SDTM_Name").Value;
+                                                                        if (LobjRelatedRootElement != null)
+                                                                            LobjWorksheet.Cells[LiRowCount, 2] = LobjRelatedRootElement.Attribute("SDTM_Name") == null ? "" : LobjRelatedRootElement.Attribute("SDTM_Name").Value;
 
                                                                         LobjWorksheet.Cells[LiRowCount, 3] = variablevalue;
 
