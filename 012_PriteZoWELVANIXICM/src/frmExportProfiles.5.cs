@@ -232,16 +232,16 @@ namespace PriteZo.WELVANIX.ICM
                                     foreach (TitleDetails lobjRelatedContentControl in lobjRelatedVariableDetailsUnique)
                                     {
                                         string lsRelatedParentVariableNameTitle = Utility.GetParentContentControlTitle(LobjCheckedVariable.VariableName, lobjRelatedContentControl.ParentIndex, LobjCheckedVariable.AllowMultiple);
-                                        // Entries whose parent title is empty or not present in
-                                        // the document are skipped without a message and do not
-                                        // advance the child counter.
-                                        if (!string.IsNullOrEmpty(lsRelatedParentVariableNameTitle) && Utility.GetContentControlsByTitle(PobjDocument, lsRelatedParentVariableNameTitle).FirstOrDefault() != null)
+                                        // Entries whose parent title is empty, not present in
+                                        // the document or not the current title are skipped
+                                        // without a message and do not advance the child counter.
+                                        if (!string.IsNullOrEmpty(lsRelatedParentVariableNameTitle) && string.Equals(lsRelatedParentVariableNameTitle, lsContentControlTitle) && Utility.GetContentControlsByTitle(PobjDocument, lsRelatedParentVariableNameTitle).FirstOrDefault() != null)
                                         {
-                                            // The counter runs over the whole ordered list and is
-                                            // not reset per ParentIndex, so an entry is exported
-                                            // only while its ChildIndex equals the number of
-                                            // entries already accepted plus one. The first
-                                            // mismatch ends this related variable: with child
+                                            // The counter runs over the entries of the current
+                                            // parent only, so an entry is exported only while its
+                                            // ChildIndex equals the number of entries already
+                                            // accepted plus one. The first mismatch ends this
+                                            // related variable for this parent: with child
                                             // indexes 1, 2, 4 under one parent, only 1 and 2 are
                                             // written.
                                             if (lobjRelatedContentControl.ChildIndex != liChildIndex)
