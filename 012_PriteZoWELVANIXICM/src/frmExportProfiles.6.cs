@@ -50,7 +50,7 @@ namespace PriteZo.WELVANIX.ICM
                             // The nested elements are captured before any content is replaced.
                             // Setting Value or calling ReplaceNodes drops child nodes, and they
                             // are added back at the end.
-                            List<XElement> lsXelementList = LobjXElement.Descendants().ToList();
+                            List<XElement> lsXelementList = LobjXElement.Elements().ToList();
                             if (string.IsNullOrEmpty(sXML))
                             {
                                 continue;
@@ -309,7 +309,7 @@ namespace PriteZo.WELVANIX.ICM
             {
                 PobjXElement.Value = "Yes";
             }
-            else if (PobjXElement != null && PobjXElement.Attribute(XName.Get("IsYesNoValue")) != null && Convert.ToBoolean(PobjXElement.Attribute(XName.Get("IsYesNoValue")).Value) && MobjAssociatedValues.ContainsKey("Male or Female"))
+            else if (PobjXElement != null && PobjXElement.Parent != null && PobjXElement.Attribute(XName.Get("IsYesNoValue")) != null && Convert.ToBoolean(PobjXElement.Attribute(XName.Get("IsYesNoValue")).Value) && MobjAssociatedValues.ContainsKey("Male or Female"))
             {
                 PobjXElement.Remove();
             }
