@@ -75,7 +75,7 @@ namespace PriteZo.WELVANIX.ICM
                                 else
                                 {
                                     MobjBackgroundWorker.ReportProgress(0, new KeyValuePair<string, string>(Properties.Resources.TextResultDetails, String.Format(Properties.Resources.frmExportProfile_Variable_No_RepeatingSection, LobjCheckedVariable.VariableName)));
-                                    return;
+                                    continue;
                                 }
                                 if (LobjFromChecedNodes.Attribute("GroupName") != null && !string.IsNullOrEmpty(LobjFromChecedNodes.Attribute("GroupName").Value.Replace(" ", string.Empty)))
                                 {
