@@ -76,14 +76,14 @@ namespace PriteZo.WELVANIX.ICM
                                             // 'a'.
                                             SetValueToXElement(PobjDocument, PbIncludeFormating, LobjXElement, LobjAllElement, LobjSelectedTitleDetails, ref LiIndex, LchRepeatingGroupCharMapping,null, LsVariable.Split(',').FirstOrDefault());
                                         }
-                                        string LsVariables = LobjAllElement.Attribute("Variables").Value;
-                                        // The token is removed without its "{", and then every "{"
-                                        // in the attribute is dropped. This is why later tokens
-                                        // are matched by "Name}" alone. Example: "{A} and {B}"
-                                        // becomes " and B}" after A, then " and " after B.
-                                        string LsNewVariables = LsVariables.Replace(LsVariable + "}", string.Empty).Replace("{", string.Empty);
-                                        LobjAllElement.SetAttributeValue("Variables", LsNewVariables);
                                     }
+                                    string LsVariables = LobjAllElement.Attribute("Variables").Value;
+                                    // The token is removed without its "{", and then every "{"
+                                    // in the attribute is dropped. This is why later tokens
+                                    // are matched by "Name}" alone. Example: "{A} and {B}"
+                                    // becomes " and B}" after A, then " and " after B.
+                                    string LsNewVariables = LsVariables.Replace(LsVariable + "}", string.Empty).Replace("{", string.Empty);
+                                    LobjAllElement.SetAttributeValue("Variables", LsNewVariables);
                                     MiCurrentSelectedOptionIndex++;
                                 }
                                 else
@@ -91,7 +91,7 @@ namespace PriteZo.WELVANIX.ICM
                                     // Both forms are removed because an earlier match in this
                                     // element may already have stripped every "{". Apostrophes are
                                     // also removed from the remaining text.
-                                    string LsNewVariables = LobjAllElement.Attribute("Variables").Value.Replace("{" + LsVariable.Split(',').FirstOrDefault() + "}", string.Empty).Replace(LsVariable.Split(',').FirstOrDefault() + "}", string.Empty).Replace("'", string.Empty);
+                                    string LsNewVariables = LobjAllElement.Attribute("Variables").Value.Replace("{" + LsVariable + "}", string.Empty).Replace(LsVariable + "}", string.Empty).Replace("'", string.Empty);
                                     LobjAllElement.SetAttributeValue("Variables", LsNewVariables);
                                 }
                             }
@@ -158,13 +158,10 @@ namespace PriteZo.WELVANIX.ICM
                                                         {
                                                             LsContentControlData = LsDataList;
                                                             LsContentControlData = GetDateContentIfAny(LobjXElement, LsContentControlData);
-                                                            // The add-in text is inserted into the markup
-                                                            // unescaped unless it is wrapped as CDATA. Text
-                                                            // containing '<' or '&' makes Parse throw an
-                                                            // XmlException. That exception is not caught below
-                                                            // and is reported as an add-in error by the outer
-                                                            // catch.
-                                                            string LsElement = string.Format("<{0}>{1}</{0}>", LobjXElement.Attribute("RepeatingSectionName").Value.Replace(" ", string.Empty), PbIncludeFormating && LobjCheckedVariable.Type.Equals("Variable_DataType_RichText") ? new XCData(LsContentControlData).ToString() : LsContentControlData);
+                                                            // The add-in text is escaped before it is inserted
+                                                            // into the markup, unless it is wrapped as CDATA,
+                                                            // so Parse reads '<' and '&' as text.
+                                                            string LsElement = string.Format("<{0}>{1}</{0}>", LobjXElement.Attribute("RepeatingSectionName").Value.Replace(" ", string.Empty), PbIncludeFormating && LobjCheckedVariable.Type.Equals("Variable_DataType_RichText") ? new XCData(LsContentControlData).ToString() : System.Security.SecurityElement.Escape(LsContentControlData));
                                                             LobjXElement.Add(XElement.Parse(LsElement));
                                                             if (!string.IsNullOrEmpty(LsContentControlData))
                                                             {
@@ -427,7 +424,7 @@ namespace PriteZo.WELVANIX.ICM
                                         {
                                             if (LobjXElement.Attribute("LookupKeyVariable") != null)
                                             {
-                                                LobjArms = LobjArmTable.Range.ContentControls.OfType<Microsoft.Office.Interop.Word.ContentControl>().Where(Lobjcc => Lobjcc.Title.StartsWith(LobjXElement.Attribute("LookupKeyVariable").Value)).ToList();
+                                                LobjArms = LobjArmTable.Range.ContentControls.OfType<Microsoft.Office.Interop.Word.ContentControl>().Where(Lobjcc => Lobjcc.Title != null && Lobjcc.Title.StartsWith(LobjXElement.Attribute("LookupKeyVariable").Value)).ToList();
                                             }
                                         }
                                     }
