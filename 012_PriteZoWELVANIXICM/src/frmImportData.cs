@@ -531,7 +531,7 @@ namespace PriteZo.WELVANIX.ICM
                                 var LobjLinkedRepeatingSectionNodeList = LobjNodeToImport.ChildNodes.OfType<XmlNode>().Where(LobjChildNode => LobjChildNode.Name.Equals(LobjParentLinkedVariable.RepeatingSectionName, StringComparison.OrdinalIgnoreCase)).ToList();
                                 foreach (XmlNode LobjLinkedRepeatingSectionNode in LobjLinkedRepeatingSectionNodeList)
                                 {
-                                    XmlNode LobjChildRepeatingSectionNode = null;
+                                    XmlNode LobjChildRepeatingSectionNode = LobjLinkedRepeatingSectionNode;
                                     iChildIndex = 1;
                                     if (LobjChildRepeatingSectionNode == null)
                                     {
@@ -579,10 +579,10 @@ namespace PriteZo.WELVANIX.ICM
                                     }
                                     continue;
                                 }
-                                XmlNode LobjChildRepeatingSectionNode = null;
+                                XmlNode LobjChildRepeatingSectionNode = LobjNodeToImport;
                                 if (LobjChildRepeatingSectionNode == null)
                                 {
-                                    break;
+                                    continue;
                                 }                                
                                 if (!UpdateLinkedContentControls(PobjDocument, PobjXMLDocument, PsNamespaceURI, LobjVariable, iParentIndex, iChildIndex, LobjTitleDetailsList, LobjChildRepeatingSectionNode))
                                 {
