@@ -89,9 +89,11 @@ namespace PriteZo.WELVANIX.ICM
                                                                                                             "Import",
                                                                                                             txtProfileName.Text), Properties.Resources.ICM_AddIn_DialogCaption,
                                                                                                             MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
-                        // The index is looked up by PsProfileName alone, ignoring document type,
+                        // The index is looked up by PsProfileName and the active document type,
                         // and the first case-insensitive match wins.
-                        LiOverwriteIndex = MobjImportProfiles.ImportProfile.FindIndex(x => string.Equals(x.Name, PsProfileName, StringComparison.OrdinalIgnoreCase));
+                        LiOverwriteIndex = MobjImportProfiles.ImportProfile.FindIndex(x => string.Equals(x.Name, PsProfileName, StringComparison.OrdinalIgnoreCase)
+                            && x.DocumentType != null
+                            && x.DocumentType.Equals(LsDocumentType));
                     }
                 }
                 else
@@ -132,7 +134,7 @@ namespace PriteZo.WELVANIX.ICM
                 {
                     // The matched entry is replaced in place, so the profile keeps its position in
                     // the list and in the dropdown.
-                    MobjImportProfiles.ImportProfile[MobjImportProfiles.ImportProfile.FindIndex(x => string.Equals(x.Name, PsProfileName, StringComparison.OrdinalIgnoreCase))] = LobjImportProfile;
+                    MobjImportProfiles.ImportProfile[LiOverwriteIndex] = LobjImportProfile;
                 }
                 else if (LobjDialogResult == System.Windows.Forms.DialogResult.None && !string.IsNullOrEmpty(PsProfileName))
                 {
@@ -296,7 +298,11 @@ namespace PriteZo.WELVANIX.ICM
                 {
                     // Passing the found index sends AddUpdateRemoveImportProfile down its remove
                     // path, which also writes the file.
-                    AddUpdateRemoveImportProfile(cbProfiles.SelectedValue.ToString(), string.Empty, string.Empty, MobjImportProfiles.ImportProfile.FindIndex(LobjProfileName => LobjProfileName.Name == cbProfiles.SelectedValue.ToString()));
+                    string LsDocumentType = Utility.ReadDocumentProperty(Globals.ThisAddIn.Application.ActiveDocument, Utility.GetDocPropertyKey());
+                    AddUpdateRemoveImportProfile(cbProfiles.SelectedValue.ToString(), string.Empty, string.Empty, MobjImportProfiles.ImportProfile.FindIndex(LobjProfileName => LobjProfileName.Name == cbProfiles.SelectedValue.ToString()
+                                                            && (string.IsNullOrEmpty(LobjProfileName.DocumentType)
+                                                            || (!string.IsNullOrEmpty(LsDocumentType)
+                                                            && LsDocumentType.Equals(LobjProfileName.DocumentType)))));
                     LoadProfileDropdown();
                 }
             }
