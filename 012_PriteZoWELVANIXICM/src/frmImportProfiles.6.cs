@@ -52,7 +52,7 @@ namespace PriteZo.WELVANIX.ICM
                             LobjContentControls.RemoveAll(x => (x.Title.EndsWith("[1]")) ||
                             (x.Title.EndsWith("[1]K")));
                         else if (PobjVariable.Action.Equals("Append"))
-                            LiIndex = (Utility.GetDistinctContentControlTitlesInAscendingOrder(PobjVariable.SourceVariable, PobjTargetDocument).Count) + 1;
+                            LiIndex = (Utility.GetDistinctContentControlTitlesInAscendingOrder(PobjVariable.TargetVariable, PobjTargetDocument).Count) + 1;
 
                         // The count is checked again because RemoveAll may have left nothing to
                         // delete.
@@ -100,7 +100,7 @@ namespace PriteZo.WELVANIX.ICM
                             && PobjSourceVariablesAllowMultipleInstanceTitles.Count > 0)
                         {
                             // In Append mode LiIndex starts past the instances already in the
-                            // target. For example, 3 distinct source titles there give LiIndex 4,
+                            // target. For example, 3 distinct instance titles there give LiIndex 4,
                             // so with 5 source titles only the 4th and 5th are processed.
                             for (; LiIndex <= PobjSourceVariablesAllowMultipleInstanceTitles.Count; LiIndex++)
                             {
@@ -269,7 +269,7 @@ namespace PriteZo.WELVANIX.ICM
                 // If the start position lies inside a table, the start moves to the position one
                 // character after the table's end.
                 LobjRangeStar = PobjDocument.Range(LobjTable.Range.End + 1, LobjTable.Range.End + 1);
-                GetStartRange(PobjDocument, LobjRangeStar);
+                LobjRangeStar = GetStartRange(PobjDocument, LobjRangeStar);
             }
             return LobjRangeStar;
         }
