@@ -440,7 +440,7 @@ namespace PriteZo.WELVANIX.ICM
         /// <param name="PobjImportVariables"></param>
         public void BindDataGrid(ImportVariablesInfo PobjImportVariables)
         {
-            using (DataGridViewColumn SortColumn = dgvVariables.SortedColumn)
+            DataGridViewColumn SortColumn = dgvVariables.SortedColumn;
             {
                 // The current sort is captured before the rows are cleared, so it can be reapplied
                 // after the rebuild. Without a sorted column, the direction is never used.
