@@ -98,8 +98,12 @@ namespace PriteZo.WELVANIX.ICM
             if (!string.IsNullOrEmpty(PobjVariable.Name))
             {
                 MobjVariableSetToEdit = PobjVariable;
+                PopulateFieldsFromVariableSetToEdit(MobjVariableSetToEdit);
             }
-            PopulateFieldsFromVariableSetToEdit(MobjVariableSetToEdit);
+            else
+            {
+                LoadVariableData();
+            }
         }
 
         protected override void OnPaintBackground(PaintEventArgs PobjPointEventArgs)
@@ -201,6 +205,10 @@ namespace PriteZo.WELVANIX.ICM
                         else if (LobjVariableSets != null && ValidateUIField(LobjVariables))
                         {
                             Utility.AddUpdateVariableSet(XMLVariablesParts, LobjVariableSets, LobjVariableSets.Name, Action.Add, document);
+                        }
+                        else
+                        {
+                            return;
                         }
 
 
