@@ -204,10 +204,10 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Constants
         public const string Ms_wsName = "wsName";
         public const string Ms___Workbook_ = @"</Workbook>";
         public const string Ms___Styles_ = @"</Styles>";
-        public const string Ms__FF6A6A_ = @"#FF6A6A\";
-        public const string Ms__FFFFFF_ = @"#FFFFFF\";
+        public const string Ms__FF6A6A_ = @"#FF6A6A";
+        public const string Ms__FFFFFF_ = @"#FFFFFF";
         public const string Ms___Borders_ = @"</Borders>";
-        public const string Ms__000000_ = @"#000000\";
+        public const string Ms__000000_ = @"#000000";
         public const string Ms__Borders_ = @"<Borders>";
         public const string Ms___Style_ = @"</Style>";
         public const string Ms__Protection__ = @"<Protection/>";
