@@ -8,9 +8,9 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Entities
     public class EnvironmentVariable
     {
         /// <summary>
-        /// Greedy match: in "%A%\x\%B%" it runs from the first % to the last.
+        /// Lazy match: in "%A%\x\%B%" it matches %A% and %B% separately.
         /// </summary>
-        private const string Pattern = @"\%.*\%";
+        private const string Pattern = @"\%.*?\%";
         private string _translatedString;
         public EnvironmentVariable(string stringToTranslate)
         {
@@ -28,7 +28,11 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Entities
                 return _translatedString;
 
             // The result is stored back, so later calls work on the already expanded text.
-            _translatedString = Regex.Replace(_translatedString, Pattern, envVariable);
+            _translatedString = Regex.Replace(_translatedString, Pattern, m =>
+            {
+                var value = Environment.GetEnvironmentVariable(m.Value.Replace("%", ""));
+                return string.IsNullOrEmpty(value) ? m.Value : value;
+            });
             return _translatedString;
         }
     }
