@@ -100,14 +100,14 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Events
         {
             if (DeveloperMessage == null)
             {
-                // Keeps Contains below from throwing on a null DeveloperMessage. FriendlyMessage
-                // must still be set, or Contains throws ArgumentNullException.
+                // Keeps Contains below from throwing on a null DeveloperMessage. A null
+                // FriendlyMessage is left out of the result below.
                 DeveloperMessage = "";
             }
             // Avoids repeating text already inside DeveloperMessage. Message "EXCEPTION in",
             // FriendlyMessage "Disk full" and DeveloperMessage "at X" give "EXCEPTION in Disk full
             // || at X".
-            if (!DeveloperMessage.Contains(FriendlyMessage))
+            if (FriendlyMessage != null && !DeveloperMessage.Contains(FriendlyMessage))
             {
                 return Message + " " + FriendlyMessage + " || " + DeveloperMessage;
             }
