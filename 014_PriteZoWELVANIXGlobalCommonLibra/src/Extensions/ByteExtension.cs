@@ -28,10 +28,9 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Extensions
             }
             if (startIndx > -1 && endIndx > -1)
             {
-                var skip = startTag.Length - 1;
-                var size = endIndx - startIndx + skip - 2;
+                var size = endIndx - startIndx;
                 byte[] outBytes = new byte[size];
-                Buffer.BlockCopy(memArray, startIndx - skip, outBytes, 0, size);
+                Buffer.BlockCopy(memArray, startIndx, outBytes, 0, size);
                 return outBytes;
             }
             return null;
@@ -55,7 +54,7 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Extensions
             if (startIndx > -1 && endIndx > -1)
             {
                 var outBytes = new byte[endIndx - startIndx];
-                Buffer.BlockCopy(memArray, startIndx + 1, outBytes, 0, endIndx - startIndx);
+                Buffer.BlockCopy(memArray, startIndx, outBytes, 0, endIndx - startIndx);
                 return outBytes;
             }
             return null;
@@ -168,7 +167,7 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Extensions
             if ((offset + srchForBytes.Length) > content.Length) return false;
 
             // Comparing the first two bytes before copying avoids the copy at most positions.
-            if (content[offset] == srchForBytes[0] && content[offset + 1] == srchForBytes[1])
+            if (content[offset] == srchForBytes[0] && (srchForBytes.Length < 2 || content[offset + 1] == srchForBytes[1]))
             {
                 var cmpBytes = new byte[srchForBytes.Length];
                 Buffer.BlockCopy(content, offset, cmpBytes, 0, srchForBytes.Length);
