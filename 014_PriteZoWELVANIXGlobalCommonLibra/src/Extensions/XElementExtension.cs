@@ -148,8 +148,8 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Extensions
         public static XElement GetKeyValueTable(this List<KeyValue> keyValues, int cols)
         {
             // With even cols each entry fills two cells (key, value); with odd cols only values
-            // are written. Entries must fill whole rows: cols 4 with three entries leaves the last
-            // row open and XElement.Parse throws. cols 0 throws DivideByZeroException, and a key
+            // are written. A last row left short, e.g. cols 4 with three entries, is closed after
+            // the loop. cols 0 throws DivideByZeroException, and a key
             // or value containing "]]>" ends the CDATA early.
             int currCol = 0;
             StringBuilder sb = new StringBuilder("<table>");
@@ -174,6 +174,10 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Extensions
                     sb.AppendFormat("\r\n</row>", colNum);
                     colNum = currCol;
                 }
+            }
+            if (colNum != currCol)
+            {
+                sb.Append("\r\n</row>");
             }
             sb.Append("\r\n</table>");
             var xmlResult = XElement.Parse(sb.ToString());
