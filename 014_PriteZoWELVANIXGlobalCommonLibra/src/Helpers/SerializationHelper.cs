@@ -236,8 +236,10 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Helpers
                 : new DataContractSerializer(obj.GetType());
 
             using (MemoryStream stream = new MemoryStream())
+            using (XmlDictionaryWriter writer = XmlDictionaryWriter.CreateTextWriter(stream, encoding ?? Encoding.UTF8, false))
             {
-                formatter.WriteObject(stream, obj);
+                formatter.WriteObject(writer, obj);
+                writer.Flush();
                 stream.Position = 0;
                 // With a null encoding, the leading bytes decide it through
                 // DetermineEncoding(byte[]).
@@ -299,7 +301,16 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Helpers
 
             using (MemoryStream stream = new MemoryStream())
             {
-                formatter.Serialize(stream, obj);
+                if (encoding == null)
+                {
+                    formatter.Serialize(stream, obj);
+                }
+                else
+                {
+                    StreamWriter writer = new StreamWriter(stream, encoding);
+                    formatter.Serialize(writer, obj);
+                    writer.Flush();
+                }
                 return GetString(stream.ToArray(), encoding);
             }
         }
