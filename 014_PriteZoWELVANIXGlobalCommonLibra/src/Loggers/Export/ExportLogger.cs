@@ -214,7 +214,7 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Loggers.Export
                 // Single quotes in name were replaced above because the name sits inside a quoted
                 // Select filter expression.
                 var query = string.Format("{0}='{1}'", nameOfNameCol, name);
-                if (dataTable.Select(query).FirstOrDefault() == null || !string.IsNullOrEmpty(name))
+                if (dataTable.Select(query).FirstOrDefault() != null)
                 {
                     return;
                 }
