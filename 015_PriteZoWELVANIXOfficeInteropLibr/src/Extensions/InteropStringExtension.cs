@@ -42,7 +42,7 @@ namespace PriteZo.WELVANIX.Office.Interop.Library.Extensions
             var xPathNamespace = xPath.Split(delimiter).FirstOrDefault();
 
             // An empty xPath is returned unchanged; a null xPath throws at Split.
-            if (!string.IsNullOrEmpty(xPathNamespace))
+            if (!string.IsNullOrEmpty(xPathNamespace) && xPath.IndexOf(delimiter) >= 0)
             {
                 xPath = xPath.Replace(xPathNamespace, namespacePrefix);
             }
