@@ -29,12 +29,16 @@ namespace PriteZo.WELVANIX.ILM.Data.Dal
       var eventArgs = e as InstructionalTextEventArgs;
 
       if (controls != null)
+      {
         foreach (ContentControl cc in controls)
         {
           Logger.Log("base:{0}.ProcessInstructionalTextAsync(InstructionalTextEventArgs.Controls ... )", Name);
           eventArgs.ContentControlTag = cc.Tag;
           eventArgs.Text = GetInstructionalText(cc.Tag);
+          OnInstructionalTextEvent(sender, e);
         }
+        return;
+      }
 
       if (control != null)
       {
@@ -47,8 +51,7 @@ namespace PriteZo.WELVANIX.ILM.Data.Dal
         eventArgs.Text = GetInstructionalText(tagId);
       }
 
-      // This also runs after the collection loop, so the last control's tag is looked up a second
-      // time.
+      // This runs when the sender is neither a single control nor a collection of controls.
       if (control == null)
       {
         Logger.Log("base:{0}.ProcessInstructionalTextAsync(InstructionalTextEventArgs.ContentControlTag={1})", Name,
