@@ -47,9 +47,9 @@ namespace PriteZo.WELVANIX.ILM.Data.Facades
 
                 #region SUBSCRIBE
 
-                // This subscription stays active after the method returns; each save adds one more
-                // relay of later DataEvent publications.
-                EventAggregator.GetEvent<DataEvent>().Subscribe((dea) =>
+                // This subscription relays the save publication and is removed once Publish
+                // returns, so repeated saves do not add further relays.
+                var subscription = EventAggregator.GetEvent<DataEvent>().Subscribe((dea) =>
                 {
                     OnDataEvent(sender, dea);
                 });
@@ -57,6 +57,7 @@ namespace PriteZo.WELVANIX.ILM.Data.Facades
                 #endregion SUBSCRIBE
 
                 EventAggregator.GetEvent<DataEvent>().Publish((DataEventArgs)e);
+                EventAggregator.GetEvent<DataEvent>().Unsubscribe(subscription);
             }
             catch (Exception exc)
             {
