@@ -165,6 +165,10 @@ namespace PriteZo.WELVANIX.ILM
             {
                 //Check the version by using the path
                 detectedVersion = RegistryCheck(out errorMessage);
+                if (string.IsNullOrEmpty(detectedVersion))
+                {
+                    detectedVersion = DetermineOfficeVersion(out errorMessage);
+                }
             }
             catch
             {
