@@ -8,6 +8,7 @@ using PriteZo.WELVANIX.Common.DataContracts.Models;
 using PriteZo.WELVANIX.Common.Library.Entities;
 using PriteZo.WELVANIX.Common.Library.Events;
 using PriteZo.WELVANIX.Common.Library.Managers;
+using PriteZo.WELVANIX.Common.Library.Processors.Libraries;
 using PriteZo.WELVANIX.Common.Library.Utils;
 using PriteZo.WELVANIX.Global.Common.Library.Base;
 using PriteZo.WELVANIX.ILM.Implementation.Managers;
@@ -145,6 +146,27 @@ namespace PriteZo.WELVANIX.Tests.P011
                 objectives.Select(o => o.VariableName + "=" + o.Value));
             Assert.Equal(new[] { "CPT:EndpointsPrimary=Endpoint 1", "CPT:EndpointsPrimary=Endpoint 2" },
                 objectives[0].RelatedVariable.Select(o => o.VariableName + "=" + o.Value));
+        }
+
+        [Fact]
+        public void UpdateSynopsis_TakesOnlyTheCheckedEndpoints_WithTwelveObjectives()
+        {
+            string Row(params string[] cells) => "<w:tr>" + string.Concat(cells.Select(c => $"<w:tc><w:p><w:r><w:t>{c}</w:t></w:r></w:p></w:tc>")) + "</w:tr>";
+            string Control(string title, string content) => $"<w:sdt><w:sdtPr><w:alias w:val='{title}'/><w:tag w:val='ObjectivesAndEndpoints'/></w:sdtPr><w:sdtContent>{content}</w:sdtContent></w:sdt>";
+            var numbers = Enumerable.Range(0, 12).ToList();
+            _document.Range(_document.Content.End - 1, _document.Content.End - 1).InsertXML(
+                "<w:body xmlns:w='http://schemas.openxmlformats.org/wordprocessingml/2006/main'><w:p/>" + Control("Objective and Endpoints", "<w:p/>") +
+                Control("Objectives and Endpoints Table", "<w:tbl>" + Row("Objectives", "Endpoints") + Row("Primary", "", "") +
+                    string.Concat(numbers.Select(i => Row("Objective " + i, "Endpoint " + i))) + "</w:tbl><w:p/>") + "</w:body>");
+            var objectives = numbers.Select(i => new ObjectivesEndpoints
+            {
+                Index = i, Endpoints = { new Endpoint { Index = 0, IsCheckedForSynopsis = i == 0 || i == 11 } }
+            }).ToList();
+
+            _container.Resolve<ProcessorUpdateSynopsis>().UpdateSynopsisTable(_document, objectives);
+
+            var synopsis = _document.SelectContentControlsByTitle("Objective and Endpoints")[1];
+            Assert.Equal("Primary Objectives|Primary Endpoints|Objective 0|- Endpoint 0|Objective 11|- Endpoint 11|", synopsis.Range.Text.Replace("\r\a", "|"));
         }
 
         [Fact]
