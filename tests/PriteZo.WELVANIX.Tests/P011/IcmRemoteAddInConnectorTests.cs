@@ -8,6 +8,7 @@ using PriteZo.WELVANIX.Common.Library.Utils;
 using PriteZo.WELVANIX.Global.Common.Library.Base;
 using PriteZo.WELVANIX.Global.Common.Library.Configuration;
 using PriteZo.WELVANIX.Global.Common.Library.Events;
+using PriteZo.WELVANIX.Office.WordAddIn.Library;
 using Xunit;
 
 namespace PriteZo.WELVANIX.Tests.P011
@@ -44,6 +45,16 @@ namespace PriteZo.WELVANIX.Tests.P011
             _container.Resolve<IEventAggregator>().GetEvent<ControlEvent>().Subscribe(published.Add);
             _connector.UpdateAdvancedSettings(xml.Replace("EditButtonVisibilityKey", "Unknown"));
             Assert.Equal(new[] { "Prompt_to_Update_BuiltIn_Libraries" }, published.Select(a => ((UserPreference)a.Data).Key));
+        }
+
+        [Fact]
+        public void WriteDataForImport_ReportsADocumentThatIsNotOpen()
+        {
+            _container.RegisterInstance(new ActiveWordInstance { MobjActiveDocumentApplication = new Microsoft.Office.Interop.Word.Application() });
+
+            var message = _connector.WriteDataForImport("/nowhere/target.docx", new List<string> { "Objective A" }, "CPT:ObjectivesPrimary", "Replace");
+
+            Assert.Equal("Target Document is Not found", message);
         }
     }
 }
