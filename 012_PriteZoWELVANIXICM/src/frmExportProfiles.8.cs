@@ -158,15 +158,11 @@ namespace PriteZo.WELVANIX.ICM
                                                             // section name "Item" with value "abc" becomes
                                                             // <Item>abc</Item>. Rich text is wrapped in CDATA
                                                             // first when formatting is included. Any other value
-                                                            // must already be well-formed XML content: a bare <
-                                                            // or & makes XElement.Parse throw an XmlException.
-                                                            // That exception is not an
-                                                            // InvalidOperationException, so it reaches the outer
-                                                            // catch and is reported as an add-in error. The same
-                                                            // holds for every copy of this step below.
+                                                            // is escaped, so Parse reads '<' and '&' as text. The
+                                                            // same holds for every copy of this step below.
                                                             string xElementToAdd = string.Format("<{0}>{1}</{0}>", RepeatingSectionName,
                                                                 PbIncludeFormating && LobjCheckedVariable.Type.Equals("Variable_DataType_RichText") ?
-                                                                    new XCData(LstrValue).ToString() : LstrValue);
+                                                                    new XCData(LstrValue).ToString() : System.Security.SecurityElement.Escape(LstrValue));
                                                             LobjGeneralGroupNode.Add(XElement.Parse(xElementToAdd));
                                                         }
                                                         else
@@ -174,7 +170,7 @@ namespace PriteZo.WELVANIX.ICM
                                                             LstrValue = GetDateContentIfAny(LobjFromChecedNodes, LstrValue);
                                                             string xElementToAdd = string.Format("<{0}>{1}</{0}>", RepeatingSectionName,
                                                                 PbIncludeFormating && LobjCheckedVariable.Type.Equals("Variable_DataType_RichText") ?
-                                                                    new XCData(LstrValue).ToString() : LstrValue);
+                                                                    new XCData(LstrValue).ToString() : System.Security.SecurityElement.Escape(LstrValue));
                                                             LobjCheckedNodes.Add(XElement.Parse(xElementToAdd));
                                                         }
 
@@ -235,7 +231,7 @@ namespace PriteZo.WELVANIX.ICM
                                                                     LstrValue = GetDateContentIfAny(LobjFromChecedNodes, LstrValue);
                                                                     string xElementToAdd = string.Format("<{0}>{1}</{0}>", RepeatingSectionName,
                                                                         PbIncludeFormating && LobjCheckedVariable.Type.Equals("Variable_DataType_RichText") ?
-                                                                            new XCData(LstrValue).ToString() : LstrValue);
+                                                                            new XCData(LstrValue).ToString() : System.Security.SecurityElement.Escape(LstrValue));
                                                                     LobjGeneralGroupNode.Add(XElement.Parse(xElementToAdd));
                                                                 }
                                                                 else
@@ -243,7 +239,7 @@ namespace PriteZo.WELVANIX.ICM
                                                                     LstrValue = GetDateContentIfAny(LobjFromChecedNodes, LstrValue);
                                                                     string xElementToAdd = string.Format("<{0}>{1}</{0}>", RepeatingSectionName,
                                                                         PbIncludeFormating && LobjCheckedVariable.Type.Equals("Variable_DataType_RichText") ?
-                                                                            new XCData(LstrValue).ToString() : LstrValue);
+                                                                            new XCData(LstrValue).ToString() : System.Security.SecurityElement.Escape(LstrValue));
                                                                     LobjCheckedNodes.Add(XElement.Parse(xElementToAdd));
                                                                 }
 
@@ -317,7 +313,7 @@ namespace PriteZo.WELVANIX.ICM
                                                                     LstrValue = GetDateContentIfAny(LobjFromChecedNodes, LstrValue);
                                                                     string xElementToAdd = string.Format("<{0}>{1}</{0}>", RepeatingSectionName,
                                                                         PbIncludeFormating && LobjCheckedVariable.Type.Equals("Variable_DataType_RichText") ?
-                                                                            new XCData(LstrValue).ToString() : LstrValue);
+                                                                            new XCData(LstrValue).ToString() : System.Security.SecurityElement.Escape(LstrValue));
                                                                     LobjGeneralGroupNode.Add(XElement.Parse(xElementToAdd));
                                                                 }
                                                                 else
@@ -325,7 +321,7 @@ namespace PriteZo.WELVANIX.ICM
                                                                     LstrValue = GetDateContentIfAny(LobjFromChecedNodes, LstrValue);
                                                                     string xElementToAdd = string.Format("<{0}>{1}</{0}>", RepeatingSectionName,
                                                                         PbIncludeFormating && LobjCheckedVariable.Type.Equals("Variable_DataType_RichText") ?
-                                                                            new XCData(LstrValue).ToString() : LstrValue);
+                                                                            new XCData(LstrValue).ToString() : System.Security.SecurityElement.Escape(LstrValue));
                                                                     // Without a group, the value goes into the section
                                                                     // node rather than the linked node used by the
                                                                     // single-value cases.
@@ -406,7 +402,7 @@ namespace PriteZo.WELVANIX.ICM
                                                                             LstrValue = GetDateContentIfAny(LobjFromChecedNodes, LstrValue);
                                                                             string xElementToAdd = string.Format("<{0}>{1}</{0}>", RepeatingSectionName,
                                                                                 PbIncludeFormating && LobjCheckedVariable.Type.Equals("Variable_DataType_RichText") ?
-                                                                                    new XCData(LstrValue).ToString() : LstrValue);
+                                                                                    new XCData(LstrValue).ToString() : System.Security.SecurityElement.Escape(LstrValue));
                                                                             LobjGeneralGroupNode.Add(XElement.Parse(xElementToAdd));
                                                                         }
                                                                         else
@@ -414,7 +410,7 @@ namespace PriteZo.WELVANIX.ICM
                                                                             LstrValue = GetDateContentIfAny(LobjFromChecedNodes, LstrValue);
                                                                             string xElementToAdd = string.Format("<{0}>{1}</{0}>", RepeatingSectionName,
                                                                                 PbIncludeFormating && LobjCheckedVariable.Type.Equals("Variable_DataType_RichText") ?
-                                                                                    new XCData(LstrValue).ToString() : LstrValue);
+                                                                                    new XCData(LstrValue).ToString() : System.Security.SecurityElement.Escape(LstrValue));
                                                                             LobjParentGroup.Add(XElement.Parse(xElementToAdd));
                                                                         }
 
