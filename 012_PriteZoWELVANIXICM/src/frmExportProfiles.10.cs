@@ -253,8 +253,12 @@ namespace PriteZo.WELVANIX.ICM
 
                     // The profile is removed by its position in the list, and the dropdown is then
                     // reloaded so it no longer offers the deleted profile.
+                    string LsDocumentType = Utility.ReadDocumentProperty(Globals.ThisAddIn.Application.ActiveDocument, Utility.GetDocPropertyKey());
                     AddUpdateRemoveExportProfile(cbProfiles.SelectedValue.ToString(), string.Empty, string.Empty, MobjExportProfiles.ExportProfile
-                                                                                                                                          .FindIndex(LobjProfileName => LobjProfileName.Name == cbProfiles.SelectedValue.ToString()));
+                                                                                                                                          .FindIndex(LobjProfileName => LobjProfileName.Name == cbProfiles.SelectedValue.ToString()
+                                                            && (string.IsNullOrEmpty(LobjProfileName.DocumentType)
+                                                            || (!string.IsNullOrEmpty(LsDocumentType)
+                                                            && LsDocumentType.Equals(LobjProfileName.DocumentType)))));
                     LoadProfileDropdown();
 
 
