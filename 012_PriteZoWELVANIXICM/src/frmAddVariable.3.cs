@@ -304,7 +304,7 @@ namespace PriteZo.WELVANIX.ICM
             // case. When editing, the variable being edited was already filtered out above, so
             // keeping its own name is not counted as a duplicate. Every stored name must be at
             // least as long as the prefix, or Substring throws.
-            if (LobjVariables != null && LobjVariables.Variable != null && LobjVariables.Variable.Any(LobjVar => LobjVar.VariableName.Substring(Resources.frmAddVariable_lblCPT.Length, LobjVar.VariableName.Length - Resources.frmAddVariable_lblCPT.Length).Equals(txtName.Text, StringComparison.OrdinalIgnoreCase)))
+            if (LobjVariables != null && LobjVariables.Variable != null && LobjVariables.Variable.Any(LobjVar => LobjVar.VariableName.Substring(Resources.frmAddVariable_lblCPT.Length, LobjVar.VariableName.Length - Resources.frmAddVariable_lblCPT.Length).Equals(txtName.Text.Trim(), StringComparison.OrdinalIgnoreCase)))
             {
                 MessageBox.Show(String.Format(Resources.frmAddVariable_AlertMessage_DuplicateRecord, txtName.Text), ucTitleBar.Title.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 UpdateProgress(Properties.Resources.ProgressBarStatus_Ready, false);
