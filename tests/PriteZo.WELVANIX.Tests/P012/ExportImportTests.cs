@@ -118,6 +118,32 @@ namespace PriteZo.WELVANIX.Tests.P012
             Assert.Equal("Aspirin trial", Cells(workbook, "Variables")["B2"]);
         }
 
+        /// <summary>Export Data with an XSLT file given: the variables XML saved is the transformed one.</summary>
+        [Fact]
+        public void ExportData_WithAnXsltFile_SavesTheTransformedVariablesXml()
+        {
+            var document = Protocol();
+            ((DocumentProperties)document.CustomDocumentProperties).Add("DocumentType", false, MsoDocProperties.msoPropertyTypeString, "XsltTest");
+            File.WriteAllText(Path.Combine(Templates, "XsltTest.Template.xml"), "<?xml version='1.0' encoding='utf-8'?><Study><Title Variable='CPT:Title'>{CPT:Value}</Title></Study>");
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "icm-export-" + Guid.NewGuid())).FullName;
+            File.WriteAllText(Path.Combine(folder, "name.xslt"), "<xsl:stylesheet version='1.0' xmlns:xsl='http://www.w3.org/1999/XSL/Transform'>" +
+                "<xsl:template match='/'><Protocol><xsl:value-of select='Study/Title'/></Protocol></xsl:template></xsl:stylesheet>");
+
+            using (var form = new frmExportProfiles(Globals.ThisAddIn.Application))
+            {
+                form.Show();
+                Assert.Empty(Click(form, "btnNext_Click"));
+                Field<TreeView>(form, "tvVariables").Nodes["CPT:Title"].Checked = true;
+                Assert.Empty(Click(form, "btnNext_Click"));
+                Field<TextBox>(form, "txtXSLTFilePath").Text = Path.Combine(folder, "name.xslt");
+                Field<TextBox>(form, "txtLocationToSave").Text = folder + "/";
+                Assert.Empty(Click(form, "btnExport_Click"));
+                Assert.Equal("", Finish(form));
+            }
+
+            Assert.Equal("<Protocol>Aspirin trial</Protocol>", XDocument.Load(Directory.GetFiles(folder, "*_Variables_*.xml").Single()).Root.ToString());
+        }
+
         /// <summary>Export Data's tree of headings: the range a section's tag gives (start;end, which the export copies into
         /// the content XML and the workbook) holds the section's paragraphs up to the next heading, its last one included.</summary>
         [Fact]
