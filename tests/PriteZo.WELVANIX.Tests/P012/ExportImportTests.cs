@@ -310,5 +310,34 @@ namespace PriteZo.WELVANIX.Tests.P012
             Assert.Equal("Objectives\r\aEndpoints\r\aPrimary\r\a\r\a\r\aObjective A\r\aEndpoint 1\rEndpoint 2\r\aObjective B\r\aEndpoint 3\r\a",
                 target.SelectContentControlsByTitle("Objectives and Endpoints Table")[1].Range.Text);
         }
+
+        /// <summary>Export Data of ILM's objectives, one holding an ampersand: each objective is written as its text.</summary>
+        [Fact]
+        public void ExportData_IlmObjectiveWithAnAmpersand_IsWrittenAsItsText()
+        {
+            IcmHost.Application.AddComAddIn("PriteZo.WELVANIX.ILM", new IcmRemoteAddInConnector { Container = new UnityContainer()
+                .RegisterType<ILogger, DebugLogger>(Lifetime.Singleton).RegisterType<IAppSettings, DefaultAppSettings>(Lifetime.Singleton)
+                .RegisterType<IEventAggregator, EventAggregator>(Lifetime.Singleton).RegisterType<IDiagnostic, DiagnosticNop>().RegisterType<IInitialize, InitializeAppNopImpl>()
+                .RegisterType<IWordDocumentManager, DefaultWordDocumentManager>(Lifetime.Singleton)
+                .RegisterInstance(new ActiveWordInstance { MobjActiveDocumentApplication = IcmHost.Application }) });
+            var document = ObjectivesAndEndpoints("Safety &amp; tolerability\aEndpoint 1", "Efficacy\aEndpoint 2");
+            ((DocumentProperties)document.CustomDocumentProperties).Add("DocumentType", false, MsoDocProperties.msoPropertyTypeString, "IlmTest");
+            File.WriteAllText(Path.Combine(Templates, "IlmTest.Template.xml"), "<?xml version='1.0' encoding='utf-8'?><Study><Objectives Variable='CPT:ObjectivesPrimary' RepeatingSectionName='Objective'/></Study>");
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "icm-export-" + Guid.NewGuid())).FullName;
+
+            using (var form = new frmExportProfiles(Globals.ThisAddIn.Application))
+            {
+                form.Show();
+                Assert.Empty(Click(form, "btnNext_Click"));
+                Field<TreeView>(form, "tvVariables").Nodes["CPT:ObjectivesPrimary"].Checked = true;
+                Assert.Empty(Click(form, "btnNext_Click"));
+                Field<TextBox>(form, "txtLocationToSave").Text = folder + "/";
+                Assert.Empty(Click(form, "btnExport_Click"));
+                Assert.Equal("", Finish(form));
+            }
+
+            var objectives = XDocument.Load(Directory.GetFiles(folder, "*_Variables_*.xml").Single()).Root.Element("Objectives").Elements("Objective");
+            Assert.Equal(new[] { "Safety & tolerability", "Efficacy" }, objectives.Select(o => o.Value));
+        }
     }
 }
