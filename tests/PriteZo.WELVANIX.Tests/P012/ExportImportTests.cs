@@ -339,5 +339,25 @@ namespace PriteZo.WELVANIX.Tests.P012
             var objectives = XDocument.Load(Directory.GetFiles(folder, "*_Variables_*.xml").Single()).Root.Element("Objectives").Elements("Objective");
             Assert.Equal(new[] { "Safety & tolerability", "Efficacy" }, objectives.Select(o => o.Value));
         }
+
+        /// <summary>Export Data's Delete of a profile whose name another document type's profile, earlier in the list, shares:
+        /// the active document type's profile goes, the other stays.</summary>
+        [Fact]
+        public void ExportData_DeleteProfile_RemovesTheActiveDocumentTypesProfileOnly()
+        {
+            var document = Protocol();
+            ((DocumentProperties)document.CustomDocumentProperties).Add("DocumentType", false, MsoDocProperties.msoPropertyTypeString, "DeleteTest");
+            using (var form = new frmExportProfiles(Globals.ThisAddIn.Application))
+            {
+                form.Show();
+                var profiles = Field<ICM.Model.ExportProfiles>(form, "MobjExportProfiles").ExportProfile;
+                profiles.RemoveAll(p => p.Name == "Mine");
+                profiles.AddRange(new[] { "Other", "DeleteTest" }.Select(t => new ICM.Model.ExportProfile { Name = "Mine", Type = "User", DocumentType = t }));
+                form.GetType().GetMethod("LoadProfileDropdown", Any).Invoke(form, null);
+                Field<ComboBox>(form, "cbProfiles").SelectedValue = "Mine";
+                Click(form, "btnDelete_Click", DialogResult.Yes);
+                Assert.Equal(new[] { "Other" }, profiles.Where(p => p.Name == "Mine").Select(p => p.DocumentType));
+            }
+        }
     }
 }
