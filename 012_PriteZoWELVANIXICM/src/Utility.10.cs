@@ -115,7 +115,7 @@ namespace PriteZo.WELVANIX.ICM
             XmlDocument LobjXMLDoc = new();
             XmlAttribute LobjXMLNode = LobjXMLDoc.CreateAttribute(Resources.Temp);
             LobjXMLNode.InnerText = PsString;
-            PsString = LobjXMLNode.InnerXml;
+            PsString = LobjXMLNode.InnerXml.Replace("\"", "&quot;");
             return PsString;
         }
 
