@@ -27,6 +27,20 @@ namespace PriteZo.WELVANIX.Tests.P012
         }
 
         [Fact]
+        public void LinkedMenu_ShowsAnItemsTextWithAmpersandAndQuotes_AsItReads()
+        {
+            var endpoint = VariableTests.TextVariable("CPT:Endpoint");
+            (endpoint.Linked, endpoint.LinkedVariable, endpoint.RepeatingSectionName) = (true, "CPT:Title", "Arms & Doses");
+            var document = VariableTests.StudyDocument("Dose & \"low\"", VariableTests.TextVariable("CPT:Title"), endpoint);
+            document.ContentControls.Add(Microsoft.Office.Interop.Word.WdContentControlType.wdContentControlText, document.Range(0, 12)).Title = "CPT:Endpoint[1:1]";
+
+            IcmHost.Ribbon.OnGetContent(new RibbonControl("AddVariableDynamicMenu", "AddVariable"));
+            var item = XElement.Parse(IcmHost.Ribbon.GetFirstLevelLinkedMenuOneToMany(new RibbonControl("Endpoints", "CPT:Endpoint"))).Elements().First();
+
+            Assert.Equal(("Arms & Doses 1", "Dose & \"low\""), ((string)item.Attribute("label"), (string)item.Attribute("description")));
+        }
+
+        [Fact]
         public void RibbonLoad_ReadsTheTextToolsTemplate_TheStylesDropDownLists()
         {
             var styles = new RibbonControl("DropStyles", "DropWordStyles");
