@@ -372,12 +372,12 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                         "\t\t<wordOpenXml><![CDATA[{8}]]></wordOpenXml>\r\n" +
                         "\t</wordPara>\r\n",
 
-                            styleLocal,
-                            currentTag,
-                            currentTitle.CleanupXmlForParse(),
+                            System.Security.SecurityElement.Escape(styleLocal),
+                            System.Security.SecurityElement.Escape(currentTag),
+                            System.Security.SecurityElement.Escape(currentTitle.CleanupXmlForParse()),
                             (isInstructionalTextStyle) ? "yes" : "no",
                             (isParaHeader) ? "yes" : "no",
-                            cptStyle == "NoNum:Head2" ? "Heading 2" : cptStyle,
+                            System.Security.SecurityElement.Escape(cptStyle == "NoNum:Head2" ? "Heading 2" : cptStyle),
                             titleNotFound,
                             rangeText,
                             xmlParagraph.Replace("\r", "").Replace("\n", "")
