@@ -39,6 +39,17 @@ namespace PriteZo.WELVANIX.Tests.P003
         }
 
         [Fact]
+        public void Removing_an_unavailable_library_leaves_a_library_whose_name_ends_with_it()
+        {
+            Directory.CreateDirectory(Library);
+            File.WriteAllText(Library + "BA.docx", "");
+            var LobjPresenter = NewPresenter();
+            LobjPresenter.WordDocument = new Word.Application().Documents.Add();
+
+            Assert.Equal("BA.docx|||", LobjPresenter.UpdateConfiguredFilters("BA.docx|A.docx||"));
+        }
+
+        [Fact]
         public void Accepting_the_dialog_publishes_the_chosen_lists_and_closes_it()
         {
             var LobjPresenter = NewPresenter();
