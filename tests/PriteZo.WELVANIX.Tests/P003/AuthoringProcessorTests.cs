@@ -70,6 +70,17 @@ namespace PriteZo.WELVANIX.Tests.P003
         }
 
         [Fact]
+        public void Library_to_xml_keeps_an_ampersand_in_a_control_title()
+        {
+            Save(Library + "Lib.docx", Control("Objectives", "Safety & Efficacy", Para("Safety first.")));
+            Container.Resolve<IFileInformation>("ContentTeamCpt").FullFilePath = "Lib.docx";
+
+            Processor(LibraryType.ContentTeamLibrary, "LibraryToXml:ContentTeamCpt", new LibraryEventArgs()).Process();
+
+            Assert.Equal("Safety & Efficacy", XElement.Load(Library + "Lib.xml").Element("control").Attribute("title").Value);
+        }
+
+        [Fact]
         public void Cpt_to_xml_exports_paragraphs_under_their_section_tag_and_saves_the_copy()
         {
             Save(Library + "Master.docx", Para("Preface."), Control("Objectives", "Objectives", Para("Objectives", "Heading 1")), Para("Body text."));
