@@ -183,6 +183,23 @@ namespace PriteZo.WELVANIX.Tests.P008
             Assert.Equal(new[] { "True", "1", "True", "True", "True" }, LobjValues);
         }
 
+        /// <summary>I5: Edit on instructional text holding one no-break space opens the company text for editing.</summary>
+        [Fact]
+        public void Edit_opens_instructional_text_holding_a_no_break_space()
+        {
+            var LobjValues = IlmHost.Run(() =>
+            {
+                var LobjHost = IlmHost.EnterFilteredControl(out _);
+                var LobjText = ((PriteZo.WELVANIX.Common.Library.Controls.CptMainUserControl)LobjHost.TaskPanes.First().Control).ctlInstructionalText;
+                LobjText.txtInstructional.Text = "State the\u00A0objectives.";
+                LobjText.tsbtnEdit.PerformClick();
+                IlmHost.Result(!LobjText.txtInstructional.ReadOnly);
+                LobjHost.Shutdown();
+            });
+
+            Assert.Equal(new[] { "True" }, LobjValues);
+        }
+
         /// <summary>I6: a document without a filter opens the filter dialog on entering a control; the library moved to the
         /// participant types is stored in the variable LibraryFilter and the tree lists it.</summary>
         [Fact]
