@@ -488,8 +488,7 @@ namespace PriteZo.WELVANIX.SharePointConnector
                         stylename = StyleVal.Val == null ? "" : StyleVal.Val.Value;
                     }
 
-                    // Run texts are concatenated with no separator here, unlike
-                    // ConvertWordParaToInstance, which puts a space between them.
+                    // Run texts are concatenated with no separator, as in ConvertWordParaToInstance.
                     string LsParagraphText = string.Join("", Lobjpara.Descendants<Text>().Select(Lobjtext => Lobjtext.InnerText).ToList());
 
                     var LobjWordData = new WordParaData
@@ -1026,9 +1025,9 @@ namespace PriteZo.WELVANIX.SharePointConnector
                     {
                         texttemp.Add(text.Value);
                     }
-                    // Run texts are joined with a space, so a word split across runs as "Hel" and
-                    // "lo" comes out as "Hel lo".
-                    string combinedText = string.Join(" ", texttemp);
+                    // Run texts are joined with no separator, so a word split across runs as "Hel" and
+                    // "lo" stays "Hello".
+                    string combinedText = string.Join("", texttemp);
 
                     result.Add(combinedText);
 
@@ -1063,7 +1062,7 @@ namespace PriteZo.WELVANIX.SharePointConnector
                     {
                         texttemp.Add(text.Value);
                     }
-                    string combinedText = string.Join(" ", texttemp);
+                    string combinedText = string.Join("", texttemp);
 
                     LobjResult.Add(string.Format("{0}", combinedText));
 
