@@ -84,7 +84,7 @@ namespace PriteZo.WELVANIX.Tests.P007
         {
             var body = new XElement(W + "body", Paragraph("Heading1", "Hel", "lo"), Paragraph(null), Paragraph(null, "World"));
 
-            Assert.Equal("Hel lo\r\nWorld", body.ConvertWordParaToText());
+            Assert.Equal("Hello\r\nWorld", body.ConvertWordParaToText());
         }
 
         [Fact]
