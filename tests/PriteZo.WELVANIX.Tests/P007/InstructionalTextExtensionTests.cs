@@ -60,7 +60,7 @@ namespace PriteZo.WELVANIX.Tests.P007
         {
             var list = WordData.XmlToInstructionalTextList();
 
-            Assert.Equal("<wordData><w:p>A</w:p>\r\n\r\n<w:p>B</w:p>C</wordData>", list.GetInstructionalTextXml("GLOSSARY"));
+            Assert.Equal("<wordData><w:p>A</w:p>\r\n\r\n<w:p>B</w:p><w:p>C</w:p></wordData>", list.GetInstructionalTextXml("GLOSSARY"));
             Assert.Equal("<wordData></wordData>", list.GetInstructionalTextXml("glossary"));
         }
     }
