@@ -57,5 +57,20 @@ namespace PriteZo.WELVANIX.Tests.P004
             Assert.Equal("Var1", LobjLibrary.Element("variables").Element("variable").Attribute("tag").Value);
             Assert.DoesNotContain("CONTENT_CC", LobjLibrary.ToString());
         }
+
+        [Fact]
+        public void ConvertWordToLibraryDataXML_keeps_a_title_with_an_ampersand_and_a_word_split_over_runs()
+        {
+            string LsPath = Path.Combine(Path.GetTempPath(), "P004amp" + Path.GetRandomFileName() + ".docx");
+            using (var LobjDoc = WordprocessingDocument.Create(LsPath, WordprocessingDocumentType.Document))
+                LobjDoc.AddMainDocumentPart().Document = new Document(new Body(
+                    Control("Risks", "Risks & benefits", new Paragraph(new Run(new Text("Hel")), new Run(new Text("lo"))))));
+            Word.Document LobjDocument = new Word.Application().Documents.Open(LsPath, ReadOnly: true, AddToRecentFiles: false, Visible: false);
+
+            var LobjControl = LibraryDataXml.ConvertWordToLibraryDataXML(LobjDocument, LsPath).Element("control");
+
+            Assert.Equal("Risks & benefits", LobjControl.Attribute("title").Value);
+            Assert.Equal("Hello", LobjControl.Element("content").Value.Trim());
+        }
     }
 }
