@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -5,6 +6,7 @@ using PriteZo.WELVANIX.Data.Bll;
 using PriteZo.WELVANIX.Global.Common.Library.Configuration;
 using PriteZo.WELVANIX.Office.SharePoint.Library.ClaimsAuth;
 using PriteZo.WELVANIX.Office.SharePoint.Library.Events;
+using PriteZo.WELVANIX.Office.WordAddIn.Library;
 using PriteZo.WELVANIX.Tests.P004;
 using PriteZo.WELVANIX.Tests.P017;
 using Unity;
@@ -65,6 +67,19 @@ namespace PriteZo.WELVANIX.Tests.P006
             Assert.Equal("libraries", LobjLibraries.Name.LocalName);
             Assert.Equal(new[] { "Lib0.docx", "Lib1.docx" }, LobjLibraries.Elements("library").Select(l => l.Attribute("filename").Value).OrderBy(n => n));
             Assert.Equal("Intro", LobjLibraries.Elements("library").Single(l => l.Attribute("filename").Value == "Lib1.docx").Element("control").Attribute("tag").Value);
+        }
+
+        [Fact]
+        public void GenerateLibraryDataXML_regenerates_the_companion_of_an_updated_library_read_before()
+        {
+            string LsPath = LibraryDataXmlTests.MakeLibrary(MsFolder, "Lib1.docx");
+            MobjFacade.Container.RegisterInstance(new ActiveWordInstance());
+            MobjFacade.GenerateLibraryDataXML(this, new SharePointEventArgs(CptFile.GenerateLibraryData));
+            MobjFacade.Container.RegisterInstance("UpdatedFiles", new List<string> { LsPath });
+
+            MobjFacade.GenerateLibraryDataXML(this, new SharePointEventArgs(CptFile.GenerateLibraryData));
+
+            Assert.Equal("Lib1.docx", XElement.Load(MsFolder + "Lib1.xml").Attribute("filename").Value);
         }
     }
 }
