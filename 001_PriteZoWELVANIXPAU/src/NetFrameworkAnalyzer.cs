@@ -188,7 +188,7 @@ namespace PriteZo.WELVANIX.PAU
                                     {
                                         using (RegistryKey objProfileRegistryKey = objRegistryKey.OpenSubKey(sProfileKeyName, false))
                                         {
-                                            if (objProfileRegistryKey != null && objProfileRegistryKey.GetValue("Install", "").Equals("1"))
+                                            if (objProfileRegistryKey != null && objProfileRegistryKey.GetValue("Install", "").ToString().Equals("1"))
                                             {
                                                 sVersionNumber = GetVersionNumber(objProfileRegistryKey);
 
