@@ -477,9 +477,9 @@ namespace PriteZo.WELVANIX.ILM
         /// <returns>string.</returns>
         public static string GetTranslatedString(string PsTranslatedString)
         {
-            // The pattern is greedy. In "%A%\x\%B%" it matches the whole span, and the lookup name
-            // becomes "A\x\B", so only a string with a single %NAME% token gets expanded.
-            string LsPattern = @"\%.*\%";
+            // The pattern is lazy. In "%A%\x\%B%" it matches %A% and %B% separately, and each
+            // token is replaced by its own variable's value.
+            string LsPattern = @"\%.*?\%";
             System.Text.RegularExpressions.Match LsMatch = System.Text.RegularExpressions.Regex.Match(PsTranslatedString, LsPattern);
             if (!LsMatch.Success)
             {
@@ -496,7 +496,11 @@ namespace PriteZo.WELVANIX.ILM
                 return PsTranslatedString;
             }
 
-            PsTranslatedString = System.Text.RegularExpressions.Regex.Replace(PsTranslatedString, LsPattern, lsReplaced);
+            PsTranslatedString = System.Text.RegularExpressions.Regex.Replace(PsTranslatedString, LsPattern, LobjMatch =>
+            {
+                string LsValue = System.Environment.GetEnvironmentVariable(LobjMatch.Value.Replace("%", ""));
+                return string.IsNullOrEmpty(LsValue) ? LobjMatch.Value : LsValue;
+            });
             return PsTranslatedString;
         }
 
