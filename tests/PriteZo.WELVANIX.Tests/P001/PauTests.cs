@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Configuration;
@@ -10,6 +11,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.CSharp;
 using PriteZo.WELVANIX.PAU;
+using PriteZo.WELVANIX.PAU.Contracts;
 using PriteZo.WELVANIX.PAU.Model;
 using Xunit;
 
@@ -105,6 +107,14 @@ namespace PriteZo.WELVANIX.Tests.P001
                 Assert.Equal(3, Field<DataGridView>(LobjForm, "dgvPrerequistes").Rows.Count);
                 Assert.True(Field<DataGridView>(LobjForm, "dgvPrerequistes").Columns["Status"].Visible);
             }
+        }
+
+        [Fact]
+        public void P2_Analyze_AcceptsAFrameworkNewerThanTheExpectedOne()
+        {
+            Process.Start(new ProcessStartInfo("sh", $"\"{Path.Combine(MsPau, "mono-registry.sh")}\"") { UseShellExecute = false }).WaitForExit();
+
+            Assert.Equal(Status.Success, new NetFrameworkAnalyzer().CheckForPrerequisite(new Hashtable { { "EXPECTED_VERSION_NUMBER", "4.5" } }));
         }
 
         [Fact]
