@@ -50,6 +50,20 @@ namespace PriteZo.WELVANIX.Tests.P002
             Assert.Equal(new[] { "1.:Objectives", "2.:Endpoints" }, Headers(LobjDal));
         }
 
+        [Fact]
+        public void Instructional_text_loads_when_the_old_and_the_new_CPT_instruction_files_both_exist()
+        {
+            string LsFolder = Instructions + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(LsFolder);
+            Settings.SetSetting("InstructionLocation", LsFolder);
+            Settings.DocPropertyValue = "CPT";
+            File.WriteAllText(LsFolder + "CPT.Instructional.xml", "<instructions/>");
+            File.WriteAllText(LsFolder + "CPT.Instructions.xml",
+                "<instructions><p style='Heading 1' tag='Intro' title='Introduction' isChildHeader='no' isInstructionalText='yes'><text>Our words</text><wordOpenXml/></p></instructions>");
+
+            Assert.Contains("Our words", Container.Resolve<EmbeddedInstructionalTextDal>().GetInstructionalText("Intro"));
+        }
+
         private static XElement Para(string PsTag, string PsBullet) =>
             new XElement("wordPara", PsTag == null ? null : new XAttribute("tag", PsTag), PsBullet == null ? null : new XAttribute("bullet", PsBullet));
 
