@@ -80,6 +80,16 @@ namespace PriteZo.WELVANIX.Tests.P014
         }
 
         [Fact]
+        public void GetSetting_ExpandsEachOfTwoEnvironmentVariables()
+        {
+            Environment.SetEnvironmentVariable("P014_TEST_DRIVE", _folder);
+            Environment.SetEnvironmentVariable("P014_TEST_PATH", "/data");
+            var settings = new DefaultAppSettings().SetSetting("Data", "%P014_TEST_DRIVE%%P014_TEST_PATH%");
+
+            Assert.Equal(_folder + "/data", settings.GetSetting("Data"));
+        }
+
+        [Fact]
         public void Settings_FallBackToTheKeyPrefixedWithTheEnvironment()
         {
             var settings = new DefaultAppSettings()
