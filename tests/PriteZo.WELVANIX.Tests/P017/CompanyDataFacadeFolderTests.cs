@@ -50,5 +50,21 @@ namespace PriteZo.WELVANIX.Tests.P017
             Assert.Equal("Our own words", LobjFacade.ReadCompanyText(this, new DataEventArgs(this, "Intro")));
             Assert.Null(LobjFacade.ReadCompanyText(this, new DataEventArgs(this, "Other")));
         }
+
+        [Fact]
+        public void A_second_save_raises_its_events_once()
+        {
+            string LsFolder = Path.Combine(Path.GetTempPath(), "P017" + Path.GetRandomFileName()) + "/";
+            var LobjFacade = Container(LsFolder, false).Resolve<CompanyDataFacadeFolder>();
+            int LiRaised = 0;
+            LobjFacade.DataEvent += (s, e) => LiRaised++;
+            LobjFacade.SaveCompanyText(this, new DataEventArgs(this, "First words", "Intro"));
+            int LiFirst = LiRaised;
+
+            LobjFacade.SaveCompanyText(this, new DataEventArgs(this, "Second words", "Intro"));
+
+            Assert.True(LiFirst > 0);
+            Assert.Equal(LiFirst * 2, LiRaised);
+        }
     }
 }
