@@ -360,6 +360,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                             var charResult = MessageBox.Show(String.Format("Tag:{0}   Title:{1}\r\nValue {2} = {3}\r\n{4}\r\n\r\n\tINCLUDE IT IN OUTPUT?",
                                                                         currentTag, currentTitle, (int)r, r, rangeText), "INVALID CHARACTER FOUND",
                                                                         MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+                            if (charResult == DialogResult.No) rangeText = rangeText.Replace(r.ToString(), "");
                             return htmlHasNonAsciiCharacter;
                         }
                         return htmlHasNonAsciiCharacter;
@@ -371,12 +372,12 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                         "\t\t<wordOpenXml><![CDATA[{8}]]></wordOpenXml>\r\n" +
                         "\t</wordPara>\r\n",
 
-                            styleLocal,
-                            currentTag,
-                            currentTitle.CleanupXmlForParse(),
+                            System.Security.SecurityElement.Escape(styleLocal),
+                            System.Security.SecurityElement.Escape(currentTag),
+                            System.Security.SecurityElement.Escape(currentTitle.CleanupXmlForParse()),
                             (isInstructionalTextStyle) ? "yes" : "no",
                             (isParaHeader) ? "yes" : "no",
-                            cptStyle == "NoNum:Head2" ? "Heading 2" : cptStyle,
+                            System.Security.SecurityElement.Escape(cptStyle == "NoNum:Head2" ? "Heading 2" : cptStyle),
                             titleNotFound,
                             rangeText,
                             xmlParagraph.Replace("\r", "").Replace("\n", "")

@@ -118,6 +118,32 @@ namespace PriteZo.WELVANIX.Tests.P012
             Assert.Equal("Aspirin trial", Cells(workbook, "Variables")["B2"]);
         }
 
+        /// <summary>Export Data with an XSLT file given: the variables XML saved is the transformed one.</summary>
+        [Fact]
+        public void ExportData_WithAnXsltFile_SavesTheTransformedVariablesXml()
+        {
+            var document = Protocol();
+            ((DocumentProperties)document.CustomDocumentProperties).Add("DocumentType", false, MsoDocProperties.msoPropertyTypeString, "XsltTest");
+            File.WriteAllText(Path.Combine(Templates, "XsltTest.Template.xml"), "<?xml version='1.0' encoding='utf-8'?><Study><Title Variable='CPT:Title'>{CPT:Value}</Title></Study>");
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "icm-export-" + Guid.NewGuid())).FullName;
+            File.WriteAllText(Path.Combine(folder, "name.xslt"), "<xsl:stylesheet version='1.0' xmlns:xsl='http://www.w3.org/1999/XSL/Transform'>" +
+                "<xsl:template match='/'><Protocol><xsl:value-of select='Study/Title'/></Protocol></xsl:template></xsl:stylesheet>");
+
+            using (var form = new frmExportProfiles(Globals.ThisAddIn.Application))
+            {
+                form.Show();
+                Assert.Empty(Click(form, "btnNext_Click"));
+                Field<TreeView>(form, "tvVariables").Nodes["CPT:Title"].Checked = true;
+                Assert.Empty(Click(form, "btnNext_Click"));
+                Field<TextBox>(form, "txtXSLTFilePath").Text = Path.Combine(folder, "name.xslt");
+                Field<TextBox>(form, "txtLocationToSave").Text = folder + "/";
+                Assert.Empty(Click(form, "btnExport_Click"));
+                Assert.Equal("", Finish(form));
+            }
+
+            Assert.Equal("<Protocol>Aspirin trial</Protocol>", XDocument.Load(Directory.GetFiles(folder, "*_Variables_*.xml").Single()).Root.ToString());
+        }
+
         /// <summary>Export Data's tree of headings: the range a section's tag gives (start;end, which the export copies into
         /// the content XML and the workbook) holds the section's paragraphs up to the next heading, its last one included.</summary>
         [Fact]
@@ -283,6 +309,55 @@ namespace PriteZo.WELVANIX.Tests.P012
 
             Assert.Equal("Objectives\r\aEndpoints\r\aPrimary\r\a\r\a\r\aObjective A\r\aEndpoint 1\rEndpoint 2\r\aObjective B\r\aEndpoint 3\r\a",
                 target.SelectContentControlsByTitle("Objectives and Endpoints Table")[1].Range.Text);
+        }
+
+        /// <summary>Export Data of ILM's objectives, one holding an ampersand: each objective is written as its text.</summary>
+        [Fact]
+        public void ExportData_IlmObjectiveWithAnAmpersand_IsWrittenAsItsText()
+        {
+            IcmHost.Application.AddComAddIn("PriteZo.WELVANIX.ILM", new IcmRemoteAddInConnector { Container = new UnityContainer()
+                .RegisterType<ILogger, DebugLogger>(Lifetime.Singleton).RegisterType<IAppSettings, DefaultAppSettings>(Lifetime.Singleton)
+                .RegisterType<IEventAggregator, EventAggregator>(Lifetime.Singleton).RegisterType<IDiagnostic, DiagnosticNop>().RegisterType<IInitialize, InitializeAppNopImpl>()
+                .RegisterType<IWordDocumentManager, DefaultWordDocumentManager>(Lifetime.Singleton)
+                .RegisterInstance(new ActiveWordInstance { MobjActiveDocumentApplication = IcmHost.Application }) });
+            var document = ObjectivesAndEndpoints("Safety &amp; tolerability\aEndpoint 1", "Efficacy\aEndpoint 2");
+            ((DocumentProperties)document.CustomDocumentProperties).Add("DocumentType", false, MsoDocProperties.msoPropertyTypeString, "IlmTest");
+            File.WriteAllText(Path.Combine(Templates, "IlmTest.Template.xml"), "<?xml version='1.0' encoding='utf-8'?><Study><Objectives Variable='CPT:ObjectivesPrimary' RepeatingSectionName='Objective'/></Study>");
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "icm-export-" + Guid.NewGuid())).FullName;
+
+            using (var form = new frmExportProfiles(Globals.ThisAddIn.Application))
+            {
+                form.Show();
+                Assert.Empty(Click(form, "btnNext_Click"));
+                Field<TreeView>(form, "tvVariables").Nodes["CPT:ObjectivesPrimary"].Checked = true;
+                Assert.Empty(Click(form, "btnNext_Click"));
+                Field<TextBox>(form, "txtLocationToSave").Text = folder + "/";
+                Assert.Empty(Click(form, "btnExport_Click"));
+                Assert.Equal("", Finish(form));
+            }
+
+            var objectives = XDocument.Load(Directory.GetFiles(folder, "*_Variables_*.xml").Single()).Root.Element("Objectives").Elements("Objective");
+            Assert.Equal(new[] { "Safety & tolerability", "Efficacy" }, objectives.Select(o => o.Value));
+        }
+
+        /// <summary>Export Data's Delete of a profile whose name another document type's profile, earlier in the list, shares:
+        /// the active document type's profile goes, the other stays.</summary>
+        [Fact]
+        public void ExportData_DeleteProfile_RemovesTheActiveDocumentTypesProfileOnly()
+        {
+            var document = Protocol();
+            ((DocumentProperties)document.CustomDocumentProperties).Add("DocumentType", false, MsoDocProperties.msoPropertyTypeString, "DeleteTest");
+            using (var form = new frmExportProfiles(Globals.ThisAddIn.Application))
+            {
+                form.Show();
+                var profiles = Field<ICM.Model.ExportProfiles>(form, "MobjExportProfiles").ExportProfile;
+                profiles.RemoveAll(p => p.Name == "Mine");
+                profiles.AddRange(new[] { "Other", "DeleteTest" }.Select(t => new ICM.Model.ExportProfile { Name = "Mine", Type = "User", DocumentType = t }));
+                form.GetType().GetMethod("LoadProfileDropdown", Any).Invoke(form, null);
+                Field<ComboBox>(form, "cbProfiles").SelectedValue = "Mine";
+                Click(form, "btnDelete_Click", DialogResult.Yes);
+                Assert.Equal(new[] { "Other" }, profiles.Where(p => p.Name == "Mine").Select(p => p.DocumentType));
+            }
         }
     }
 }
