@@ -39,26 +39,26 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Managers
             // Expects cells separated by Word's end-of-cell mark '\a': a type heading cell, two
             // cells that are skipped, then pairs of objective and endpoints cells. Throws if the
             // args are not ObjectivesEndpointsEventArgs.
-            List<ObjectivesEndpoints> loEndpoints = new List<ObjectivesEndpoints>();
+            List<ObjectivesEndpoints> objectives = new List<ObjectivesEndpoints>();
             string strData = ((e as ObjectivesEndpointsEventArgs).ContentControlText);
 
             // Write to the file:
 
             // Use the line below for debugging
-            string endpoints = "D:\\TEMP\\ObjectivesEndpointsXml.txt";
+            string debugFile = "D:\\TEMP\\ObjectivesEndpointsXml.txt";
             // The dump happens only when the file already exists, so creating the file turns it
             // on.
-            if (System.IO.File.Exists(endpoints))
+            if (System.IO.File.Exists(debugFile))
             {
-                System.IO.File.WriteAllText(endpoints, strData);
+                System.IO.File.WriteAllText(debugFile, strData);
             }
 
-            var strDataLine= strData.Split('\a');
+            var cells= strData.Split('\a');
             string type = "";
-            bool isEpdata = true;
-            for (int i = 0; i < strDataLine.Length; i++)
+            bool isEndpointCell = true;
+            for (int i = 0; i < cells.Length; i++)
             {
-                string str = strDataLine[i].Trim();
+                string str = cells[i].Trim();
                 // Wrapping the cell in dots matches whole tokens only, so "Primary" matches and
                 // "Prim" does not; the match is case-sensitive.
                 if (".Primary.Secondary.Tertiary/Exploratory.".Contains("." + str + "."))
@@ -77,23 +77,23 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Managers
                 // Starts true, so the first counted cell is an objective and cells then alternate.
                 // The parity carries across headings, so one unpaired cell shifts every later
                 // pair.
-                isEpdata = !isEpdata;
+                isEndpointCell = !isEndpointCell;
 
-                if (!isEpdata)
+                if (!isEndpointCell)
                 {                
                 // Title is prefix plus heading, e.g. "CPT:ObjectivesPrimary".
-                loEndpoints.Add(new ObjectivesEndpoints
+                objectives.Add(new ObjectivesEndpoints
                 {
                     Title = "CPT:Objectives" + type,
                     Text = str?.Trim(),
-                    Index = loEndpoints.Count()
+                    Index = objectives.Count()
                 });
                 }
                 else
                 {
                     // The alternation guarantees an objective was added first, so Last() has an
                     // element.
-                    ObjectivesEndpoints epdata = loEndpoints.Last();
+                    ObjectivesEndpoints epdata = objectives.Last();
                     // Each paragraph becomes one endpoint; blank paragraphs inside the cell still
                     // become endpoints with empty text.
                     foreach (string str1 in str.Split('\r'))
@@ -106,7 +106,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Managers
                 }
             }
 
-            return loEndpoints;
+            return objectives;
         }
 
        /// <summary>
@@ -118,18 +118,18 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Managers
         public IEnumerable<ObjectivesEndpoints> ParseTableR2(object sender, System.EventArgs e)
         {
             List<string> results_objective = new List<string>();
-            List<ObjectivesEndpoints> loEndpoints = new List<ObjectivesEndpoints>();
+            List<ObjectivesEndpoints> objectives = new List<ObjectivesEndpoints>();
             ObjectivesEndpointsEventArgs args = e as ObjectivesEndpointsEventArgs;
-            string endpoints = "D:\\TEMP\\ObjectivesEndpointsXml.txt";
-            if (System.IO.File.Exists(endpoints))
+            string debugFile = "D:\\TEMP\\ObjectivesEndpointsXml.txt";
+            if (System.IO.File.Exists(debugFile))
             {
-                System.IO.File.WriteAllText(endpoints, args.ContentControlText);
+                System.IO.File.WriteAllText(debugFile, args.ContentControlText);
             }
 
             // Cell and line-break marks become spaces, leaving one entry per paragraph. A cell
             // ending "\r\a" leaves a blank entry after its text, and the blank-line check below
             // uses that as the boundary.
-            List<string> index = args.ContentControlText.Replace('\a', ' ').Replace('\v', ' ').Split('\r').ToList();
+            List<string> entries = args.ContentControlText.Replace('\a', ' ').Replace('\v', ' ').Split('\r').ToList();
             const int Content = 1;
             const int DATA = 2;
             int index_list = Content;  // By default, index is 1
@@ -137,27 +137,27 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Managers
             bool isTypeTitle = false;
 
             bool isFound = false;
-            bool breakpoint = false;
+            bool firstSkipped = false;
 
             // Used as the title suffix for objectives met before any type heading.
-            string objpoint = "Not Assigned";
+            string objectiveType = "Not Assigned";
 
             // Needs at least two entries. When the second is "Objectives", the first three entries
             // are dropped.
-            if (index[1].Equals("Objectives", System.StringComparison.InvariantCultureIgnoreCase))
+            if (entries[1].Equals("Objectives", System.StringComparison.InvariantCultureIgnoreCase))
             {
-                index.RemoveRange(0, 3);
+                entries.RemoveRange(0, 3);
             }
 
-            foreach (string str1 in index)
+            foreach (string str1 in entries)
             {
                 // The first remaining entry is always skipped.
-                if (!breakpoint)
+                if (!firstSkipped)
                 {
-                    breakpoint = true;
+                    firstSkipped = true;
                     continue;
                 }
-                bool fixthetitle = isFound;
+                bool afterHeading = isFound;
                 // Lower-cased, so unlike ParseTable this match ignores case.
                 isFound = ".primary.secondary.tertiary/exploratory.".Contains("." + str1.ToLower().Trim() + ".");
 
@@ -167,7 +167,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Managers
                 }
                 // Keeps isFound true for the entry after a heading, so neither becomes an
                 // objective or an endpoint.
-                isFound |= fixthetitle;
+                isFound |= afterHeading;
 
                 // Together with the switch at the end of the loop, this skips a third entry after
                 // a heading; the entry after that is the first objective.
@@ -188,9 +188,9 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Managers
                 {
                     if (isFound && index_list == Content)
                     {
-                        // Only the heading itself reaches here in Content state, so objpoint holds
+                        // Only the heading itself reaches here in Content state, so objectiveType holds
                         // the heading text, e.g. "Secondary".
-                        objpoint = str1?.Trim();
+                        objectiveType = str1?.Trim();
                     }
                     if (!isFound && index_list == Content)
                     {
@@ -198,22 +198,22 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Managers
                         {
                             continue;
                         }
-                        loEndpoints.Add(new ObjectivesEndpoints
+                        objectives.Add(new ObjectivesEndpoints
                         {
-                            Title = "CPT:Objectives" + objpoint,
+                            Title = "CPT:Objectives" + objectiveType,
                             Text = str1?.Trim(),
-                            Index = loEndpoints.Count()
+                            Index = objectives.Count()
                         });
                     }
 
                     if (!isFound && index_list == DATA)
                     {
                         // No Title
-                        ObjectivesEndpoints obj = loEndpoints.Last();
+                        ObjectivesEndpoints obj = objectives.Last();
 
                         obj.Endpoints.Add(new Endpoint
                         {
-                            Title = "CPT:Endpoints" + objpoint,
+                            Title = "CPT:Endpoints" + objectiveType,
                             Text = str1?.Trim(),
                             Index = obj.Endpoints.Count()
                         });
@@ -226,14 +226,14 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Managers
                 }
 
                 // switch from DataEp to Cat
-                if (fixthetitle && index_list == DATA)
+                if (afterHeading && index_list == DATA)
                 {
                     isFound = false;
                     isTypeTitle = true;
                     continue;
                 }
             }
-            return loEndpoints;
+            return objectives;
         }
         /// <summary>
         /// Parses Objectives & Endpoints data - specific to R1 data in rows - not being used anymore
