@@ -64,15 +64,15 @@ namespace PriteZo.WELVANIX.Common.Library.Processors.Libraries
             // WordOpenXML is a flat package whose children are parts, each named by a pkg:name
             // attribute.
             var wordDoc = XElement.Parse(ccOETitle.Range.WordOpenXML);
-            var rd = string.Empty;
+            var headerSuffix = string.Empty;
             List<XElement> selectedEp = new List<XElement>();
             TableData tableData = new TableData();
             tableData.Rows = new List<TableRowData>();
             foreach (var d in wordDoc.Elements())
             {
-                var docx = d.Attribute("{http://schemas.microsoft.com/office/2006/xmlPackage}name").Value;
+                var partName = d.Attribute("{http://schemas.microsoft.com/office/2006/xmlPackage}name").Value;
                 // Only the main document part is read; its relationships part is skipped.
-                if (docx.Contains("document.xml") && !docx.Contains("_rels"))
+                if (partName.Contains("document.xml") && !partName.Contains("_rels"))
                 {
                     // This walks the part's xmlData, document and body down to top-level tables
                     // and takes their children (properties, grid and rows).
@@ -100,7 +100,7 @@ namespace PriteZo.WELVANIX.Common.Library.Processors.Libraries
                             {
                                 // Keeps the header's remainder, e.g. "ObjectivesEndpoints" gives "
                                 // Endpoints". It is later appended to level headings.
-                                rd = p.Value.Replace("Objectives", " ");
+                                headerSuffix = p.Value.Replace("Objectives", " ");
                             }
                             else if ("Primary.Secondary.Tertiary/Exploratory".Contains(p.Value) ||
                                  "PrimaryPrimary.SecondarySecondary.Tertiary/ExploratoryTertiary/Exploratory".Contains(p.Value))
@@ -114,7 +114,7 @@ namespace PriteZo.WELVANIX.Common.Library.Processors.Libraries
                                     if (!string.IsNullOrEmpty(p.Value))
                                     {
                                         tableColData1 = new TableColumnData() { ColumnData = string.Concat(p.Value, " Objectives") };
-                                        tableColData2 = new TableColumnData() { ColumnData = string.Concat(p.Value, rd) };
+                                        tableColData2 = new TableColumnData() { ColumnData = string.Concat(p.Value, headerSuffix) };
                                     }
                                   
                                     tableRowData.Columns = new List<TableColumnData>();
@@ -130,21 +130,21 @@ namespace PriteZo.WELVANIX.Common.Library.Processors.Libraries
                                 // An ordinary data row: the counter advances, so this row's index
                                 // is indexOffset.
                                 indexOffset += 1;
-                                var ps = p.Elements("{http://schemas.openxmlformats.org/wordprocessingml/2006/main}tc");
+                                var cells = p.Elements("{http://schemas.openxmlformats.org/wordprocessingml/2006/main}tc");
                                 int count = 0;
-                                foreach (var pp in ps)
+                                foreach (var cellElement in cells)
                                 {
                                     // Cells alternate: even positions hold objectives, odd
                                     // positions hold endpoints.
-                                    int cell = count++ % 2;
+                                    int column = count++ % 2;
                                     // Paragraph position inside the cell. In endpoint cells it is
                                     // matched against Endpoint.Index.
-                                    int row = 0;
+                                    int paragraphIndex = 0;
 
-                                    foreach (var ppp in pp.Elements("{http://schemas.openxmlformats.org/wordprocessingml/2006/main}p"))
+                                    foreach (var paragraph in cellElement.Elements("{http://schemas.openxmlformats.org/wordprocessingml/2006/main}p"))
                                     {
                                         // even row normally contains objectives
-                                        if (cell == 0)
+                                        if (column == 0)
                                         {
                                             // Each objective paragraph of a selected row starts a
                                             // new synopsis row with an empty endpoint column. The
@@ -161,24 +161,24 @@ namespace PriteZo.WELVANIX.Common.Library.Processors.Libraries
                                                 tableRowData.Columns.Add(tableColData2);
                                                 tableData.Rows.Add(tableRowData);
 
-                                                tableColData1.ColumnData = ppp.Value;
+                                                tableColData1.ColumnData = paragraph.Value;
                                             }
                                         }
                                         else
                                         {
-                                            var index = string.Format("{0}.{1}", indexOffset, row);
+                                            var index = string.Format("{0}.{1}", indexOffset, paragraphIndex);
                                             if (("," + selected + ",").Contains("," + index + ","))
                                             {
                                                 // A line break goes only between endpoints, e.g. "-
                                                 // A\r\n- B".
                                                 var newLine = string.IsNullOrEmpty(tableColData2.ColumnData) == true ? string.Empty : "\r\n";
-                                                tableColData2.ColumnData = string.Concat(tableColData2.ColumnData, newLine, "- ", ppp.Value); //concat endpoint
+                                                tableColData2.ColumnData = string.Concat(tableColData2.ColumnData, newLine, "- ", paragraph.Value); //concat endpoint
 
-                                                selectedEp.Add(ppp);
+                                                selectedEp.Add(paragraph);
                                             }
                                         }
 
-                                        row++;
+                                        paragraphIndex++;
                                     }
                                 }
                             }
