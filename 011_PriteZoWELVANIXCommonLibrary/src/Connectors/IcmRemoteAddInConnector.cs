@@ -887,10 +887,10 @@ ref int LiParentIndex)
                             // row that follows is another section heading. The row just before
                             // that heading, and the table's last row (which has no Next), are kept
                             // for WriteObjectivesContent to overwrite.
-                            Row LobjPrevRow = LobjRow.Next;
-                            if (null != LobjPrevRow)
+                            Row LobjNextRow = LobjRow.Next;
+                            if (null != LobjNextRow)
                             {
-                                string LsRowContent = LobjPrevRow.Cells[1].Range.Text.Replace("\r" + "\a", "");
+                                string LsRowContent = LobjNextRow.Cells[1].Range.Text.Replace("\r" + "\a", "");
                                 // This is a whole-token test, because the cell text must sit
                                 // between two dots. "Primary" and "Tertiary/Exploratory" match.
                                 // "Prim" does not match, because ".Prim." is not in the string. An
