@@ -55,9 +55,9 @@ namespace PriteZo.WELVANIX.Common.Library.Controls
         /// </summary>
         private void WpfInstructionalTextControl_SizeChanged(object sender, SizeChangedEventArgs e)
         {
-            var lblk = VmXpsFilename != null;
-            var txt = this.FindName<DocumentViewer>("DvwInstructionalText");
-            if (lblk) txt.FitToWidth();
+            var hasDocument = VmXpsFilename != null;
+            var viewer = this.FindName<DocumentViewer>("DvwInstructionalText");
+            if (hasDocument) viewer.FitToWidth();
         }
 
         /// <summary>
