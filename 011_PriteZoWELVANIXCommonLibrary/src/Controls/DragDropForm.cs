@@ -49,9 +49,8 @@ namespace PriteZo.WELVANIX.Common.Library.Controls {
             var source = e.Data.GetData<ListBox>();
             var destination = sender as ListBox;
 
-            // Dropping a list onto itself is ignored. The object cast makes this a reference
-            // comparison.
-            if (destination == null || (object)destination == source) {
+            // Dropping a list onto itself is ignored.
+            if (destination == null || destination == source) {
                 return;
             }
 
