@@ -423,8 +423,8 @@ documentUri));
                     && c.Title != null && c.Tag.Contains("ObjectivesAndEndpoints")
                     && c.Title.Contains("Objectives and Endpoints Table"));
 
-                bool LbIsObective = true;
-                string LsOEType = ObjectiveEndPointType(PsVariableName, out LbIsObective);
+                bool LbIsObjective = true;
+                string LsOEType = ObjectiveEndPointType(PsVariableName, out LbIsObjective);
 
                 Table LobjTable = LobjContentControl.Range.Tables.OfType<Table>().FirstOrDefault();
 
@@ -456,7 +456,7 @@ documentUri));
                                     // because any cell other than the first breaks to the next
                                     // row. Index 1 overwrites that first cell. A higher index
                                     // inserts a new row above the row it counts to.
-                                    if (LbIsObective)
+                                    if (LbIsObjective)
                                     {
                                         LiParentIndex = LiParentIndex + 1;
                                         if (LobjCell.ColumnIndex == 1 && PiParentIndex == 1)
@@ -639,7 +639,7 @@ remoteValues, ref parentIndex);
 int PiParentIndex, ref string LsMessage,
 ref bool LbIsContentImported,
 Document wordDocument,
-bool LbIsObective,
+bool LbIsObjective,
 string LsOEType,
 Table LobjTable,
 ref Row LobjExistingRow,
@@ -777,7 +777,7 @@ ref int LiParentIndex)
 int PiParentIndex, ref string LsMessage,
 ref bool LbIsContentImported,
 Document wordDocument,
-bool LbIsObective,
+bool LbIsObjective,
 string LsOEType,
 Table LobjTable,
 ref Row LobjExistingRow,

@@ -159,11 +159,11 @@ namespace PriteZo.WELVANIX.Common.Library.Controls
                     // With min "15.0", max "16.0" and detected "16.0.4266.1001 extra", major 16
                     // lies in 15..16, so the result is true. A value with no minor part, such as
                     // "16", makes Version throw, which shows the message box and returns false.
-                    Version lcDectectedVersion = new Version(PsDetectedVersion.Split(' ')[0]);
+                    Version lcDetectedVersion = new Version(PsDetectedVersion.Split(' ')[0]);
                     Version lcExpectedMinVersion = new Version(PsExpectedMinVersion);
                     Version lcExpectedMaxVersion = new Version(PsExpectedMaxVersion);
 
-                    if (lcDectectedVersion.Major >= lcExpectedMinVersion.Major && lcDectectedVersion.Major <= lcExpectedMaxVersion.Major)
+                    if (lcDetectedVersion.Major >= lcExpectedMinVersion.Major && lcDetectedVersion.Major <= lcExpectedMaxVersion.Major)
                     {
                         lbReturn = true;
                     }
