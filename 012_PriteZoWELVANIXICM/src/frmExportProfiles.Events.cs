@@ -6,9 +6,9 @@ using System.Linq;
 using System.Windows.Forms;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.ICM.Model;
-using k = PriteZo.WELVANIX.ICM.Properties.Settings;
+using Settings = PriteZo.WELVANIX.ICM.Properties.Settings;
 
-using p = PriteZo.WELVANIX.ICM.Properties.Resources;
+using Resources = PriteZo.WELVANIX.ICM.Properties.Resources;
 
 namespace PriteZo.WELVANIX.ICM
 {
@@ -24,7 +24,7 @@ namespace PriteZo.WELVANIX.ICM
                 // export. The first visible panel checked wins.
                 if (pnlVariableAndContent.Visible)
                 {
-                    SetStepDescription(p.frmExportProfile_Step1, p.frmExportProfile_Step1_DESCRIPTION);
+                    SetStepDescription(Resources.frmExportProfile_Step1, Resources.frmExportProfile_Step1_DESCRIPTION);
                     pnlVariableAndContent.Visible = false;
                     pnlExport.Visible = false;
                     pnlFinal.Visible = false;
@@ -37,7 +37,7 @@ namespace PriteZo.WELVANIX.ICM
                 }
                 else if (pnlExport.Visible)
                 {
-                    SetStepDescription(p.frmExportProfile_Step2, p.frmExportProfile_Step2_DESCRIPTION);
+                    SetStepDescription(Resources.frmExportProfile_Step2, Resources.frmExportProfile_Step2_DESCRIPTION);
                     pnlVariableAndContent.Visible = false;
                     pnlExport.Visible = false;
                     pnlFinal.Visible = false;
@@ -50,7 +50,7 @@ namespace PriteZo.WELVANIX.ICM
                 }
                 else if (pnlFinal.Visible)
                 {
-                    SetStepDescription(p.frmExportProfile_Step3, p.frmExportProfile_Step3_DESCRIPTION);
+                    SetStepDescription(Resources.frmExportProfile_Step3, Resources.frmExportProfile_Step3_DESCRIPTION);
                     pnlVariableAndContent.Visible = false;
                     pnlFinal.Visible = false;
                     pnlResult.Visible = false;
@@ -63,7 +63,7 @@ namespace PriteZo.WELVANIX.ICM
             }
             catch (Exception exc)
             {
-                Logger.Log(MobjLog, p.ICM_AddIn_DialogCaption, "btnBack_Click", exc.ToString(), LogLevel.Error, true);
+                Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, "btnBack_Click", exc.ToString(), LogLevel.Error, true);
             }
         }
 
@@ -100,10 +100,10 @@ namespace PriteZo.WELVANIX.ICM
                         if (drs == DialogResult.Cancel || drs == DialogResult.OK)
                         { return; }
                         // Stored in user settings so this profile can be reselected next time.
-                        k.Default.frmExportProfileSelectedProfile = txtProfileName.Text;
-                        k.Default.Save();
+                        Settings.Default.frmExportProfileSelectedProfile = txtProfileName.Text;
+                        Settings.Default.Save();
 
-                        ucPageHead.LabelValue = string.IsNullOrEmpty(txtProfileName.Text) ? p.frmExportProfile_Heading_LableValue : txtProfileName.Text;
+                        ucPageHead.LabelValue = string.IsNullOrEmpty(txtProfileName.Text) ? Resources.frmExportProfile_Heading_LableValue : txtProfileName.Text;
                     }
                 }
 
@@ -121,7 +121,7 @@ namespace PriteZo.WELVANIX.ICM
                         // example, "Spec.docx" with profile "Q1" gives "Spec.docx_Q1". On the
                         // final step the typed name is used, or the default label when the box is
                         // empty.
-                        MsFileName = Globals.ThisAddIn.Application.ActiveDocument.Name + "_" + (string.IsNullOrEmpty(txtProfileName.Text) ? p.frmExportProfile_Heading_LableValue : txtProfileName.Text);
+                        MsFileName = Globals.ThisAddIn.Application.ActiveDocument.Name + "_" + (string.IsNullOrEmpty(txtProfileName.Text) ? Resources.frmExportProfile_Heading_LableValue : txtProfileName.Text);
                     }
                     else
                     {
@@ -170,7 +170,7 @@ namespace PriteZo.WELVANIX.ICM
             }
             catch (Exception exc)
             {
-                Logger.Log(MobjLog, p.ICM_AddIn_DialogCaption, "btnExport_Click", exc.ToString(), LogLevel.Error, true);
+                Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, "btnExport_Click", exc.ToString(), LogLevel.Error, true);
             }
         }
 
@@ -182,7 +182,7 @@ namespace PriteZo.WELVANIX.ICM
             }
             catch (Exception exc)
             {
-                Logger.Log(MobjLog, p.ICM_AddIn_DialogCaption, "btnSave_Click", exc.ToString(), LogLevel.Error, true);
+                Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, "btnSave_Click", exc.ToString(), LogLevel.Error, true);
             }
         }
 
@@ -240,7 +240,7 @@ namespace PriteZo.WELVANIX.ICM
         {
             try
             {
-                DialogResult drs = MessageBox.Show(string.Format(p.frmExportProfiles_AlertMessage_DeleteProfile, cbProfiles.SelectedValue.ToString()),
+                DialogResult drs = MessageBox.Show(string.Format(Resources.frmExportProfiles_AlertMessage_DeleteProfile, cbProfiles.SelectedValue.ToString()),
                                                    ucTitleBar.Title.Text,
                                                    System.Windows.Forms.MessageBoxButtons.YesNo,
                                                    System.Windows.Forms.MessageBoxIcon.Exclamation);
@@ -268,7 +268,7 @@ namespace PriteZo.WELVANIX.ICM
             }
             catch (Exception exc)
             {
-                Logger.Log(MobjLog, p.ICM_AddIn_DialogCaption, "btnDelete_Click", exc.ToString(), LogLevel.Error, true);
+                Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, "btnDelete_Click", exc.ToString(), LogLevel.Error, true);
             }
         }
 
@@ -287,15 +287,15 @@ namespace PriteZo.WELVANIX.ICM
                 using (FolderBrowserDialog dialog = new FolderBrowserDialog())
                 {
                     // The dialog opens at the last saved location when one is stored.
-                    if (!string.IsNullOrEmpty(k.Default.frmExportProfileSavedLocation))
-                        dialog.SelectedPath = k.Default.frmExportProfileSavedLocation;
+                    if (!string.IsNullOrEmpty(Settings.Default.frmExportProfileSavedLocation))
+                        dialog.SelectedPath = Settings.Default.frmExportProfileSavedLocation;
 
                     // A chosen folder that does not exist is not copied to the text box.
                     if (dialog.ShowDialog() == DialogResult.OK)
                         if (Directory.Exists(dialog.SelectedPath))
                             txtLocationToSave.Text = dialog.SelectedPath;
                         else
-                            MessageBox.Show(p.frmExportData_AlertMessage_EmptyLocationToSave,
+                            MessageBox.Show(Resources.frmExportData_AlertMessage_EmptyLocationToSave,
                                 ucTitleBar.Title.Text,
                                             MessageBoxButtons.OK,
                                             MessageBoxIcon.Warning);
@@ -303,7 +303,7 @@ namespace PriteZo.WELVANIX.ICM
             }
             catch (Exception exc)
             {
-                Logger.Log(MobjLog, p.ICM_AddIn_DialogCaption, "btnLocationToSave_Click", exc.ToString(), LogLevel.Error, true);
+                Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, "btnLocationToSave_Click", exc.ToString(), LogLevel.Error, true);
             }
         }
 
@@ -313,7 +313,7 @@ namespace PriteZo.WELVANIX.ICM
             {
                 using (OpenFileDialog dialog = new OpenFileDialog())
                 {
-                    dialog.Filter = p.frmExportData_XSLT_Filter;
+                    dialog.Filter = Resources.frmExportData_XSLT_Filter;
                     dialog.ShowDialog();
 
                     txtXSLTFilePath.Text = dialog.FileName;
@@ -321,13 +321,13 @@ namespace PriteZo.WELVANIX.ICM
             }
             catch (Exception exc)
             {
-                Logger.Log(MobjLog, p.ICM_AddIn_DialogCaption, "btnXSLTFile_Click", exc.ToString(), LogLevel.Error, true);
+                Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, "btnXSLTFile_Click", exc.ToString(), LogLevel.Error, true);
             }
         }
 
         private void pnlVariableAndContent_VisibleChanged(object sender, EventArgs e)
         {
-            UpdateProgress(p.ProgressBarStatus_Processing, true, false);
+            UpdateProgress(Resources.ProgressBarStatus_Processing, true, false);
             Globals.ThisAddIn.Application.System.Cursor = WdCursorType.wdCursorWait;
             bool bSyncValue = Globals.ThisAddIn.MbIsContentControlSyncAllowed;
             bool bExitEventValue = Globals.ThisAddIn.MbIsExitEventHandlerDisabled;
@@ -365,8 +365,8 @@ namespace PriteZo.WELVANIX.ICM
             }
             catch (Exception exc)
             {
-                UpdateProgress(p.ProgressBarStatus_Error, false, false);
-                Logger.Log(MobjLog, p.ICM_AddIn_DialogCaption, "pnlVariableAndContent_VisibleChanged", exc.ToString(), LogLevel.Error, true);
+                UpdateProgress(Resources.ProgressBarStatus_Error, false, false);
+                Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, "pnlVariableAndContent_VisibleChanged", exc.ToString(), LogLevel.Error, true);
             }
             finally
             {
@@ -374,7 +374,7 @@ namespace PriteZo.WELVANIX.ICM
                 Globals.ThisAddIn.Application.ScreenUpdating = true;
                 Globals.ThisAddIn.MbIsContentControlSyncAllowed = bSyncValue;
                 Globals.ThisAddIn.MbIsExitEventHandlerDisabled = bExitEventValue;
-                UpdateProgress(p.ProgressBarStatus_Ready, false, false);
+                UpdateProgress(Resources.ProgressBarStatus_Ready, false, false);
                 Globals.ThisAddIn.Application.System.Cursor = WdCursorType.wdCursorNormal;
             }
         }
@@ -410,7 +410,7 @@ namespace PriteZo.WELVANIX.ICM
 
             // Any manual change means the tree no longer matches the loaded profile, so the
             // heading falls back to the default label.
-            ucPageHead.LabelValue = p.frmExportProfile_Heading_LableValue;
+            ucPageHead.LabelValue = Resources.frmExportProfile_Heading_LableValue;
 
             if (e.Node.Nodes.Count > 0)
             {
@@ -431,7 +431,7 @@ namespace PriteZo.WELVANIX.ICM
             if (e.Action == TreeViewAction.Unknown)
                 return;
 
-            ucPageHead.LabelValue = p.frmExportProfile_Heading_LableValue;
+            ucPageHead.LabelValue = Resources.frmExportProfile_Heading_LableValue;
 
             bool bSyncValue = Globals.ThisAddIn.MbIsContentControlSyncAllowed;
             bool bExitEventValue = Globals.ThisAddIn.MbIsExitEventHandlerDisabled;
@@ -605,27 +605,27 @@ namespace PriteZo.WELVANIX.ICM
 
                 // The link text is both the action and the state. Each branch swaps it to the
                 // opposite action, so the four resource strings must be distinct.
-                if (lnk.Text == p.frmExportProfile_ExpandAll)
+                if (lnk.Text == Resources.frmExportProfile_ExpandAll)
                 {
                     treeView.ExpandAll();
-                    lnk.Text = p.frmExportProfile_CollapseAll;
+                    lnk.Text = Resources.frmExportProfile_CollapseAll;
                 }
-                else if (lnk.Text == p.frmExportProfile_CollapseAll)
+                else if (lnk.Text == Resources.frmExportProfile_CollapseAll)
                 {
                     treeView.CollapseAll();
-                    lnk.Text = p.frmExportProfile_ExpandAll;
+                    lnk.Text = Resources.frmExportProfile_ExpandAll;
                 }
-                else if (lnk.Text == p.frmExportProfile_SelectAll)
+                else if (lnk.Text == Resources.frmExportProfile_SelectAll)
                 {
                     Utility.CheckUncheckAllTreeViewNodes(treeView.Nodes, true);
-                    lnk.Text = p.frmExportProfile_SelectNone;
-                    ucPageHead.LabelValue = p.frmExportProfile_Heading_LableValue;
+                    lnk.Text = Resources.frmExportProfile_SelectNone;
+                    ucPageHead.LabelValue = Resources.frmExportProfile_Heading_LableValue;
                 }
-                else if (lnk.Text == p.frmExportProfile_SelectNone)
+                else if (lnk.Text == Resources.frmExportProfile_SelectNone)
                 {
                     Utility.CheckUncheckAllTreeViewNodes(treeView.Nodes, false);
-                    lnk.Text = p.frmExportProfile_SelectAll;
-                    ucPageHead.LabelValue = p.frmExportProfile_Heading_LableValue;
+                    lnk.Text = Resources.frmExportProfile_SelectAll;
+                    ucPageHead.LabelValue = Resources.frmExportProfile_Heading_LableValue;
                 }
             }
         }
@@ -648,7 +648,7 @@ namespace PriteZo.WELVANIX.ICM
             MbProfileChanged = true;
             if (cbProfiles.SelectedValue != null)
             {
-                ucPageHead.LabelName = p.frmExportProfile_Heading_LableName;
+                ucPageHead.LabelName = Resources.frmExportProfile_Heading_LableName;
                 ucPageHead.LabelValue = cbProfiles.SelectedValue.ToString();
             }
         }
