@@ -73,7 +73,7 @@ namespace PriteZo.WELVANIX.ICM
                     }
                     else
                     {
-                        //TCETIS-1345 : do not allow start/end spaces in the profile name
+                        // do not allow start/end spaces in the profile name
                         if (SpaceAtStartEnd(txtProfileName.Text))
                         {
                             LobjDialogResult = MessageBox.Show(string.Format("The profile name cannot begin nor end with a space. To continue, change the name for the profile from '{0}'.", txtProfileName.Text),
@@ -265,7 +265,6 @@ namespace PriteZo.WELVANIX.ICM
         /// </summary>
         private void CleareObjects()
         {
-            //TCETIS-2962 TCETIS 4.0 - VTest addon error seen while closing Import popup- during VTest analysis. 
             cbProfiles.DataSource = null;
             cbProfiles.Items.Clear();
             CloseTargetDocument();
@@ -367,7 +366,7 @@ namespace PriteZo.WELVANIX.ICM
 
                             ImportVariablesInfo LobjCheckedVariables = GetCheckedRowsFromVariableTable();
 
-                            #region TCETIS-1139-Import failed to identify mapped targetvariable
+                            #region Check the mapped variables in the target and source documents
                             if (!IsVariablesPresentInTargetAndSourceDocument(LobjCheckedVariables, out LiOutMin)) return;
                             #endregion
                         }
@@ -387,12 +386,12 @@ namespace PriteZo.WELVANIX.ICM
                                 return;
                             }
 
-                            //TCETIS-1700 : Check validations before saving the profile 
+                            // Check validations before saving the profile 
                             if (!ImportValidations()) return;
 
                             ImportVariablesInfo LobjCheckedVariables = GetCheckedRowsFromVariableTable();
 
-                            #region TCETIS-1139-Import failed to identify mapped targetvariable
+                            #region Check the mapped variables in the target and source documents
                             if (!IsVariablesPresentInTargetAndSourceDocument(LobjCheckedVariables, out LiOutMin)) return;
                             #endregion
 
@@ -420,7 +419,7 @@ namespace PriteZo.WELVANIX.ICM
         {
             try
             {
-                //TCETIS-1427 : hide the delete button for system profile
+                // hide the delete button for system profile
                 if (cbProfiles.SelectedIndex == -1
                     || string.Equals(MobjImportProfiles.ImportProfile[MobjImportProfiles.ImportProfile.FindIndex(LobjProfileName => LobjProfileName.Name == cbProfiles.SelectedValue.ToString())].Type, "System", StringComparison.OrdinalIgnoreCase))
                 {
