@@ -12,7 +12,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Linq;
-using wWord = Microsoft.Office.Interop.Word;
+using Word = Microsoft.Office.Interop.Word;
 using PriteZo.WELVANIX.Framework.Client.Utils;
 using PriteZo.WELVANIX.Framework.ClientControls;
 using Size = System.Drawing.Size;
@@ -282,11 +282,11 @@ namespace PriteZo.WELVANIX.ICM
 
                 string LsVariableValue = string.Empty;
                 StringBuilder LobjParaBuilder = new StringBuilder();
-                wWord.Paragraphs LobjDocumentParagraphs = PobjContentControl.Range.Paragraphs;
+                Word.Paragraphs LobjDocumentParagraphs = PobjContentControl.Range.Paragraphs;
 
                 if (!PobjContentControl.ShowingPlaceholderText)
                 {
-                    foreach (wWord.Paragraph LobjContentControlParagraph in LobjDocumentParagraphs)
+                    foreach (Word.Paragraph LobjContentControlParagraph in LobjDocumentParagraphs)
                     {
                         try
                         {
