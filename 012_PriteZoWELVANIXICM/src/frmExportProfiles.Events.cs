@@ -199,7 +199,7 @@ namespace PriteZo.WELVANIX.ICM
             // that the form is closed.
             Globals.ThisAddIn.LobjRibbonUI.InvalidateControl("ExportData");
 
-            CleareObjects();
+            ClearObjects();
             Close();
             // The collection runs after the references above have been released.
             GC.Collect();
@@ -208,7 +208,7 @@ namespace PriteZo.WELVANIX.ICM
         /// <summary>
         /// Clears all collections used in form.
         /// </summary>
-        private void CleareObjects()
+        private void ClearObjects()
         {
             tvHeadings.Nodes.Clear();
             tvVariables.Nodes.Clear();

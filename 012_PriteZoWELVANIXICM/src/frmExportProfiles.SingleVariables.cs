@@ -214,7 +214,7 @@ namespace PriteZo.WELVANIX.ICM
 
                                 RemoveElement(LobjXElement, strTextData);
                                 ExportWithAllAndyesValue(LobjXElement, strTextData);
-                                ExportWithSpliValue(LobjXElement, strTextData);
+                                ExportWithSplitValue(LobjXElement, strTextData);
                             }
 
                             LobjXElement.Add(lsXelementList);
@@ -273,7 +273,7 @@ namespace PriteZo.WELVANIX.ICM
         /// SplitElement "_" and data "Right side" gives "right side", which contains "right", so
         /// the value is "Yes". If the name has no split character, the whole name is tested.
         /// </summary>
-        private static void ExportWithSpliValue(XElement PobjXElement, string PsContentControlData)
+        private static void ExportWithSplitValue(XElement PobjXElement, string PsContentControlData)
         {
             if (PobjXElement.Attribute(XName.Get("SplitElement")) != null && PobjXElement.Attribute(XName.Get("IsYesNoValue")) != null)
             {

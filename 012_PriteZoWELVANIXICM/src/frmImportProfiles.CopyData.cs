@@ -40,7 +40,7 @@ namespace PriteZo.WELVANIX.ICM
                 if (PobjVariable.Action.Equals("Replace"))
                 {
                     // Logic to remove extra variabls from target document.
-                    RemoveRelatedVariabls(PobjTargetDocument, PobjTargetVariable);
+                    RemoveRelatedVariables(PobjTargetDocument, PobjTargetVariable);
                 }
 
                 // When the source document has several controls with this title, only the first

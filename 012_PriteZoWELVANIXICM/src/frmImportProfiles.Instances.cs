@@ -38,7 +38,7 @@ namespace PriteZo.WELVANIX.ICM
                     Int32 LiIndex = 1;
                     if (PobjVariable.Action.Equals("Replace"))
                     {
-                        RemoveRelatedVariabls(PobjTargetDocument, PobjTargetVariable);
+                        RemoveRelatedVariables(PobjTargetDocument, PobjTargetVariable);
                     }
 
                     List<Word.ContentControl> LobjContentControls = Utility.GetContentControlsForVariable(PobjTargetDocument, PobjVariable.TargetVariable);
@@ -147,7 +147,7 @@ namespace PriteZo.WELVANIX.ICM
             // keeps that removal from running a second time.
             if (!LbIsTableVariable && PobjVariable.Action.Equals("Replace"))
             {
-                RemoveRelatedVariabls(PobjTargetDocument, PobjTargetVariable);
+                RemoveRelatedVariables(PobjTargetDocument, PobjTargetVariable);
             }
 
             // Every parent unlocked in the loop above gets back its recorded lock settings, taken
@@ -251,30 +251,30 @@ namespace PriteZo.WELVANIX.ICM
         /// <returns>Range</returns>
         private Word.Range GetStartRange(Word.Document PobjDocument, Word.Range PobjRange = null)
         {
-            Word.Range LobjRangeStar;
+            Word.Range LobjRangeStart;
             if (PobjRange == null)
             {
-                LobjRangeStar = PobjDocument.Range(0, 0);
+                LobjRangeStart = PobjDocument.Range(0, 0);
             }
             else
             {
-                LobjRangeStar = PobjRange;
+                LobjRangeStart = PobjRange;
             }
             // The range has to be selected because the table check reads the application
             // selection, not the range itself.
-            LobjRangeStar.Select();
+            LobjRangeStart.Select();
             Word.Table LobjTable = null;
             if (Utility.IsSelectionIsInTable(PobjDocument, Globals.ThisAddIn.Application.Selection, out LobjTable))
             {
                 // If the start position lies inside a table, the start moves to the position one
                 // character after the table's end.
-                LobjRangeStar = PobjDocument.Range(LobjTable.Range.End + 1, LobjTable.Range.End + 1);
-                LobjRangeStar = GetStartRange(PobjDocument, LobjRangeStar);
+                LobjRangeStart = PobjDocument.Range(LobjTable.Range.End + 1, LobjTable.Range.End + 1);
+                LobjRangeStart = GetStartRange(PobjDocument, LobjRangeStart);
             }
-            return LobjRangeStar;
+            return LobjRangeStart;
         }
 
-        private static void RemoveRelatedVariabls(Word.Document PobjDocument, Variable PobjLinkedVariable)
+        private static void RemoveRelatedVariables(Word.Document PobjDocument, Variable PobjLinkedVariable)
         {
             try
             {

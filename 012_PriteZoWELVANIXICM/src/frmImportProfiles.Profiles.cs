@@ -247,7 +247,7 @@ namespace PriteZo.WELVANIX.ICM
                 // Invalidating the ribbon control makes Office query its state again once the
                 // dialog closes.
                 Globals.ThisAddIn.LobjRibbonUI.InvalidateControl("ImportData");
-                CleareObjects();
+                ClearObjects();
                 Close();
                 // Forcing a collection after dropping the references above lets unreachable
                 // wrappers around Word objects be collected sooner.
@@ -263,7 +263,7 @@ namespace PriteZo.WELVANIX.ICM
         /// DataSource must be cleared before Items.Clear, because WinForms throws when the Items of
         /// a data-bound ComboBox are modified.
         /// </summary>
-        private void CleareObjects()
+        private void ClearObjects()
         {
             cbProfiles.DataSource = null;
             cbProfiles.Items.Clear();
