@@ -35,7 +35,7 @@ namespace PriteZo.WELVANIX.ICM
             try
             {
                 #region "DO NOT SPLIT CONDITIONAL STATEMENT.
-                /// DO NOT SPLIT BELOW CONDITIONAL STATEMENT- it leads the issue IDEX- 130445 where it adds content into same table when surrounding paragraphs are not part of table.
+                /// DO NOT SPLIT BELOW CONDITIONAL STATEMENT- it adds content into same table when surrounding paragraphs are not part of table.
                 /// (4/16/2019 - In a cell, none of the characters in a cell gets selected in Word 2013)
                 /// Don't use the Utility.IsValidRange method to check selection:- Actual:IF  (!Utility.IsValidRange(PobjActiveDocument.Application.Selection)); Tested <14-May-2019> in VSTS (Bug #221961).
                 #endregion DO NOT SPLIT CONDITIONAL STATEMENT.
@@ -382,7 +382,7 @@ namespace PriteZo.WELVANIX.ICM
             var LbIsStartPointOfSelectIsInTable = false;
             // The out table is null whenever false is returned.
             PobjTable = null;
-            //IDEX-17528 - Inserting an allow multiple variable at the beginning of the table would insert it out of the table with last item of the table while Dictonary_position is set to tables.
+            //Inserting an allow multiple variable at the beginning of the table would insert it out of the table with last item of the table while Dictonary_position is set to tables.
             //Replace HasAnyTable method with InRange method to detect table based on selection start point instead of full range
             Table LobjFoundTable = PobjDocument.Tables.Cast<Table>().FirstOrDefault(LobjTable => PobjSelection.Range.InRange(LobjTable.Range));
             // InRange needs the whole selection range to lie within the table. A selection that

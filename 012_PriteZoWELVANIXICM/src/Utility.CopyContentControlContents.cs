@@ -81,11 +81,10 @@ namespace PriteZo.WELVANIX.ICM
                 RemoveTables(PobjContentControl);
             }
 
-            //TFS 15409: Custom Content Type (A0243) :Importing Variable with Content type Alert(A0243) causes Word Unresponsive by consuming 100% CPU.
+            //Custom Content Type (A0243) :Importing Variable with Content type Alert(A0243) causes Word Unresponsive by consuming 100% CPU.
             //If control in inline only then Grouping contorl will be inline.
             bool LbShapes = IsRichTextContentControlInlineContentControl(PobjContentControl);
 
-            //TFS 15671: Image Issue.
             //Issue found because Rich Text Content control may contain SYmbol, Picture and List items and we need to lock them to avoid any conflicts.
             List<Word.ContentControl> lobjContentControlList = PobjContentControl.Range.ContentControls.OfType<Word.ContentControl>().ToList<Word.ContentControl>();
             // Nested controls such as symbols, pictures and list items are unlocked before
@@ -123,7 +122,7 @@ namespace PriteZo.WELVANIX.ICM
                 {
                     if (PsAction.Equals("Replace"))
                     {
-                        //TFS 16090 : Data import into RTC Content Control results into Lost Formatting
+                        //Data import into RTC Content Control results into Lost Formatting
                         Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, Resources.ImportWithOpenXmlApproch, Resources.InsertXML_Started, LogLevel.Info);
 
                         //Make sure that selection point for Apply style on CC and Apply List on CC activities is after existing text. 
@@ -160,7 +159,7 @@ namespace PriteZo.WELVANIX.ICM
 
                     Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, Resources.ImportWithOpenXmlApproch, Resources.InsertXML_Ended, LogLevel.Info);
 
-                    //TFS 15650: Data import into RTC content control with Action=Append results into adding additional empty line to the end of RTC content control.
+                    //Data import into RTC content control with Action=Append results into adding additional empty line to the end of RTC content control.
                     Word.Document LobjDocument = PobjTargetDocument;
                     // The range is the last character of the control's last paragraph. It is
                     // deleted only when it is a paragraph mark or char 7, which Word uses as its
@@ -205,10 +204,10 @@ namespace PriteZo.WELVANIX.ICM
                 }
             }
 
-            //TFS 16601: Appended paragraph get added further adding additional paragraph.
+            //Appended paragraph get added further adding additional paragraph.
             RemoveTemporaryParagraphText(PobjTargetDocument, PobjContentControl.Range, "\rtEXt tO bE Removed", PobjContentControl);
 
-            //TFS 15449 : In Single line or Multi-line Text content control, empty content is not importing.
+            //In Single line or Multi-line Text content control, empty content is not importing.
             if (string.IsNullOrEmpty(LsMessage))
             {
                 // Runs only when no message has been set yet, so empty source values are still
@@ -307,7 +306,6 @@ namespace PriteZo.WELVANIX.ICM
                                     }
                                 }
 
-                                //TFS Defect: 12888
                                 Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, Resources.CopyContentControlContents, Resources.Set_Range_Text_Ended, LogLevel.Info);
 
                                 LsMessage = GetMessageForEmptySourceDocumentValue(PobjSourceDocumentContentControl, PobjTargetVariable, PsRemoteValue, LobjTargetDocumentContentControl);
@@ -357,7 +355,7 @@ namespace PriteZo.WELVANIX.ICM
                                     // text is empty.
                                     if (null != PobjSourceDocumentContentControl && string.IsNullOrEmpty(PobjSourceDocumentContentControl.Range.Text))
                                     {
-                                        //TFS 15449 : In Single line or Multi-line Text content control, empty content is not importing.
+                                        //In Single line or Multi-line Text content control, empty content is not importing.
                                         LsMessage = GetMessageForEmptySourceDocumentValue(PobjSourceDocumentContentControl, PobjTargetVariable, string.Empty, LobjTargetDocumentContentControl);
                                     }
                                     #endregion
@@ -475,12 +473,12 @@ namespace PriteZo.WELVANIX.ICM
                                     //Set placeholder text
                                     if (LbPlaceHolderShowing == true)
                                     {
-                                        //TFS11152 : Placholder text is showing as 'None' in SOA profile synch activity for CC of list type.
+                                        //Placholder text is showing as 'None' in SOA profile synch activity for CC of list type.
                                         string LsPlaceholderText = null != PobjSourceDocumentContentControl.PlaceholderText ? PobjSourceDocumentContentControl.PlaceholderText.Value : PobjSourceDocumentContentControl.Range.Text.TrimEnd('\r');
 
                                         LobjTargetDocumentContentControl.SetPlaceholderText(null, null, LsPlaceholderText);
 
-                                        //TFS 15338: Message is not captured for insufficient choice list scenario while synching using update button 
+                                        //Message is not captured for insufficient choice list scenario while synching using update button 
                                         //[Disable Set placeholder code replace message]
                                         if (string.IsNullOrEmpty(LsContent))
                                         {
@@ -605,7 +603,7 @@ namespace PriteZo.WELVANIX.ICM
                 {
                     Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, Resources.Import_Data_From_WordDocument, Resources.ContentControlOnExit_Started, LogLevel.Info);
 
-                    //TFS 15009: Screen becomes gray and ICM Ribbon disapear when performing refresh from WELVANIX web.
+                    //Screen becomes gray and ICM Ribbon disapear when performing refresh from WELVANIX web.
                     ThisAddIn.ContentControlOnExit(LobjTargetDocumentContentControl, null, PobjVariables);
 
                     Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, Resources.Import_Data_From_WordDocument, Resources.ContentControlOnExit_Ended, LogLevel.Info);

@@ -85,7 +85,7 @@ namespace PriteZo.WELVANIX.ICM
                     LobjParentCCRange = LobjContentControl.ParentContentControl;
                     if (LobjParentCCRange != null)
                     {
-                        //Not sure why parent CC title is blank, in case we get parent, we will delete it. RCON-1466
+                        //Not sure why parent CC title is blank, in case we get parent, we will delete it.
                         if (string.IsNullOrEmpty(LobjParentCCRange.Title))
                         {
                             // Delete(false) removes only the blank-titled parent control and keeps
@@ -242,7 +242,6 @@ namespace PriteZo.WELVANIX.ICM
                     if (LbIsTableInSourceContentControl)
                         SetStyleToRange(LsListString, LiListLevelNumber, targetCC.Range.Paragraphs.Last.Range);
 
-                    //Fix for RCON-1449, updated for RCON-1455, RCON-1565, RCON-2388, RCON-2390, RCON-2391
                     if (!PobjTargetVariable.CopyParagraphFormatting)
                     {
                         // The pre-paste style is restored only when the variable does not keep the
@@ -251,13 +250,13 @@ namespace PriteZo.WELVANIX.ICM
                         {
                             targetCC.Range.set_Style(LobjRangeStyle);
                         }
-                        //RCON-2389 items are in numbered list when copied over from source.
+                        //Items are in numbered list when copied over from source.
                         if (LbIsBulletedList)
                         {
                             targetCC.Range.ListFormat.RemoveNumbers();
                         }
                     }
-                    //RCON-3078: Once we import the data, we should not be derived back to MDD content control
+                    //Once we import the data, we should not be derived back to MDD content control
                     //Hide MDD content control
                     ThisAddIn.ResetContentControlsLockForDeletion(PobjTargetDocument, targetCC, PobjVariables);
                 }

@@ -354,7 +354,7 @@ namespace PriteZo.WELVANIX.ICM
                 if (LobjCustomXMLNode != null)
                 {
 
-                    //SAA-1072 Added CDATA for special XML  to ensure that escape character is not in raw text format
+                    //Added CDATA for special XML  to ensure that escape character is not in raw text format
                     string LsDataNode = string.Format(@"<{0} xmlns='{2}'><![CDATA[{1}]]></{0}>", LobjCustomXMLNode.BaseName, PsData, LobjCustomXMLNode.NamespaceURI);
                     // Wrapping the data in CDATA keeps markup characters as text. Repeating the
                     // node's namespace keeps the replacement in the same namespace, so the
@@ -512,7 +512,7 @@ namespace PriteZo.WELVANIX.ICM
             // Check if parentcontentcontrol is null or it has only the CPT controls
             bool LbResult = true;
 
-            //SAA-1237 Prevent same varaible being inserted twice as rich content strucutural table
+            //Prevent same varaible being inserted twice as rich content strucutural table
 
             Variable LobjLinkedVariable = null;
 
@@ -540,7 +540,7 @@ namespace PriteZo.WELVANIX.ICM
                     // ancestors, and stops at the top or at an untitled control.
                     while (LobjParentContentControl != null && !string.IsNullOrEmpty(LobjParentContentControl.Title)) //loop all the parents
                     {
-                        //SAA-1237 Prevent same variable being inserted twice on clipboard 
+                        //Prevent same variable being inserted twice on clipboard 
                         if (!PobjVariable.AllowMultiple && !PobjVariable.Linked && LobjParentContentControl.Title.Equals(PobjVariable.VariableName))
                         {
                             if (PbShowMessage)
@@ -568,7 +568,7 @@ namespace PriteZo.WELVANIX.ICM
                                 return false; // Do not support nested CPT type controls
                             }
 
-                            //SAA-1237 Prevent same variable being inserted twice as rich content structural table
+                            //Prevent same variable being inserted twice as rich content structural table
                             if ((LobjLinkedVariable != null) && (LobjParentContentControl.Title.StartsWith(LobjLinkedVariable.VariableName))
                                 || (llstRelatedVariables.Count > 0 && llstRelatedVariables.Any(LobjVariable => LobjParentContentControl.Title.StartsWith(LobjVariable.VariableName))))
                             {
@@ -579,7 +579,7 @@ namespace PriteZo.WELVANIX.ICM
 
                                 return false; // Do not support nested CPT type controls
                             }
-                            //SAA-1237 Prevent same variable being inserted twice
+                            //Prevent same variable being inserted twice
                         }
                         LobjParentContentControl = LobjParentContentControl.ParentContentControl; //go to parent
                     }
@@ -600,7 +600,7 @@ namespace PriteZo.WELVANIX.ICM
                             {
                                 llst.Add(Utility.GetVariableNameFromTitle(LobjCC.Title));
                             }
-                            //SAA-1237 Check for linked controls
+                            //Check for linked controls
                             if (llst.Distinct().Any(LobjCC => LobjCC.Equals(PobjVariable.VariableName) || PobjParentContentControl.Title.StartsWith(LobjCC)))
                             {
                                 if (PbShowMessage)
@@ -620,7 +620,7 @@ namespace PriteZo.WELVANIX.ICM
                         {
                             llst.Add(Utility.GetVariableNameFromTitle(LobjCC.Title));
                         }
-                        //SAA-1237 Check for linked variables
+                        //Check for linked variables
                         if (llst.Distinct().Any(LobjCC => LobjCC.Equals(PobjVariable.VariableName) || PobjParentContentControl.Title.StartsWith(LobjCC)))
                         {
                             if (PbShowMessage)

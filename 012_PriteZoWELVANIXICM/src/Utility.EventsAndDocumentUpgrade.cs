@@ -353,7 +353,7 @@ namespace PriteZo.WELVANIX.ICM
                                 LbRecordEnable = true;
                             }
                             Microsoft.Office.Core.CustomXMLPart LobjCCReferencesCustomXMLPart = null;
-                            // SOL-547 - Add CC Reference XML to document if does not exists
+                            // Add CC Reference XML to document if does not exists
                             // cross verify the content control references exists in the document or not
                             Model.ContentControlReferences LobjCCReferences = Utility.GetCCReferences(PobjDocument, "urn:cpt:ContentControlReferences", out LobjCCReferencesCustomXMLPart, false);
                             // Forms design mode is switched off for the restructuring and switched

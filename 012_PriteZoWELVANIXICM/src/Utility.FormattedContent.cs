@@ -40,7 +40,7 @@ namespace PriteZo.WELVANIX.ICM
             // unhidden here.
             int libOldHiddenStatus = -2;
 
-            // Bug 53791: Error occured while trying to synch with Sponsor library
+            // Error occured while trying to synch with Sponsor library
             //Check if is hidden
             const int WdHidden = -1; // Hidden Text
             const int WdNotHidden = 0; // Visible Text
@@ -361,7 +361,7 @@ namespace PriteZo.WELVANIX.ICM
             if (LobjLastPara != null)
             {
                 PbAddExtraNode = true;
-                //Bug 56183: Microsoft Word has found a problem with content that it can fix
+                //Microsoft Word has found a problem with content that it can fix
                 LobjLastPara.ParentNode.AppendChild(LobjNewPara);
             }
 
@@ -525,7 +525,7 @@ namespace PriteZo.WELVANIX.ICM
 
         #endregion Open XML
 
-        //Bug 54552: InsertXML throws an exception while performing Synch
+        //InsertXML throws an exception while performing Synch
         public static bool RemoveTemporaryParagraphText(Document PobjDocument, Range PobjRange, string PsSearchString, ContentControl PobjContentControl)
         {
             // Logging
