@@ -369,7 +369,7 @@ namespace PriteZo.WELVANIX.ICM
                             // value exactly is removed. If no node matches, the call behaves as a
                             // plain Add. Any further duplicates are left in place.
                             Microsoft.Office.Core.CustomXMLNode LobjChildItemNodeToReplace = PobjNode.ChildNodes.OfType<Microsoft.Office.Core.CustomXMLNode>()
-                                                                                    .FirstOrDefault(LobjNode => LobjNode.BaseName.Equals((string)PsBaseName, StringComparison.OrdinalIgnoreCase)
+                                                                                    .FirstOrDefault(LobjNode => LobjNode.BaseName.Equals(PsBaseName, StringComparison.OrdinalIgnoreCase)
                                                                                     && LobjNode.Attributes.OfType<Microsoft.Office.Core.CustomXMLNode>()
                                                                                     .Any(LobjAttr => LobjAttr.BaseName.Equals(PobjKeyValuePair.Key) && LobjAttr.NodeValue == PobjKeyValuePair.Value));
                             if (LobjChildItemNodeToReplace != null)
@@ -396,7 +396,7 @@ namespace PriteZo.WELVANIX.ICM
                     case Action.Delete:
                         {
                             Microsoft.Office.Core.CustomXMLNode LobjChildItemNodeToDelete = PobjNode.ChildNodes.OfType<Microsoft.Office.Core.CustomXMLNode>()
-                                                                                   .FirstOrDefault(LobjNode => LobjNode.BaseName.Equals((string)PsBaseName, StringComparison.OrdinalIgnoreCase)
+                                                                                   .FirstOrDefault(LobjNode => LobjNode.BaseName.Equals(PsBaseName, StringComparison.OrdinalIgnoreCase)
                                                                                    && LobjNode.Attributes.OfType<Microsoft.Office.Core.CustomXMLNode>()
                                                                                    .Any(LobjAttr => LobjAttr.BaseName.Equals(PobjKeyValuePair.Key) && LobjAttr.NodeValue == PobjKeyValuePair.Value));
                             if (LobjChildItemNodeToDelete != null)
