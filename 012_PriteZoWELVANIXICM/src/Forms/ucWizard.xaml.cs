@@ -1882,9 +1882,7 @@ namespace PriteZo.WELVANIX.ICM.Forms
             {
                 return;
             }
-            bool argb = Globals.ThisAddIn.Application.UndoRecord.IsRecordingCustomRecord;
             Globals.ThisAddIn.MbIsWizard = true;
-            bool argb1 = Globals.ThisAddIn.Application.ScreenUpdating;
             Dictionary<Microsoft.Office.Interop.Word.ContentControl, List<bool>> LobjParentContentControl = new Dictionary<Microsoft.Office.Interop.Word.ContentControl, List<bool>>();
             Microsoft.Office.Interop.Word.ContentControl LobjRefContentControl = null;
             string LsOriginalStyle = string.Empty;
