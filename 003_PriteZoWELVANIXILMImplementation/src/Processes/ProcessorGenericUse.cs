@@ -256,31 +256,31 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                     var containerControlEventArgs = new ContentControlEventArgs();
                     containerControlEventArgs.Result = new ContentControlResult { PayLoad = allFilesInfo?.XmlData };
 
-                    List<string> defaultFileExists = new List<string>();
+                    List<string> missingLibraryFiles = new List<string>();
                     List<string> libraryFilter = new List<string>();
                     if (Container.IsRegistered<List<string>>("AppliedLibraryFilter"))
                         libraryFilter = Container.Resolve<List<string>>("AppliedLibraryFilter");
 
                     // The first pass only detects filter files missing from the library folder; it
                     // collects no names.
-                    bool isLibraryTaintedTogglePresent = SetLibraryIsNotPresent(libraryFilter, out defaultFileExists, false);
+                    bool isLibraryFileMissing = SetLibraryIsNotPresent(libraryFilter, out missingLibraryFiles, false);
 
                     // On SharePoint a forced sync may download the missing files before the second
                     // pass.
-                    if (isLibraryTaintedTogglePresent && sharePointConfigurations.IsSharePoint)
+                    if (isLibraryFileMissing && sharePointConfigurations.IsSharePoint)
                     {
                         bool isNewLibraryFilesDownloaded = false;
                         var sharePointAccess = Container.Resolve<ISharePointAccess>();
                         sharePointAccess.ForceToSync(Container, out isNewLibraryFilesDownloaded);
                     }
-                    if (isLibraryTaintedTogglePresent)
+                    if (isLibraryFileMissing)
                     {
                         // The second pass collects the files still missing, each as "- name".
-                        SetLibraryIsNotPresent(libraryFilter, out defaultFileExists, true);
+                        SetLibraryIsNotPresent(libraryFilter, out missingLibraryFiles, true);
                     }
                     // Any file still missing opens the library filter and forces the filter to be
                     // read again from the document.
-                    if (defaultFileExists.Count > 0)
+                    if (missingLibraryFiles.Count > 0)
                     {
                         var toolbarButton = new ToolStripButton();
                         toolbarButton.Tag = "LibraryFilter";
