@@ -785,9 +785,9 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Controls
                     break;
                 }
             }
-            foreach (string LsParticipantName in View.lstTherapeuticArea.Items)
+            foreach (string LsTherapeuticAreaName in View.lstTherapeuticArea.Items)
             {
-                if ((ObjLibrariesManifest != null) && ObjLibrariesManifest.Libraries.Where(x => x.File.Equals(LsParticipantName)).FirstOrDefault()?.IsCurrent == false)
+                if ((ObjLibrariesManifest != null) && ObjLibrariesManifest.Libraries.Where(x => x.File.Equals(LsTherapeuticAreaName)).FirstOrDefault()?.IsCurrent == false)
                 {
                     IsLegacyLibraryPresent = true;
                     break;
