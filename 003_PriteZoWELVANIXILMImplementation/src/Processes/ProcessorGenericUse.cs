@@ -221,15 +221,15 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
             // Setting keys under STARTS_WITH are matched as prefixes of ":" plus the tag, and the
             // matching value replaces Tag.
             string tagChildCheck = ":" + this.Tag;
-            var SeletctedTag = AppSettings.GetAllSettings("STARTS_WITH").FirstOrDefault(m => tagChildCheck.StartsWith(m.Key));
+            var selectedTag = AppSettings.GetAllSettings("STARTS_WITH").FirstOrDefault(m => tagChildCheck.StartsWith(m.Key));
             var sharePointConfigurations = Container.Resolve<Configurations>();
             string instructionPath = (sharePointConfigurations != null && sharePointConfigurations.IsSharePoint ? AppSettings.GetSetting("SPInstructionalText") : AppSettings.GetSetting("InstructionLocation")) + "\\" + AppSettings.DocPropertyValue + ".Instructions.xml";
             // AboutBuiltInLibraries is adopted only when the instructions file exists at the path
             // built above.
-            if (SeletctedTag != null && !SeletctedTag.Value.Equals("AboutBuiltInLibraries"))
-                Tag = SeletctedTag.Value;
-            else if (SeletctedTag != null && SeletctedTag.Value.Equals("AboutBuiltInLibraries") && File.Exists(instructionPath))
-                Tag = SeletctedTag.Value;
+            if (selectedTag != null && !selectedTag.Value.Equals("AboutBuiltInLibraries"))
+                Tag = selectedTag.Value;
+            else if (selectedTag != null && selectedTag.Value.Equals("AboutBuiltInLibraries") && File.Exists(instructionPath))
+                Tag = selectedTag.Value;
             if (IsAdditionalInputRequired)
             {
                 try
@@ -553,11 +553,11 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                                             if (doc2 != null)
                                             {
                                                 Microsoft.Office.Interop.Word.Selection selection1 = doc2.Application.Selection;
-                                                var messed = data.Value ?? "";
+                                                var cleanedValue = data.Value ?? "";
                                                 // Each Replace makes one pass only, so "a\n\n\nb"
                                                 // becomes "a\n\nb" and four spaces become two.
-                                                messed = messed.Replace("\n\n", "\n").Replace("  ", " ").Trim();
-                                                selection1.TypeText(messed);
+                                                cleanedValue = cleanedValue.Replace("\n\n", "\n").Replace("  ", " ").Trim();
+                                                selection1.TypeText(cleanedValue);
                                             }
                                         }
                                     }
@@ -646,9 +646,9 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                                     {
                                         nodeCount--;
                                         data = node.Data;
-                                        var messedValue = data.Value ?? "";
-                                        messedValue = messedValue.Replace("\n\n", "\n").Replace("  ", " ").Trim();
-                                        selection1.TypeText(messedValue);
+                                        var cleanedText = data.Value ?? "";
+                                        cleanedText = cleanedText.Replace("\n\n", "\n").Replace("  ", " ").Trim();
+                                        selection1.TypeText(cleanedText);
                                         if (nodeCount > 0)
                                             selection1.TypeParagraph();
                                         node.Checked = false;
@@ -659,9 +659,9 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
 
                                 // Without a multi-selection, only the single selected node's text
                                 // is typed.
-                                var messed = data.Value ?? "";
-                                messed = messed.Replace("\n\n", "\n").Replace("  ", " ").Trim();
-                                selection1.TypeText(messed);
+                                var cleanedValue = data.Value ?? "";
+                                cleanedValue = cleanedValue.Replace("\n\n", "\n").Replace("  ", " ").Trim();
+                                selection1.TypeText(cleanedValue);
                             }
                         }
                     }
