@@ -473,16 +473,16 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Presenters
                                 }
                             }
 
-                            var ludfTemp = (CptMainUserControl)Container.Resolve<IUserControl>();
+                            var mainUserControl = (CptMainUserControl)Container.Resolve<IUserControl>();
                             // Disable Load Doc. Condis button for initial load
-                            ludfTemp.btnUpdateSynopsis.Enabled = false;
+                            mainUserControl.btnUpdateSynopsis.Enabled = false;
 
                             // Makes the node visible when only the 'Objectives and Endpoints' filter is shown
                             if ((ienumRootNodeTypes.Count() == 1) && ienumRootNodeTypes.FirstOrDefault().Contains("Objectives and Endpoints"))
                             {
                                 item.EnsureVisible();
                                 // Enable load-related button if in Objectives and Endpoints filter
-                                ludfTemp.btnUpdateSynopsis.Enabled = true;
+                                mainUserControl.btnUpdateSynopsis.Enabled = true;
                             }
 
                             if (isCustomTagContentSource)
