@@ -191,11 +191,11 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Entities
                     {
                         if (item.Tag.StartsWith(contentControlTagTrimmed))
                         {
-                            string itemtaga = item.Tag.Split(':')[0].Trim(); //no colon
-                            string itemtagb = item.Tag.Split(':')[1].Trim();
+                            string itemTagName = item.Tag.Split(':')[0].Trim(); //no colon
+                            string itemTagValue = item.Tag.Split(':')[1].Trim();
                             // This compares against the full tag, e.g. tag "Phase" with control
                             // "Phase:Phase 1" adds "Phase 1".
-                            if (itemtaga == contentControlTag)
+                            if (itemTagName == contentControlTag)
                             {
                                 // The list is created on the first match and only appended to
                                 // here. The method returns null when nothing was gathered.
@@ -204,7 +204,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Entities
                                     LibraryAdditionalInputList = new List<string>();
 
                                 }
-                                LibraryAdditionalInputList.Add(itemtagb);
+                                LibraryAdditionalInputList.Add(itemTagValue);
                             }
                         }
                     }
