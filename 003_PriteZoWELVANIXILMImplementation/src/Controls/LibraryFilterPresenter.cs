@@ -612,16 +612,16 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Controls
                 {
                     if (!allFilesDataList.Contains(LsFilter))
                     {
-                        string LsTempStr = "(?<![^,|])" + Regex.Escape(LsFilter) + ",";
-                        if (Regex.IsMatch(LsfilterString, LsTempStr))
+                        string LsPattern = "(?<![^,|])" + Regex.Escape(LsFilter) + ",";
+                        if (Regex.IsMatch(LsfilterString, LsPattern))
                         {
-                            LsfilterString = Regex.Replace(LsfilterString, LsTempStr, "");
+                            LsfilterString = Regex.Replace(LsfilterString, LsPattern, "");
                             return;
                         }
-                        LsTempStr = "," + Regex.Escape(LsFilter) + "(?![^,|])";
-                        if (Regex.IsMatch(LsfilterString, LsTempStr))
+                        LsPattern = "," + Regex.Escape(LsFilter) + "(?![^,|])";
+                        if (Regex.IsMatch(LsfilterString, LsPattern))
                         {
-                            LsfilterString = Regex.Replace(LsfilterString, LsTempStr, "");
+                            LsfilterString = Regex.Replace(LsfilterString, LsPattern, "");
                             return;
                         }
                         LsfilterString = Regex.Replace(LsfilterString, "(?<![^,|])" + Regex.Escape(LsFilter) + "(?![^,|])", "");
