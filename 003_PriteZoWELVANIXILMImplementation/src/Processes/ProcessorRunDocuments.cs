@@ -50,26 +50,26 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
         {
             Logger.Log($"{Name}.Process: handling processing");
 
-            var tecCpt = HarnessShell.txtTechEnabledCpt.Text;
-            var ccCpt = HarnessShell.txtContentTeamCpt.Text;
+            var techEnabledCpt = HarnessShell.txtTechEnabledCpt.Text;
+            var contentTeamCpt = HarnessShell.txtContentTeamCpt.Text;
             var cpt = HarnessShell.txtMasterCptFileLocation.Text;
             var temp = AppSettings.GetSetting("TempFolder");
-            var templateF = AppSettings.GetSetting("CptTemplateFolder");
+            var templateFolder = AppSettings.GetSetting("CptTemplateFolder");
 
-            var butt = EventArgs.Tag;
+            var buttonTag = EventArgs.Tag;
             // Stays null on success and for unknown tags, which do nothing.
             string err = null;
-            switch (butt)
+            switch (buttonTag)
             {
                 case "OpenVisualStudioTemplateFolder":
                     // Settings are checked for being empty only, not for pointing at an existing
                     // folder.
-                    if (string.IsNullOrEmpty(templateF))
+                    if (string.IsNullOrEmpty(templateFolder))
                     {
                         err = "App.Config must have setting for CptTemplateFolder";
                         break;
                     }
-                        Open(templateF);
+                        Open(templateFolder);
                     break;
                 case "OpenTempFolder":
                     if (string.IsNullOrEmpty(temp))
@@ -91,30 +91,30 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                 // The tech-enabled and content-team files must also exist, since processing
                 // produces them.
                 case "RunTechEnabledCpt":
-                    if (string.IsNullOrEmpty(tecCpt))
+                    if (string.IsNullOrEmpty(techEnabledCpt))
                     {
                         err = "You must set the file location for the tech-enabled CPT";
                         break;
                     }
-                    if (!File.Exists(tecCpt))
+                    if (!File.Exists(techEnabledCpt))
                     {
-                        err = $"You must first process {tecCpt}";
+                        err = $"You must first process {techEnabledCpt}";
                         break;
                     }
-                    Open(tecCpt);
+                    Open(techEnabledCpt);
                     break;
                 case "RunContentTeamCpt":
-                    if (string.IsNullOrEmpty(ccCpt))
+                    if (string.IsNullOrEmpty(contentTeamCpt))
                     {
                         err = "You must set the file location for the content team CPT";
                         break;
                     }
-                    if (!File.Exists(ccCpt))
+                    if (!File.Exists(contentTeamCpt))
                     {
                         err = $"You must first process {cpt}";
                         break;
                     }
-                    Open(ccCpt);
+                    Open(contentTeamCpt);
                     break;
             }
 
