@@ -605,7 +605,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes.Libraries
                     // The package holds the XML and the source document at its root, and the
                     // snippet files under RichText\<root>.
                     var fileRoot         = $"RichText\\" + root;
-                    var fileName1 = $"{serverFolder}pkg-{root}.zip";
+                    var packageFileName = $"{serverFolder}pkg-{root}.zip";
 
                     using (var zip = new Ionic.Zip.ZipFile())
                     {
@@ -616,7 +616,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes.Libraries
                             foreach (var file in documentTagsList)
                                 zip.AddFile(file, fileRoot);
 
-                        zip.Save(fileName1);
+                        zip.Save(packageFileName);
                     }
 
                     Logger.Log("{0}.ProcessorLibraryToXml: EXITING", Name);
