@@ -549,10 +549,10 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                                         }
                                         else
                                         {
-                                            var doc2 = WordDocument.WordDocumentInstance as Microsoft.Office.Interop.Word.Document;
-                                            if (doc2 != null)
+                                            var wordDoc = WordDocument.WordDocumentInstance as Microsoft.Office.Interop.Word.Document;
+                                            if (wordDoc != null)
                                             {
-                                                Microsoft.Office.Interop.Word.Selection selection1 = doc2.Application.Selection;
+                                                Microsoft.Office.Interop.Word.Selection selection1 = wordDoc.Application.Selection;
                                                 var cleanedValue = data.Value ?? "";
                                                 // Each Replace makes one pass only, so "a\n\n\nb"
                                                 // becomes "a\n\nb" and four spaces become two.
@@ -623,11 +623,11 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                         }
                         else
                         {
-                            var doc2 = WordDocument.WordDocumentInstance as Microsoft.Office.Interop.Word.Document;
-                            if (doc2 != null)
+                            var wordDoc = WordDocument.WordDocumentInstance as Microsoft.Office.Interop.Word.Document;
+                            if (wordDoc != null)
                             {
                                 Microsoft.Office.Interop.Word.Selection selection1 =
-                                    doc2.Application.Selection;
+                                    wordDoc.Application.Selection;
                                 var nodes = new List<LibraryTreeNode>();
                                 var treeResult = ((TreeNodeResult)EventArgs.Result);
                                 if (treeResult != null)
@@ -756,8 +756,8 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
         /// </summary>
         private bool IsFilterEmpty(bool isLibraryTemplateUtility, out string libraryFilter)
         {
-            Microsoft.Office.Interop.Word.Document doc2 = WordDocument.WordDocumentInstance as Microsoft.Office.Interop.Word.Document;
-            libraryFilter = doc2.GetFilterInformation().ToString();
+            Microsoft.Office.Interop.Word.Document wordDoc = WordDocument.WordDocumentInstance as Microsoft.Office.Interop.Word.Document;
+            libraryFilter = wordDoc.GetFilterInformation().ToString();
             if (isLibraryTemplateUtility)
                 return true;
 
@@ -769,7 +769,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                 var eventFactory = Container.Resolve<IEventFactory>();
                 var libraryFilterEvent = eventFactory.GetConcreteEvent(button, EventArgs);
                 libraryFilterEvent.Execute(this, EventArgs);
-                libraryFilter = doc2.GetFilterInformation().ToString();
+                libraryFilter = wordDoc.GetFilterInformation().ToString();
                 return (string.IsNullOrEmpty(libraryFilter)  && isEmptyFilter);
             }
         }
@@ -915,9 +915,9 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Processes
                 filterStr = LsfilterString;
                 if (WordDocument != null)
                 {
-                    Microsoft.Office.Interop.Word.Document doc2 = WordDocument.WordDocumentInstance as Microsoft.Office.Interop.Word.Document;
+                    Microsoft.Office.Interop.Word.Document wordDoc = WordDocument.WordDocumentInstance as Microsoft.Office.Interop.Word.Document;
                     var args = new LibraryFilterEventArgs(filterStr);
-                    doc2.StoreFilterInformation(args);
+                    wordDoc.StoreFilterInformation(args);
                 }
                 IsEmptyFilter = IsFilterEmpty(filterStr);
             }
