@@ -109,33 +109,30 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Bll
         {
             Logger.Log("HANDLED<TreeEvent>: {0}.HandlePopulateTreeEvent Populating Treeview with Library Data", Name);
 
-            var mData = args.LibraryTreeData;
+            var treeData = args.LibraryTreeData;
 
             // _lastTreeData is static, so this state is shared by every instance.
-            var cached = _lastTreeData != null && _lastTreeData.Any(t => t.Parent == "Custom Tags");
-            var cached1 = _lastTreeData != null && _lastTreeData.Any(t => t.Parent == "Available Content");
+            var hadCustomTags = _lastTreeData != null && _lastTreeData.Any(t => t.Parent == "Custom Tags");
+            var hadAvailableContent = _lastTreeData != null && _lastTreeData.Any(t => t.Parent == "Available Content");
             var treeRootNode = trvLibraryData.Nodes;
 
             // This is a substring test, so parents such as "Custom Tags", "Available Content" or
             // "Content" all match.
-            var condition_1 = mData.Any(f => "Available Content.Custom Tags".Contains(f.Parent));
-            var firstCond = treeRootNode.Count == 0;
-            var secondCond = cached;
-            var thirdCond = cached1;
-            var fourthCond = condition_1;
+            var hasContentRoot = treeData.Any(f => "Available Content.Custom Tags".Contains(f.Parent));
+            var isTreeEmpty = treeRootNode.Count == 0;
 
             // The tree is rebuilt only when it is empty, when the previous data had a "Custom
             // Tags" or "Available Content" root, or when a new parent is contained in "Available
             // Content.Custom Tags". Otherwise the current tree stays.
-            if (!(firstCond || secondCond || thirdCond || fourthCond))
+            if (!(isTreeEmpty || hadCustomTags || hadAvailableContent || hasContentRoot))
             {
                 return;
             }
 
             // Get first level: Distinct Root nodes
-            _lastTreeData = mData;
+            _lastTreeData = treeData;
             treeRootNode.Clear();
-            foreach (var rootText in mData.Select(r => r.Parent).Distinct())
+            foreach (var rootText in treeData.Select(r => r.Parent).Distinct())
             {
                 String tagOptions = "";
                 if (rootText == "Custom Tag")
@@ -162,7 +159,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Bll
                 }
 
                 // Get second level: Distinct file names
-                foreach (var filename in mData.Where(r => r.Parent == rootText).Select(r => r.Filename).Distinct())
+                foreach (var filename in treeData.Where(r => r.Parent == rootText).Select(r => r.Filename).Distinct())
                 {
                     nodeRef.Clear();
                     var fileNode = (parentNode.Nodes.ContainsKey(filename))
@@ -170,7 +167,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Bll
                         : parentNode.Nodes.Add(filename, filename);
 
                     // Get third level : DocPart->Options
-                    foreach (var dataPartTag in mData.FirstOrDefault(f => f.Filename == filename && f.Parent == rootText).Children)
+                    foreach (var dataPartTag in treeData.FirstOrDefault(f => f.Filename == filename && f.Parent == rootText).Children)
                     {
                         var myData = new WordParaData
                         {
@@ -240,7 +237,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Bll
                                 // When any entry has a "Custom Tag" parent, parts under "Available
                                 // Content" are shown bold as headings and skip the opening and
                                 // formatting below.
-                                if (mData.Any(f => f.Parent.Contains("Custom Tag")))
+                                if (treeData.Any(f => f.Parent.Contains("Custom Tag")))
                                 {
                                     // Treat as parent node
                                     newSubNode.NodeFont = boldFont;
