@@ -146,7 +146,7 @@ namespace PriteZo.WELVANIX.SharePointConnector
         {
             List<string> LobjFolderFiles = new List<string>();
             // Eligible paths are added to the caller's list when it is empty.
-            bool LbIsAddFiles = (PobjLibraryFiles == null || PobjLibraryFiles.Count == 0) ? true : false;
+            bool LbIsAddFiles = PobjLibraryFiles == null || PobjLibraryFiles.Count == 0;
             if (PobjLibraryFiles == null)
             {
                 PobjLibraryFiles = new List<string>();

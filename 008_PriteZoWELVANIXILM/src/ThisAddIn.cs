@@ -692,7 +692,7 @@ namespace PriteZo.WELVANIX.ILM
                         {
                             MbIsAutoUpdate = true;
                             configuration.SPClientContext = Utility.ForceToSync(_container, out bIsWorkOffLine);
-                            MbIsWorkingOffLine = bIsWorkOffLine ? true : false;
+                            MbIsWorkingOffLine = bIsWorkOffLine;
                         }
                     }
 

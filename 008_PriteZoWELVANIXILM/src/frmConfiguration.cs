@@ -189,7 +189,7 @@ namespace PriteZo.WELVANIX.ILM
             Configurations LobjTempConfigurations = MobjContainer.Resolve<Configurations>();
             try
             {
-                MobjConfigurations.IsSharePoint = (cbSourceType.SelectedValue.Equals("SharePoint Online") || cbSourceType.SelectedValue.Equals("SharePoint")) ? true : false;
+                MobjConfigurations.IsSharePoint = cbSourceType.SelectedValue.Equals("SharePoint Online") || cbSourceType.SelectedValue.Equals("SharePoint");
 
                 if (MobjConfigurations.IsSharePoint)
                 {
