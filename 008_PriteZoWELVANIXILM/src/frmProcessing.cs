@@ -401,7 +401,7 @@ namespace PriteZo.WELVANIX.ILM
 
                             // This holds the local path of the downloaded library document itself,
                             // which is the file opened in Word below.
-                            string xmlFileName = LsLocalLibraryFilesPath + @"LibraryData\" + LsFileName;
+                            string libraryFileName = LsLocalLibraryFilesPath + @"LibraryData\" + LsFileName;
                             // This path is the companion file. For example, "Plan.docx" maps to
                             // "LibraryData\Plan.xml".
                             string compFileName = LsLocalLibraryFilesPath + @"LibraryData\" + LsFileName.Replace(lobjFileExtensions.First(x => LsFileName.EndsWith(x)), ".xml");
@@ -413,7 +413,7 @@ namespace PriteZo.WELVANIX.ILM
                                 XElement companionDoc = null;
                                 using (PriteZo.WELVANIX.SharePointConnector.WordDocument myWordDocument = new PriteZo.WELVANIX.SharePointConnector.WordDocument())
                                 {
-                                    myWordDocument.worddocument = Globals.ThisAddIn.Application.Documents.Open(xmlFileName, ReadOnly: true, AddToRecentFiles: false, Visible: false);
+                                    myWordDocument.worddocument = Globals.ThisAddIn.Application.Documents.Open(libraryFileName, ReadOnly: true, AddToRecentFiles: false, Visible: false);
 
                                     // Only documents with no comments and with revision tracking
                                     // off are converted. Any other document is closed without
@@ -421,7 +421,7 @@ namespace PriteZo.WELVANIX.ILM
                                     // in LibraryData.
                                     if (myWordDocument.worddocument.Comments.Count == 0 && !myWordDocument.worddocument.TrackRevisions)
                                     {
-                                        companionDoc = LibraryDataXml.ConvertWordToLibraryDataXML(myWordDocument.worddocument, xmlFileName);
+                                        companionDoc = LibraryDataXml.ConvertWordToLibraryDataXML(myWordDocument.worddocument, libraryFileName);
                                     }
                                     else
                                     {
@@ -430,9 +430,9 @@ namespace PriteZo.WELVANIX.ILM
                                         // for this file.
                                         LsErrorLogFlag = "Library is invalid: It contains word comments and/or track changes enabled.";
 
-                                        if (System.IO.File.Exists(xmlFileName))
+                                        if (System.IO.File.Exists(libraryFileName))
                                         {
-                                            System.IO.File.Delete(xmlFileName);
+                                            System.IO.File.Delete(libraryFileName);
                                         }
                                     }
                                 }
