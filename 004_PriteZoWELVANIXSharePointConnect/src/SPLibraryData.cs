@@ -93,13 +93,13 @@ namespace PriteZo.WELVANIX.SharePointConnector
             List<string> LobjFolderFilesPath = new List<string>();
             Directory.EnumerateFiles(PsLibraryDataFolderPath).ToList().ForEach(LsFilepath =>
             {
-                string LsexcentionName = Path.GetExtension(LsFilepath).ToLower();
+                string LsExtensionName = Path.GetExtension(LsFilepath).ToLower();
                 string LsNewFileName = Path.GetFileName(LsFilepath);
                 // With a null error list no file is collected, so every index entry gets removed.
                 if (PobjErrorFilesLibraryFiles != null && !PobjErrorFilesLibraryFiles.Contains(LsNewFileName))
                 {
                     // Extensions were lower-cased, so ".DOCX" also matches.
-                    if (LsexcentionName.Equals(SPConstants.Ms__docx) || LsexcentionName.Equals(SPConstants.Ms__dotx) || LsexcentionName.Equals(SPConstants.Ms__doc))
+                    if (LsExtensionName.Equals(SPConstants.Ms__docx) || LsExtensionName.Equals(SPConstants.Ms__dotx) || LsExtensionName.Equals(SPConstants.Ms__doc))
                     {
                         LobjFolderFiles.Add(LsNewFileName);
                         LobjFolderFilesPath.Add(LsFilepath);
@@ -153,13 +153,13 @@ namespace PriteZo.WELVANIX.SharePointConnector
             }
             Directory.EnumerateFiles(PsFolderPath).ToList().ForEach(LsFilepath =>
             {
-                string LsexcentionName = Path.GetExtension(LsFilepath).ToLower();
+                string LsExtensionName = Path.GetExtension(LsFilepath).ToLower();
                 string LsNewFileName = Path.GetFileName(LsFilepath);
                 // Files listed as failing synchronization are not indexed, and a null error list
                 // excludes every file.
                 if (LobjErrorInSynchFile != null && !LobjErrorInSynchFile.Contains(LsNewFileName))
                 {
-                    if (LsexcentionName.Equals(SPConstants.Ms__docx) || LsexcentionName.Equals(SPConstants.Ms__dotx) || LsexcentionName.Equals(SPConstants.Ms__doc))
+                    if (LsExtensionName.Equals(SPConstants.Ms__docx) || LsExtensionName.Equals(SPConstants.Ms__dotx) || LsExtensionName.Equals(SPConstants.Ms__doc))
                     {
                         LobjFolderFiles.Add(LsNewFileName);
                         if (LbIsAddFiles)
