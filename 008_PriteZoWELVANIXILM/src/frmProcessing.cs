@@ -272,13 +272,13 @@ namespace PriteZo.WELVANIX.ILM
                 // The denominator counts every list item, while the numerator counts only matching
                 // files. With 10 items of which 4 match, the bar reaches at most 30 and the label
                 // ends at "Processing: 4 of 10".
-                float squareSum = (float)LobjInstructionalTextListItems.Count;
+                float TotalInstructionFiles = (float)LobjInstructionalTextListItems.Count;
                 float LiInstrFileNameCount = 0;
                 List<string> LobjInstructionalTextFileNames = new List<string>();
 
 
                 ReportProgress LobjReportProgress = new ReportProgress();
-                ReportProgress LobjReportProgress1 = new ReportProgress();
+                ReportProgress LobjReportProgressForInstructions = new ReportProgress();
                 int IbProgressValue = 0;
                 if (LobjInstructionalTextListItems.Count > 0)
                 {
@@ -300,25 +300,25 @@ namespace PriteZo.WELVANIX.ILM
                         {
                             // This is float division, so Convert.ToInt32 rounds rather than
                             // truncates. For example, 1 of 3 gives 33.33, which becomes 33.
-                            IbProgressValue = Convert.ToInt32((LiInstrFileNameCount / squareSum) * 100);
-                            LobjReportProgress1.LabelProcessing = string.Format("Processing: {0} of {1}", LiInstrFileNameCount + 1, squareSum);
-                            LobjReportProgress1.LabelStatus = string.Format("Status: Downloading {0}", LsFileName);
-                            LobjReportProgress1.LabelLibraryName = string.Format("Instruction File Name: {0}", LsFileName);
+                            IbProgressValue = Convert.ToInt32((LiInstrFileNameCount / TotalInstructionFiles) * 100);
+                            LobjReportProgressForInstructions.LabelProcessing = string.Format("Processing: {0} of {1}", LiInstrFileNameCount + 1, TotalInstructionFiles);
+                            LobjReportProgressForInstructions.LabelStatus = string.Format("Status: Downloading {0}", LsFileName);
+                            LobjReportProgressForInstructions.LabelLibraryName = string.Format("Instruction File Name: {0}", LsFileName);
                             string ErrorLogFlag = SynchronizeSPInstructionalTextXml.UpdateInstructionalFiles(PobjClientContext, LsLocalLibraryFilesPath, LobjInstructionalTextFileNames, listItem, Container);
                             if (ErrorLogFlag != null)
                             {
-                                LobjReportProgress1.TextBoxDetails = string.Format(Properties.Resources.SharepointSyncDetails, LsFileName, ErrorLogFlag) + Environment.NewLine;
+                                LobjReportProgressForInstructions.TextBoxDetails = string.Format(Properties.Resources.SharepointSyncDetails, LsFileName, ErrorLogFlag) + Environment.NewLine;
                                 // Progress is reported only when UpdateInstructionalFiles returns
                                 // a message. The label text set above is never shown for files
                                 // that return null.
-                                LobjBackgroundWorker.ReportProgress(IbProgressValue, LobjReportProgress1);
+                                LobjBackgroundWorker.ReportProgress(IbProgressValue, LobjReportProgressForInstructions);
                             }
                             LiInstrFileNameCount = LiInstrFileNameCount + 1;
                             // A new instance is needed after each report because
                             // BackgroundWorker.ReportProgress posts the object to the UI thread
                             // asynchronously, and changing a report still in the queue would
                             // change what the UI later shows.
-                            LobjReportProgress1 = new ReportProgress();
+                            LobjReportProgressForInstructions = new ReportProgress();
                         }
                     }
                     if (LiInstrFileNameCount == 0)
@@ -327,15 +327,15 @@ namespace PriteZo.WELVANIX.ILM
                         LobjBackgroundWorker.ReportProgress(0, LobjReportProgress);
                     }
                 }
-                LobjReportProgress1 = new ReportProgress();
+                LobjReportProgressForInstructions = new ReportProgress();
 
                 // The same name list filled during the loop is passed here, so this call must stay
                 // after the loop. It runs even when the library returned no items.
                 SynchronizeSPInstructionalTextXml.DeleteOldFilesFromFolder(LobjInstructionalTextFileNames, LsLocalLibraryFilesPath + @"Instructions\", ref LsbErrorLogForInstructionalText);
                 if (LsbErrorLogForInstructionalText.Length > 0)
                 {
-                    LobjReportProgress1.TextBoxDetails = "Following Instructional Text Files(s) were Removed:" + Environment.NewLine + LsbErrorLogForInstructionalText.ToString() + Environment.NewLine;
-                    LobjBackgroundWorker.ReportProgress(IbProgressValue, LobjReportProgress1);
+                    LobjReportProgressForInstructions.TextBoxDetails = "Following Instructional Text Files(s) were Removed:" + Environment.NewLine + LsbErrorLogForInstructionalText.ToString() + Environment.NewLine;
+                    LobjBackgroundWorker.ReportProgress(IbProgressValue, LobjReportProgressForInstructions);
                 }
 
                 List<string> LobjUpdatedFiles = new List<string>();
@@ -375,14 +375,14 @@ namespace PriteZo.WELVANIX.ILM
                 LobjBackgroundWorker.ReportProgress(5, LobjReportProgress11);
                 if (LobjDocuments.Count > 0)
                 {
-                    int IbProgressValue1 = 0;
+                    int IbProgressValueForLibrary = 0;
                     foreach (ListItem LobjLibraryFileDetails in LobjDocuments)
                     {
                         string[] lobjFileExtensions = new[] { ".docx", ".dotx" };
                         // The percentage is computed before the extension filter, using all
                         // documents as the denominator, and it counts only .docx and .dotx files
                         // already processed.
-                        IbProgressValue1 = Convert.ToInt32((CurrLibraryCount / TotalDocuments) * 100);
+                        IbProgressValueForLibrary = Convert.ToInt32((CurrLibraryCount / TotalDocuments) * 100);
                         string LsFileName = LobjLibraryFileDetails["FileLeafRef"].ToString();
                         // EndsWith here is case-sensitive, so a name such as "A.DOCX" is skipped
                         // and never counted.
@@ -391,7 +391,7 @@ namespace PriteZo.WELVANIX.ILM
                             LobjReportProgressForLibrary.LabelStatus = string.Format("Status: Downloading {0}", LsFileName);
                             LobjReportProgressForLibrary.LabelProcessing = string.Format("Processing: {0} of {1}", CurrLibraryCount + 1, TotalDocuments);
                             LobjReportProgressForLibrary.LabelLibraryName = string.Format("Library Name: {0}", LsFileName);
-                            LobjBackgroundWorker.ReportProgress(IbProgressValue1, LobjReportProgressForLibrary);
+                            LobjBackgroundWorker.ReportProgress(IbProgressValueForLibrary, LobjReportProgressForLibrary);
                             string LsErrorLogFlag = SynchronizeSPLibraryWordFiles.UpdateLibraryFile(PobjClientContext, LobjLibraryFileDetails, LsLocalLibraryFilesPath, ref LobjUpdatedFiles, ref LobjErrorFiles, ref LobjLibraryFileNames);
                             if (!string.IsNullOrEmpty(LsErrorLogFlag))
                             {
@@ -456,7 +456,7 @@ namespace PriteZo.WELVANIX.ILM
                             }
                             // One details line is written for every matching document, whether or
                             // not it produced a message.
-                            LobjBackgroundWorker.ReportProgress(IbProgressValue1, new ReportProgress() { TextBoxDetails = string.Format(Properties.Resources.SharepointSyncDetails, LsFileName, LsErrorLogFlag) + Environment.NewLine });
+                            LobjBackgroundWorker.ReportProgress(IbProgressValueForLibrary, new ReportProgress() { TextBoxDetails = string.Format(Properties.Resources.SharepointSyncDetails, LsFileName, LsErrorLogFlag) + Environment.NewLine });
                             CurrLibraryCount = CurrLibraryCount + 1;
                             LobjReportProgressForLibrary = new ReportProgress();
                         }
