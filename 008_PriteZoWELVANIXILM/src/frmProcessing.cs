@@ -272,7 +272,7 @@ namespace PriteZo.WELVANIX.ILM
                 // The denominator counts every list item, while the numerator counts only matching
                 // files. With 10 items of which 4 match, the bar reaches at most 30 and the label
                 // ends at "Processing: 4 of 10".
-                float TotalInstructionFiles = (float)LobjInstructionalTextListItems.Count;
+                float TotalInstructionFiles = LobjInstructionalTextListItems.Count;
                 float LiInstrFileNameCount = 0;
                 List<string> LobjInstructionalTextFileNames = new List<string>();
 
@@ -366,7 +366,7 @@ namespace PriteZo.WELVANIX.ILM
                 {
                     PriteZo.WELVANIX.SharePointConnector.SPUtility.CreateSubDirectories(LsLocalLibraryFilesPath);
                 }
-                float TotalDocuments = (float)LobjDocuments.Count;
+                float TotalDocuments = LobjDocuments.Count;
                 LobjReportProgress11.LabelStatus = "Status:";
                 LobjReportProgress11.LabelLibraryName = "Library Name:";
                 LobjReportProgress11.TextBoxDetails = "Synchronizing Library file(s):" + Environment.NewLine;
