@@ -149,7 +149,7 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Extensions
         {
             using (var fs = new System.IO.FileStream(filename, System.IO.FileMode.OpenOrCreate))
             {
-                fs.Write(byteStream, 0, (int)byteStream.Length);
+                fs.Write(byteStream, 0, byteStream.Length);
             }
         }
 
