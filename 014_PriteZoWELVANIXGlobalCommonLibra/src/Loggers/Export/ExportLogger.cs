@@ -193,7 +193,6 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Loggers.Export
                     dataTable.PrimaryKey = new DataColumn[] { dataTable.Columns["Name"] };
                 }
             }
-            //EdcSOD-699
             string nameOfNameCol = "Name";
             string nameOfValueCol = "Value";
             //always replace single quotes in name
