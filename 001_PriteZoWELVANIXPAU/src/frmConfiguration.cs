@@ -447,9 +447,7 @@ namespace PriteZo.WELVANIX.PAU
             // The handlers compare SelectedValue with the literals "SharePoint", "SharePoint
             // Online" and "Network Location", so entries here must match them exactly. With a
             // plain string list, SelectedValue is the item itself.
-            List<string> LstResult = Constants.MS_DEFAULT_SOURCE_TYPES.ToList();
-
-            return LstResult;
+            return Constants.MS_DEFAULT_SOURCE_TYPES.ToList();
         }
         #endregion
 

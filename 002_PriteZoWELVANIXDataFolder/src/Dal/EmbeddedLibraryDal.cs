@@ -136,8 +136,7 @@ namespace PriteZo.WELVANIX.Data.Folder.Dal
                 List<string> customFilters = filter.Split('|').Where(fs => !string.IsNullOrEmpty(fs)).ToList();
 
                 // create the library xml for processing by document content filters
-                var processorResult = Container.Resolve<ILibraryBll>().CreateXElementFromXmlFiles(new Microsoft.Practices.Prism.PubSubEvents.DataEventArgs<List<string>>(customFilters));
-                return processorResult;
+                return Container.Resolve<ILibraryBll>().CreateXElementFromXmlFiles(new Microsoft.Practices.Prism.PubSubEvents.DataEventArgs<List<string>>(customFilters));
             }
             catch (Exception )
             {

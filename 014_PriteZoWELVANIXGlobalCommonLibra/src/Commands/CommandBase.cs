@@ -35,9 +35,7 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Commands
     {
       get
       {
-        var args = EventArgs as ProcessEventArgs;
-
-        return args;
+        return EventArgs as ProcessEventArgs;
       }
     }
 

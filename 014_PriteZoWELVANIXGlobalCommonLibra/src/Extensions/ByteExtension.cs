@@ -132,16 +132,14 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Extensions
                 return "";
             }
             var encoding = new UTF8Encoding();
-            var constructedString = encoding.GetString(characters, 0, characters.Length);
-            return (constructedString);
+            return encoding.GetString(characters, 0, characters.Length);
         }
 
 
         public static byte[] StringToUtf8ByteArray(this String byteString)
         {
             var encoding = new UTF8Encoding();
-            var bytes = encoding.GetBytes(byteString);
-            return bytes;
+            return encoding.GetBytes(byteString);
         }
 
 

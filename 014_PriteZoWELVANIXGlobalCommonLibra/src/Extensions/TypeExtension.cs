@@ -42,8 +42,7 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Extensions
         {
             // Only public properties match, compared by exact, case-sensitive name. Returns null
             // when none matches.
-            PropertyInfo propInfo = type.GetProperties().FirstOrDefault(p => p.Name == propertyName);
-            return propInfo;
+            return type.GetProperties().FirstOrDefault(p => p.Name == propertyName);
         }
         /// <summary>
         /// Get all properties for the specified object

@@ -180,8 +180,7 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Extensions
                 sb.Append("\r\n</row>");
             }
             sb.Append("\r\n</table>");
-            var xmlResult = XElement.Parse(sb.ToString());
-            return xmlResult; 
+            return XElement.Parse(sb.ToString()); 
         }
         /// <summary>
         /// Get Attribute value of name as string
@@ -366,8 +365,7 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Extensions
         public static IEnumerable<XElement> GetElements(this XElement element, string elementName)
         {
             // Compares local names only, so any namespace matches. Direct children only.
-            var elements = element.Elements().Where(node => node.Name.LocalName == elementName);
-            return elements;
+            return element.Elements().Where(node => node.Name.LocalName == elementName);
         }
         /// <summary>
         /// Get Elements by name as IEnumerable of XElements
@@ -379,8 +377,7 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Extensions
         public static IEnumerable<XElement> GetElements(this XElement element, string elementName, string xmlns)
         {
             // xmlns must be "{uri}" as returned by Ns, or "" for no namespace.
-            IEnumerable<XElement> Records = element.Elements(xmlns + elementName).Select(record => record);
-            return Records;
+            return element.Elements(xmlns + elementName).Select(record => record);
         }
         /// <summary>
         /// Convert element values to comma list string
@@ -436,8 +433,7 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Extensions
             // The index lines up with DataSetSearchTextIndex only when each "Main" row holds
             // exactly one cell of that column. An index out of range, including -1, throws
             // ArgumentOutOfRangeException.
-            var elementAt = dataSet.DescendantsAndSelf(ns + "Main").ElementAt(index);
-            return elementAt;
+            return dataSet.DescendantsAndSelf(ns + "Main").ElementAt(index);
         }
         /// <summary>
         /// Seach  DataSet For value of a Cell return row value
@@ -468,8 +464,7 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Extensions
         public static string DataSetGetRowCell(this XElement row, string columnName)
         {
             // The column must exist; no match makes FirstOrDefault null and .Value throws.
-            var data = row.DescendantsAndSelf(columnName).FirstOrDefault().Value;
-            return data;
+            return row.DescendantsAndSelf(columnName).FirstOrDefault().Value;
         }
         /// <summary>
         /// Returns Namespace with { around it
