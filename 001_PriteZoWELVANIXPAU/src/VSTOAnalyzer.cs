@@ -108,13 +108,13 @@ namespace PriteZo.WELVANIX.PAU
 
             try
             {
-                using (RegistryKey ndpKey = Registry.LocalMachine.OpenSubKey(sRegistryKeyName, false))
+                using (RegistryKey vstoKey = Registry.LocalMachine.OpenSubKey(sRegistryKeyName, false))
                 {
-                    if (ndpKey != null)
+                    if (vstoKey != null)
                     {
-                        foreach (string sVersionKeyName in ndpKey.GetSubKeyNames())
+                        foreach (string sVersionKeyName in vstoKey.GetSubKeyNames())
                         {
-                            using (RegistryKey objRegistryKey = ndpKey.OpenSubKey(sVersionKeyName, false))
+                            using (RegistryKey objRegistryKey = vstoKey.OpenSubKey(sVersionKeyName, false))
                             {
                                 // A subkey with Install set to 1 counts directly. Otherwise its
                                 // child keys are examined one level deeper.
