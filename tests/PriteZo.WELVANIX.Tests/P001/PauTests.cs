@@ -29,9 +29,9 @@ namespace PriteZo.WELVANIX.Tests.P001
         private static string FindPau()
         {
             DirectoryInfo LobjDir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(LobjDir.FullName, "001_PriteZoWELVANIXPAU")))
+            while (!Directory.Exists(Path.Combine(LobjDir.FullName, "PriteZo.WELVANIX.PAU")))
                 LobjDir = LobjDir.Parent;
-            return Path.Combine(LobjDir.FullName, "001_PriteZoWELVANIXPAU");
+            return Path.Combine(LobjDir.FullName, "PriteZo.WELVANIX.PAU");
         }
 
         private static object Call(Form PobjForm, string PsHandler) =>
