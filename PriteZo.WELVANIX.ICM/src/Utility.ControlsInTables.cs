@@ -37,7 +37,7 @@ namespace PriteZo.WELVANIX.ICM
                 #region "DO NOT SPLIT CONDITIONAL STATEMENT.
                 /// DO NOT SPLIT BELOW CONDITIONAL STATEMENT- it adds content into same table when surrounding paragraphs are not part of table.
                 /// (4/16/2019 - In a cell, none of the characters in a cell gets selected in Word 2013)
-                /// Don't use the Utility.IsValidRange method to check selection:- Actual:IF  (!Utility.IsValidRange(PobjActiveDocument.Application.Selection)); Tested <14-May-2019> in VSTS (Bug #221961).
+                /// Don't use the Utility.IsValidRange method to check selection:- Actual:IF  (!Utility.IsValidRange(PobjActiveDocument.Application.Selection)); Tested <14-May-2019>.
                 #endregion DO NOT SPLIT CONDITIONAL STATEMENT.
                 if (!Globals.ThisAddIn.Application.Version.StartsWith("12") && !Globals.ThisAddIn.Application.UndoRecord.IsRecordingCustomRecord)
                 {
