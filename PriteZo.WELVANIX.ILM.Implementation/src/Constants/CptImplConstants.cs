@@ -1585,7 +1585,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Constants
 
         public const string ToolStripRefreshInstructionalButtonPrefix = "btnRefreshInstructional";
 
-        public const string ToolStripSharePointCoonectPrefix = "btnSPStatus";
+        public const string ToolStripSharePointConnectPrefix = "btnSPStatus";
 
         /// <summary>
         /// The value starts with "tbtn", not "btn", so a "btn" prefix test does not match it.
