@@ -65,6 +65,26 @@ namespace PriteZo.WELVANIX.Tests.P012
             return LsErrors;
         }
 
+        /// <summary>Runs Export Data on the active document with the variable given ticked and each page's other choices
+        /// made by the actions given, saving into a new folder, which it returns.</summary>
+        private static string Export(string PsVariable, Action<frmExportProfiles> PobjFirstPage = null, Action<frmExportProfiles> PobjSecondPage = null)
+        {
+            var LsFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "icm-export-" + Guid.NewGuid())).FullName;
+            using (var LobjForm = new frmExportProfiles(Globals.ThisAddIn.Application))
+            {
+                LobjForm.Show();
+                Assert.Empty(Click(LobjForm, "btnNext_Click"));
+                Field<TreeView>(LobjForm, "tvVariables").Nodes[PsVariable].Checked = true;
+                PobjFirstPage?.Invoke(LobjForm);
+                Assert.Empty(Click(LobjForm, "btnNext_Click"));
+                PobjSecondPage?.Invoke(LobjForm);
+                Field<TextBox>(LobjForm, "txtLocationToSave").Text = LsFolder + "/";
+                Assert.Empty(Click(LobjForm, "btnExport_Click"));
+                Assert.Equal("", Finish(LobjForm));
+            }
+            return LsFolder;
+        }
+
         /// <summary>The cells of a saved workbook's sheet by reference.</summary>
         private static Dictionary<string, string> Cells(string PsFile, string PsSheet)
         {
@@ -93,20 +113,8 @@ namespace PriteZo.WELVANIX.Tests.P012
             var document = Protocol();
             ((DocumentProperties)document.CustomDocumentProperties).Add("DocumentType", false, MsoDocProperties.msoPropertyTypeString, "ExportTest");
             File.WriteAllText(Path.Combine(Templates, "ExportTest.Template.xml"), "<?xml version='1.0' encoding='utf-8'?><Study><Title Variable='CPT:Title'>{CPT:Value}</Title></Study>");
-            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "icm-export-" + Guid.NewGuid())).FullName;
-
-            using (var form = new frmExportProfiles(Globals.ThisAddIn.Application))
-            {
-                form.Show();
-                Assert.Empty(Click(form, "btnNext_Click"));
-                Field<TreeView>(form, "tvVariables").Nodes["CPT:Title"].Checked = true;
-                Field<TreeView>(form, "tvHeadings").Nodes["Background"].Checked = true;
-                Assert.Empty(Click(form, "btnNext_Click"));
-                Field<CheckedListBox>(form, "clbExportOption").SetItemChecked(2, true);
-                Field<TextBox>(form, "txtLocationToSave").Text = folder + "/";
-                Assert.Empty(Click(form, "btnExport_Click"));
-                Assert.Equal("", Finish(form));
-            }
+            var folder = Export("CPT:Title", form => Field<TreeView>(form, "tvHeadings").Nodes["Background"].Checked = true,
+                form => Field<CheckedListBox>(form, "clbExportOption").SetItemChecked(2, true));
 
             var variables = XDocument.Load(Directory.GetFiles(folder, "*_Variables_*.xml").Single());
             Assert.Equal("Aspirin trial", variables.Root.Element("Title").Value);
@@ -125,21 +133,11 @@ namespace PriteZo.WELVANIX.Tests.P012
             var document = Protocol();
             ((DocumentProperties)document.CustomDocumentProperties).Add("DocumentType", false, MsoDocProperties.msoPropertyTypeString, "XsltTest");
             File.WriteAllText(Path.Combine(Templates, "XsltTest.Template.xml"), "<?xml version='1.0' encoding='utf-8'?><Study><Title Variable='CPT:Title'>{CPT:Value}</Title></Study>");
-            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "icm-export-" + Guid.NewGuid())).FullName;
-            File.WriteAllText(Path.Combine(folder, "name.xslt"), "<xsl:stylesheet version='1.0' xmlns:xsl='http://www.w3.org/1999/XSL/Transform'>" +
+            var xslt = Path.Combine(Path.GetTempPath(), "icm-export-" + Guid.NewGuid() + ".xslt");
+            File.WriteAllText(xslt, "<xsl:stylesheet version='1.0' xmlns:xsl='http://www.w3.org/1999/XSL/Transform'>" +
                 "<xsl:template match='/'><Protocol><xsl:value-of select='Study/Title'/></Protocol></xsl:template></xsl:stylesheet>");
 
-            using (var form = new frmExportProfiles(Globals.ThisAddIn.Application))
-            {
-                form.Show();
-                Assert.Empty(Click(form, "btnNext_Click"));
-                Field<TreeView>(form, "tvVariables").Nodes["CPT:Title"].Checked = true;
-                Assert.Empty(Click(form, "btnNext_Click"));
-                Field<TextBox>(form, "txtXSLTFilePath").Text = Path.Combine(folder, "name.xslt");
-                Field<TextBox>(form, "txtLocationToSave").Text = folder + "/";
-                Assert.Empty(Click(form, "btnExport_Click"));
-                Assert.Equal("", Finish(form));
-            }
+            var folder = Export("CPT:Title", PobjSecondPage: form => Field<TextBox>(form, "txtXSLTFilePath").Text = xslt);
 
             Assert.Equal("<Protocol>Aspirin trial</Protocol>", XDocument.Load(Directory.GetFiles(folder, "*_Variables_*.xml").Single()).Root.ToString());
         }
@@ -323,18 +321,7 @@ namespace PriteZo.WELVANIX.Tests.P012
             var document = ObjectivesAndEndpoints("Safety &amp; tolerability\aEndpoint 1", "Efficacy\aEndpoint 2");
             ((DocumentProperties)document.CustomDocumentProperties).Add("DocumentType", false, MsoDocProperties.msoPropertyTypeString, "IlmTest");
             File.WriteAllText(Path.Combine(Templates, "IlmTest.Template.xml"), "<?xml version='1.0' encoding='utf-8'?><Study><Objectives Variable='CPT:ObjectivesPrimary' RepeatingSectionName='Objective'/></Study>");
-            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "icm-export-" + Guid.NewGuid())).FullName;
-
-            using (var form = new frmExportProfiles(Globals.ThisAddIn.Application))
-            {
-                form.Show();
-                Assert.Empty(Click(form, "btnNext_Click"));
-                Field<TreeView>(form, "tvVariables").Nodes["CPT:ObjectivesPrimary"].Checked = true;
-                Assert.Empty(Click(form, "btnNext_Click"));
-                Field<TextBox>(form, "txtLocationToSave").Text = folder + "/";
-                Assert.Empty(Click(form, "btnExport_Click"));
-                Assert.Equal("", Finish(form));
-            }
+            var folder = Export("CPT:ObjectivesPrimary");
 
             var objectives = XDocument.Load(Directory.GetFiles(folder, "*_Variables_*.xml").Single()).Root.Element("Objectives").Elements("Objective");
             Assert.Equal(new[] { "Safety & tolerability", "Efficacy" }, objectives.Select(o => o.Value));
