@@ -31,16 +31,16 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Events
         public Exception Exception
         {
             get { return _exception; }
-            // value must be non-null. FriendlyMessage is filled only when still null. Each
-            // assignment appends another stack trace to DeveloperMessage.
+            // A null value adds no message text. FriendlyMessage is filled only when still null.
+            // Each assignment appends another stack trace to DeveloperMessage.
             set
             {
                 _exception = value;
                 if (FriendlyMessage == null)
                 {
-                    FriendlyMessage = _exception.Message;
+                    FriendlyMessage = _exception?.Message;
                 }
-                DeveloperMessage += _exception.StackTrace;
+                DeveloperMessage += _exception?.StackTrace;
             }
         }
         /// <summary>

@@ -78,15 +78,13 @@ namespace PriteZo.WELVANIX.Global.Common.Library.Extensions
             }
             if (startIndx > -1 && endIndx > -1)
             {
-                // Scanning stops at the first end tag after a start tag, and the result includes
-                // both tags. For "<a>x</a>", startIndx is 3 and endIndx is 4, so size is 4 - 3 + 3
-                // + 4 = 8, copied from index 0.
-                var skipStart = startTag.Length;
-                var skipEnd = endTag.Length;
-                var size = endIndx - startIndx + skipStart + skipEnd;
+                // Scanning stops at the first end tag after a start tag, and the result leaves
+                // out both tags. For "<a>x</a>", startIndx is 3 and endIndx is 4, so one byte
+                // is copied.
+                var size = endIndx - startIndx;
 
                 byte[] outBytes = new byte[size];
-                Buffer.BlockCopy(memArray, startIndx - skipStart, outBytes, 0, size);
+                Buffer.BlockCopy(memArray, startIndx, outBytes, 0, size);
                 return outBytes;
             }
             return null;

@@ -134,5 +134,17 @@ namespace PriteZo.WELVANIX.Tests.P014
             Assert.Equal("x", settings.GetValue<string>("Plain"));
             Assert.Equal(new[] { "Color:red", "Color:", "Flag:" }, published);
         }
+
+        [Fact]
+        public void SetLog4NetEventArgs_WithoutAnExceptionStoresTheMessage()
+        {
+            var args = new Log4NetEventArgs();
+
+            args.SetLog4NetEventArgs(null, "Load", "loaded");
+
+            Assert.Equal("loaded", args.Message);
+            Assert.Null(args.Exception);
+            Assert.False(args.IsErrorShown);
+        }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Runtime.Serialization;
+using System.Text;
 using System.Xml;
 using System.Xml.Linq;
 using PriteZo.WELVANIX.Global.Common.Library.Entities;
@@ -130,6 +131,15 @@ namespace PriteZo.WELVANIX.Tests.P014
             Assert.Throws<SerializationException>(() => SerializationHelper.ToObject<ContractRecord>(null));
             Assert.Throws<XmlException>(() => SerializationHelper.ToObject<ContractRecord>(
                 "<?xml version=\"1.0\" encoding=\"no-such-encoding\"?><ContractRecord xmlns=\"urn:p014\" />"));
+        }
+
+        [Fact]
+        public void GetContentBetweenNoTags_LeavesOutBothTagsForEitherStartTagType()
+        {
+            var bytes = Encoding.UTF8.GetBytes("ab<a>xy</a>cd");
+
+            Assert.Equal("xy", Encoding.UTF8.GetString(bytes.GetContentBetweenNoTags("<a>", "</a>")));
+            Assert.Equal("xy", Encoding.UTF8.GetString(bytes.GetContentBetweenNoTags(Encoding.UTF8.GetBytes("<a>"), "</a>")));
         }
     }
 }
