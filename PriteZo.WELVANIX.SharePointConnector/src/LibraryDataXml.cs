@@ -246,10 +246,10 @@ namespace PriteZo.WELVANIX.SharePointConnector
             try
             {
                 // The Open XML SDK reads the file from disk as read-only, so the XML reflects the
-                // saved file. PobjWordDocument is used only for the rich-text pass below.
+                // saved file. PobjWordDocument gives the bullet numbers and the rich-text pass below.
                 using (WordprocessingDocument LobjDoc = WordprocessingDocument.Open(PsFilePath, false))
                 {
-                    LobjTitleBulletDict = new Dictionary<string, string>();
+                    LobjTitleBulletDict = GetBulletedNumberList(new WordDocument { worddocument = PobjWordDocument });
 
                     // Traverse through content controls in word  document to prepare list of content
                     var LobjCCless = LobjDoc.MainDocumentPart.Document.Descendants<SdtElement>().Where(

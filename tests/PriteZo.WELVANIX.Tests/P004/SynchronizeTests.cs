@@ -73,6 +73,28 @@ namespace PriteZo.WELVANIX.Tests.P004
         }
 
         [Fact]
+        public void A_whole_library_run_keeps_files_still_on_the_site_and_fetches_new_ones()
+        {
+            string LsSite = NewFolder("site"), LsLocal = NewFolder("local");
+            Put(LsSite + "Content Library/New.docx", "new", DateTime.UtcNow);
+            Put(LsSite + "Content Library/Same.docx", "same on site", MdtLastSync.AddHours(-1));
+            Put(LsLocal + @"LibraryData\Same.docx", "local copy", MdtLastSync.AddHours(-2));
+            SPUtility.SaveConnectedTimeInUserSettings(MdtLastSync.ToString());
+            var LobjContext = new ClientContext(LsSite);
+            List LobjList = LobjContext.Web.Lists.GetByTitle("Content Library");
+            LobjContext.Load(LobjList);
+            var LobjUpdated = new List<string>();
+            var LobjErrors = new List<string>();
+            var LsbMessages = new StringBuilder();
+
+            SynchronizeSPLibraryWordFiles.DownloadSharePointLibraryFiles(LobjContext, LobjList, LsLocal, ref LobjUpdated, ref LobjErrors, ref LsbMessages);
+
+            Assert.Equal("local copy", File.ReadAllText(LsLocal + @"LibraryData\Same.docx"));
+            Assert.Equal("new", File.ReadAllText(LsLocal + @"LibraryData\New.docx"));
+            Assert.DoesNotContain("Library Removed.", LsbMessages.ToString());
+        }
+
+        [Fact]
         public void Instruction_files_are_downloaded_when_new_or_changed_and_old_ones_removed()
         {
             string LsSite = NewFolder("site"), LsLocal = NewFolder("local");
