@@ -197,7 +197,7 @@ namespace PriteZo.WELVANIX.Common.Library.Controls {
                     var getContentControlTag = args.ContentControlTag.Replace(":", "-");
                     var libraryLocation = (configurations != null && configurations.IsSharePoint) ? AppSettings.GetSetting("SPLibraryDataFolderPath") : AppSettings.GetSetting("LibraryLocation");
                     var parentDocument = Path.GetFileNameWithoutExtension(args.ParentDocument);
-                    var localRtfPath = libraryLocation + "RichText\\" + parentDocument + "\\" + getContentControlTag + ".xps";
+                    var localRtfPath = libraryLocation + "RichText\\" + parentDocument + "\\" + getContentControlTag + ".rtf";
                     // RtfPath is set only when the file exists. Otherwise it stays null.
                     if (File.Exists(localRtfPath)) {
                         args.RtfPath = localRtfPath;
@@ -209,7 +209,7 @@ namespace PriteZo.WELVANIX.Common.Library.Controls {
                     var getContentControlTag = args.ContentControlTag.Replace(":", "-");
                     var libraryLocation = (configurations != null && configurations.IsSharePoint) ? AppSettings.GetSetting("SPLibraryDataFolderPath") : AppSettings.GetSetting("LibraryLocation");
                     var parentDocument = Path.GetFileNameWithoutExtension(AppSettings.GetSetting("MasterCpt"));
-                    var localRtfPath = libraryLocation + "RichText\\" + parentDocument + "\\" + getContentControlTag + ".xps";
+                    var localRtfPath = libraryLocation + "RichText\\" + parentDocument + "\\" + getContentControlTag + ".rtf";
                     if (File.Exists(localRtfPath)) {
                         args.RtfPath = localRtfPath;
                     }

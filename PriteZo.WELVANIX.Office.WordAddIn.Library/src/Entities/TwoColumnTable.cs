@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml;
 using System.Xml.Linq;
 using PriteZo.WELVANIX.Global.Common.Library.Attributes;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Extensions;
@@ -69,9 +70,10 @@ namespace PriteZo.WELVANIX.Office.WordAddIn.Library.Entities
             // rows a second time.
             if (_tableRows.Count == 0)
                 GetTableList();
-            // Parent becomes the element name, so every row needs a Parent that is a valid XML
-            // name; otherwise building the element throws.
-            var rowElements = _tableRows.Select(rows => new XElement(rows.Parent, new XElement(column1Name, rows.Column1), new XElement(column2Name, rows.Column2)));
+            // Parent becomes the element name, encoded so heading text such as "Study Design"
+            // gives "Study_x0020_Design" (XmlConvert.DecodeName restores it). Rows before any
+            // heading are named after the table.
+            var rowElements = _tableRows.Select(rows => new XElement(XmlConvert.EncodeLocalName(rows.Parent ?? tableName), new XElement(column1Name, rows.Column1), new XElement(column2Name, rows.Column2)));
             return new XElement(tableName, rowElements);
 
         }

@@ -77,10 +77,11 @@ namespace PriteZo.WELVANIX.Office.WordAddIn.Library.Extensions
         /// <returns>The full file path with GUID with file extension intact. MUST exist in a folder.</returns>
         public static string AddGuid(this string fullFilePath)
         {
-            // Every dot is replaced, including dots in folder names. "C:\Data\T.dotx" becomes
+            // Only the last dot, before the extension, gets the guid. "C:\Data\T.dotx" becomes
             // "C:\Data\T~{guid}~.dotx". The default Guid format has hyphens only, no dots or
-            // tildes.
-            return fullFilePath.Replace(".", $"~{Guid.NewGuid()}~.");
+            // tildes. A path with no dot comes back unchanged.
+            int dot = fullFilePath.LastIndexOf('.');
+            return dot < 0 ? fullFilePath : fullFilePath.Insert(dot, $"~{Guid.NewGuid()}~");
         }
 
         /// <summary>Strips the guid.</summary>
@@ -100,8 +101,8 @@ namespace PriteZo.WELVANIX.Office.WordAddIn.Library.Extensions
                 return $"{parts[0]}.{parts[2].Replace(".", "")}";
             }
             
-            // Paths with no guid, with several dots before AddGuid, or with other tildes split
-            // into other counts and come back unchanged.
+            // Paths with no guid, or with other tildes, split into other counts and come back
+            // unchanged.
             return fullFilePath;
         }
 
@@ -169,9 +170,8 @@ namespace PriteZo.WELVANIX.Office.WordAddIn.Library.Extensions
         public static XElement CleanAndXElementParse(this string dataFile)
         {
             // XML 1.0 rejects most control characters below U+0020, so these are turned into
-            // spaces before parsing. U+0013, U+0015 and the typographic characters handled by
-            // CleanupXmlForParse are not replaced here. A U+0013 or U+0015 still makes
-            // XElement.Parse throw.
+            // spaces before parsing, as in CleanupXmlForParse. The typographic characters handled
+            // there are not replaced here.
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < dataFile.Length; i++)
             {
@@ -194,6 +194,18 @@ namespace PriteZo.WELVANIX.Office.WordAddIn.Library.Extensions
                 }
 
                 if (dataFile[i] == 12) //  U+000C
+                {
+                    sb.Append(' ');
+                    continue;
+                }
+
+                if (dataFile[i] == 19) //    U+0013 field begin
+                {
+                    sb.Append(' ');
+                    continue;
+                }
+
+                if (dataFile[i] == 21) //    U+0015 field end
                 {
                     sb.Append(' ');
                     continue;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Entities;
@@ -22,6 +23,11 @@ namespace PriteZo.WELVANIX.Tests.P007
             Assert.EndsWith("~.dotx", unique);
             Assert.Equal(path, unique.StripGuid());
             Assert.Equal(path, path.StripGuid());
+
+            // Only the extension's dot gets the guid, so folder and name dots survive the round trip.
+            var dotted = Path.Combine("Data.v2", "Study.Program.dotx");
+            Assert.StartsWith(Path.Combine("Data.v2", "Study.Program~"), dotted.AddGuid());
+            Assert.Equal(dotted, dotted.AddGuid().StripGuid());
         }
 
         [Theory]
@@ -50,7 +56,9 @@ namespace PriteZo.WELVANIX.Tests.P007
         public void CleanAndXElementParse_ParsesAfterBlankingControlCharactersXmlRejects()
         {
             Assert.Equal("a b c", "<r>a\u000bb\u0002c</r>".CleanAndXElementParse().Value);
-            Assert.Throws<XmlException>(() => "<r>a\u0013b</r>".CleanAndXElementParse());
+            // Word's field begin and end marks are blanked as CleanupXmlForParse does.
+            Assert.Equal("a b c", "<r>a\u0013b\u0015c</r>".CleanAndXElementParse().Value);
+            Assert.Throws<XmlException>(() => "<r>a\u0001b</r>".CleanAndXElementParse());
         }
 
         [Fact]
@@ -78,6 +86,23 @@ namespace PriteZo.WELVANIX.Tests.P007
             new XElement(W + "p",
                 style == null ? null : new XElement(W + "pPr", new XElement(W + "pStyle", new XAttribute(W + "val", style))),
                 Array.ConvertAll(runs, r => new XElement(W + "r", new XElement(W + "t", r))));
+
+        private static XElement Row(params string[] cells) =>
+            new XElement(W + "tr", Array.ConvertAll(cells, c => new XElement(W + "tc", Paragraph(null, c))));
+
+        [Fact]
+        public void TwoColumnTable_GetXml_NamesRowsAfterTheirHeadingOrTheTable()
+        {
+            var body = new XElement(W + "body", new XElement(W + "tbl",
+                Row("Item", "Value"), Row("Loose", "1"), Row("Study Design", ""), Row("Arms", "2")));
+
+            var xml = new TwoColumnTable(body.ToString()).GetXml("Table", "Name", "Text");
+
+            Assert.Equal("<Table><Table><Name>Loose</Name><Text>1</Text></Table>" +
+                         "<Study_x0020_Design><Name>Arms</Name><Text>2</Text></Study_x0020_Design></Table>",
+                xml.ToString(SaveOptions.DisableFormatting));
+            Assert.Equal("Study Design", XmlConvert.DecodeName(xml.Elements().Last().Name.LocalName));
+        }
 
         [Fact]
         public void ConvertWordParaToText_GivesALinePerParagraphWithText()

@@ -3,14 +3,19 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Xml.Linq;
 using Microsoft.Practices.Prism.PubSubEvents;
 using PriteZo.WELVANIX.Common.Library.Bll;
+using PriteZo.WELVANIX.Common.Library.Controls;
+using PriteZo.WELVANIX.Common.Library.Interfaces;
+using PriteZo.WELVANIX.Common.Library.Processors.ContentControls;
 using PriteZo.WELVANIX.Global.Common.Library.Base;
 using PriteZo.WELVANIX.Global.Common.Library.Configuration;
 using PriteZo.WELVANIX.Global.Common.Library.Entities;
 using PriteZo.WELVANIX.Global.Common.Library.Events;
 using PriteZo.WELVANIX.Global.Common.Library.Interfaces;
 using PriteZo.WELVANIX.Global.Common.Library.Results;
+using PriteZo.WELVANIX.Office.WordAddIn.Library.Events;
 using PriteZo.WELVANIX.Office.WordAddIn.Library.Implementation;
 using Xunit;
 
@@ -35,6 +40,17 @@ namespace PriteZo.WELVANIX.Tests.P011
             public FacadeDalResult GetTechEnabledCptTags(object sender, EventArgs e) => throw new NotSupportedException();
             public FacadeDalResult GetTemplateHeaders(object sender, EventArgs e) => throw new NotSupportedException();
             public void UnpackageUpdates(object sender, EventArgs e) => throw new NotSupportedException();
+        }
+
+        private class TextPresenter : IInstructionalTextPresenter
+        {
+            public IView View { get; set; }
+            public IViewModel ViewModel { get; set; } = new ViewModelBase();
+            public IPresenterProcessor PresenterProcessor { get; set; }
+            public void Initialize(object sender, EventArgs e) { }
+            public void OnLoaded(object sender, EventArgs e) { }
+            public void SetInstructionalText(string instructionalText) { }
+            public void ButtonClick(object sender, EventArgs e) { }
         }
 
         private readonly IUnityContainer _previous = IocContainer.Current.Container;
@@ -77,6 +93,33 @@ namespace PriteZo.WELVANIX.Tests.P011
         {
             _bll.AppSettings.SetSetting("LibraryLocation", "");
             Assert.Throws<InvalidDataException>(() => _bll.GetAvailableLibraryFiles(null, null));
+        }
+
+        [Fact]
+        public void ContentControlBase_LibraryCallsAnswerWithoutRecursing()
+        {
+            var libraries = new XElement("libraries");
+            var control = new ContentControlBase();
+
+            Assert.Same(libraries, control.LibraryToXElements(null, libraries));
+            Assert.Empty(control.LibraryFilterToTreeNodes("LIB-A.docx|", libraries, ""));
+        }
+
+        [Fact]
+        public void InstructionalTextControl_LoadsTheTagsRtfFileFromTheLibrarysRichTextFolder()
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(_folder + "RichText", "Protocol")).FullName;
+            File.WriteAllText(Path.Combine(folder, "IT-Safety.xps"), "PK\u0003\u0004 not rich text");
+            File.WriteAllText(Path.Combine(folder, "IT-Safety.rtf"), @"{\rtf1\ansi Follow the safety rules.}");
+            var container = IocContainer.Current.Container.RegisterType<IInstructionalTextPresenter, TextPresenter>();
+            var view = container.Resolve<InstructionalTextControl>();
+            view.Initialize();
+
+            var args = new InstructionalTextEventArgs("IT:Safety") { ParentDocument = "Protocol.docx", Text = "Plain" };
+            container.Resolve<IEventAggregator>().GetEvent<InstructionalTextEvent>().Publish(args);
+
+            Assert.EndsWith("IT-Safety.rtf", args.RtfPath);
+            Assert.Equal("Follow the safety rules.", view.rtbInstructionalText.Text.Trim());
         }
     }
 }

@@ -228,12 +228,12 @@ namespace PriteZo.WELVANIX.Common.Library.Processors.ContentControls
 
         public virtual XElement LibraryToXElements(ICptDataFacade facade, XElement LobjXElement)
         {
-           return LibraryToXElements(facade, LobjXElement);
+           return LobjXElement;
         }
 
         public virtual List<LibraryTreeParent> LibraryFilterToTreeNodes(string filterStr, XElement LobjXElement,string PobjTag)
         {
-            return ((this.LibraryFilterToTreeNodes(filterStr, LobjXElement, PobjTag)));
+            return new List<LibraryTreeParent>();
         }
     }
 }
