@@ -863,13 +863,13 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Presenters
                 if (args.ParentDocument != null && args.RtfPath == null)
                 {
                     // Builds the path as LibraryLocation + "RichText\" + document name without
-                    // extension + "\" + tag with ':' turned into '-' + ".xps". Example:
+                    // extension + "\" + tag with ':' turned into '-' + ".rtf". Example:
                     // "Protocol.docx" and "Obj:Formatted" give
-                    // "...RichText\Protocol\Obj-Formatted.xps".
+                    // "...RichText\Protocol\Obj-Formatted.rtf".
                     string text = args.ContentControlTag.Replace(":", "-");
                     string path = AppSettings.GetSetting("LibraryLocation");
                     string par = Path.GetFileNameWithoutExtension(args.ParentDocument);
-                    string rtfpath = path + "RichText" + "\\" + par + "\\" + text + ".xps";
+                    string rtfpath = path + "RichText" + "\\" + par + "\\" + text + ".rtf";
 
                     if (File.Exists(rtfpath))
                     {
@@ -885,7 +885,7 @@ namespace PriteZo.WELVANIX.ILM.Implementation.Presenters
                     string text = args.ContentControlTag.Replace(":", "-");
                     string path = AppSettings.GetSetting("LibraryLocation");
                     string par = Path.GetFileNameWithoutExtension(AppSettings.GetSetting("MasterCpt"));
-                    string rtfpath = path + "RichText" + "\\" + par + "\\" + text + ".xps";
+                    string rtfpath = path + "RichText" + "\\" + par + "\\" + text + ".rtf";
 
                     if (File.Exists(rtfpath))
                     {
