@@ -142,17 +142,19 @@ namespace PriteZo.WELVANIX.ICM
 
         public static void SetContentToControl(ContentControl PobjContentControl, ContentControl PobjContentControlToSyncWith, string PsContent = null)
         {
+            bool lbTrackRevision = false;
+            bool lbPrevLockContent = false;
             try
             {
                 if (PobjContentControl != null && (PsContent != null || PobjContentControlToSyncWith != null))
                 {
-                    bool lbTrackRevision = Globals.ThisAddIn.Application.ActiveDocument.TrackRevisions;
+                    lbTrackRevision = Globals.ThisAddIn.Application.ActiveDocument.TrackRevisions;
                     if (lbTrackRevision)
                     {
                         Globals.ThisAddIn.Application.ActiveDocument.TrackRevisions = false;
                     }
 
-                    bool lbPrevLockContent = PobjContentControl.LockContents;
+                    lbPrevLockContent = PobjContentControl.LockContents;
                     PobjContentControl.LockContents = false;
 
                     string LsContent = string.Empty;
@@ -192,6 +194,14 @@ namespace PriteZo.WELVANIX.ICM
             catch (Exception ex)
             {
                 Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, "SetContentToControl", ex.ToString(), LogLevel.ERROR);
+                if (lbPrevLockContent)
+                {
+                    PobjContentControl.LockContents = true;
+                }
+                if (lbTrackRevision)
+                {
+                    Globals.ThisAddIn.Application.ActiveDocument.TrackRevisions = true;
+                }
             }
         }
 
@@ -238,6 +248,7 @@ namespace PriteZo.WELVANIX.ICM
                     foreach (ContentControl LobjContentControl in PobjContentControls)
                     {
                         bool lbForceContentUpdate = false;
+                        bool lbPrevLockContent = false;
                         try
                         {
                             if (LobjPlaceholderTextContentControl != null)
@@ -248,7 +259,7 @@ namespace PriteZo.WELVANIX.ICM
 
                             if (!(PobjContentControlToSyncWith.ID.Equals(LobjContentControl.ID, StringComparison.OrdinalIgnoreCase) && !Globals.ThisAddIn.MbIsWordImportInProgress))
                             {
-                                bool lbPrevLockContent = LobjContentControl.LockContents;
+                                lbPrevLockContent = LobjContentControl.LockContents;
                                 LobjContentControl.LockContents = false;
 
                                 if (LobjContentControl.Type == WdContentControlType.wdContentControlDropdownList)
@@ -302,6 +313,10 @@ namespace PriteZo.WELVANIX.ICM
                         catch (Exception ex)
                         {
                             Logger.Log(MobjLog, Resources.ICM_AddIn_DialogCaption, "SetContentToContentControls", ex.ToString(), LogLevel.ERROR);
+                            if (lbPrevLockContent)
+                            {
+                                LobjContentControl.LockContents = true;
+                            }
                         }
                         finally
                         {
@@ -351,9 +366,10 @@ namespace PriteZo.WELVANIX.ICM
 
                     Globals.ThisAddIn.Application.ActiveDocument.TrackRevisions = false;
 
-                    using (Microsoft.Office.Tools.Word.Document LobjDocument = Globals.ThisAddIn.MobjToolsImportWordDocument == null ? Globals.Factory.GetVstoObject(PobjDocument)
-                                    : Globals.ThisAddIn.MobjToolsImportWordDocument)
+                    using (Microsoft.Office.Tools.Word.Document LobjOwnedDocument = Globals.ThisAddIn.MobjToolsImportWordDocument == null ? Globals.Factory.GetVstoObject(PobjDocument)
+                                    : null)
                     {
+                        Microsoft.Office.Tools.Word.Document LobjDocument = LobjOwnedDocument ?? Globals.ThisAddIn.MobjToolsImportWordDocument;
                         if ((Globals.ThisAddIn.MobjToolsImportWordDocument == null ? Globals.Factory.GetVstoObject(Globals.ThisAddIn.Application.ActiveDocument)
                                         : Globals.ThisAddIn.MobjToolsImportWordDocument).Controls.Contains(PobjContentControlToSyncWith))
                         {
@@ -439,9 +455,10 @@ namespace PriteZo.WELVANIX.ICM
                     }
                     Globals.ThisAddIn.Application.ActiveDocument.TrackRevisions = false;
 
-                    using (Microsoft.Office.Tools.Word.Document LobjDocument = (Globals.ThisAddIn.MobjToolsImportWordDocument == null ? Globals.Factory.GetVstoObject(PobjDocument)
-                                    : Globals.ThisAddIn.MobjToolsImportWordDocument))
+                    using (Microsoft.Office.Tools.Word.Document LobjOwnedDocument = (Globals.ThisAddIn.MobjToolsImportWordDocument == null ? Globals.Factory.GetVstoObject(PobjDocument)
+                                    : null))
                     {
+                        Microsoft.Office.Tools.Word.Document LobjDocument = LobjOwnedDocument ?? Globals.ThisAddIn.MobjToolsImportWordDocument;
                         Microsoft.Office.Tools.Word.PictureContentControl LobjPictureCC = LobjDocument.Controls.AddPictureContentControl(PobjContentControlToSyncWith, Guid.NewGuid().ToString());
                         Bitmap LobjBmp = null;
                         float lfHeight = 0;
@@ -464,7 +481,6 @@ namespace PriteZo.WELVANIX.ICM
                         if (!Globals.ThisAddIn.Application.Version.StartsWith("12") && !Globals.ThisAddIn.Application.UndoRecord.IsRecordingCustomRecord)
                         {
                             Globals.ThisAddIn.Application.UndoRecord.StartCustomRecord(Resources.CPTClipboardActionName);
-                            lbIsRecordingCustomRecord = true;
                         }
 
                         foreach (ContentControl LobjContentControl in PobjContentControls)
@@ -482,12 +498,6 @@ namespace PriteZo.WELVANIX.ICM
                                 LobjPictureCC1.LockContents = false;
                                 try
                                 {
-                                    if ((Globals.ThisAddIn.MobjToolsImportWordDocument == null ? Globals.Factory.GetVstoObject(Globals.ThisAddIn.Application.ActiveDocument) : Globals.ThisAddIn.MobjToolsImportWordDocument)
-                                        .Controls.Contains(LobjContentControl))
-                                    {
-                                        (Globals.ThisAddIn.MobjToolsImportWordDocument == null ? Globals.Factory.GetVstoObject(Globals.ThisAddIn.Application.ActiveDocument) 
-                                            : Globals.ThisAddIn.MobjToolsImportWordDocument).Controls.Remove(LobjContentControl);
-                                    }
                                     if (!LobjContentControl.ShowingPlaceholderText)
                                     {
                                         LobjPictureCC1.Range.InlineShapes[1].Delete();
@@ -659,7 +669,7 @@ namespace PriteZo.WELVANIX.ICM
             {
                 foreach (Revision LobjRevision in PobjRevisions)
                 {
-                    if (PobjContentControl.Range.InRange(LobjRevision.Range))
+                    if (LobjRevision.Range.InRange(PobjContentControl.Range))
                     {
                         return true;
                     }

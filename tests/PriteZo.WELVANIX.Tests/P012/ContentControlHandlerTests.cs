@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using PriteZo.WELVANIX.ICM;
@@ -64,6 +65,70 @@ namespace PriteZo.WELVANIX.Tests.P012
 
             Assert.Equal(new[] { id2 }, Utility.GetCCReferences(document, "urn:cpt:ContentControlReferences").ContentControlReference.Select(r => r.ID));
             Assert.Equal(variablesXml, Utility.GetCustomXMLPart(document, VariableTests.Ns).XML);
+        }
+
+        [Fact]
+        public void ImageSync_WithTheImportDocumentSet_KeepsItAndTheTargetsWrapper_AndClosesTheUndoRecordItOpened()
+        {
+            var document = IcmHost.NewDocument("a b");
+            var source = document.ContentControls.Add(Word.WdContentControlType.wdContentControlPicture, document.Range(1, 1));
+            var target = document.ContentControls.Add(Word.WdContentControlType.wdContentControlPicture, document.Range(3, 3));
+            source.SetPlaceholderText(Text: "Picture");
+            target.SetPlaceholderText(Text: "Picture");
+            var import = Globals.ThisAddIn.MobjToolsImportWordDocument = Globals.Factory.GetVstoObject(document);
+            try
+            {
+                Utility.SetContentToImageContentControls(document, new List<Word.ContentControl> { source, target }, source);
+
+                Assert.Same(import, Globals.Factory.GetVstoObject(document));
+                Assert.True(import.Controls.Contains(target));
+                Assert.False(IcmHost.Application.UndoRecord.IsRecordingCustomRecord);
+
+                Utility.SetImageToControl(document, target, source);
+
+                Assert.Same(import, Globals.Factory.GetVstoObject(document));
+            }
+            finally
+            {
+                Globals.ThisAddIn.MobjToolsImportWordDocument = null;
+                IcmHost.Application.UndoRecord.EndCustomRecord();
+            }
+        }
+
+        [Fact]
+        public void IsRevisionsMadeInControl_OfARichTextControl_FindsARevisionInsideIt()
+        {
+            var document = IcmHost.NewDocument("one two three");
+            var control = document.ContentControls.Add(Word.WdContentControlType.wdContentControlRichText, document.Range(4, 7));
+
+            document.Revisions.Add(new Word.Revision { Range = document.Range(0, 2) });
+            Assert.False(Utility.IsRevisionsMadeInControl(control, document.Revisions));
+
+            document.Revisions.Add(new Word.Revision { Range = document.Range(5, 6) });
+            Assert.True(Utility.IsRevisionsMadeInControl(control, document.Revisions));
+        }
+
+        [Fact]
+        public void WritingIntoALockedParent_Fails_AndLeavesTrackingAndTheTargetsLockAsTheyWere()
+        {
+            var document = IcmHost.NewDocument("new [old]");
+            var source = document.ContentControls.Add(Word.WdContentControlType.wdContentControlRichText, document.Range(0, 3));
+            document.ContentControls.Add(Word.WdContentControlType.wdContentControlRichText, document.Range(4, 9)).LockContents = true;
+            var target = document.ContentControls.Add(Word.WdContentControlType.wdContentControlRichText, document.Range(5, 8));
+            target.LockContents = true;
+            document.TrackRevisions = true;
+
+            Utility.SetContentToControl(target, source);
+
+            Assert.Equal("old", target.Range.Text);
+            Assert.True(document.TrackRevisions);
+            Assert.True(target.LockContents);
+
+            Utility.SetContentToContentControls(new List<Word.ContentControl> { source, target }, source, false);
+
+            Assert.Equal("old", target.Range.Text);
+            Assert.True(document.TrackRevisions);
+            Assert.True(target.LockContents);
         }
     }
 }
