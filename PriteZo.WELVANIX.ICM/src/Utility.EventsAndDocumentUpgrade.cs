@@ -26,8 +26,9 @@ namespace PriteZo.WELVANIX.ICM
         public static void BindEventHandlersToTheContentControls(Microsoft.Office.Interop.Word.Document PobjDocument, EventHandlerAction PobjAction)
         {
             // get the extended document object instance
-            using (Microsoft.Office.Tools.Word.Document LobjExtendedDocument = (object)Globals.ThisAddIn.MobjToolsImportWordDocument == null ? Globals.Factory.GetVstoObject(PobjDocument) : Globals.ThisAddIn.MobjToolsImportWordDocument)
+            using (Microsoft.Office.Tools.Word.Document LobjOwnedDocument = (object)Globals.ThisAddIn.MobjToolsImportWordDocument == null ? Globals.Factory.GetVstoObject(PobjDocument) : null)
             {
+                Microsoft.Office.Tools.Word.Document LobjExtendedDocument = LobjOwnedDocument ?? Globals.ThisAddIn.MobjToolsImportWordDocument;
                 // iterate through the content controls of the type default content control in document
                 // add our own extended content control over it and bind required events
                 // this will also work for reopening a document that has bookmarked variables
@@ -171,8 +172,9 @@ namespace PriteZo.WELVANIX.ICM
         // bind event handlers for stand alone content controls - not being bound to any extended content controls
         public static void BindEventHandlersByType(Microsoft.Office.Interop.Word.Document PobjDocument, Microsoft.Office.Interop.Word.ContentControl PobjContentControl, EventHandlerAction PobjAction)
         {
-            using (Microsoft.Office.Tools.Word.Document LobjExtendedDocument = (object)Globals.ThisAddIn.MobjToolsImportWordDocument == null ? Globals.Factory.GetVstoObject(PobjDocument) : Globals.ThisAddIn.MobjToolsImportWordDocument)
+            using (Microsoft.Office.Tools.Word.Document LobjOwnedDocument = (object)Globals.ThisAddIn.MobjToolsImportWordDocument == null ? Globals.Factory.GetVstoObject(PobjDocument) : null)
             {
+                Microsoft.Office.Tools.Word.Document LobjExtendedDocument = LobjOwnedDocument ?? Globals.ThisAddIn.MobjToolsImportWordDocument;
                 BindEventHandlersByType(LobjExtendedDocument, PobjContentControl, PobjAction);
             }
         }
@@ -186,8 +188,9 @@ namespace PriteZo.WELVANIX.ICM
             // get the extended document object instance
             try
             {
-                using (Microsoft.Office.Tools.Word.Document LobjExtendedDocument = (object)Globals.ThisAddIn.MobjToolsImportWordDocument == null ? Globals.Factory.GetVstoObject(PobjDocument) : Globals.ThisAddIn.MobjToolsImportWordDocument)
+                using (Microsoft.Office.Tools.Word.Document LobjOwnedDocument = (object)Globals.ThisAddIn.MobjToolsImportWordDocument == null ? Globals.Factory.GetVstoObject(PobjDocument) : null)
                 {
+                    Microsoft.Office.Tools.Word.Document LobjExtendedDocument = LobjOwnedDocument ?? Globals.ThisAddIn.MobjToolsImportWordDocument;
                     // iterate through the content controls of the type default content control in document
                     // add our own extended content control over it and bind required events
                     // this will also work for reopening a document that has bookmarked variables

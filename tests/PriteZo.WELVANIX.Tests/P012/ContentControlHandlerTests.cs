@@ -68,7 +68,7 @@ namespace PriteZo.WELVANIX.Tests.P012
         }
 
         [Fact]
-        public void ImageSync_WithTheImportDocumentSet_KeepsItAndTheTargetsWrapper_AndClosesTheUndoRecordItOpened()
+        public void ImageSyncAndBinding_WithTheImportDocumentSet_KeepIt_AndImageSyncKeepsTheTargetsWrapper_AndClosesTheUndoRecordItOpened()
         {
             var document = IcmHost.NewDocument("a b");
             var source = document.ContentControls.Add(Word.WdContentControlType.wdContentControlPicture, document.Range(1, 1));
@@ -85,6 +85,7 @@ namespace PriteZo.WELVANIX.Tests.P012
                 Assert.False(IcmHost.Application.UndoRecord.IsRecordingCustomRecord);
 
                 Utility.SetImageToControl(document, target, source);
+                Utility.BindEventHandlersByType(document, target, EventHandlerAction.Bind);
 
                 Assert.Same(import, Globals.Factory.GetVstoObject(document));
             }
