@@ -485,7 +485,7 @@ namespace PriteZo.WELVANIX.ICM
             // When the outer table has nested tables and a variable set name is set, the nested
             // table titled with that name (case ignored) is used instead. InnerTableSelection is
             // filled only the first time and then kept.
-            if (LobjRangeTable != null && LobjRangeTable.Tables.Count > 1 && !string.IsNullOrEmpty(Utility.VariableSetDisplayName))
+            if (LobjRangeTable != null && LobjRangeTable.Tables.Count > 0 && !string.IsNullOrEmpty(Utility.VariableSetDisplayName))
             {
                 foreach (Table LobjInnerTable in LobjRangeTable.Tables)
                 {
@@ -624,7 +624,7 @@ namespace PriteZo.WELVANIX.ICM
             // An empty neighbour row with enough cells is reused instead of inserting a new row.
             if (LobjConcurrentRow != null && string.IsNullOrEmpty(text.Trim()) && LobjConcurrentRow.Cells.Count >= PiCellIndex)
             {
-                LobjRangeTable.Cell(PiSelectedRowIndex + 1, PiCellIndex).Range.Select();
+                LobjRangeTable.Cell(LobjConcurrentRow.Index, PiCellIndex).Range.Select();
             }
             else
             {

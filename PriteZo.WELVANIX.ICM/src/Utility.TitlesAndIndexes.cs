@@ -393,8 +393,8 @@ namespace PriteZo.WELVANIX.ICM
                 if (LobjVariableObject.AllowMultiple || LobjVariableObject.Linked)
                 {
                     LobjVariableContentControls = PobjAllContentControls == null ? (GetAllContentControlsFromDocument(PobjDocument)
-                                    .Where(LobjCC => !string.IsNullOrEmpty(LobjCC.Title) && LobjCC.Title.StartsWith((LobjCC.Title.Contains("[") ? PsVariableName + "[" : PsVariableName))).ToList()) :
-                                    (PobjAllContentControls.Where(LobjCC => !string.IsNullOrEmpty(LobjCC.Title) && LobjCC.Title.StartsWith((LobjCC.Title.Contains("[") ? PsVariableName + "[" : PsVariableName))).ToList());
+                                    .Where(LobjCC => !string.IsNullOrEmpty(LobjCC.Title) && (LobjCC.Title.Contains("[") ? LobjCC.Title.StartsWith(PsVariableName + "[") : LobjCC.Title.Equals(PsVariableName))).ToList()) :
+                                    (PobjAllContentControls.Where(LobjCC => !string.IsNullOrEmpty(LobjCC.Title) && (LobjCC.Title.Contains("[") ? LobjCC.Title.StartsWith(PsVariableName + "[") : LobjCC.Title.Equals(PsVariableName))).ToList());
                 }
                 else
                 {

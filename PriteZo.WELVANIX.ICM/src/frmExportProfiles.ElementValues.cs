@@ -95,8 +95,16 @@ namespace PriteZo.WELVANIX.ICM
                                 RemoveAttributesOfElement(newElementToAdd, MsDefaultAttributes);
                             }
 
-                            // Add the whole parent element after the sibling node.
-                            siblingNode.AddAfterSelf(newElementToAdd);
+                            // Add the whole parent element after the sibling node, or before the
+                            // parent element when no element precedes it.
+                            if (siblingNode != null)
+                            {
+                                siblingNode.AddAfterSelf(newElementToAdd);
+                            }
+                            else
+                            {
+                                parentElement.AddBeforeSelf(newElementToAdd);
+                            }
                         }
                     }
                 }

@@ -1985,11 +1985,12 @@ namespace PriteZo.WELVANIX.ICM.Forms
                     {
                         return;
                     }
-                    // This is a prefix match on the title. It collects "CPT:Item[1]",
-                    // "CPT:Item[3]K" and any other title that begins with the variable name.
-                    // Untitled controls are skipped.
+                    // An indexed title matches on the variable name followed by "[", so it
+                    // collects "CPT:Item[1]" and "CPT:Item[3]K" but not "CPT:ItemNote[1]"; a
+                    // title without an index must be the name itself. Untitled controls are
+                    // skipped.
                     LobjContentControls = MobjDocument.ContentControls.OfType<Microsoft.Office.Interop.Word.ContentControl>()
-                                    .Where(Lobjcc => !String.IsNullOrEmpty(Lobjcc.Title) && Lobjcc.Title.StartsWith(LobjVariable.VariableName))
+                                    .Where(Lobjcc => !String.IsNullOrEmpty(Lobjcc.Title) && (Lobjcc.Title.Contains("[") ? Lobjcc.Title.StartsWith(LobjVariable.VariableName + "[") : Lobjcc.Title.Equals(LobjVariable.VariableName)))
                                     .ToList();
                     // Parent lock states are captured only while the dictionary is still empty. As
                     // a result, only the parents found for the first variable that has controls
@@ -2005,7 +2006,7 @@ namespace PriteZo.WELVANIX.ICM.Forms
                                 return;
                             }
                             LobjRefContentControl = LobjContentControl.ParentContentControl;
-                            if (LobjRefContentControl != null)
+                            if (LobjRefContentControl != null && !LobjParentContentControl.ContainsKey(LobjRefContentControl))
                             {
                                 frmWizard.MsParentContentControl = LobjRefContentControl.ID;
                                 List<bool> LobjList = new List<bool>();
@@ -2040,7 +2041,7 @@ namespace PriteZo.WELVANIX.ICM.Forms
                     }
 
                     LobjContentControls = MobjDocument.ContentControls.OfType<Microsoft.Office.Interop.Word.ContentControl>()
-                                    .Where(Lobjcc => !String.IsNullOrEmpty(Lobjcc.Title) && Lobjcc.Title.StartsWith(LobjVariable.VariableName))
+                                    .Where(Lobjcc => !String.IsNullOrEmpty(Lobjcc.Title) && (Lobjcc.Title.Contains("[") ? Lobjcc.Title.StartsWith(LobjVariable.VariableName + "[") : Lobjcc.Title.Equals(LobjVariable.VariableName)))
                                     .ToList();
                     if (LobjContentControls.Count > 0)
                     {

@@ -485,13 +485,15 @@ namespace PriteZo.WELVANIX.ICM.Ribbon
                             // The synopsis check for a linked item depends on the variable it is
                             // linked to, not on the item's own variable.
                             bool blObjectiveSecondary = LobjParentVariable.VariableName.Equals("CPT:ObjectivesSecondary", StringComparison.OrdinalIgnoreCase);
-                            if (ParentNode != null && blObjectiveSecondary)
+                            if (blObjectiveSecondary)
                             {
                                 int liSectionIndex = 0;
                                 int liRepeatingSectionIndex = 0;
 
+                                // The parent item is in the synopsis table only while it is key,
+                                // so its entry there carries the title ending in "K".
                                 Utility.GetNodeIndexFromTitle(lsNewCCTitle, out liSectionIndex, out liRepeatingSectionIndex);
-                                string lsParentNodeItemXPath = string.Format("{0}[{1}]", LobjParentVariable.VariableName, liSectionIndex);
+                                string lsParentNodeItemXPath = string.Format("{0}[{1}]K", LobjParentVariable.VariableName, liSectionIndex);
 
                                 if (blIsKeyObjective)
                                 {

@@ -142,6 +142,29 @@ namespace PriteZo.WELVANIX.Tests.P012
             Assert.Equal("<Protocol>Aspirin trial</Protocol>", XDocument.Load(Directory.GetFiles(folder, "*_Variables_*.xml").Single()).Root.ToString());
         }
 
+        /// <summary>Export Data of a linked variable with several items, mapped to its template's first element: the element is
+        /// written once for each item, in order.</summary>
+        [Fact]
+        public void ExportData_LinkedItemsMappedToTheFirstElement_WritesTheElementForEachItem()
+        {
+            var role = VariableTests.TextVariable("CPT:Role");
+            role.AllowMultiple = true;
+            role.Linked = true;
+            role.LinkedVariable = "CPT:Masking";
+            var masking = VariableTests.TextVariable("CPT:Masking");
+            masking.AllowMultiple = true;
+            var document = VariableTests.StudyDocument("assessor investigator", masking, role);
+            document.ContentControls.Add(Word.WdContentControlType.wdContentControlText, document.Range(0, 8)).Title = "CPT:Role[1:1]";
+            document.ContentControls.Add(Word.WdContentControlType.wdContentControlText, document.Range(9, 21)).Title = "CPT:Role[1:2]";
+            ((DocumentProperties)document.CustomDocumentProperties).Add("DocumentType", false, MsoDocProperties.msoPropertyTypeString, "RolesTest");
+            File.WriteAllText(Path.Combine(Templates, "RolesTest.Template.xml"), "<?xml version='1.0' encoding='utf-8'?><Study><Roles Variable='CPT:Role'><Role Character='@'/></Roles><Phase/></Study>");
+
+            var folder = Export("CPT:Masking", form => Field<TreeView>(form, "tvVariables").Nodes["CPT:Masking"].Nodes["CPT:Role"].Checked = true);
+
+            var study = XDocument.Load(Directory.GetFiles(folder, "*_Variables_*.xml").Single()).Root;
+            Assert.Equal(new[] { "assessor", "investigator" }, study.Elements("Roles").Select(r => r.Element("Role").Value));
+        }
+
         /// <summary>Export Data's tree of headings: the range a section's tag gives (start;end, which the export copies into
         /// the content XML and the workbook) holds the section's paragraphs up to the next heading, its last one included.</summary>
         [Fact]

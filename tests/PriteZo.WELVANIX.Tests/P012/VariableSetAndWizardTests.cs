@@ -66,6 +66,43 @@ namespace PriteZo.WELVANIX.Tests.P012
             Assert.All(document.ContentControls.Cast<Word.ContentControl>(), c => Assert.True(c.XMLMapping.IsMapped));
         }
 
+        /// <summary>A control in the one nested table of a set's table, titled with the set's name: the nested table is the
+        /// one a new instance goes into.</summary>
+        [Fact]
+        public void GetRangeInTableContentControl_InTheOnlyNestedTable_TitledWithTheSet_GivesTheNestedTable()
+        {
+            var document = IcmHost.NewDocument("Objectives\r");
+            var outer = document.Tables.Add(document.Range(11, 11), 1, 2);
+            var inner = document.Tables.Add(document.Range(outer.Cell(1, 2).Range.Start, outer.Cell(1, 2).Range.Start), 1, 1);
+            inner.Title = "Objective and endpoint";
+            inner.Cell(1, 1).Range.InsertBefore("aim");
+            var control = document.ContentControls.Add(Word.WdContentControlType.wdContentControlText, document.Range(inner.Cell(1, 1).Range.Start, inner.Cell(1, 1).Range.Start + 3));
+            Utility.VariableSetDisplayName = "Objective and endpoint";
+            try
+            {
+                Assert.Same(inner, Utility.GetRangeInTableContentControl(document, control, Column("CPT:Objective"), null, out _, out _, "CPT:Objective[2]", true));
+            }
+            finally
+            {
+                Utility.VariableSetDisplayName = null;
+                Utility.InnerTableSelection = null;
+            }
+        }
+
+        /// <summary>Inserting before a row whose row above is empty: the empty row above is reused (selected), none added.</summary>
+        [Fact]
+        public void AddRowInTable_BeforeARowUnderAnEmptyRow_SelectsTheEmptyRow()
+        {
+            var document = IcmHost.NewDocument("Objectives\r");
+            var table = document.Tables.Add(document.Range(11, 11), 2, 1);
+            table.Cell(2, 1).Range.InsertBefore("aim");
+
+            Utility.AddRowInTable(table, out _, out _, 2, 1, false);
+
+            Assert.Equal(2, table.Rows.Count);
+            Assert.Equal(table.Cell(1, 1).Range.Start, IcmHost.Application.Selection.Start);
+        }
+
         [Fact]
         public void EditVariable_OfARepeatingSetMember_OpensAndSaves_AndTheVariableStaysInTheGridAndPart()
         {

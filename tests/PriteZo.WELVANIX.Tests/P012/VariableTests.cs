@@ -171,5 +171,54 @@ namespace PriteZo.WELVANIX.Tests.P012
             Assert.Equal("CPT:Objective[1]", item.Title);
             Assert.Equal("CPT:Objective[1]", reused.Title);
         }
+
+        /// <summary>Mark As Key on an endpoint linked to a key secondary objective: the endpoint joins its objective's row
+        /// of the synopsis table.</summary>
+        [Fact]
+        public void MarkUnmarkAsKey_OfAnItemLinkedToAKeySecondaryObjective_AddsItNextToTheObjectiveInTheSynopsisTable()
+        {
+            var objective = TextVariable("CPT:ObjectivesSecondary", "/ns:Study/ns:Objectives/ns:Objective");
+            var endpoint = TextVariable("CPT:EndpointsSecondary", "/ns:Study/ns:Objectives/ns:Objective");
+            foreach (var variable in new[] { objective, endpoint })
+            {
+                variable.AllowMultiple = true;
+                variable.ShowMarkAsKey = true;
+                variable.RepeatingSectionName = "Objectives";
+            }
+            endpoint.Linked = true;
+            endpoint.LinkedVariable = "CPT:ObjectivesSecondary";
+            endpoint.DetectTable = "Same row as parent";
+            var document = StudyDocument("Objective one. Endpoint one.\r", objective, endpoint);
+            document.ContentControls.Add(Word.WdContentControlType.wdContentControlText, document.Range(0, 13)).Title = "CPT:ObjectivesSecondary[1]K";
+            var item = document.ContentControls.Add(Word.WdContentControlType.wdContentControlText, document.Range(15, 27));
+            item.Title = "CPT:EndpointsSecondary[1:1]";
+            var synopsis = document.Tables.Add(document.Range(document.Content.End - 1, document.Content.End - 1), 1, 2);
+            synopsis.Title = "Synopsis";
+            synopsis.Cell(1, 1).Range.InsertBefore("Objective one");
+            document.ContentControls.Add(Word.WdContentControlType.wdContentControlText, document.Range(synopsis.Cell(1, 1).Range.Start, synopsis.Cell(1, 1).Range.Start + 13)).Title = "CPT:ObjectivesSecondary[1]K";
+            item.Range.Select();
+
+            IcmHost.Ribbon.MarkUnmarkAsKey_Clicked(new RibbonControl("MarkUnmarkAsKey_1", "MarkUnmarkAsKey"));
+
+            Assert.Equal("CPT:EndpointsSecondary[1:1]K", item.Title);
+            Assert.Equal("CPT:EndpointsSecondary[1:1]K", Assert.Single(synopsis.Cell(1, 2).Range.ContentControls.Cast<Word.ContentControl>()).Title);
+        }
+
+        /// <summary>A repeating variable's controls, titled without an index, leave out those of a variable whose name
+        /// begins with its own.</summary>
+        [Fact]
+        public void GetContentControlsForVariable_LeavesOutTheControlsOfAVariableItsNameBegins()
+        {
+            var drug = TextVariable("CPT:Drug");
+            drug.AllowMultiple = true;
+            var document = StudyDocument("aspirin dose", drug, TextVariable("CPT:DrugDose"));
+            var own = document.ContentControls.Add(Word.WdContentControlType.wdContentControlText, document.Range(0, 7));
+            own.Title = "CPT:Drug";
+            var other = document.ContentControls.Add(Word.WdContentControlType.wdContentControlText, document.Range(8, 12));
+            other.Title = "CPT:DrugDose";
+
+            Assert.Same(own, Assert.Single(Utility.GetContentControlsForVariable(document, "CPT:Drug")));
+            Assert.Same(own, Assert.Single(Utility.GetContentControlsForVariable(document, "CPT:Drug", new List<Word.ContentControl> { own, other }, drug)));
+        }
     }
 }
