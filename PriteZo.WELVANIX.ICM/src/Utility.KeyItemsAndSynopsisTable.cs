@@ -568,8 +568,8 @@ namespace PriteZo.WELVANIX.ICM
             if (PobjTable != null && !string.IsNullOrEmpty(PsVariableName))
             {
                 // Titles containing "[" must start with the variable name plus "[", while titles
-                // without it need only start with the name. The comparison is case-sensitive.
-                lobjList = PobjTable.Range.ContentControls.OfType<ContentControl>().Where(LobjCC => !string.IsNullOrEmpty(LobjCC.Title) && LobjCC.Title.StartsWith(LobjCC.Title.Contains("[") ? PsVariableName + "[" : PsVariableName)).ToList();
+                // without it must be the name itself. The comparison is case-sensitive.
+                lobjList = PobjTable.Range.ContentControls.OfType<ContentControl>().Where(LobjCC => !string.IsNullOrEmpty(LobjCC.Title) && (LobjCC.Title.Contains("[") ? LobjCC.Title.StartsWith(PsVariableName + "[") : LobjCC.Title.Equals(PsVariableName))).ToList();
             }
             return lobjList;
         }

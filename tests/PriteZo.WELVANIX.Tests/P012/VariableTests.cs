@@ -204,7 +204,7 @@ namespace PriteZo.WELVANIX.Tests.P012
             Assert.Equal("CPT:EndpointsSecondary[1:1]K", Assert.Single(synopsis.Cell(1, 2).Range.ContentControls.Cast<Word.ContentControl>()).Title);
         }
 
-        /// <summary>A repeating variable's controls, titled without an index, leave out those of a variable whose name
+        /// <summary>A repeating variable's controls, titled without an index, in the document or in a table, leave out those of a variable whose name
         /// begins with its own.</summary>
         [Fact]
         public void GetContentControlsForVariable_LeavesOutTheControlsOfAVariableItsNameBegins()
@@ -219,6 +219,12 @@ namespace PriteZo.WELVANIX.Tests.P012
 
             Assert.Same(own, Assert.Single(Utility.GetContentControlsForVariable(document, "CPT:Drug")));
             Assert.Same(own, Assert.Single(Utility.GetContentControlsForVariable(document, "CPT:Drug", new List<Word.ContentControl> { own, other }, drug)));
+
+            var table = document.Tables.Add(document.Range(12, 12), 1, 2);
+            var ownCell = document.ContentControls.Add(Word.WdContentControlType.wdContentControlText, table.Cell(1, 1).Range);
+            ownCell.Title = "CPT:Drug";
+            document.ContentControls.Add(Word.WdContentControlType.wdContentControlText, table.Cell(1, 2).Range).Title = "CPT:DrugDose";
+            Assert.Same(ownCell, Assert.Single(Utility.GetContentControlsFromTableByVariableName(document, "CPT:Drug", table)));
         }
     }
 }
