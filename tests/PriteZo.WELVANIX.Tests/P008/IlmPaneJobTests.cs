@@ -66,5 +66,24 @@ namespace PriteZo.WELVANIX.Tests.P008
 
             Assert.Equal(new[] { "True:False:Pop In", "True", "False:True:Pop Out" }, LobjValues);
         }
+
+        /// <summary>I5: selecting a library node loads the node's rich text from the library's RichText folder, the tag's .rtf (not the library's .xps), into the pane.</summary>
+        [Fact]
+        public void Selecting_a_node_loads_its_rich_text_file_into_the_pane()
+        {
+            var LobjValues = IlmHost.Run(() =>
+            {
+                var LobjHost = IlmHost.EnterFilteredControl(out _);
+                var LobjPane = (CptMainUserControl)LobjHost.TaskPanes.First().Control;
+                var LsFolder = Directory.CreateDirectory(Path.Combine(IlmHost.Profile, "Documents", "CptLibraries", "BuiltInLibrary", "RichText", "CPTLIB-V001-PT-N01")).FullName;
+                File.WriteAllText(Path.Combine(LsFolder, "Objectives.xps"), "PK\u0003\u0004 not rich text");
+                File.WriteAllText(Path.Combine(LsFolder, "Objectives.rtf"), @"{\rtf1\ansi State the objectives in rich text.}");
+                LobjPane.trvLibraryData.trvControl.SelectedNode = LobjPane.trvLibraryData.trvControl.Nodes[1].Nodes[0].Nodes[0];
+                IlmHost.Result(LobjPane.ctlInstructionalText.rtbInstructionalText.Text.Trim());
+                LobjHost.Shutdown();
+            });
+
+            Assert.Equal(new[] { "State the objectives in rich text." }, LobjValues);
+        }
     }
 }
